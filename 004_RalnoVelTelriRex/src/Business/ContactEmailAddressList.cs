@@ -1,0 +1,46 @@
+using System;
+using Csla;
+using Csla.Serialization;
+using System.Data.SqlClient;
+using Dravidor.Cooperative.Business;
+using Dravidor.Cooperative.DalEf;
+using Dravidor.Business.Csla;
+
+namespace RalnoVel.TelriRex.Business
+{
+    /// <summary>
+    /// Read-only list of one contact's email addresses.
+    /// </summary>
+    [Serializable]
+    public class ContactEmailAddressList : SelectableReadOnlyListBase<ContactEmailAddressList, ContactEmailAddressInfo>
+    {
+        #region Business Methods
+
+        /// <summary>
+        /// Linear search by email address id. Returns null when no entry matches.
+        /// </summary>
+        public ContactEmailAddressInfo GetEmailAddressInfo(Guid emailAddressId)
+        {
+            foreach (var emailAddress in this)
+                if (emailAddress.Id == emailAddressId)
+                    return emailAddress;
+            return null;
+        }
+
+        #endregion
+
+        #region Factory Methods
+
+        /// <summary>
+        /// Passes the bare contact id as criteria, so the data portal needs a fetch method that
+        /// takes a Guid.
+        /// </summary>
+        public static ContactEmailAddressList GetList(Guid contactId)
+        {
+            return DataPortal.Fetch<ContactEmailAddressList>(contactId);
+        }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,153 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using Csla;
+using Dravidor.Business;
+using Dravidor.Business.Csla;
+using Dravidor.Cooperative.Business;
+using Dravidor.Geometry;
+using RalnoVel.TelriRex.DalEf;
+using RalnoVel.TelriRex.Business.Controls;
+using Csla.Threading;
+using Csla.Data;
+using Microsoft.EntityFrameworkCore;
+using Csla.DataPortalClient;
+
+namespace RalnoVel.TelriRex.Business
+{
+    /// <summary>
+    /// Read-only row for a revision file. FilePath is built from the folder and file name when the
+    /// row is loaded.
+    /// </summary>
+    [Serializable]
+    public class DocumentRevisionFileInfo : IdReadOnlyBase<DocumentRevisionFileInfo>
+    {
+        public static readonly PropertyInfo<Guid> DocumentIdProperty = RegisterProperty<Guid>(p => p.DocumentId);
+        public Guid DocumentId
+        {
+            get { return ReadProperty(DocumentIdProperty); }
+            private set { LoadProperty(DocumentIdProperty, value); }
+        }
+
+        public static readonly PropertyInfo<string> DocumentCollectionFolderPathProperty = RegisterProperty<string>(p => p.DocumentCollectionFolderPath, StringsCtb.DocumentCollectionFolder);
+        public string DocumentCollectionFolderPath
+        {
+            get { return ReadProperty(DocumentCollectionFolderPathProperty); }
+            private set { LoadProperty(DocumentCollectionFolderPathProperty, value); }
+        }
+
+        public static readonly PropertyInfo<int> ApplicationTypeProperty = RegisterProperty<int>(p => p.ApplicationType, StringsCtb.ApplicationType);
+        [DisplayCtb(DisplayCtbAttribute.ResourceName.ApplicationType)]
+        public int ApplicationType
+        {
+            get { return ReadProperty(ApplicationTypeProperty); }
+            private set { LoadProperty(ApplicationTypeProperty, value); }
+        }
+
+        public static readonly PropertyInfo<string> NumberProperty = RegisterProperty<string>(p => p.Number, StringsBiz.Number);
+        [DisplayBiz(DisplayBizAttribute.ResourceName.Number)]
+        public string Number
+        {
+            get { return ReadProperty(NumberProperty); }
+            private set { LoadProperty(NumberProperty, value); }
+        }
+
+        public static readonly PropertyInfo<string> FileNameProperty = RegisterProperty<string>(p => p.FileName, StringsBiz.FileName);
+        [DisplayBiz(DisplayBizAttribute.ResourceName.FileName)]
+        public string FileName
+        {
+            get { return ReadProperty(FileNameProperty); }
+            private set { LoadProperty(FileNameProperty, value); }
+        }
+
+        public static readonly PropertyInfo<string> FilePathProperty = RegisterProperty<string>(p => p.FilePath, StringsBiz.FilePath);
+        [DisplayBiz(DisplayBizAttribute.ResourceName.FilePath)]
+        public string FilePath
+        {
+            get { return ReadProperty(FilePathProperty); }
+            private set { LoadProperty(FilePathProperty, value); }
+        }
+
+        public override string ToString()
+        {
+            return Number;
+        }
+
+        #region Constructors
+
+        public DocumentRevisionFileInfo()
+        { }
+
+        #endregion
+
+        /// <summary>
+        /// Called by the parent list's fetch for each DTO. DocumentCollectionFolderPath must be set
+        /// before FilePath, because FilePath is combined from it.
+        /// </summary>
+        private void Child_Fetch(DocumentRevisionFileInfoDto dto)
+        {
+            Id = dto.Id;
+            DocumentId = dto.DocumentId;
+            DocumentCollectionFolderPath = dto.ParentFolderPath;
+            ApplicationType = dto.ApplicationType;
+            Number = dto.Number;
+            FileName = dto.FileName;
+            // For example, folder "D:\Coll" and file "A.dwg" give "D:\Coll\A.dwg". Path.Combine
+            // returns FileName unchanged if FileName is rooted, and it throws on null.
+            FilePath = Path.Combine(DocumentCollectionFolderPath, FileName);
+        }
+
+        protected override string FriendlyNameSingular
+        {
+            get { return StringsCtb.DocumentRevision; }
+        }
+
+        protected override string FriendlyNamePlural
+        {
+            get { return StringsCtb.DocumentRevisions; }
+        }
+
+    }
+
+    /// <summary>
+    /// Data transfer object for a revision file row. ParentFolderPath comes from the base
+    /// OwnedFolderItemDto and is the folder used for FilePath.
+    /// </summary>
+    internal class DocumentRevisionFileInfoDto : OwnedFolderItemDto
+    {
+        public Guid Id { get; set; }
+        public Guid DocumentId { get; set; }
+        public FolderTypeAR DocumentCollectionFolderType { get; set; }
+        public string DocumentCollectionFolder { get; set; }
+        public int ApplicationType { get; set; }
+        public string Number { get; set; }
+        public string FileName { get; set; }
+    }
+
+    /// <summary>
+    /// All revision files of a document collection, fetched through the data portal by collection
+    /// id.
+    /// </summary>
+    [Serializable]
+    public class DocumentRevisionFileList : CoreReadOnlyListBase<DocumentRevisionFileList, DocumentRevisionFileInfo>
+    {
+        public static DocumentRevisionFileList GetList(Guid documentCollectionId)
+        {
+            return DataPortal.Fetch<DocumentRevisionFileList>(documentCollectionId);
+        }
+
+        public static async Task<DocumentRevisionFileList> GetListAsync(Guid documentCollectionId)
+        {
+            return await DataPortal.FetchAsync<DocumentRevisionFileList>(documentCollectionId);
+        }
+
+        #region Constructors
+
+        public DocumentRevisionFileList()
+        { }
+
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+namespace RalnoVel.TelriRex.Business
+{
+    /// <summary>
+    /// Order of revisions within a report.
+    /// </summary>
+    public enum RevisionSortStyle
+    {
+        NewestToOldest,
+        OldestToNewest,
+    }
+}

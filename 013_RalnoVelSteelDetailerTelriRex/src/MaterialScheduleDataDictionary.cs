@@ -1,0 +1,9 @@
+namespace RalnoVel.SteelDetailer.TelriRex
+{
+    /// <summary>
+    /// Schedules keyed by their id.
+    /// </summary>
+    public class MaterialScheduleDataDictionary : IdDataDictionaryBase<MaterialScheduleData>
+    {
+    }
+}

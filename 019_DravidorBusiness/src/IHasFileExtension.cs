@@ -1,0 +1,10 @@
+namespace Dravidor.Business
+{
+    /// <summary>
+    /// The file extension linked to the implementing type.
+    /// </summary>
+    public interface IHasFileExtension
+    {
+        string FileExtension { get; }
+    }
+}

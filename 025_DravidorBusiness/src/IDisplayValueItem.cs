@@ -1,0 +1,6 @@
+namespace Dravidor.Business {
+    public interface IDisplayValueItem {
+        string Display { get; }
+        object Value { get; }
+    }
+}

@@ -1,0 +1,5 @@
+namespace Dravidor.Business {
+    public interface IHasCategoryEdit : IHasCategory {
+        new string Category { get; set; }
+    }
+}

@@ -1,0 +1,5 @@
+namespace Dravidor.Business {
+    public static class IHasCategoryExtensions {
+        public const string CATEGORY_PATH = "CategoryPath";
+    }
+}

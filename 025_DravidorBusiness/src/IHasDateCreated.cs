@@ -1,0 +1,7 @@
+using System;
+
+namespace Dravidor.Business {
+    public interface IHasDateCreated {
+        DateTime? DateCreated { get; }
+    }
+}

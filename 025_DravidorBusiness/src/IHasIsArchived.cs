@@ -1,0 +1,5 @@
+namespace Dravidor.Business {
+    public interface IHasIsArchived {
+        bool IsArchived { get; }
+    }
+}

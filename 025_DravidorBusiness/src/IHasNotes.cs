@@ -1,0 +1,5 @@
+namespace Dravidor.Business {
+    public interface IHasNotes {
+        string Notes { get; }
+    }
+}

@@ -1,0 +1,5 @@
+namespace Dravidor.Business {
+    public interface IHasValue {
+        object Value { get; }
+    }
+}

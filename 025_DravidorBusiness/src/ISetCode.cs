@@ -1,0 +1,5 @@
+namespace Dravidor.Business {
+    public interface ISetCode : IHasCode {
+        new string Code { get; set; }
+    }
+}

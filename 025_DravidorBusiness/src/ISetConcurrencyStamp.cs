@@ -1,0 +1,5 @@
+namespace Dravidor.Business {
+    public interface ISetConcurrencyStamp : IHasConcurrencyStamp {
+        new byte[] ConcurrencyStamp { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+using System;
+
+namespace Dravidor.Business {
+    public interface ISetDateUpdated : IHasDateUpdated {
+        new DateTime? DateUpdated { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+using System;
+
+namespace Dravidor.Business {
+    public interface ISetId : IHasId {
+        new Guid Id { get; set; }
+    }
+}

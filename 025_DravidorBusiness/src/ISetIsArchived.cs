@@ -1,0 +1,5 @@
+namespace Dravidor.Business {
+    public interface ISetIsArchived : IHasIsArchived {
+        new bool IsArchived { get; set; }
+    }
+}

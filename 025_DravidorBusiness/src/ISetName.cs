@@ -1,0 +1,5 @@
+namespace Dravidor.Business {
+    public interface ISetName : IHasName {
+        new string Name { get; set; }
+    }
+}

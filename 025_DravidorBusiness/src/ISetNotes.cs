@@ -1,0 +1,5 @@
+namespace Dravidor.Business {
+    public interface ISetNotes : IHasNotes {
+        new string Notes { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dravidor.Business {
+    public interface ISortValueItem {
+        object Value { get; }
+        string SortValue { get; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dravidor.Business {
+    public enum PageOrientationEnum {
+        Portrait = 0,
+        Landscape
+    }
+}

@@ -1,0 +1,7 @@
+namespace Dravidor.Business {
+    public enum ProgrammeUpdateTypeEnum {
+        None = 0,
+        Internet,
+        SetupExePath
+    }
+}

@@ -1,0 +1,59 @@
+namespace Dravidor.Windows.Csla
+{
+    partial class CtlDataTypeMultilineText
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+			((System.ComponentModel.ISupportInitialize)(this.bindCell)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.ewiCell)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// txtValue
+			// 
+			this.txtValue.Multiline = true;
+			this.txtValue.Size = new System.Drawing.Size(400, 71);
+			// 
+			// btnCopyValue
+			// 
+			this.btnCopyValue.Location = new System.Drawing.Point(570, 3);
+			// 
+			// CtlDataTypeMultilineText
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Name = "CtlDataTypeMultilineText";
+			this.Size = new System.Drawing.Size(610, 77);
+			((System.ComponentModel.ISupportInitialize)(this.bindCell)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.ewiCell)).EndInit();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+
+        }
+
+        #endregion
+    }
+}
