@@ -1,6 +1,5 @@
 using System;
 using Dravidor.Business;
-using Dravidor.Poco.Geometry;
 
 namespace Dravidor.Geometry
 {

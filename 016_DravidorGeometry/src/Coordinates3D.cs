@@ -70,8 +70,8 @@ namespace Dravidor.Geometry
         }
         public void SetToWcs()
         {
-            // Assigns the shared Point3D.Origin and axis instances without copying, so the
-            // in-place CopyFrom and TransformBy would change those shared values.
+            // Point3D.Origin and the axis properties give new instances on each read, so the
+            // in-place CopyFrom and TransformBy change only this system.
             m_origin = Point3D.Origin;
             m_xAxis = Vector3D.XAxis;
             m_yAxis = Vector3D.YAxis;

@@ -206,14 +206,12 @@ namespace Dravidor.Geometry
                     double ang = refVector.AngleTo(nextVector);
                     Vector3D cross;
                     // A near 0 or 180 degree angle (within 1e-3 degrees), or a vertex at the
-                    // point, means the point may lie on an edge, so its distance to the edge lines
-                    // is checked first.
+                    // point, means the point may lie on an edge, so its distance to the edge between
+                    // the two vertices is checked first.
                     if(refVector.IsZeroLength || nextVector.IsZeroLength || ang.IsRad0Or180(1.7453292519943296e-05))
                     {
-                        var d = Trig3D.DistanceToLine(point, thisPoint, refVector);
+                        var d = point.DistanceTo(new LineSeg3D(thisPoint, nextPoint).ClosestPointTo(point));
                         if (d <= tolerance.Point()) return Point3DStateEnum.On;
-                        var d2 = Trig3D.DistanceToLine(point, nextPoint, nextVector);
-                        if (d2 <= tolerance.Point()) return Point3DStateEnum.On;
                     }
                     cross = refVector.CrossProduct(nextVector);
                     // Angles are signed by the turn direction about the normal, so the total

@@ -1,4 +1,3 @@
-using Dravidor.Poco;
 
 namespace Dravidor.Geometry
 {

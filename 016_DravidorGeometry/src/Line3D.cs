@@ -48,8 +48,8 @@ namespace Dravidor.Geometry
         public Line3D(Point3D startPoint, Point3D endPoint) { Point = startPoint.Clone(); Direction = (endPoint - startPoint).GetNormal(); }
         public Line3D(Point3D point, Vector3D direction) { Point = point.Clone(); Direction = direction.Clone(); }
         /// <summary>
-        /// Copies into the default Point and Direction, which come from the shared Point3D.Origin
-        /// and Vector3D.XAxis values.
+        /// Copies into the default Point and Direction, this line's own new instances from
+        /// Point3D.Origin and Vector3D.XAxis.
         /// </summary>
         public Line3D(Line3D copyFrom) { Point.CopyFrom(copyFrom.Point); Direction.CopyFrom(copyFrom.Direction); }
         public Line3D Clone() { return new Line3D(this); }

@@ -1,4 +1,3 @@
-using Dravidor.Poco;
 using System.Collections.Generic;
 
 namespace Dravidor.Geometry

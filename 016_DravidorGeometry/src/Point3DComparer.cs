@@ -1,4 +1,3 @@
-using Dravidor.Poco;
 using System;
 using System.Collections.Generic;
 
