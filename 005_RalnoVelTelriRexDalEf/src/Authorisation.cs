@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 
 namespace RalnoVel.TelriRex.DalEf
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 
 // ReSharper disable InconsistentNaming
 

@@ -1,5 +1,5 @@
 using System;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Dravidor.Cooperative.DalEf;

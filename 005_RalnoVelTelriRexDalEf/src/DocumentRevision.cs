@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Dravidor.Cooperative.DalEf;

@@ -61,7 +61,7 @@ namespace RalnoVel.TelriRex.DalEf
                 .WithMany().HasForeignKey(x => new { x.ContactId, x.ContactEmailAddressId });
 
             // view for stored procedure return value
-            modelBuilder.Entity<Softbiz.Data.Ef.ReturnValue<System.String>>(b =>
+            modelBuilder.Entity<Dravidor.Data.Ef.ReturnValue<System.String>>(b =>
             {
                 b.HasNoKey();
                 b.ToView(null);

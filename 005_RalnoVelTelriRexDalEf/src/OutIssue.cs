@@ -3,7 +3,7 @@ namespace RalnoVel.TelriRex.DalEf
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using Softbiz.Data.Ef;
+    using Dravidor.Data.Ef;
     
     /// <summary> Class representing a record in table 'Out Issue' with columns: Id, Project, Category, Number, Alternative Number, Date, Subject, E-mail Message, Advice Memo, Use Drawing Alternative Numbers, Include CSV Data File, Is Cancelled, Last Changed Date, Last Changed User </summary>
     [System.Serializable]

@@ -3,7 +3,7 @@ namespace RalnoVel.TelriRex.DalEf
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using Softbiz.Data.Ef;
+    using Dravidor.Data.Ef;
     
     /// <summary> Class representing a record in table 'Out Issue Advice Template' with columns: Id, Name, Show Line Number, Show Type, Show File Name, Show Title 1, Show Title 2, Show Title 3, Show Title 4, Title Display Style, Page Orientation, Last Changed Date, Last Changed User </summary>
     [System.Serializable]

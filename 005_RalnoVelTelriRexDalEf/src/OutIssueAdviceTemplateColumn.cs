@@ -3,7 +3,7 @@ namespace RalnoVel.TelriRex.DalEf
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using Softbiz.Data.Ef;
+    using Dravidor.Data.Ef;
     
     /// <summary> Class representing a record in table 'Out Issue Advice Template Column' with columns: Id, Out Issue Advice Template, Name, Width, Has Left Border, Sort Order, Last Changed Date, Last Changed User </summary>
     [System.Serializable]

@@ -3,7 +3,7 @@ namespace RalnoVel.TelriRex.DalEf
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using Softbiz.Data.Ef;
+    using Dravidor.Data.Ef;
     
     /// <summary> Class representing a record in table 'Out Issue Recipient E-mail' with columns: Out Issue Recipient, Company, Company E-mail Address, Contact, Contact E-mail Address, Email, Email To Cc Bcc, Is Advice Only, Is Web Portal Recipient, Web Portal Link </summary>
     [System.Serializable]

@@ -3,7 +3,7 @@ namespace RalnoVel.TelriRex.DalEf
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using Softbiz.Data.Ef;
+    using Dravidor.Data.Ef;
     
     /// <summary> Class representing a record in table 'Project Site' with columns: Project, Site Configuration </summary>
     [System.Serializable]

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 namespace RalnoVel.TelriRex.DalEf
 {
 	[Serializable, Table("SitePoint")]

@@ -89,6 +89,11 @@ namespace Dravidor.Business
                 case DateRangeEnum.FinancialYearToDate:
                     return FinancialYearToDate;
 
+                case DateRangeEnum.This7Days:
+                    return This7Days;
+                case DateRangeEnum.Last7Days:
+                    return Last7Days;
+
                 default:
                     return Today;
             }
@@ -122,6 +127,30 @@ namespace Dravidor.Business
             {
                 var yesterday = DateTime.Today.AddDays(-1);
                 return new DateRange(yesterday, yesterday);
+            }
+        }
+
+        /// <summary>
+        /// Today and the 6 days before it.
+        /// </summary>
+        public static DateRange This7Days
+        {
+            get
+            {
+                var today = DateTime.Today;
+                return new DateRange(today.AddDays(-6), today);
+            }
+        }
+
+        /// <summary>
+        /// The 7 days before This7Days.
+        /// </summary>
+        public static DateRange Last7Days
+        {
+            get
+            {
+                var today = DateTime.Today;
+                return new DateRange(today.AddDays(-13), today.AddDays(-7));
             }
         }
 

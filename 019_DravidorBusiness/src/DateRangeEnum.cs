@@ -35,6 +35,9 @@ namespace Dravidor.Business
         LastFinancialYear,
 
         FinancialYearToDate,
+
+        This7Days,
+        Last7Days,
     }
 
     public static class DateRangeEnumExtensions
@@ -94,6 +97,11 @@ namespace Dravidor.Business
 
                 case DateRangeEnum.FinancialYearToDate:
                     return StringsBiz.FinancialYearToDate;
+
+                case DateRangeEnum.This7Days:
+                    return StringsBiz.This7Days;
+                case DateRangeEnum.Last7Days:
+                    return StringsBiz.Last7Days;
 
                 default:
                     return string.Empty;

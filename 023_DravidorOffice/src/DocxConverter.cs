@@ -1,5 +1,4 @@
 using System;
-using System.DumpExtensions;
 using Microsoft.Office.Interop.Word;
 using System.Runtime.InteropServices;
 using System.IO;

@@ -1,5 +1,4 @@
 using System;
-using System.DumpExtensions;
 using System.Runtime.InteropServices;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;

@@ -1,5 +1,4 @@
 using System;
-using System.DumpExtensions;
 using System.Linq;
 
 namespace Dravidor.Office

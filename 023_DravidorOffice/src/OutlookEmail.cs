@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.IO;
 using Microsoft.Office.Interop.Outlook;
-using System.DumpExtensions; using Dravidor.Poco;
+using Dravidor.Poco;
 
 namespace Dravidor.Office
 {
@@ -83,9 +83,9 @@ namespace Dravidor.Office
 							mail.SendUsingAccount = account;
 					}
 
-					mail.Subject = TemplateKeyValues.ReplaceKeys(Subject, isHtml: false);
+					mail.Subject = TemplateKeyValues.ReplaceKeys(Subject, isBodyHtml: false);
 					if (isTemplate)
-						mail.HTMLBody = TemplateKeyValues.ReplaceKeys(mail.HTMLBody, isHtml: true);
+						mail.HTMLBody = TemplateKeyValues.ReplaceKeys(mail.HTMLBody, isBodyHtml: true);
 					else
 					{
 						string body = TemplateKeyValues.ReplaceKeys(Body, IsBodyHtml);

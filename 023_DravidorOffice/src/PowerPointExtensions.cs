@@ -180,7 +180,7 @@ namespace Dravidor.Office
             bool wasAlreadyOpen = false;
             Application application2 = application;
             if (application2 == null)
-                application2 = (Application)System.Activator.CreateInstance(Marshal.GetTypeFromCLSID(new System.Guid("91493441-5A91-11CF-8700-00AA0060263B")));
+                application2 = new Application();
             Presentation presentation = (Presentation)null;
 
             try
@@ -251,12 +251,12 @@ namespace Dravidor.Office
         /// <param name="docFilePath"></param>
         /// <param name="pdfFilePath"></param>
         /// <param name="application">PowerPoint application</param>
-        public static void SaveAsPdf(string docFilePath, string pdfFilePath, Application application = null)
+        public static void SaveAsPdf(this string docFilePath, string pdfFilePath, Application application = null)
         {
             bool wasAlreadyOpen = false;
             Application application2 = application;
             if (application2 == null)
-                application2 = (Application)System.Activator.CreateInstance(Marshal.GetTypeFromCLSID(new System.Guid("91493441-5A91-11CF-8700-00AA0060263B")));
+                application2 = new Application();
             Presentation presentation = (Presentation)null;
 
             try

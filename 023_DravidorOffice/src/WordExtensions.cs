@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Word = Microsoft.Office.Interop.Word;
-using System.DumpExtensions;
 using System.IO;
 using Microsoft.Office.Core;
 using Dravidor.Business;
@@ -164,10 +163,9 @@ namespace Dravidor.Office
         public static void NewDocumentFromDotx(string dotxFilePath, string saveAsFilePath = null, Dictionary<string, string> keyValuesToReplace = null)
         {
             var isViewVisible = string.IsNullOrEmpty(saveAsFilePath);
-            // Creates a new Word process from its COM class id; Visible is set explicitly because
-            // a new instance starts hidden.
-            Type type = Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046"));
-            Word.Application application = (Word.Application)Activator.CreateInstance(type);
+            // Creates a new Word process; Visible is set explicitly because a new instance starts
+            // hidden.
+            Word.Application application = new Word.Application();
             application.Visible = isViewVisible;
             Word.Documents documents = application.Documents;
             Word.Document document = documents.Add(dotxFilePath);
@@ -225,8 +223,7 @@ namespace Dravidor.Office
             Word.Application applicationThis = application;
             if (applicationThis == null)
             {
-                Type type = Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046"));
-                applicationThis = (Word.Application)Activator.CreateInstance(type);
+                applicationThis = new Word.Application();
             }
 
             Word.Document document = null;
@@ -256,8 +253,7 @@ namespace Dravidor.Office
             Word.Application applicationThis = application;
             if (applicationThis == null)
             {
-                Type type = Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046"));
-                applicationThis = (Word.Application)Activator.CreateInstance(type);
+                applicationThis = new Word.Application();
             }
 
             Word.Document document = null;

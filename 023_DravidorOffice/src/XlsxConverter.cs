@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Excel = Microsoft.Office.Interop.Excel;
-using System.DumpExtensions;
 using System.IO;
 
 namespace Dravidor.Office
@@ -88,8 +87,7 @@ namespace Dravidor.Office
 
         private static void DoSaveAs(string sourceFileName, string targetFileName, Excel.XlFileFormat fileFormat)
         {
-            Type type = Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
-            Excel.Application app = (Excel.Application)Activator.CreateInstance(type);
+            Excel.Application app = new Excel.Application();
             // Prevents overwrite and format-loss prompts from blocking a hidden Excel instance
             // during SaveAs.
             app.DisplayAlerts = false;

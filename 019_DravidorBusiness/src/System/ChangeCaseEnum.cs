@@ -10,6 +10,12 @@ namespace System
         Lower,
         Upper,
         Sentence,
-        Title
+        Title,
+
+        // The same four kinds under the names the controls use.
+        AllLower = Lower, ToLowerCase = Lower, Lower_case = Lower,
+        AllUpper = Upper, ToUpperCase = Upper, UPPER_CASE = Upper,
+        FirstCharUpper = Sentence, ToSentenceCase = Sentence, Sentence_case = Sentence,
+        TitleCase = Title, ToTitleCase = Title, Title_Case = Title,
     }
 }

@@ -7,6 +7,15 @@ namespace DocumentFormat.OpenXml
     public static class OpenXmlExtensions
     {
         /// <summary>
+        /// Appends the child, so that an element can be built with a collection initializer, e.g.
+        /// new SolidFill { new SchemeColor() }.
+        /// </summary>
+        public static void Add(this OpenXmlElement element, OpenXmlElement child)
+        {
+            element.AppendChild(child);
+        }
+
+        /// <summary>
         /// This is a deep clone, including child elements, cast back to the caller's own element
         /// type.
         /// </summary>

@@ -1,7 +1,6 @@
 using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Wordprocessing;
-using Dravidor.Poco;
 using DocumentFormat.OpenXml.Packaging;
 
 namespace Dravidor.OpenXml

@@ -10,18 +10,11 @@ using Pic = DocumentFormat.OpenXml.Drawing.Pictures;
 using Thm15 = DocumentFormat.OpenXml.Office2013.Theme;
 using W = DocumentFormat.OpenXml.Wordprocessing;
 using W14 = DocumentFormat.OpenXml.Office2010.Word;
-using BusinessEntity = Dravidor.Poco.BusinessEntity;
-using Dravidor.Poco;
 
 namespace Dravidor.OpenXml
 {
     public abstract partial class DocxCreatorBase : OpenXmlPackageCreatorBase
     {
-        /// <summary>
-        /// Defaults to false, so this style is left out unless a derived creator overrides the
-        /// property to return true and opt in.
-        /// </summary>
-        protected virtual bool HasTableStyleGridTable5DarkAccent1 => false;
         private static W.Style GenerateTableStyleGridTable5DarkAccent1()
         {
             // Only the style id, display name, the eight-digit hex value and the theme accent
@@ -34,11 +27,6 @@ namespace Dravidor.OpenXml
                 );
         }
 
-        /// <summary>
-        /// Like the Accent 1 flag, this is off by default and must be overridden to include the
-        /// style.
-        /// </summary>
-        protected virtual bool HasTableStyleGridTable5DarkAccent5 => false;
         private static W.Style GenerateTableStyleGridTable5DarkAccent5()
         {
             return GenerateTableStyleGridTable5Dark(

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Security.Cryptography;
 using DocumentFormat.OpenXml;
-using Dravidor.Common;
 using Dravidor.Business;
 
 using Wp = DocumentFormat.OpenXml.Wordprocessing;

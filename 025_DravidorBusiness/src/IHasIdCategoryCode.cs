@@ -1,0 +1,4 @@
+namespace Dravidor.Business {
+    public interface IHasIdCategoryCode : IHasIdCode, IHasCategory {
+    }
+}

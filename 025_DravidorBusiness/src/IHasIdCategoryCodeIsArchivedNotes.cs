@@ -1,0 +1,4 @@
+namespace Dravidor.Business {
+    public interface IHasIdCategoryCodeIsArchivedNotes : IHasIdCategoryCode, IHasIdCodeIsArchivedNotes {
+    }
+}

@@ -1,0 +1,4 @@
+namespace Dravidor.Business {
+    public interface IHasIdCode : IHasId, IHasCode {
+    }
+}
