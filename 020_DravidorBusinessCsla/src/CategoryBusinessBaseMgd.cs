@@ -1,4 +1,5 @@
 using Csla;
+using Csla.Core;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Threading.Tasks;

@@ -54,6 +54,24 @@ namespace Dravidor.Business.Csla
 			return RegisterProperty<P>(propertyLambdaExpression, friendlyName, RelationshipTypes.PrivateField);
 		}
 
+		/// <summary>
+		/// The same registrations with the property type taken from the lambda, as in RP(p =&gt; p.Name).
+		/// </summary>
+		protected static PropertyInfo<P> RP<P>(Expression<Func<T, P>> propertyLambdaExpression)
+		{
+			return RP<P>(ToObjectLambda(propertyLambdaExpression));
+		}
+
+		protected static PropertyInfo<P> RP<P>(Expression<Func<T, P>> propertyLambdaExpression, string friendlyName)
+		{
+			return RP<P>(ToObjectLambda(propertyLambdaExpression), friendlyName);
+		}
+
+		private static Expression<Func<T, Object>> ToObjectLambda<P>(Expression<Func<T, P>> propertyLambdaExpression)
+		{
+			return Expression.Lambda<Func<T, Object>>(Expression.Convert(propertyLambdaExpression.Body, typeof(Object)), propertyLambdaExpression.Parameters);
+		}
+
 		public void DumpEditLevel()
 		{
 			EditLevel.Dump(ToString());

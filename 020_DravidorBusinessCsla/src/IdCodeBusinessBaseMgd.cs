@@ -2,6 +2,7 @@
 
 using System;
 using global::Csla;
+using global::Csla.Core;
 using global::Csla.Rules;
 using System.Linq.Expressions;
 

@@ -2,8 +2,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using Csla;
-using Dravidor.Poco.Interfaces;
-using Dravidor.Business.Interfaces;
 #endregion
 
 namespace Dravidor.Business.Csla

@@ -1,7 +1,6 @@
 #region Using
 using System;
 using Csla;
-using Dravidor.Business.Interfaces;
 #endregion
 
 namespace Dravidor.Business.Csla

@@ -1,7 +1,6 @@
 #region Using
 using System;
 using Csla;
-using Dravidor.Poco.Interfaces;
 #endregion
 
 namespace Dravidor.Business.Csla

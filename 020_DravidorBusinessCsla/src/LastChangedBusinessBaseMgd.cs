@@ -3,8 +3,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using Csla;
 using Csla.Serialization;
-using Dravidor.Poco.Interfaces;
-using Dravidor.Business.Interfaces;
 #endregion
 
 namespace Dravidor.Business.Csla

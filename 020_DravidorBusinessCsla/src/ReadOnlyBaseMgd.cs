@@ -1,8 +1,6 @@
 #region Using
 using System;
 using Csla;
-using Dravidor.Poco.Interfaces;
-using Dravidor.Business.Interfaces;
 #endregion
 
 namespace Dravidor.Business.Csla

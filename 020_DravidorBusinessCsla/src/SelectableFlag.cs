@@ -3,6 +3,7 @@ namespace Dravidor.Business.Csla
     using System;
     using System.Linq.Expressions;
     using global::Csla;
+    using global::Csla.Core;
     using global::Csla.Serialization;
 
     /// <summary>
