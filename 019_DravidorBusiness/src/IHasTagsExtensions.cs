@@ -78,7 +78,7 @@ namespace Dravidor.Business
         /// b" and "a,b" becomes "ab". The order matters: removing "," first would turn "a, b" into
         /// "a b" with a double space.
         /// </summary>
-        public static string SanitiseTag(string tag)
+        public static string SanitiseTag(this string tag)
         {
             tag = tag.Replace(", ", " ") // first replace ", " as it might contain ","
                 .Replace(",", "")

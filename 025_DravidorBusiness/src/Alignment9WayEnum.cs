@@ -1,3 +1,4 @@
+using System;
 namespace Dravidor.Business {
     public enum Alignment9WayEnum {
         /// <summary>
@@ -12,5 +13,14 @@ namespace Dravidor.Business {
         BottomLeft,
         BottomCentre,
         BottomRight
+    }
+
+    public static class Alignment9WayEnumExtensions {
+        /// <summary>
+        /// "TopLeft" becomes "Top left".
+        /// </summary>
+        public static string GetFriendlyName(this Alignment9WayEnum value) {
+            return System.Text.RegularExpressions.Regex.Replace(value.ToString(), "(?<=[a-z])(?=[A-Z])", " ").ToSentenceCase();
+        }
     }
 }

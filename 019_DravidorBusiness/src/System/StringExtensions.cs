@@ -19,6 +19,8 @@ namespace System
             return CultureInfo.CurrentCulture.TextInfo.ToTitleCase(value);
         }
 
+        public static bool IsNullOrWhiteSpace(this string value) => string.IsNullOrWhiteSpace(value);
+
         /// <summary>
         /// First letter in capitals, the rest in lower case.
         /// </summary>

@@ -44,7 +44,7 @@ namespace Dravidor.Windows
 		/// </summary>
 		/// <param name="symbol">The symbol.</param>
 		/// <returns>The operator from the specified symbol.</returns>
-		public static CalculatorOperator GetOperator(char symbol)
+		public static CalculatorOperator GetOperator(this char symbol)
 		{
 			switch (symbol)
 			{

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Dravidor.Data;
 using Dravidor.Business;
-using Dravidor.Poco;
 
 namespace Dravidor.Windows
 {

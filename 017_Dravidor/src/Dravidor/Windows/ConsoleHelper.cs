@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Dravidor.Business;
-using Dravidor.Poco;
 
 namespace Dravidor.Windows
 {

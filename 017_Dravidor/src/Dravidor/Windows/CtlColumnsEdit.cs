@@ -6,7 +6,6 @@ using System.Data;
 using System.Linq;
 
 using Dravidor.Business;
-using Dravidor.Windows.AppBiz;
 
 namespace Dravidor.Windows
 {

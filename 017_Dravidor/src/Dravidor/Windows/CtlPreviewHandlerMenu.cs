@@ -54,7 +54,7 @@ namespace Dravidor.Windows
 			    var id = this.CtlPreviewHandler.Id;
 			    if (id == null) return;
 
-			    var rSettings = Dravidor.Business.SettingsPreviewHandler.GetSettings
+			    var rSettings = SettingsPreviewHandler.GetSettings
 				    (this.GetTopLevelProductName(), id);
 
 			    if (rSettings != null)
@@ -386,7 +386,7 @@ namespace Dravidor.Windows
 			    var id = this.CtlPreviewHandler.Id;
 			    if (id == null) return;
 
-			    var rSettings = Dravidor.Business.SettingsPreviewHandler.GetSettings
+			    var rSettings = SettingsPreviewHandler.GetSettings
 				    (this.GetTopLevelProductName(), id);
 			    if (rSettings == null) return;
 

@@ -1,5 +1,4 @@
 using Dravidor.Business;
-using Dravidor.Resource;
 using Dravidor.Windows.Base;
 using System;
 using System.Collections;

@@ -1,6 +1,5 @@
 namespace Dravidor.Windows {
 	using Dravidor.Business;
-	using Dravidor.Poco;
 	using Dravidor.Windows.Base;
 	using System;
 	using System.ComponentModel;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Dravidor.Business;
 
-using Dravidor.Windows.Design;
 
 namespace Dravidor.Windows
 {

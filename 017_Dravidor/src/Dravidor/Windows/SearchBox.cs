@@ -1,5 +1,4 @@
 using Dravidor.Business;
-using Dravidor.Poco;
 using System;
 using System.ComponentModel;
 using System.Drawing;

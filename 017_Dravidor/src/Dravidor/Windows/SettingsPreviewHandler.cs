@@ -1,7 +1,6 @@
 using System.Data;
 using System.Collections.Generic;
 
-using Dravidor.Poco;
 using Dravidor.Business;
 
 

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using Dravidor.Windows.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace Dravidor.Windows.Base;
 
@@ -24,6 +24,8 @@ public class FormDockBase : FormBase, IDockContent, IContextMenuStripHost {
     /// Docked forms show no form text suffix.
     /// </summary>
     public override bool UseFormTextSuffix => false;
+
+    public void Show(DockPanel dockPanel) => DockHandler.Show(dockPanel);
 
     #region Component Designer generated code
 

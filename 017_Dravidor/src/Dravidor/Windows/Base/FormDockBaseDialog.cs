@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using Dravidor.Windows.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace Dravidor.Windows.Base;
 
@@ -21,6 +21,8 @@ public class FormDockBaseDialog : FormBaseDialog {
     }
 
     public override bool UseFormTextSuffix => false;
+
+    public void Show(DockPanel dockPanel) => DockHandler.Show(dockPanel);
 
     #region Component Designer generated code
 

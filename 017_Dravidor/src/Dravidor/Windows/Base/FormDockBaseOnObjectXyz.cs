@@ -2,7 +2,7 @@ using System;
 
 using System.ComponentModel;
 using System.Windows.Forms;
-using Dravidor.Windows.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace Dravidor.Windows.Base;
 

@@ -29,6 +29,6 @@ public class BindingSourceCollector : List<BindingSource>
     {
         BindingSourceCollector list = new BindingSourceCollector();
         list.AddBindingSources(values);
-        return list.ToArray();
+        return ((List<BindingSource>)list).ToArray();
     }
 }

@@ -185,7 +185,7 @@ namespace System.Windows.Forms
 
             // Dashes only mark the unchecked state. Checked boxes always get a solid line.
             if (IsBorderDashStyle && !Checked)
-                pen.DashStyle = Drawing2D.DashStyle.Dash;
+                pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 
             g.DrawRectangle(pen, rect);
         }

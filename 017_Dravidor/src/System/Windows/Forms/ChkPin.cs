@@ -62,10 +62,10 @@ namespace System.Windows.Forms
         {
             if (Checked)
             {
-                base.Image = Resources.Pinned16;
+                base.Image = Dravidor.Windows.Properties.Resources.Pinned16;
             }
             else if (IsMouseEntered || forceShow)
-                base.Image = Resources.Unpinned16;
+                base.Image = Dravidor.Windows.Properties.Resources.Unpinned16;
             else
                 base.Image = null;
         }

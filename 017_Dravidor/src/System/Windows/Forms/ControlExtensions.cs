@@ -705,29 +705,29 @@ namespace System.Windows.Forms
         #endregion
 
         #region ShortcutKeys
-        public static bool IsSelectAllShortcut(KeyEventArgs e)
+        public static bool IsSelectAllShortcut(this KeyEventArgs e)
         {
             // These compare the whole KeyData, so an extra modifier such as Alt stops the shortcut
             // matching.
             return e.KeyData == (Keys.Control | Keys.A);
         }
 
-        public static bool IsChangeCaseLowerShortcut(KeyEventArgs e)
+        public static bool IsChangeCaseLowerShortcut(this KeyEventArgs e)
         {
             return e.KeyData == (Keys.Control | Keys.U);
         }
 
-        public static bool IsChangeCaseUpperShortcut(KeyEventArgs e)
+        public static bool IsChangeCaseUpperShortcut(this KeyEventArgs e)
         {
             return e.KeyData == (Keys.Control | Keys.Shift | Keys.U);
         }
 
-        public static bool IsChangeCaseSentenceShortcut(KeyEventArgs e)
+        public static bool IsChangeCaseSentenceShortcut(this KeyEventArgs e)
         {
             return e.KeyData == (Keys.Control | Keys.Shift | Keys.S);
         }
 
-        public static bool IsChangeCaseTitleShortcut(KeyEventArgs e)
+        public static bool IsChangeCaseTitleShortcut(this KeyEventArgs e)
         {
             return e.KeyData == (Keys.Control | Keys.Shift | Keys.T);
         }
@@ -747,7 +747,7 @@ namespace System.Windows.Forms
             return e.KeyData == (Keys.Control | Keys.Shift | Keys.O);
         }
 
-        public static bool IsSearchShortcut(KeyEventArgs e)
+        public static bool IsSearchShortcut(this KeyEventArgs e)
         {
             // F3, Ctrl+E and Ctrl+F all count as search. Any extra modifier makes the KeyData
             // differ, so it does not match.

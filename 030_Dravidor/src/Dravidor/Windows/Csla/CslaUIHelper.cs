@@ -19,7 +19,7 @@ namespace Dravidor.Windows.Csla
 				// The detail text puts current and expected edit levels next to the type and
 				// parent type names.
 				string message = string.Format(StringsSbc.UndoExceptionDisplay, undoException.CurrentEditLevel, undoException.ExpectedEditLevel, undoException.TypeName, undoException.ParentTypeName);
-				FormMessage.ShowError(undoException.Message, detail: message, innerException: undoException);
+				FormMessage.ShowError(undoException.Message, null, message, undoException);
 			}
 		}
 	}

@@ -1,7 +1,6 @@
 using Dravidor.Windows.Base;
 using System.Windows.Forms;
 using System.Drawing;
-using Dravidor.Business.Base;
 using Dravidor.Windows;
 
 namespace Dravidor.Windows.Csla
@@ -28,6 +27,17 @@ namespace Dravidor.Windows.Csla
         /// </summary>
         protected virtual void SetWidthToFit()
         {
+        }
+
+        /// <summary>
+        /// Widens or narrows the tool tip so the right-most control of the container just fits.
+        /// </summary>
+        protected void SetWidthToFit(Control container)
+        {
+            int right = 0;
+            foreach (Control control in container.Controls)
+                if (control.Visible && control.Right > right) right = control.Right;
+            Width += right + container.Padding.Right - container.ClientSize.Width;
         }
 
         public void HideBrandingImage()

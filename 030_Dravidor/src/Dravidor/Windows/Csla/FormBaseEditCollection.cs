@@ -11,7 +11,7 @@ namespace Dravidor.Windows.Csla
     /// <summary>
     /// Summary description for FormBaseEditCollection.
     /// </summary>
-    public partial class FormBaseEditCollection : Base.FormBaseDialog,
+    public partial class FormBaseEditCollection : Dravidor.Windows.Base.FormBaseDialog,
         IOnCurrentItemChanged
     {
         #region fields
@@ -396,6 +396,24 @@ namespace Dravidor.Windows.Csla
             bool isSavable = Collection.IsSavable;
             OKEnabled = isSavable || !Collection.IsDirty;
             ApplyEnabled = isSavable;
+        }
+
+        /// <summary>
+        /// Saves (saveObject) or cancels the edit of Collection and, with rebind, binds it again;
+        /// false when that failed. Each edit form does this for its own collection.
+        /// </summary>
+        protected virtual Task<bool> RebindUIAsync(bool saveObject, bool rebind)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// Binds a collection that keeps a sort order (ISortOrderList) to bindObject, sorted.
+        /// Each edit form of such a collection does this for its own type.
+        /// </summary>
+        protected virtual ISortable BindUISortOrderList()
+        {
+            throw new NotSupportedException();
         }
 
         protected virtual void SetFormTextWithBusinessObject()

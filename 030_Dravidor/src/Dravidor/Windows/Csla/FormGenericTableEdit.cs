@@ -9,7 +9,6 @@ using Csla;
 using Csla.Core;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Dravidor.Poco;
 using Dravidor.Windows.Base;
 
 namespace Dravidor.Windows.Csla

@@ -6,8 +6,6 @@ using Dravidor.Windows;
 using Csla.Core;
 using System.Linq;
 using System.Drawing;
-using Dravidor.WinUtils;
-using Dravidor.Utils.Languages;
 using System;
 using System.Collections.Generic;
 
@@ -123,6 +121,10 @@ namespace Dravidor.Windows.Csla
     {
         #region Properties
         public BindingSource BindList { get; protected set; }
+        /// <summary>
+        /// The item the binding source is on (the one whose values are copied).
+        /// </summary>
+        public T Current => BindList.Current as T;
         public DataGridView Grid { get; protected set; }
         public ErrorProvider ErrorProvider { get; protected set; }
         public ToolTip ToolTip { get; protected set; }

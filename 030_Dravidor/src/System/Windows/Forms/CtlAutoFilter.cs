@@ -372,7 +372,7 @@ namespace System.Windows.Forms
             // Reversing the key array relies on the dictionary returning keys in insertion order,
             // which holds here because nothing is ever removed. Blank dates, keyed by
             // int.MinValue, land wherever their first occurrence put them.
-            foreach (int year in yearToListMap.Keys.ToArray().Reverse())
+            foreach (int year in Enumerable.Reverse(yearToListMap.Keys.ToArray()))
             {
                 var list = yearToListMap[year];
                 sortedList.AddRange(list);
@@ -660,21 +660,21 @@ namespace System.Windows.Forms
             this.components = new System.ComponentModel.Container();
             this.pnlBottomBaseDialog = new System.Windows.Forms.Panel();
             this.pnlOKCancel = new System.Windows.Forms.Panel();
-            this.btnOK = new Dravidor.Windows.BtnButton();
-            this.lblSpacerOK = new Dravidor.Windows.LblLabel();
-            this.btnCancel = new Dravidor.Windows.BtnButton();
+            this.btnOK = new System.Windows.Forms.BtnButton();
+            this.lblSpacerOK = new System.Windows.Forms.LblLabel();
+            this.btnCancel = new System.Windows.Forms.BtnButton();
             this.pnlSearch = new System.Windows.Forms.Panel();
             this.searchBox = new Dravidor.Windows.SearchBox();
             this.pnlGrid = new System.Windows.Forms.Panel();
             this.grid = new Dravidor.Windows.GridSelectable();
             this.colSelected = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.pnlGridButtons = new System.Windows.Forms.Panel();
-            this.chkSaveFilter = new Dravidor.Windows.ChkLightweight();
-            this.chkShowSelectedItemsOnly = new Dravidor.Windows.ChkLightweight();
-            this.chkSelectAll = new Dravidor.Windows.ChkCheckBox();
+            this.chkSaveFilter = new System.Windows.Forms.ChkLightweight();
+            this.chkShowSelectedItemsOnly = new System.Windows.Forms.ChkLightweight();
+            this.chkSelectAll = new System.Windows.Forms.ChkCheckBox();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
-            this.btnExpandAll = new Dravidor.Windows.BtnButton();
-            this.btnCollapseAll = new Dravidor.Windows.BtnButton();
+            this.btnExpandAll = new System.Windows.Forms.BtnButton();
+            this.btnCollapseAll = new System.Windows.Forms.BtnButton();
             this.pnlTreeButtons = new System.Windows.Forms.Panel();
             this.bindList = new System.Windows.Forms.BindingSource(this.components);
             this.pnlBottomBaseDialog.SuspendLayout();

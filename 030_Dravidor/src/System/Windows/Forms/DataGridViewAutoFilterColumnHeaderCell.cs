@@ -576,12 +576,12 @@ namespace System.Windows.Forms
                     bool supportsSorting = SupportsSorting;
                     if (supportsSorting)
                     {
-                        menuSortAscending = (ToolStripButton)(menuItems.Add(SortAscendingText, Resources.SortAscending16, SortAscending));
-                        menuSortDescending = (ToolStripButton)(menuItems.Add(SortDescendingText, Resources.SortDescending16, SortDescending));
+                        menuSortAscending = (ToolStripButton)(menuItems.Add(SortAscendingText, Dravidor.Windows.Csla.Properties.Resources.SortAscending16, SortAscending));
+                        menuSortDescending = (ToolStripButton)(menuItems.Add(SortDescendingText, Dravidor.Windows.Csla.Properties.Resources.SortDescending16, SortDescending));
                         menuSortAscending.Margin = new Padding(0, 0, 0, 3);
                         menuSortDescending.Margin = new Padding(0, 0, 0, 3);
                     }
-                    menuClearFilter = (ToolStripButton)(menuItems.Add(ClearFilterText, Resources.FilterRemove16, RemoveFilter));
+                    menuClearFilter = (ToolStripButton)(menuItems.Add(ClearFilterText, Dravidor.Windows.Csla.Properties.Resources.FilterRemove16, RemoveFilter));
                     menuClearFilter.Margin = new Padding(0, 0, 0, 0);
 
                     if (IsDateTimeProperty)
@@ -867,7 +867,7 @@ namespace System.Windows.Forms
             menuDateFilters = new ToolStripDropDownButton();
             menuDateFilters.Margin = Padding.Empty;
             menuDateFilters.Text = StringsWin.DateFilters;
-            menuDateFilters.Image = Resources.Calendar16;
+            menuDateFilters.Image = Dravidor.Windows.Csla.Properties.Resources.Calendar16;
             items.Add(menuDateFilters);
 
             items = menuDateFilters.DropDownItems;

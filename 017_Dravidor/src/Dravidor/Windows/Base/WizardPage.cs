@@ -1,0 +1,71 @@
+using System.ComponentModel;
+using System.Threading.Tasks;
+
+namespace Dravidor.Windows.Base
+{
+    /// <summary>
+    /// A page of a FormBaseWizard. The wizard shows it (ShowPage: BeforePageShown, then the page
+    /// comes to the front and binds its UI), asks whether to skip it, whether it commits, and
+    /// unbinds it when it moves on.
+    /// </summary>
+    public class WizardPage : UserControlBase
+    {
+        /// <summary>
+        /// The wizard the page was added to.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public FormBaseWizard Wizard { get; set; }
+
+        /// <summary>
+        /// Whether Next on this page commits the wizard's work.
+        /// </summary>
+        [Browsable(false)]
+        public virtual bool IsCommitPage => false;
+
+        /// <summary>
+        /// Whether this page shows after a commit that may be retried.
+        /// </summary>
+        [Browsable(false)]
+        public virtual bool IsRetryCommitPage => false;
+
+        /// <summary>
+        /// Whether the wizard passes over this page.
+        /// </summary>
+        [Browsable(false)]
+        public virtual bool SkipPage => false;
+
+        public virtual Task<bool> CheckSkipPageAsync() => Task.FromResult(SkipPage);
+
+        public virtual void BindUI()
+        {
+        }
+
+        public virtual void UnbindUI()
+        {
+        }
+
+        /// <summary>
+        /// False keeps the page from showing.
+        /// </summary>
+        public virtual bool BeforePageShown() => true;
+
+        /// <summary>
+        /// False keeps the wizard on this page.
+        /// </summary>
+        public virtual bool BeforePageLeave() => true;
+
+        /// <summary>
+        /// Shows the page in front of the others and binds it; false when BeforePageShown
+        /// refuses.
+        /// </summary>
+        public bool ShowPage()
+        {
+            if (!BeforePageShown()) return false;
+            Visible = true;
+            BringToFront();
+            BindUI();
+            return true;
+        }
+    }
+}
