@@ -562,7 +562,7 @@ namespace Dravidor.AutoCAD
 		/// lines, longest first: the first two non-parallel directions give the normal through
 		/// their cross product.
 		/// </summary>
-		public static Plane CalcPlane(DBObjectCollection curves)
+		public static Plane CalcPlane(this DBObjectCollection curves)
 		{
 			foreach (Curve curve in curves)
 			{
@@ -1049,7 +1049,7 @@ namespace Dravidor.AutoCAD
 		/// </summary>
 		/// <param name="entity"></param>
 		/// <param name="curves"></param>
-		public static void ExplodeToCurves(Entity entity, DBObjectCollection curves)
+		public static void ExplodeToCurves(this Entity entity, DBObjectCollection curves)
 		{
 			DBObjectCollection entities = new DBObjectCollection();
 			entities.Add(entity);

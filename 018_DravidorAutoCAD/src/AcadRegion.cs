@@ -4,7 +4,6 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using Dravidor.Business;
-using Dravidor.Windows.Controls;
 using System;
 using System.Linq;
 using Tolerance = Autodesk.AutoCAD.Geometry.Tolerance;

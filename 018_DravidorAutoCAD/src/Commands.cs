@@ -1,5 +1,4 @@
 using Autodesk.AutoCAD.PlottingServices;
-using Autodesk.AutoCAD.Publishing;
 using Dravidor.Windows;
 using AcadApp = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 namespace Dravidor.AutoCAD

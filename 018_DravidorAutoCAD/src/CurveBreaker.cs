@@ -194,7 +194,7 @@ namespace Dravidor.AutoCAD
           switch (similarCurveInfo.Type)
           {
             case SimilarCurveType.AllSame:
-            case SimilarCurveType.KissCommon:
+            case SimilarCurveType.SomeSame:
               // Commonize 2 curves that are similar.
               var shorterCurve = similarCurveInfo.ShorterCurve;
               // For overlapping curves the shorter one's end points become break points on both,

@@ -67,7 +67,7 @@ namespace Dravidor.AutoCAD
 						var extrudedProfileSolid = new ExtrudedProfileSolid(extrudedProfile);
 						Solid3d solid = extrudedProfileSolid.CreateSolid();
 						// Empty solids are disposed of rather than returned.
-						if (solid != null && !solid.IsNull())
+						if (solid != null && !solid.IsNull)
 							solids.Add(solid);
 						else
 							solid.DisposeOf();
@@ -146,7 +146,7 @@ namespace Dravidor.AutoCAD
 				Point3D sampleVertexPoint;
 				using (Region region = CreateRegionAtOrigin(out sampleVertexPoint))
 				{
-					if (region != null && !region.IsNull())
+					if (region != null && !region.IsNull)
 					{
 						// Create a UCS location for the region
 						Coordinates bCoords = BodyCoordinates.AsAcadCoordinates();
@@ -201,7 +201,7 @@ namespace Dravidor.AutoCAD
 
 		protected void ApplyCuts(Solid3d solid)
 		{
-			if (solid.IsNull())
+			if (solid.IsNull)
 				return;
 
 			// The planes need to be small (about as large as the bounding box to make sure the cut is sucessful)

@@ -8,7 +8,6 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Dravidor.Windows;
 using Dravidor.Business;
 using Colors = Autodesk.AutoCAD.Colors;
-using PlineSegType = Autodesk.AutoCAD.DatabaseServices.PlineSegmentType;
 
 namespace Dravidor.AutoCAD
 {

@@ -6,7 +6,6 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.GraphicsInterface;
 using Dravidor.AutoCAD;
-using System.DumpExtensions;
 using Dravidor.Geometry;
 using Dravidor.Geometry.Body;
 using _Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
@@ -186,7 +185,7 @@ namespace Dravidor.AutoCAD
          // Draws consecutive segments: n points give n-1 lines. A list with fewer than two points
          // draws nothing.
          for (int i1 = 1; i1 < points.Count; ++i1)
-            AddLine(points[i1-1], points[i1], colorIndex, xform: xform, updateScreen: updateScreen);
+            AddLine(points[i1-1], points[i1], colorIndex, xform3D: xform, updateScreen: updateScreen);
       }
 
       public DBPoint AddPoint(Point3d point, int colorIndex, Matrix3d? xform = null, bool updateScreen = true)

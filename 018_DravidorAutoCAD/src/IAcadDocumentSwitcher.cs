@@ -1,0 +1,9 @@
+namespace Dravidor.AutoCAD
+{
+    /// <summary>
+    /// Implemented by DocumentSwitcher; nothing calls a member through it.
+    /// </summary>
+    public interface IAcadDocumentSwitcher
+    {
+    }
+}
