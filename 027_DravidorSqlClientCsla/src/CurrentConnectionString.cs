@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Dravidor.Poco;
 using Dravidor.Business;
 
 namespace Dravidor.SqlClient.Csla

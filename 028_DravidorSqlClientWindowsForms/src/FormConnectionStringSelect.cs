@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading.Tasks;
 using Dravidor.Business;
-using Dravidor.Poco;
 using Dravidor.Windows;
 using Dravidor.SqlClient.Csla;
 using Dravidor.Business.Csla;

@@ -1,0 +1,7 @@
+namespace Dravidor.Cooperative.Business
+{
+    public interface IDrawingBase
+    {
+        string Number { get; }
+    }
+}

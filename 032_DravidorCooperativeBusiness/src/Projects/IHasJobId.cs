@@ -1,0 +1,9 @@
+using System;
+
+namespace Dravidor.Cooperative.Business
+{
+    public interface IHasJobId
+    {
+        Guid JobId { get; }
+    }
+}

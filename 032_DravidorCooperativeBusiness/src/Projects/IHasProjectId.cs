@@ -1,0 +1,9 @@
+using System;
+
+namespace Dravidor.Cooperative.Business
+{
+    public interface IHasProjectId
+    {
+        Guid ProjectId { get; }
+    }
+}
