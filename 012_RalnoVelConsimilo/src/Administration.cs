@@ -1,4 +1,3 @@
-using Softbiz.Common;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -2,7 +2,6 @@ using Dravidor.Windows.Base;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Softbiz.Common;
 
 namespace RalnoVel.Consimilo
 {

@@ -1,5 +1,6 @@
 using RalnoVel.Consimilo.Properties;
 using Dravidor.Business;
+using Dravidor.Data;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
 using System;
@@ -186,8 +187,9 @@ namespace RalnoVel.Consimilo
 			tabPages.Remove(this.tabConflicts2);
 			tabPages.Remove(this.tabGridChanges);
 			// With no alternating row style, the background colours set in ApplyColours are the
-			// only row tint shown in the changes grid.
-			this.gridChanges.AlternatingRowsDefaultCellStyle = null;
+			// only row tint shown in the changes grid. An empty style, not null: .NET turns null
+			// into an empty style, Mono's grid fails on it when painting.
+			this.gridChanges.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
 			this.ctlFileBrowser1.dlgFileOpen.Filter = "Excel files (*.xls, *.xlsx, *.csv)|*.xls;*.xlsx;*.csv|All files (*.*)|*.*";
 		}
 
