@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using Dravidor.Cooperative.Business;
+using Dravidor.Data.Ef;
+using Dravidor.SqlClient.Csla;
+using Xunit;
+
+namespace Dravidor.Cooperative.WindowsUI.Tests
+{
+	/// <summary>
+	/// A new, empty stand-in database made the current connection of the program
+	/// (ConnectionStringHelper), in folders of the test run; CreateSchema runs the scripts that
+	/// ship with RalnoVel.TelriRex.DalEf on it.
+	/// </summary>
+	public sealed class TestDatabase : IDisposable
+	{
+		static readonly string s_root = Path.Combine(Path.GetTempPath(), "CooperativeWindowsUITests-" + Guid.NewGuid().ToString("N"));
+
+		static TestDatabase()
+		{
+			// Mono's ApplicationData folder is XDG_CONFIG_HOME; the stand-in databases go to TELRIREX_DATA.
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(s_root, "AppData"));
+			Environment.SetEnvironmentVariable("TELRIREX_DATA", Path.Combine(s_root, "Data"));
+		}
+
+		public TestDatabase()
+		{
+			ConnectionStringList list = ConnectionStringHelper.GetConnectionStringList();
+			ConnectionString connectionString = ConnectionString.NewConnectionString(list.Folder);
+			connectionString.Name = "Test";
+			connectionString.MachineName = ".";
+			connectionString.InstanceName = "RalnoVel";
+			connectionString.DatabaseName = "Test" + Guid.NewGuid().ToString("N");
+			connectionString.IntegratedSecurity = true;
+			connectionString = connectionString.Save();
+			ConnectionStringHelper.CurrentConnectionStringInstance.SaveCurrentConnectionString(connectionString);
+			ConnectionStringHelper.InvalidateCurrentConnectionStringInstance();
+		}
+
+		public void CreateSchema()
+		{
+			using (var context = new RalnoVel.TelriRex.DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
+			{
+				foreach (var script in new[] { "Schema", "Procedures", "Seed" })
+					Assert.Empty(DatabaseScriptRunnerBase.RunScript(context, ReadScript(script), false));
+			}
+		}
+
+		/// <summary>
+		/// The first column of the first row of a query on the database.
+		/// </summary>
+		public static object ExecuteScalar(string sql)
+		{
+			using (var connection = new Microsoft.Data.SqlClient.SqlConnection(ConnectionStringHelper.ConnectionString))
+			{
+				connection.Open();
+				using (var command = connection.CreateCommand())
+				{
+					command.CommandText = sql;
+					return command.ExecuteScalar();
+				}
+			}
+		}
+
+		static string ReadScript(string name)
+		{
+			using (var stream = typeof(RalnoVel.TelriRex.DalEf.EfDbContext).Assembly.GetManifestResourceStream("RalnoVel.TelriRex.DalEf.Scripts." + name + ".sql"))
+			using (var reader = new StreamReader(stream))
+				return reader.ReadToEnd();
+		}
+
+		public void Dispose()
+		{
+			ConnectionStringHelper.InvalidateCurrentConnectionStringInstance();
+			if (Directory.Exists(s_root))
+				Directory.Delete(s_root, true);
+		}
+	}
+}
