@@ -9,9 +9,8 @@ using System.ComponentModel.DataAnnotations;
 using RalnoVel.TelriRex.DalEf;
 
 using Dravidor.Business.Csla;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.CslaExtensions;
-using Softbiz.Data.Ef.Types;
 using Csla.Data.EntityFrameworkCore;
 using Dravidor.Geometry;
 using Dravidor.Business;

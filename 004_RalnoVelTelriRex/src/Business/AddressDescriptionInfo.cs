@@ -5,7 +5,7 @@ using Csla.Serialization;
 using RalnoVel.TelriRex.DalEf;
 using System.Data.SqlClient;
 using Dravidor.CslaExtensions;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Business.Csla;
 
 namespace RalnoVel.TelriRex.Business

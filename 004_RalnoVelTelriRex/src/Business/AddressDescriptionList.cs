@@ -4,7 +4,7 @@ using System;
 using RalnoVel.TelriRex.DalEf;
 using System.Data.SqlClient;
 using Dravidor.CslaExtensions;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Business.Csla;
 
 namespace RalnoVel.TelriRex.Business

@@ -7,7 +7,7 @@ using RalnoVel.TelriRex.DalEf;
 using System.Data.SqlClient;
 using Dravidor.Business;
 using Dravidor.CslaExtensions;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Business.Csla;
 
 namespace RalnoVel.TelriRex.Business

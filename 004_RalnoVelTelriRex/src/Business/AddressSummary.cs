@@ -5,7 +5,7 @@ using System;
 using System.Data.SqlClient;
 using RalnoVel.TelriRex.DalEf;
 using Dravidor.CslaExtensions;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Business.Csla;
 using SBX = Dravidor.Business;
 

@@ -41,7 +41,7 @@ namespace RalnoVel.TelriRex.Business
             get
             {
                 if (Template != null)
-                    return Template.PageOrientation;
+                    return Template.PageOrientation == PageOrientationEnum.Landscape ? PageOrientationValues.Landscape : PageOrientationValues.Portrait;
                 else
                     return base.PageOrientation;
             }

@@ -61,7 +61,7 @@ namespace RalnoVel.TelriRex.Business
 			}
 		}
 
-		public static ApplicationType ToApplicationType(int value)
+		public static ApplicationType ToApplicationType(this int value)
 		{
 			// Undefined integers become None instead of an unnamed enum value.
 			if (Enum.IsDefined(typeof(ApplicationType), value))

@@ -16,6 +16,7 @@ using Csla.Data.EntityFrameworkCore;
 using Dravidor.Data.Ef;
 using Dravidor.Cooperative.DalEf;
 using System.Linq.Expressions;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 
 namespace RalnoVel.TelriRex.Business
 {

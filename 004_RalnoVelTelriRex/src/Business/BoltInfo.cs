@@ -7,7 +7,7 @@ namespace RalnoVel.TelriRex.Business
 	using Dravidor.Business;
 	using Dravidor.Business.Csla;
 	using Dravidor.Cooperative.Business;
-	using Softbiz.Data.Ef;
+	using Dravidor.Data.Ef;
 	using Dravidor.SqlClient.Csla;
 	using RalnoVel.TelriRex.DalEf;
 	using System.Transactions;

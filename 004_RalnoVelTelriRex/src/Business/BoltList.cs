@@ -10,7 +10,7 @@ namespace RalnoVel.TelriRex.Business
 	using RalnoVel.TelriRex.DalEf;
 	using Dravidor.Business.Csla;
 	using Dravidor.Cooperative.Business;
-	using Softbiz.Data.Ef;
+	using Dravidor.Data.Ef;
 	using Dravidor.SqlClient.Csla;
 	using System.Linq;
     

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Csla;
 using Csla.Rules.CommonRules;
 using Csla.Core;

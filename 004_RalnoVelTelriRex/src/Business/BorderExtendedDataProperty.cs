@@ -10,7 +10,7 @@ using DataAnnotations = System.ComponentModel.DataAnnotations;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 
 namespace RalnoVel.TelriRex.Business
 {

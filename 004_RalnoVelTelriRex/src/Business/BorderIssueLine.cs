@@ -8,7 +8,7 @@ using Csla.Data.EntityFrameworkCore;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using DataAnnotations = System.ComponentModel.DataAnnotations;
 
 namespace RalnoVel.TelriRex.Business

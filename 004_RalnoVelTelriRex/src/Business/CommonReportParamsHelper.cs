@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Dravidor.Cooperative.Business;
+using Dravidor.Business;
 
 namespace RalnoVel.TelriRex.Business
 {

@@ -14,6 +14,7 @@ namespace RalnoVel.TelriRex.Business {
         EmailAddressType = 101,
         PhoneNumberType = 102,
         DrawingTag = 200,
+        DrawingGroupCategory = 220,
         DrawingRevisionStatus = 250,
         DrawingRevisionDescription = 251,
         DrawingRevisionTag = 252,

@@ -216,7 +216,7 @@ namespace RalnoVel.TelriRex.Business
 
 		protected virtual string GetDefaultFolder()
 		{
-			if (FolderType == FolderTypeAF.Default)
+			if (FolderType == FolderTypeAF.SiteFolderRelative)
 				return ToString();
 			return string.Empty;
 		}
@@ -261,7 +261,7 @@ namespace RalnoVel.TelriRex.Business
 				string defaultFolderPath = GetDefaultFolder();
 				if (folderPath == defaultFolderPath)
 					return true;
-				if (Folder.FolderType == FolderTypeAPSJF.Alternate)
+				if (Folder.FolderType == FolderTypeAPSJF.SiteFolderRelative)
 				{
 					if (Folder.Folder == string.Empty)
 						return true;

@@ -12,7 +12,7 @@ namespace RalnoVel.TelriRex.Business
 	/// separate CompanyAddress join row.
 	/// </summary>
 	[Serializable]
-	public class CompanyAddress : AddressBase<CompanyAddress>
+	public class CompanyAddress : AddressBase<CompanyAddress>, IAddress
 	{
 		Guid m_companyId;
 

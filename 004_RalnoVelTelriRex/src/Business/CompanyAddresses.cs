@@ -1,5 +1,5 @@
 using Csla;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
 using System;

@@ -13,7 +13,7 @@ namespace RalnoVel.TelriRex.Business
     /// company.
     /// </summary>
     [Serializable]
-    public class CompanyEmailAddress : EmailAddressBase<CompanyEmailAddress>
+    public class CompanyEmailAddress : EmailAddressBase<CompanyEmailAddress>, IEmailAddress
     {
         #region Factory Methods
 

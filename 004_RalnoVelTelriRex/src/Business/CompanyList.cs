@@ -8,8 +8,7 @@ using Csla.Data.EntityFrameworkCore;
 using RalnoVel.TelriRex.DalEf;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Poco;
-using static RalnoVel.TelriRex.Business.BusinessExtensions;
+using Dravidor.Poco;
 
 namespace RalnoVel.TelriRex.Business
 {
@@ -35,7 +34,7 @@ namespace RalnoVel.TelriRex.Business
                 Guid.Empty,
                 string.Empty, Dravidor.Business.StringsBiz.NoneBrackets,
                 false,
-                FolderTypeAF.None,
+                FolderTypeAF.Absolute,
                 string.Empty,
                 string.Empty,
                 string.Empty ,

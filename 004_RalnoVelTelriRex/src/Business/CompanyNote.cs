@@ -5,7 +5,6 @@ using Csla;
 using Csla.Data.EntityFrameworkCore;
 using RalnoVel.TelriRex.DalEf;
 using Dravidor.Cooperative.Business;
-using static RalnoVel.TelriRex.Business.BusinessExtensions;
 
 namespace RalnoVel.TelriRex.Business
 {

@@ -9,10 +9,9 @@ using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
 
-using Softbiz.Data.Ef;
-using Softbiz.Poco;
+using Dravidor.Data.Ef;
+using Dravidor.Poco;
 
-using static RalnoVel.TelriRex.Business.BusinessExtensions;
 
 namespace RalnoVel.TelriRex.Business
 {
@@ -91,10 +90,10 @@ namespace RalnoVel.TelriRex.Business
             {
                 using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
                 {
-                    // Only the first IndustryToCategory taxonomy value is used; null when none
+                    // Only the first Company taxonomy value is used; null when none
                     // exists.
                     string commonCategory = (from t in ctx.Taxonomies
-                                            where t.Type == (int)TaxonomyType.IndustryToCategory
+                                            where t.Type == (int)TaxonomyType.Company
                                             select t.Value)
                                         .FirstOrDefault();
 
@@ -108,12 +107,12 @@ namespace RalnoVel.TelriRex.Business
 
                     // Shared hierarchy paths are merged with the categories companies actually
                     // use.
-                    string[] categories = commonCategory.GetTaxonomyPaths();
+                    string[] categories = Dravidor.Business.IHasTaxonomyExtensions.GetTaxonomyPaths(commonCategory);
 
-                    // Merging is case sensitive, so values differing only in case stay as separate
-                    // entries.
+                    // An empty value is added so the category can be cleared, as in the other
+                    // category lists.
                     Categories = SortValueItemsHelper.GetSortedValues(
-                                                                   caseSensitive : true, 
+                                                                   addEmptyString : true, 
                                                                    categories, companyCategories);
                 }            
             }

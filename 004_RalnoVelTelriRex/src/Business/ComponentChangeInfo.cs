@@ -65,7 +65,7 @@ namespace RalnoVel.TelriRex.Business
 
     public bool IsMirrored
     {
-      get { return this.m_whatChanged.IsFlagged(WhatChanged.Mirrored); }
+      get { return this.m_whatChanged.HasFlag(WhatChanged.Mirrored); }
     }
 
     public GeometryHelper.Axis MirrorAxis

@@ -14,7 +14,7 @@ using Dravidor.Cooperative.Business;
 namespace RalnoVel.TelriRex.Business
 {
 	[Serializable]
-	public class ContactBase<T> : CtCategoryBusinessBase<T>, IContactInfo, IContactBase
+	public class ContactBase<T> : CtCategoryBusinessBase<T>, IContactInfo, IContactBase, IOwnerFolder
 		where T: ContactBase<T>
 	{
         #region Constructor
@@ -234,7 +234,7 @@ namespace RalnoVel.TelriRex.Business
             {
                 // A default folder editor with no folder type is created on first access, so
                 // Folder is never null even for a contact that was not fetched.
-                if (!FieldManager.FieldExists(FolderProperty)) LoadProperty(FolderProperty, FolderEditor.NewFolderEditor(FolderProperty,false,FolderTypeAF._None));
+                if (!FieldManager.FieldExists(FolderProperty)) LoadProperty(FolderProperty, FolderEditor.NewFolderEditor(FolderProperty,false,FolderTypeAF.Absolute));
                 return GetProperty(FolderProperty);
             }
         }
@@ -272,11 +272,11 @@ namespace RalnoVel.TelriRex.Business
 
         protected virtual string GetDefaultFolder()
         {
-            // Only the _Next folder type gets a default, namely the display name from ToString;
+            // Only the SiteFolderRelative folder type gets a default, namely the display name from ToString;
             // every other type gets an empty string, meaning no default.
             switch (this.FolderType)
             {
-                case FolderTypeAF._Next:
+                case FolderTypeAF.SiteFolderRelative:
                     return this.ToString();
                 default:
                     return string.Empty;
@@ -304,7 +304,7 @@ namespace RalnoVel.TelriRex.Business
                 // A rooted default such as "C:\Work" is marked as a rooted path; otherwise the
                 // current folder type is kept.
                 if (Path.IsPathRooted(defaultFolder))
-                    this.Folder.FolderType = FolderTypeAPSJF.RootedPath;
+                    this.Folder.FolderType = FolderTypeAPSJF.Absolute;
                 this.Folder.Folder = defaultFolder;
             }
             catch (Exception e)
@@ -324,7 +324,7 @@ namespace RalnoVel.TelriRex.Business
                     string defaultFolder = GetDefaultFolder();
                     if (folderPath == defaultFolder)
                         return true;
-                    else if (this.Folder.FolderType == FolderTypeAPSJF.NavigationPropertyName)
+                    else if (this.Folder.FolderType == FolderTypeAPSJF.SiteFolderRelative)
                     {
                         if (this.Folder.Folder == string.Empty)
                             return true;

@@ -3,7 +3,8 @@ using System.ComponentModel;
 using System.Data;
 using System.IO;
 using Dravidor.Business;
-using Softbiz.Data;
+using Dravidor.Business.Csla;
+using Dravidor.Data;
 
 namespace RalnoVel.TelriRex.Business
 {

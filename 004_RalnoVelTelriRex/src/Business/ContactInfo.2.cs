@@ -1,12 +1,11 @@
 using RalnoVel.TelriRex.DalEf;
 using Csla;
 using Csla.Data.EntityFrameworkCore;
-using Softbiz;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
 using Dravidor.Cooperative.DalEf;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using System;
 using System.ComponentModel;
 using System.Linq;

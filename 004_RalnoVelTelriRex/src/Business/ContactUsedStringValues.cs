@@ -79,7 +79,7 @@ namespace RalnoVel.TelriRex.Business
                     // Takes only the first taxonomy row of the contact category type; if none
                     // exists this is null and is passed on as is.
                     string taxonomyPath =
-                        dbContext.Taxonomies.Where(t => t.Type == (int) TaxonomyType.ContactCategories)
+                        dbContext.Taxonomies.Where(t => t.Type == (int) TaxonomyType.Contact)
                             .Select(t => t.Value)
                             .FirstOrDefault();
 
@@ -91,7 +91,7 @@ namespace RalnoVel.TelriRex.Business
                             .Select(c => c.Category)
                             .Distinct();
 
-                    string[] taxonomies = taxonomyPath.GetTaxonomyPaths();
+                    string[] taxonomies = Dravidor.Business.IHasTaxonomyExtensions.GetTaxonomyPaths(taxonomyPath);
 
                     // Merges the taxonomy paths with the categories actually stored on contacts
                     // into one sorted array.

@@ -2,7 +2,7 @@ using Csla;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data;
+using Dravidor.Data;
 using System;
 using System.Linq;
 

@@ -58,7 +58,7 @@ namespace RalnoVel.TelriRex.Business
                 // Site-absolute folders resolve through the editor itself; relative and other
                 // non-absolute folders are combined with the owner's path, and otherwise the
                 // stored folder is returned as is.
-                if (FolderType == FolderTypeARF.SiteAbsolute)
+                if (FolderType == FolderTypeARF.SiteFolderRelative)
                     return Folder.GetFolderPath();
                 else if (PathDataParent != null && IsFolderNotAbsolute)
                     return PathDataParent.GetFolderPath(Folder.Folder);

@@ -3,7 +3,6 @@ using Csla;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using System.Threading.Tasks;
-using Dravidor.Business.Poco;
 
 namespace RalnoVel.TelriRex.Business
 {

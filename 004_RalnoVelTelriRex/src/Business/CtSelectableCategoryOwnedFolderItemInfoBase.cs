@@ -19,7 +19,7 @@ namespace RalnoVel.TelriRex.Business
         where T : CtSelectableCategoryOwnedFolderItemInfoBase<T>
     {
         public static readonly PropertyInfo<OwnerType> OwnerTypeProperty = RP<OwnerType>(p => p.OwnerType, StringsCtb.OwnerType);
-        public OwnerType OwnerType { get; protected set; } = OwnerType.None;
+        public OwnerType OwnerType { get; protected set; } = OwnerType.General;
 
         public static readonly PropertyInfo<string> OwnerTypeDisplayProperty = RP<string>(p => p.OwnerTypeDisplay, StringsCtb.OwnerType);
         /// <summary>

@@ -1,7 +1,7 @@
 using System.Data.Common;
 using System.Linq;
 using RalnoVel.TelriRex.DalEf;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 
 namespace RalnoVel.TelriRex.Business
 {

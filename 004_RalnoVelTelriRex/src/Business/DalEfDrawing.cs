@@ -2,7 +2,7 @@ using RalnoVel.TelriRex.DalEf;
 using Dravidor.Cooperative.Business;
 using Dravidor.Cooperative.DalEf;
 using Dravidor.Geometry;
-using Softbiz.Poco;
+using Dravidor.Poco;
 using System;
 
 namespace RalnoVel.TelriRex.Business
@@ -16,9 +16,9 @@ namespace RalnoVel.TelriRex.Business
 
         public string JobNumber { get; set; }
 
-        public DrawingBase DrawingBase { get; set; }
+        public Dravidor.Cooperative.DalEf.DrawingBase DrawingBase { get; set; }
 
-        public Drawing Drawing { get; set; }
+        public RalnoVel.TelriRex.DalEf.Drawing Drawing { get; set; }
 
         public DalEfDrawingRevisions Revisions { get; set; }
 

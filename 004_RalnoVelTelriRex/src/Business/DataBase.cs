@@ -213,7 +213,7 @@ namespace RalnoVel.TelriRex.Business
 
             var exePath = Path.Combine(exeFolder, exeName);
 
-            Configuration config = null;
+            System.Configuration.Configuration config = null;
 
             if (!File.Exists(exePath))
             {

@@ -1,4 +1,3 @@
-using RalnoVel.TelriRex.DalLinq;
 using System.Data.Linq;
 
 namespace RalnoVel.TelriRex.Business

@@ -3,12 +3,12 @@ using System.ComponentModel;
 using RalnoVel.TelriRex.DalEf;
 using Microsoft.EntityFrameworkCore;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 
 namespace RalnoVel.TelriRex.Business
 {
     [Serializable]
-    public class DatabaseScriptRunner : Softbiz.Data.Ef.DatabaseScriptRunnerBase
+    public class DatabaseScriptRunner : Dravidor.Data.Ef.DatabaseScriptRunnerBase
     {
 
         public DatabaseScriptRunner(string fileName, bool continueOnError) : base(fileName, continueOnError)

@@ -5,7 +5,7 @@ using Csla;
 using System.ComponentModel.DataAnnotations;
 using Dravidor.Cooperative.Business;
 using RalnoVel.TelriRex.DalEf;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Geometry;
 using iTextSharp.text;
 using iTextSharp.text.exceptions;

@@ -10,7 +10,7 @@ using RalnoVel.TelriRex.DalEf;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 
 namespace RalnoVel.TelriRex.Business
 {
@@ -617,13 +617,5 @@ namespace RalnoVel.TelriRex.Business
 		{
 			get { return StringsCtb.DocumentClasses; }
 		}
-	}
-
-	public interface IDocumentClass : Dravidor.Business.IHasId, Dravidor.Business.IHasTags
-	{
-		string Name { get; set; }
-		string Description { get; }
-
-		PropertyFormat NumberFormat { get; }
 	}
 }

@@ -9,13 +9,14 @@ using Csla.Rules;
 using Csla.Rules.CommonRules;
 
 using Dravidor.Business.Csla;
-using Softbiz.Data;
-using Softbiz.Data.Ef;
+using Dravidor.Data;
+using Dravidor.Data.Ef;
 using Dravidor.CslaExtensions;
 
 using Dravidor.Cooperative.DalEf;
 using RalnoVel.TelriRex.DalEf;
 using Dravidor.Cooperative.Business;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 
 namespace RalnoVel.TelriRex.Business
 {
@@ -32,7 +33,7 @@ namespace RalnoVel.TelriRex.Business
         private string m_owner = string.Empty;
         private string m_name = string.Empty;
 
-        private FolderTypeAR m_supersededFolderType = FolderTypeAR.RelPath;
+        private FolderTypeAR m_supersededFolderType = FolderTypeAR.Relative;
         /// <summary>
         /// By default superseded revisions go to a folder relative to the collection folder.
         /// </summary>
@@ -235,7 +236,7 @@ namespace RalnoVel.TelriRex.Business
                     // under FolderPath, e.g. FolderPath "D:\Jobs\J12" plus "(Superseded)" gives
                     // "D:\Jobs\J12\(Superseded)". This is skipped when there is no path parent or
                     // the folder is empty.
-                    if (value == FolderTypeAR.AbsPath)
+                    if (value == FolderTypeAR.Absolute)
                     {
                         if (PathDataParent != null)
                         {
@@ -437,7 +438,7 @@ namespace RalnoVel.TelriRex.Business
             // The template folder is only applied when the owner has a folder to place it on.
             if (!string.IsNullOrEmpty(OwnerFolder))
             {
-                Folder.FolderType = FolderTypeAPSJF.OnPath;
+                Folder.FolderType = FolderTypeAPSJF.Relative;
                 Folder.Folder = template.Folder;
             }
         }

@@ -2,7 +2,6 @@
 
 using System;
 using Dravidor.Business;
-using Softbiz.Common;
 
 #endregion
 

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 using System.ComponentModel.DataAnnotations;
 using RalnoVel.TelriRex.DalEf;
 using Microsoft.EntityFrameworkCore;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Cooperative.Business;
 using Csla.Data.EntityFrameworkCore;
 
@@ -260,7 +260,7 @@ namespace RalnoVel.TelriRex.Business
 
                 var path = target.Folder.Trim();
 
-                var error = FolderTypeAPExtensions.ValidatePath(FolderTypeAP.DocumentCollectionType, path, FolderProperty.FriendlyName);
+                var error = FolderTypeAPExtensions.ValidatePath(FolderTypeAP.Project, path, FolderProperty.FriendlyName);
                 if (error != null)
                     context.AddErrorResult(error);
             }
@@ -564,7 +564,7 @@ namespace RalnoVel.TelriRex.Business
                        .Where(d => d.Id == Id)
                        .Select(d => d.Taxonomy)
                         .FirstOrDefault();
-                    Result = taxonomy.GetTaxonomyPaths();
+                    Result = Dravidor.Business.IHasTaxonomyExtensions.GetTaxonomyPaths(taxonomy);
                 }
             }
 

@@ -11,10 +11,10 @@ using Microsoft.EntityFrameworkCore;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Geometry;
 using Dravidor.OpenXml;
-using Softbiz.Poco;
+using Dravidor.Poco;
 using StringsBiz = Dravidor.Business.StringsBiz;
 
 using RalnoVel.TelriRex.DalEf;

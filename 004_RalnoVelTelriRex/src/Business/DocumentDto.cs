@@ -1,6 +1,7 @@
 using System;
 using RalnoVel.TelriRex.DalEf;
 using RalnoVel.TelriRex.DocumentManagement;
+using DocumentOperator = RalnoVel.TelriRex.DalEf.DocumentOperator;
 
 namespace RalnoVel.TelriRex.Business
 {

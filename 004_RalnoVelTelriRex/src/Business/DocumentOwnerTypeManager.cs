@@ -4,7 +4,6 @@ using System;
 using Csla;
 using RalnoVel.TelriRex.DalEf;
 using Dravidor.Business;
-using Softbiz.Common;
 
 #endregion
 

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Csla.Data.EntityFrameworkCore;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using System.Threading.Tasks;
 
 namespace RalnoVel.TelriRex.Business
@@ -121,7 +121,7 @@ namespace RalnoVel.TelriRex.Business
         /// <summary>
         /// Splits the stored ListValues text into individual drop-down entries.
         /// </summary>
-        public string[] GetListValuesArray() { return ListValues.GetListValuesArray(); }
+        public string[] GetListValuesArray() { return ListValuesHelper.GetListValuesArray(ListValues); }
         public static readonly PropertyInfo<NumericFormatEnum> NumericFormatProperty =
             RegisterProperty<NumericFormatEnum>(p => p.NumericFormat, StringsBiz.NumericFormat);
         [DisplayBiz(DisplayBizAttribute.ResourceName.NumericFormat)]
@@ -297,7 +297,7 @@ namespace RalnoVel.TelriRex.Business
                 // Saving also normalises the object's own DisplayName and ListValues, so the
                 // in-memory values change on save, not just the stored ones.
                 DisplayName = DisplayName.Trim(); 
-                ListValues = ListValues.SanitiseListValues();
+                ListValues = ListValuesHelper.SanitiseListValues(ListValues);
 
                 // A name equal to the default is stored as empty, so Child_Fetch can restore it
                 // from Type.

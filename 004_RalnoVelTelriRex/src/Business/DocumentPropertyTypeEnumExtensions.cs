@@ -572,73 +572,73 @@ namespace RalnoVel.TelriRex.Business
         case DocumentPropertyTypeEnum.Title3:
         case DocumentPropertyTypeEnum.Title4:
         case DocumentPropertyTypeEnum.Type:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.DateArchived:
           return DataTypeEnum.Date;
         case DocumentPropertyTypeEnum.CreatedBy:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.CreatedDate:
           return DataTypeEnum.Date;
         case DocumentPropertyTypeEnum.CreatedCertification:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.CreatedSignature:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.DrawnBy:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.DrawnDate:
           return DataTypeEnum.Date;
         case DocumentPropertyTypeEnum.DrawnCertification:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.DrawnSignature:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.CheckedBy:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.CheckedDate:
           return DataTypeEnum.Date;
         case DocumentPropertyTypeEnum.CheckedCertification:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.CheckedSignature:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.ApprovedBy:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.ApprovedDate:
           return DataTypeEnum.Date;
         case DocumentPropertyTypeEnum.ApprovedCertification:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.ApprovedSignature:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.DesignedBy:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.DesignedDate:
           return DataTypeEnum.Date;
         case DocumentPropertyTypeEnum.DesignedCertification:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.DesignedSignature:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.VerifiedBy:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.VerifiedDate:
           return DataTypeEnum.Date;
         case DocumentPropertyTypeEnum.VerifiedCertification:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.VerifiedSignature:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.DirectedBy:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.DirectedDate:
           return DataTypeEnum.Date;
         case DocumentPropertyTypeEnum.DirectedCertification:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.DirectedSignature:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.AuthorisedBy:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.AuthorisedDate:
           return DataTypeEnum.Date;
         case DocumentPropertyTypeEnum.AuthorisedCertification:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.AuthorisedSignature:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         case DocumentPropertyTypeEnum.SheetNumber:
         case DocumentPropertyTypeEnum.SheetTotal:
         case DocumentPropertyTypeEnum.Quantity:
@@ -652,11 +652,11 @@ namespace RalnoVel.TelriRex.Business
         case DocumentPropertyTypeEnum.Amount:
         case DocumentPropertyTypeEnum.AmountPaid:
         case DocumentPropertyTypeEnum.Subtotal:
-          return DataTypeEnum.Double;
+          return DataTypeEnum.Decimal;
         case DocumentPropertyTypeEnum.IsAssigned:
         case DocumentPropertyTypeEnum.IsFlagged:
         case DocumentPropertyTypeEnum.IsReleased:
-          return DataTypeEnum.Boolean;
+          return DataTypeEnum.Bool;
         case DocumentPropertyTypeEnum.DateAccepted:
         case DocumentPropertyTypeEnum.DateCopyrighted:
         case DocumentPropertyTypeEnum.DateSubmitted:
@@ -707,7 +707,7 @@ namespace RalnoVel.TelriRex.Business
         case DocumentPropertyTypeEnum.Temporal:
         case DocumentPropertyTypeEnum.Valid:
         case DocumentPropertyTypeEnum.WorkflowStatus:
-          return DataTypeEnum.String;
+          return DataTypeEnum.Text;
         // These four are long text. They are the same four members that IsMaxLengthGT255 reports,
         // and the two lists must match.
         case DocumentPropertyTypeEnum.Cast:
@@ -718,7 +718,7 @@ namespace RalnoVel.TelriRex.Business
         case DocumentPropertyTypeEnum.URL:
           return DataTypeEnum.Url;
       }
-      return DataTypeEnum.String;
+      return DataTypeEnum.Text;
     }
 
     /// <summary>

@@ -4,6 +4,7 @@ using Dravidor.Business;
 using Dravidor.Business.Csla;
 using System;
 using System.ComponentModel.DataAnnotations;
+using Dravidor.Cooperative.Business;
 
 namespace RalnoVel.TelriRex.Business
 {

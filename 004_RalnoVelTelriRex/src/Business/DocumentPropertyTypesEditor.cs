@@ -81,8 +81,8 @@ namespace RalnoVel.TelriRex.Business
 
                 //active properties
                 var allActive = ctx.DbContext.DocumentPropertyTypes.Select(d => d);
-                var propByType = new SortedDictionary<string, DocumentPropertyType>();
-                foreach (DocumentPropertyType p in allActive)
+                var propByType = new SortedDictionary<string, RalnoVel.TelriRex.DalEf.DocumentPropertyType>();
+                foreach (RalnoVel.TelriRex.DalEf.DocumentPropertyType p in allActive)
                 {
                     DocumentPropertyTypeEnum type = (DocumentPropertyTypeEnum)p.Type;
                     string alias = type.GetFriendlyName();

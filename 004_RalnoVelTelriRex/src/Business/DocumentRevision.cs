@@ -12,10 +12,11 @@ using Csla.Data.EntityFrameworkCore;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Geometry;
 using RalnoVel.TelriRex.DalEf;
 using RalnoVel.TelriRex.DocumentManagement;
+using Document = RalnoVel.TelriRex.DocumentManagement.Document;
 using Microsoft.EntityFrameworkCore;
 
 namespace RalnoVel.TelriRex.Business
@@ -43,20 +44,20 @@ namespace RalnoVel.TelriRex.Business
 
     #region PropertyInfo
 
-    public static readonly PropertyInfo<Guid> IdProperty = RP<Guid>(p => Id, StringsBiz.Id);
-    public static readonly PropertyInfo<Guid> DocumentIdProperty = RP<Guid>(p => DocumentId, StringsBiz.Document);
+    public static readonly PropertyInfo<Guid> IdProperty = RP<Guid>(p => p.Id, StringsBiz.Id);
+    public static readonly PropertyInfo<Guid> DocumentIdProperty = RP<Guid>(p => p.DocumentId, StringsBiz.Document);
 
-    public static readonly PropertyInfo<string> CodeProperty = RP<string>(p => Code, StringsBiz.Code);
-    public static readonly PropertyInfo<string> AlternativeCodeProperty = RP<string>(p => AlternativeCode, StringsCtb.AlternativeRevisionCode);
-    public static readonly PropertyInfo<string> DescriptionProperty = RP<string>(p => Description, StringsBiz.Description);
-    public static readonly PropertyInfo<DateTime> DateProperty = RP<DateTime>(p => Date, StringsBiz.Date);
-    public static readonly PropertyInfo<bool> HasDateReceivedProperty = RP<bool>(p => HasDateReceived, StringsCtb.DateReceived);
-    public static readonly PropertyInfo<DateTime> DateReceivedProperty = RP<DateTime>(p => DateReceived, StringsCtb.DateReceived);
-    public static readonly PropertyInfo<DateTime?> DateReceivedOrNullProperty = RP<DateTime?>(p => DateReceivedOrNull, StringsCtb.DateReceived);
-    public static readonly PropertyInfo<string> TransmittalNumberProperty = RP<string>(p => TransmittalNumber, StringsCtb.TransmittalNumber);
-    public static readonly PropertyInfo<string> StatusProperty = RP<string>(p => Status, StringsCtb.RevisionStatus);
-    public static readonly PropertyInfo<string> CommentProperty = RP<string>(p => Comment, StringsBiz.Comment);
-    public static readonly PropertyInfo<string> FileNameProperty = RP<string>(p => FileName, StringsBiz.FileName);
+    public static readonly PropertyInfo<string> CodeProperty = RP<string>(p => p.Code, StringsBiz.Code);
+    public static readonly PropertyInfo<string> AlternativeCodeProperty = RP<string>(p => p.AlternativeCode, StringsCtb.AlternativeRevisionCode);
+    public static readonly PropertyInfo<string> DescriptionProperty = RP<string>(p => p.Description, StringsBiz.Description);
+    public static readonly PropertyInfo<DateTime> DateProperty = RP<DateTime>(p => p.Date, StringsBiz.Date);
+    public static readonly PropertyInfo<bool> HasDateReceivedProperty = RP<bool>(p => p.HasDateReceived, StringsCtb.DateReceived);
+    public static readonly PropertyInfo<DateTime> DateReceivedProperty = RP<DateTime>(p => p.DateReceived, StringsCtb.DateReceived);
+    public static readonly PropertyInfo<DateTime?> DateReceivedOrNullProperty = RP<DateTime?>(p => p.DateReceivedOrNull, StringsCtb.DateReceived);
+    public static readonly PropertyInfo<string> TransmittalNumberProperty = RP<string>(p => p.TransmittalNumber, StringsCtb.TransmittalNumber);
+    public static readonly PropertyInfo<string> StatusProperty = RP<string>(p => p.Status, StringsCtb.RevisionStatus);
+    public static readonly PropertyInfo<string> CommentProperty = RP<string>(p => p.Comment, StringsBiz.Comment);
+    public static readonly PropertyInfo<string> FileNameProperty = RP<string>(p => p.FileName, StringsBiz.FileName);
 
     #endregion
 
@@ -359,7 +360,7 @@ namespace RalnoVel.TelriRex.Business
 
     #region FilePath
 
-    public static readonly PropertyInfo<string> FilePathProperty = RP<string>(p => FilePath);
+    public static readonly PropertyInfo<string> FilePathProperty = RP<string>(p => p.FilePath);
 
     /// <summary>
     /// Without a parent document the stored name is returned unresolved.
@@ -403,7 +404,7 @@ namespace RalnoVel.TelriRex.Business
 
     #region Tags
 
-    public static readonly PropertyInfo<string> TagsProperty = RP<string>(p => Tags, StringsBiz.Tags);
+    public static readonly PropertyInfo<string> TagsProperty = RP<string>(p => p.Tags, StringsBiz.Tags);
 
     public string Tags
     {
@@ -420,7 +421,7 @@ namespace RalnoVel.TelriRex.Business
       }
     }
 
-    public static readonly PropertyInfo<TagsValueItem> TagsValueItemProperty = RP<TagsValueItem>(p => TagsValueItem, StringsBiz.Tags);
+    public static readonly PropertyInfo<TagsValueItem> TagsValueItemProperty = RP<TagsValueItem>(p => p.TagsValueItem, StringsBiz.Tags);
 
     public TagsValueItem TagsValueItem
     {
@@ -436,7 +437,7 @@ namespace RalnoVel.TelriRex.Business
 
     #region Notes
 
-    public static readonly PropertyInfo<string> NotesProperty = RP<string>(p => Notes, StringsBiz.Notes);
+    public static readonly PropertyInfo<string> NotesProperty = RP<string>(p => p.Notes, StringsBiz.Notes);
 
     public string Notes
     {
@@ -449,7 +450,7 @@ namespace RalnoVel.TelriRex.Business
     #region InTransmittalList
 
     public static readonly PropertyInfo<DocumentRevisionInTransmittalList> InTransmittalListProperty =
-      RP<DocumentRevisionInTransmittalList>(p => InTransmittalList, StringsCtb.InTransmittals);
+      RP<DocumentRevisionInTransmittalList>(p => p.InTransmittalList, StringsCtb.InTransmittals);
 
     [NotUndoable]
     private DocumentRevisionInTransmittalList m_inTransmittalList = null;
@@ -612,7 +613,7 @@ namespace RalnoVel.TelriRex.Business
         if (document.Revisions.Count > 1)
           return;
 
-        if (document.ApplicationType == ApplicationType.None)
+        if (document.ApplicationTypeEnum == ApplicationType.None)
           return;
 
         string parts;

@@ -1,4 +1,3 @@
-using Dravidor.Common;
 using System;
 
 namespace RalnoVel.TelriRex.Business

@@ -1,13 +1,11 @@
 using System;
 using System.Linq;
 using Csla;
-using Csla.DataPortalClient;
 using System.Threading.Tasks;
 using RalnoVel.TelriRex.DocumentManagement;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using RalnoVel.TelriRex.Business.Controls;
 using RalnoVel.TelriRex.DalEf;
 using Dravidor.Cooperative.DalEf;
 using Csla.Data;
@@ -156,11 +154,11 @@ namespace RalnoVel.TelriRex.Business
                     // order.
                     RevisionStatuses = combinedRevisionStatuses.GetSortedValues();
 
-                    // Codes of type RelatedFileCode are global and are not filtered by document
+                    // Codes of type DocumentRelatedFileCode are global and are not filtered by document
                     // class. Codes taken from related files are limited to this class, and empty
                     // codes are left out.
                     var staticRelatedFileCodes = ctx.CommonStrings.AsQueryable()
-                        .Where(s => s.Type == CommonStringType.RelatedFileCode).Select(s => s.Value).Distinct();
+                        .Where(s => s.Type == (int)CommonStringType.DocumentRelatedFileCode).Select(s => s.Value).Distinct();
                     var dynamicRelatedFileCodes = ctx.DocumentRelatedFiles.AsQueryable()
                         .Where(f => f.Document.DocumentClassId == DocumentClassId && f.Code != string.Empty)
                         .Select(f => f.Code).Distinct();

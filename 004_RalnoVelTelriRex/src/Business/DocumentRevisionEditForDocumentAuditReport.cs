@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using Csla;
-using Csla.DataPortalClient;
 using System.IO;
 using Dravidor.Business.Csla;
-using RalnoVel.TelriRex.Business.Controls;
 using Dravidor.Business;
-using RalnoVel.TelriRex.DodAutIm;
 using RalnoVel.TelriRex.DocumentManagement;
 
 namespace RalnoVel.TelriRex.Business

@@ -9,11 +9,8 @@ using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
 using Dravidor.Geometry;
 using RalnoVel.TelriRex.DalEf;
-using RalnoVel.TelriRex.Business.Controls;
-using Csla.Threading;
 using Csla.Data;
 using Microsoft.EntityFrameworkCore;
-using Csla.DataPortalClient;
 
 namespace RalnoVel.TelriRex.Business
 {

@@ -224,10 +224,10 @@ namespace RalnoVel.TelriRex.Business
                 case DocumentExtraPropertyType.RevisionDescription:
                 case DocumentExtraPropertyType.RevisionStatus:
                 case DocumentExtraPropertyType.RevisionCode:
-                case DocumentExtraPropertyType.RevisionFileName: return DataTypeEnum.StringType;
+                case DocumentExtraPropertyType.RevisionFileName: return DataTypeEnum.Text;
                 case DocumentExtraPropertyType.RevisionDate: return DataTypeEnum.Date;
             }
-            return DataTypeEnum.StringType;
+            return DataTypeEnum.Text;
         }
     }
 }

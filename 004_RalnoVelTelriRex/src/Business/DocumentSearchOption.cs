@@ -3,7 +3,6 @@ using Csla;
 using Csla.Core;
 using Csla.Serialization;
 using Dravidor.Business.Csla;
-using Dravidor.Business.Csla.Rules;
 using System;
 using Dravidor.Business;
 

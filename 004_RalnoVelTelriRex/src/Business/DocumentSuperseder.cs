@@ -20,7 +20,7 @@ namespace RalnoVel.TelriRex.Business
             string supersededFolder = documentCollection.SupersededFolder;
             string filePath = oldRevision.FilePath;
             string documentFolderPath = Path.GetDirectoryName(filePath);
-            if (documentCollection.SupersededFolderType == FolderTypeAR.RelativeToDocumentFolder)
+            if (documentCollection.SupersededFolderType == FolderTypeAR.Relative)
                 supersededFolder = Path.Combine(documentFolderPath, supersededFolder);
             // The target name is built before any folder is created, so a failed lookup leaves
             // nothing on disk.

@@ -8,14 +8,13 @@ using Csla.Core;
 using Csla.Data.EntityFrameworkCore;
 using Csla.Rules;
 using Csla.Rules.CommonRules;
-using RalnoVel.TelriRex.Business.Rules;
 using Csla.Security;
 using Csla.Serialization;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Poco;
+using Dravidor.Poco;
 using Dravidor.CslaExtensions;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
@@ -80,7 +79,7 @@ namespace RalnoVel.TelriRex.Business
                 // The editor is created on first read. A new template starts relative to the site
                 // root with the flag set to true. A fetch loads the stored editor instead.
                 if (!FieldManager.FieldExists(FileNameProperty)) 
-					LoadProperty(FileNameProperty, FileNameEditor.NewFileNameEditor(FileNameProperty.FriendlyName, true, FolderTypeAF.SiteRoot));
+					LoadProperty(FileNameProperty, FileNameEditor.NewFileNameEditor(FileNameProperty.FriendlyName, true, FolderTypeAF.Absolute));
                 return GetProperty(FileNameProperty);
             }
         }

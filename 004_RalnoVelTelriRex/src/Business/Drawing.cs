@@ -15,7 +15,7 @@ using RalnoVel.TelriRex.DalEf;
 using Csla.Rules;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Csla.Rules.CommonRules;
 using Dravidor.SqlClient.Csla;
 using Microsoft.EntityFrameworkCore;
@@ -87,7 +87,7 @@ namespace RalnoVel.TelriRex.Business
         private DateTime m_authorisedDate = DateTime.Today.ToUniversalTime();
         private string m_authorisedCertification = string.Empty;
         private string m_authorisedSignature = string.Empty;
-        private FolderTypeAPJ m_folderType = FolderTypeAPJ.None;
+        private FolderTypeAPJ m_folderType = FolderTypeAPJ.Absolute;
         private string m_borderPath = string.Empty;
         private string m_classification = string.Empty;
         private string m_client = string.Empty;
@@ -712,10 +712,10 @@ namespace RalnoVel.TelriRex.Business
                 if (HasModelId && value != string.Empty)
                     return;
 
-                // A manual folder change resets the folder type to None. The reset is skipped
+                // A manual folder change resets the folder type to Absolute. The reset is skipped
                 // while TryScanForRelativePath is writing its own result back.
                 if (!m_isScanningForRelativePath && m_folder != value)
-                    FolderType = FolderTypeAPJ.None;
+                    FolderType = FolderTypeAPJ.Absolute;
 
                 SetProperty<string>(FolderProperty, ref m_folder, value);
 

@@ -10,9 +10,7 @@ using Csla.Rules.CommonRules;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using RalnoVel.TelriRex.DalLinq;
 using RalnoVel.TelriRex.DalEf;
-using Softbiz.DalEf;
 
 using ContextManager = Csla.Data.EF6.DbContextManager<RalnoVel.TelriRex.DalEf.EfDbContext>;
 

@@ -64,7 +64,7 @@ namespace RalnoVel.TelriRex.Business
                     // project's groups are added after them, skipping blanks and values already
                     // present.
                     var q = from s in db.CommonStrings
-                            where s.Type == (int)Dravidor.Cooperative.Business.CommonStringTypes.DrawingGroupCategory
+                            where s.Type == (int)CommonStringType.DrawingGroupCategory
                             orderby s.Value
                             select new SortValueItem(s.Value);
                     var qd = from d in db.DrawingGroups

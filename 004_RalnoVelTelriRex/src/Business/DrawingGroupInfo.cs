@@ -7,7 +7,6 @@ using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
 
-using RalnoVel.TelriRex.DalLinq;
 
 namespace RalnoVel.TelriRex.Business
 {

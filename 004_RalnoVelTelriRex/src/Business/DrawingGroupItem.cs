@@ -3,13 +3,9 @@ using System.ComponentModel;
 using RalnoVel.TelriRex.DalEf;
 using Csla;
 using Csla.Data.EF6;
-using Csla.DataPortalClient;
-using CslaEx;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Dravidor.Business.Criteria;
 using Dravidor.Cooperative.Business;
-using Dravidor.Cooperative.Business.Criteria;
 
 namespace RalnoVel.TelriRex.Business
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Csla;
-using CslaEx;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Dravidor.Cooperative.Business.Criteria;
 
 namespace RalnoVel.TelriRex.Business
 {

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Csla;
 using Dravidor.Business.Csla;
-using System.Data.Linq;
-using RalnoVel.TelriRex.DalLinq;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 using System.Linq;
 using System.Linq.Expressions;
 using Dravidor.Cooperative.Business;
@@ -103,7 +102,7 @@ namespace RalnoVel.TelriRex.Business
             // once per added group.
             this.RaiseListChangedEvents = false;
 
-            using (var ctx = Csla.Data.ContextManager<DataBaseDataContext>.GetManager(DataBase.ConnectionString, false))
+            using (var db = new EfDbContext(ConnectionStringHelper.ConnectionString))
             {
 
                 this.ProjectId = criteria.ProjectId;
@@ -111,7 +110,7 @@ namespace RalnoVel.TelriRex.Business
 
                 // Guid.Empty for the project and an empty job array each mean no filter on that
                 // field, so the project loader passes an empty array rather than null.
-                var data = from g in ctx.DataContext.DrawingGroups
+                var data = from g in db.DrawingGroups
                            select new { g, j = g.Job }
                                into j
                                where (ProjectId == Guid.Empty || j.j.JobBase.ProjectId == ProjectId) &&
@@ -129,7 +128,7 @@ namespace RalnoVel.TelriRex.Business
                 // The list is opened only while loading and sealed again below, so callers always
                 // receive it read-only.
                 this.IsReadOnly = false;
-                base.AddRange(data);
+                base.AddRange(data.ToArray());
 
                 // When no project was given, the project is taken from the first loaded group,
                 // since every group in one job shares that job's project.
@@ -141,7 +140,7 @@ namespace RalnoVel.TelriRex.Business
                     {
                         // With no groups found, the project comes from the first matching job;
                         // with an empty job list this yields Guid.Empty.
-                        ProjectId = ctx.DataContext.Jobs.Where(j => jobIds.Contains(j.Id)).Select(j => j.JobBase.ProjectId).FirstOrDefault();
+                        ProjectId = db.Jobs.Where(j => jobIds.Contains(j.Id)).Select(j => j.JobBase.ProjectId).FirstOrDefault();
                     }
                 }
 

@@ -205,7 +205,7 @@ namespace RalnoVel.TelriRex.Business
 			Title2 = Drawing.GetTitle(JobName, useParentTitle2, dto.Title2);
 			// AutoCAD new-line codes in Title3 are replaced so that the title fits on one grid
 			// line.
-			Title3 = dto.Title3.ReplaceAutoCADNewLinesWithSpaceBarSpace();
+			Title3 = CtUtility.ReplaceAutoCADNewLinesWithSpaceBarSpace(dto.Title3);
 			Title4 = dto.Title4;
 			SheetNumber = dto.SheetNumber;
 			SheetTotal = dto.SheetTotal;

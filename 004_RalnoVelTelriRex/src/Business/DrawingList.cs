@@ -4,12 +4,13 @@ using Microsoft.EntityFrameworkCore;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Collections;
 
 namespace RalnoVel.TelriRex.Business
 {

@@ -2,12 +2,11 @@ using System;
 using System.IO;
 using System.Linq.Expressions;
 
+using Csla;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Dravidor.Business.Csla.Attributes;
 using Dravidor.Cooperative.Business;
 
-using RalnoVel.TelriRex.Business.LinkModel;
 
 namespace RalnoVel.TelriRex.Business
 {
@@ -309,7 +308,7 @@ namespace RalnoVel.TelriRex.Business
             : this(project, job, id, modelId, modelFolderType, modelFileName, category, number, currentRevisionId, construction, tender, approval, preliminary, workInProgress, asBuilt,
                    isPublicIssue, isRedundant, checkPrint, alternativeNumber, revisionAlternativeCode, currentRevisionDateUtc, revisionStatus, revisionDescription, revisionNotes, false,
                    ELLIPSIS, false, ELLIPSIS, ELLIPSIS, ELLIPSIS, ELLIPSIS, 0, 0, Guid.Empty, ELLIPSIS, ELLIPSIS, ELLIPSIS,
-                   ELLIPSIS, ELLIPSIS, ELLIPSIS, ELLIPSIS, ELLIPSIS, ELLIPSIS, ELLIPSIS, ELLIPSIS,
+                   ELLIPSIS, ELLIPSIS, ELLIPSIS, ELLIPSIS, ELLIPSIS, ELLIPSIS, ELLIPSIS, ELLIPSIS, ELLIPSIS,
                    folderType, folder, nameFormat, null)
         { }
 
@@ -333,7 +332,7 @@ namespace RalnoVel.TelriRex.Business
 
 			ProjectId = project.Id;
 			ProjectName = project.Name;
-			ModelId = modelId.ToGuid();
+			ModelId = modelId.ToValue();
 
             // Only drawings with a model id get a model file name; all others keep an empty
             // string.
@@ -412,7 +411,7 @@ namespace RalnoVel.TelriRex.Business
 
             // DWF and PDF names share one base name; whether a model is linked is passed as
             // modelId.HasValue, not by checking for an empty id.
-            string plotFileName = Drawing.GetPlotFileName(project.DrawingPlotNameFormatValue, modelId.HasValue, DwgFileName, CurrentName, project);
+            string plotFileName = Drawing.GetPlotFileName(project.DrawingPlotNameFormatValue, modelId.HasValue, DwgFileName, CurrentName, project, Title1, Title2, Title3, Title4);
             DwfFileName = Drawing.GetDwfFileName(plotFileName);
             PdfFileName = Drawing.GetPdfFileName(plotFileName);
 
@@ -423,7 +422,7 @@ namespace RalnoVel.TelriRex.Business
             RevUpAsBuiltWarning = Drawing.GetRevUpAsBuiltWarning(construction, approval);
 
             if (outIssueNumbers != null) LoadOutIssueNumbers(project.Number, outIssueNumbers);
-            else OutIssueNumbers = ELLIPSIS;
+            else OutIssueNumbers = new TagsValueItem(ELLIPSIS);
 		}
 
         /// <summary>

@@ -1,19 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data.Entity;
 using System.Linq;
 using RalnoVel.TelriRex.DalEf;
-using RalnoVel.TelriRex.DalLinq;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
 using Dravidor.Cooperative.DalEf;
-using Dravidor.DalLinq;
 using Csla;
 using Csla.Data;
 using Csla.Data.EF6;
-using System.Data.Entity.Core.Objects;
+using Microsoft.EntityFrameworkCore;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
+using System.Collections;
 
 namespace RalnoVel.TelriRex.Business
 {
@@ -335,7 +334,7 @@ namespace RalnoVel.TelriRex.Business
 					var dc = ctx.DbContext;
 					// Allows up to 300 seconds, because a project with many jobs can match a large
 					// number of drawings.
-					dc.Database.CommandTimeout = 300;
+					dc.Database.SetCommandTimeout(300);
 					// The filter on JobIds.Contains is sent to SQL as an IN list. ToDictionary
 					// throws if two rows share a drawing Id.
 					Datas = dc.Drawings
@@ -344,9 +343,9 @@ namespace RalnoVel.TelriRex.Business
 						.Select(h => new DrawingSecondaryData()
 						{
 							Id = h.d.Id,
-							IsCustomTitle1 = h.d.IsCustomTitle1,
+							IsCustomTitle1 = h.d.Title1 != null,
 							Title1 = h.d.Title1,
-							IsCustomTitle2 = h.d.IsCustomTitle2,
+							IsCustomTitle2 = h.d.Title2 != null,
 							Title2 = h.d.Title2,
 							Title3 = h.d.Title3,
 							Title4 = h.d.Title4,
@@ -460,12 +459,11 @@ namespace RalnoVel.TelriRex.Business
 
 			protected override void DataPortal_Execute()
 			{
-				// LINQ to SQL context with a 300-second timeout. The issue data is read through
-				// this context rather than the EF one used for the secondary data.
-				using (var ctx = ContextManager<DataBaseDataContext>.GetManager(DataBase.ConnectionString, false))
+				// The same EF context as the secondary data, with a 300-second timeout.
+				using (var ctx = DbContextManager<EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
 				{
-					var dc = ctx.DataContext;
-					dc.CommandTimeout = 300;
+					var dc = ctx.DbContext;
+					dc.Database.SetCommandTimeout(300);
 
 					OutIssueNumbers = new Dictionary<Guid, List<int>>();
 					// Splits the revision ids into batches so that each query's Contains list

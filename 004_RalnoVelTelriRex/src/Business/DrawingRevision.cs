@@ -8,13 +8,13 @@ using Csla.Rules.CommonRules;
 using Csla.Data.EntityFrameworkCore;
 using Dravidor.Business;
 using RalnoVel.TelriRex.DalEf;
-using Softbiz.Poco;
+using Dravidor.Poco;
 using Dravidor.Business.Csla;
 using Csla;
 using Dravidor.Cooperative.Business;
 using Dravidor.Geometry;
-using Softbiz.Data.Ef;
-using Softbiz.Data;
+using Dravidor.Data.Ef;
+using Dravidor.Data;
 using System.Threading.Tasks;
 
 namespace RalnoVel.TelriRex.Business
@@ -726,12 +726,12 @@ namespace RalnoVel.TelriRex.Business
         private static string FormatApprovalTenderOrPreliminaryCode(IProjectConfig project, short tender, short approval, short preliminary)
         {
             // Only one of preliminary, tender or approval is formatted, in that priority. A code
-            // type of None falls through to the next kind instead of printing nothing.
+            // type of ForApproval falls through to the next kind instead of printing nothing.
             if (preliminary != NULL)
             {
                 switch (project.PreliminaryRevisionCodeType)
                 {
-                    case PreliminaryRevisionCodeType.None:
+                    case PreliminaryRevisionCodeType.ForApproval:
                         break;
                     case PreliminaryRevisionCodeType.PNumber:
                         // Stored numbers are zero-based. The "1", "01" and "P"/"T" styles add one,
@@ -753,7 +753,7 @@ namespace RalnoVel.TelriRex.Business
             {
                 switch (project.ForTenderRevisionCodeType)
                 {
-                    case ForTenderRevisionCodeType.None:
+                    case ForTenderRevisionCodeType.ForApproval:
                         break;
                     case ForTenderRevisionCodeType.TNumber:
                         return "T" + (tender + 1).ToString();
@@ -1341,9 +1341,9 @@ namespace RalnoVel.TelriRex.Business
                 {
                     var jobTagsDirect =
                         from s in ctx.CommonStrings
-                        where s.Type == (int)CommonStringType.JobTags
+                        where s.Type == (int)CommonStringType.DrawingRevisionTag
                         select s.Value;
-                    // Job tags apply to all projects. Revision tags are filtered to the project
+                    // Predefined revision tags apply to all projects. Used revision tags are filtered to the project
                     // and de-duplicated before TagsHelper merges and sorts them.
                     var jobTags = jobTagsDirect.Distinct();
 

@@ -164,7 +164,7 @@ namespace RalnoVel.TelriRex.Business
 					// getting the statuses and descriptions first from the predefined common strings
 					var s1 = 
                         from s in context.CommonStrings
-                        where s.Type == (short)CommonStringValueType.DrawingRevisionStatus
+                        where s.Type == (int)CommonStringType.DrawingRevisionStatus
                         select s.Value; 
 					var s2 =
 						(from d in context.DrawingRevisions
@@ -178,7 +178,7 @@ namespace RalnoVel.TelriRex.Business
 
 					var s3 = 
                         from s in context.CommonStrings
-                        where s.Type == (short)CommonStringValueType.DrawingRevisionDescription
+                        where s.Type == (int)CommonStringType.DrawingRevisionDescription
                         select s.Value; 
 					var s4 =
 						(from d in context.DrawingRevisions

@@ -13,6 +13,7 @@ using Dravidor.Business.Csla;
 using Dravidor.Data.Ef;
 using Dravidor.Geometry;
 using Dravidor.Cooperative.Business;
+using Csla.Data.EntityFrameworkCore;
 
 namespace RalnoVel.TelriRex.Business
 {

@@ -3,11 +3,10 @@ using System.ComponentModel;
 using Csla;
 using Csla.Data;
 using Csla.Rules;
-using Csla.Rules.BusinessRules;
 
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Softbiz.Poco;
+using Dravidor.Poco;
 using Dravidor.Geometry;
 using Dravidor.Cooperative.Business;
 
@@ -164,18 +163,18 @@ namespace RalnoVel.TelriRex.Business
 
         public static readonly PropertyInfo<MultiValueSortItem> JobNumberProperty = RP(p => p.JobNumber, StringsScb.JobNumber);
         public static readonly PropertyInfo<MultiValueSortItem> CategoryProperty = RP(p => p.Category, StringsBiz.Category);
-        public static readonly PropertyInfo<string> CategoryOrNoneProperty = RP(p => p.CategoryOrNone, StringsBiz.Category);
+        public static readonly PropertyInfo<string> CategoryOrNoneProperty = RP<string>(p => p.CategoryOrNone, StringsBiz.Category);
         public static readonly PropertyInfo<MultiValueSortItem> DrawingNumberProperty = RP(p => p.DrawingNumber, StringsCtb.DrawingNumber);
-        public static readonly PropertyInfo<string> DrawingNumberValueProperty = RP(p => p.DrawingNumberValue, StringsCtb.DrawingNumber);
+        public static readonly PropertyInfo<string> DrawingNumberValueProperty = RP<string>(p => p.DrawingNumberValue, StringsCtb.DrawingNumber);
         /// <summary>
         /// Declared as string although the property is a sort item. The registration depends on RP
         /// accepting that mismatch.
         /// </summary>
-        public static readonly PropertyInfo<string> RevisionCodeProperty = RP(p => p.RevisionCode, StringsCtb.RevisionCode);
+        public static readonly PropertyInfo<string> RevisionCodeProperty = RP<string>(p => p.RevisionCode, StringsCtb.RevisionCode);
         public static readonly PropertyInfo<SortValueItem> AlternativeNumberProperty = RP(p => p.AlternativeNumber, StringsCtb.AlternativeNumber);
-        public static readonly PropertyInfo<string> RevisionAlternativeCodeProperty = RP(p => p.RevisionAlternativeCode, StringsCtb.AlternativeRevisionCode);
-        public static readonly PropertyInfo<string> IsRedundantProperty = RP(p => p.IsRedundant, StringsCtb.Redundant);
-        public static readonly PropertyInfo<string> IsCurrentRevisionProperty = RP(p => p.IsCurrentRevision, StringsCtb.CurrentRevision);
+        public static readonly PropertyInfo<string> RevisionAlternativeCodeProperty = RP<string>(p => p.RevisionAlternativeCode, StringsCtb.AlternativeRevisionCode);
+        public static readonly PropertyInfo<string> IsRedundantProperty = RP<string>(p => p.IsRedundant, StringsCtb.Redundant);
+        public static readonly PropertyInfo<string> IsCurrentRevisionProperty = RP<string>(p => p.IsCurrentRevision, StringsCtb.CurrentRevision);
         public static readonly PropertyInfo<MultiValueSortItem> CodeProperty = RP(p => p.Code, StringsBiz.Code);
         public static readonly PropertyInfo<SortValueItem> FileNameProperty = RP(p => p.FileName, StringsBiz.FileName);
 

@@ -5,7 +5,7 @@ using Csla;
 using Csla.Data;
 
 using Dravidor.Business.Csla;
-using Softbiz.Poco;
+using Dravidor.Poco;
 using Dravidor.Geometry;
 using Dravidor.Cooperative.Business;
 

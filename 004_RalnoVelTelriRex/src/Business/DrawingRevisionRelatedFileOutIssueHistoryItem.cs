@@ -8,7 +8,7 @@ using Csla.Data;
 using Csla.Rules;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Softbiz.Poco;
+using Dravidor.Poco;
 using Dravidor.Geometry;
 using Dravidor.Cooperative.Business;
 

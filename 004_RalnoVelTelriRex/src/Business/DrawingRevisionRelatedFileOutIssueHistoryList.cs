@@ -1,19 +1,10 @@
 using System.IO.Compression;
 using Csla;
 using Dravidor.Business.Csla;
-using utility = Dravidor.Business.Utility;
 using RalnoVel.TelriRex.DalEf;
-using Softbiz.Poco.TelriRexDb;
-using Billing = Dravidor.Business.Billing;
-using Dravidor.Business.Csla.Extensions;
-using Dravidor.Business.Extensions;
-using Dravidor.Business.Reporting;
-using Softbiz.Poco;
-using Softbiz.Poco.Extensions;
-using RalnoVel.TelriRex.Business.Helpers;
+using Dravidor.Poco;
 using System;
 using System.Collections.Generic;
-using RalnoVel.TelriRex.Business.Tasks;
 namespace RalnoVel.TelriRex.Business
 {
     /// <summary>

@@ -10,6 +10,10 @@ namespace RalnoVel.TelriRex.Business
     internal class DrawingSecondaryData
     {
         public Guid Id { get; set; }
+        /// <summary>A stored Title1 (not null) is a custom title; null shows the project name.</summary>
+        public bool IsCustomTitle1 { get; set; }
+        /// <summary>A stored Title2 (not null) is a custom title; null shows the job name.</summary>
+        public bool IsCustomTitle2 { get; set; }
         public String Title1 { get; set; }
         public String Title2 { get; set; }
         public String Title3 { get; set; }

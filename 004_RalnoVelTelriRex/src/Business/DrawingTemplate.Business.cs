@@ -10,10 +10,11 @@ using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
 using Dravidor.Cooperative.DalEf;
-using Softbiz.Data.Ef;
-using Softbiz.Poco;
+using Dravidor.Data.Ef;
+using Dravidor.Poco;
 using Dravidor.SqlClient.Csla;
 using StringsBiz = Dravidor.Business.StringsBiz;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 
 namespace RalnoVel.TelriRex.Business;
 
@@ -59,7 +60,7 @@ public class DrawingTemplate : CtBusinessBase<DrawingTemplate>, IHasId, IHasProj
     private string m_title3 = string.Empty;
     private string m_title4 = string.Empty;
     private Guid m_drawnByContactId = Guid.Empty;
-    private FolderTypePJ m_folderType = FolderTypePJ.UserFolder;
+    private FolderTypePJ m_folderType = FolderTypePJ.Job;
     private string m_folder = string.Empty;
     private DateTime m_lastChanged;
     /// <summary>

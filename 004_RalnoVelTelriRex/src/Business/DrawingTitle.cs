@@ -6,7 +6,7 @@ using RalnoVel.TelriRex.DalEf;
 using System.ComponentModel.DataAnnotations;
 using Dravidor.Business;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using EfDbContextManager = Csla.Data.EntityFrameworkCore.DbContextManager<RalnoVel.TelriRex.DalEf.EfDbContext>;
 
 namespace RalnoVel.TelriRex.Business

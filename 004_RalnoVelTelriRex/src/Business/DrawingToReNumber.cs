@@ -17,7 +17,7 @@ namespace RalnoVel.TelriRex.Business
     [Serializable]
     public class DrawingToReNumber : SelectableBusinessBase<DrawingToReNumber>
     {
-        public static readonly PropertyInfo<String> NewNumberProperty = RP(p => p.NewNumber, StringsCtb.NewNumber);
+        public static readonly PropertyInfo<String> NewNumberProperty = RP<String>(p => p.NewNumber, StringsCtb.NewNumber);
         [Required, StringLength(50)]
         public String NewNumber
         {
@@ -40,7 +40,7 @@ namespace RalnoVel.TelriRex.Business
             }
         }
 
-        public static readonly PropertyInfo<DrawingNameFormat> DrawingNameFormatProperty = RegisterProperty(c => c.DrawingNameFormat, StringsCtb.DrawingNameFormat, RelationshipTypes.LazyLoad);
+        public static readonly PropertyInfo<DrawingNameFormat> DrawingNameFormatProperty = RegisterProperty<DrawingNameFormat>(c => c.DrawingNameFormat, StringsCtb.DrawingNameFormat, RelationshipTypes.LazyLoad);
         public DrawingNameFormat DrawingNameFormat
         {
             get
@@ -53,14 +53,14 @@ namespace RalnoVel.TelriRex.Business
             }
         }
 
-        public static readonly PropertyInfo<String> DrawingNameFormatDisplayProperty = RP(p => p.DrawingNameFormatDisplay, StringsCtb.DrawingNameFormat);
+        public static readonly PropertyInfo<String> DrawingNameFormatDisplayProperty = RP<String>(p => p.DrawingNameFormatDisplay, StringsCtb.DrawingNameFormat);
         public String DrawingNameFormatDisplay
         {
             get { return DrawingNameFormat.Value; }
             set { DrawingNameFormat.Value = value; }
         }
 
-        public static readonly PropertyInfo<String> NewDwgFileNameProperty = RP(p => p.NewDwgFileName, StringsCtb.NewDwgFileName);
+        public static readonly PropertyInfo<String> NewDwgFileNameProperty = RP<String>(p => p.NewDwgFileName, StringsCtb.NewDwgFileName);
         public String NewDwgFileName
         {
             get
@@ -96,37 +96,37 @@ namespace RalnoVel.TelriRex.Business
         #region Parent Drawing Properties
         DrawingInfo m_drawingInfo;
 
-        public static readonly PropertyInfo<String> CategoryProperty = RP(p => p.Category, StringsBiz.Category);
+        public static readonly PropertyInfo<String> CategoryProperty = RP<String>(p => p.Category, StringsBiz.Category);
         public Guid Id { get { return m_drawingInfo.Id; } }
         public String Category { get { return m_drawingInfo.Category; } }
         public static readonly PropertyInfo<MultiValueSortItem> CategorySortProperty = RP(p => p.CategorySort, StringsBiz.Category);
         public MultiValueSortItem CategorySort { get { return m_drawingInfo.CategorySort; } }
-        public static readonly PropertyInfo<String> CategoryOrNoneProperty = RP(p => p.CategoryOrNone, StringsBiz.Category);
+        public static readonly PropertyInfo<String> CategoryOrNoneProperty = RP<String>(p => p.CategoryOrNone, StringsBiz.Category);
         public String CategoryOrNone { get { return m_drawingInfo.CategoryOrNone; } }
-        public static readonly PropertyInfo<String> NumberProperty = RP(p => p.Number, StringsCtb.CurrentNumber);
+        public static readonly PropertyInfo<String> NumberProperty = RP<String>(p => p.Number, StringsCtb.CurrentNumber);
         public SortValueItem Number { get { return m_drawingInfo.Number; } }
-        public static readonly PropertyInfo<String> CurrentRevisionCodeProperty = RP(p => p.CurrentRevisionCode, StringsCtb.RevisionCode);
+        public static readonly PropertyInfo<String> CurrentRevisionCodeProperty = RP<String>(p => p.CurrentRevisionCode, StringsCtb.RevisionCode);
         public MultiValueSortItem CurrentRevisionCode { get { return m_drawingInfo.CurrentRevisionCode; } }
         public static readonly PropertyInfo<SortValueItem> AlternativeNumberProperty = RP(p => p.AlternativeNumber, StringsCtb.AlternativeNumber);
         public SortValueItem AlternativeNumber { get { return m_drawingInfo.AlternativeNumber; } }
-        public static readonly PropertyInfo<String> RevisionAlternativeCodeProperty = RP(p => p.RevisionAlternativeCode, StringsCtb.AlternativeRevisionCode);
+        public static readonly PropertyInfo<String> RevisionAlternativeCodeProperty = RP<String>(p => p.RevisionAlternativeCode, StringsCtb.AlternativeRevisionCode);
         public MultiValueSortItem RevisionAlternativeCode { get { return m_drawingInfo.RevisionAlternativeCode; } }
         public String NameFormat { get { return m_drawingInfo.NameFormat; } }
         public String CurrentName { get { return m_drawingInfo.CurrentName; } }
-        public static readonly PropertyInfo<String> DwgFileNameProperty = RP(p => p.DwgFileName, StringsCtb.CurrentFileName);
+        public static readonly PropertyInfo<String> DwgFileNameProperty = RP<String>(p => p.DwgFileName, StringsCtb.CurrentFileName);
         public String DwgFileName { get { return m_drawingInfo.DwgFileName; } }
-        public static readonly PropertyInfo<String> Title1Property = RP(p => p.Title1, StringsCtb.Title1);
+        public static readonly PropertyInfo<String> Title1Property = RP<String>(p => p.Title1, StringsCtb.Title1);
         public String Title1 { get { return m_drawingInfo.Title1; } }
-        public static readonly PropertyInfo<String> Title2Property = RP(p => p.Title2, StringsCtb.Title2);
+        public static readonly PropertyInfo<String> Title2Property = RP<String>(p => p.Title2, StringsCtb.Title2);
         public String Title2 { get { return m_drawingInfo.Title2; } }
-        public static readonly PropertyInfo<String> Title3Property = RP(p => p.Title3, StringsCtb.Title3);
+        public static readonly PropertyInfo<String> Title3Property = RP<String>(p => p.Title3, StringsCtb.Title3);
         public String Title3 { get { return m_drawingInfo.Title3; } }
-        public static readonly PropertyInfo<String> Title4Property = RP(p => p.Title4, StringsCtb.Title4);
+        public static readonly PropertyInfo<String> Title4Property = RP<String>(p => p.Title4, StringsCtb.Title4);
         public String Title4 { get { return m_drawingInfo.Title4; } }
-        public static readonly PropertyInfo<String> DrawingTypeNameProperty = RP(p => p.DrawingTypeName, StringsCtb.DrawingType);
+        public static readonly PropertyInfo<String> DrawingTypeNameProperty = RP<String>(p => p.DrawingTypeName, StringsCtb.DrawingType);
         public String DrawingTypeName { get { return m_drawingInfo.DrawingTypeName; } }
         public String Folder { get { return m_drawingInfo.FolderPath; } }
-        public static readonly PropertyInfo<String> BorderPathProperty = RP(p => p.BorderPath, StringsCtb.BorderPath);
+        public static readonly PropertyInfo<String> BorderPathProperty = RP<String>(p => p.BorderPath, StringsCtb.BorderPath);
         public String BorderPath { get { return m_drawingInfo.BorderPath; } }
         #endregion
         protected override object GetIdValue()

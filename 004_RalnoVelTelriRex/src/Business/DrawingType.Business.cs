@@ -6,7 +6,7 @@ using System.ComponentModel.DataAnnotations;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 
 using Csla;
 using Csla.Core;
@@ -76,7 +76,7 @@ namespace RalnoVel.TelriRex.Business
 				if (!FieldManager.FieldExists(BorderFileNameProperty))
 				{
 					LoadProperty(BorderFileNameProperty, BorderFileNameEditor.NewBorderFileNameEditor(
-						BorderFileNameProperty.FriendlyName, true, FolderTypeAPF.Sibling));
+						BorderFileNameProperty.FriendlyName, true, FolderTypeAPF.Absolute));
 				}
 				return GetProperty(BorderFileNameProperty);
 			}
@@ -235,7 +235,7 @@ namespace RalnoVel.TelriRex.Business
 		public DrawingTypeSitePlotSettings SitePlotSettings
 		{
 			// Created on first access when nothing was fetched, so the list is never null.
-			get { return LazyGetProperty(SitePlotSettingsProperty, DataPortal.CreateChild<DrawingTypeSitePlotSettings>); }
+			get { return LazyGetProperty(SitePlotSettingsProperty, () => DataPortal.CreateChild<DrawingTypeSitePlotSettings>()); }
 			private set { LoadProperty(SitePlotSettingsProperty, value); }
 		}
 

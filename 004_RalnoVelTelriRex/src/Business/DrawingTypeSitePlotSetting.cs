@@ -4,13 +4,13 @@ using System.Linq.Expressions;
 using Csla;
 using RalnoVel.TelriRex.DalEf;
 using Dravidor.Business.Csla;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Csla.Data.EntityFrameworkCore;
 using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 using EfDrawingTypeSitePlotSetting = RalnoVel.TelriRex.DalEf.DrawingTypeSitePlotSetting;
 using Dravidor.Business;
 using Dravidor.Cooperative.Business;
-using Softbiz.Poco;
+using Dravidor.Poco;
 
 namespace RalnoVel.TelriRex.Business
 {

@@ -241,13 +241,13 @@ namespace RalnoVel.TelriRex.Business
                 {
                     // Retrieve the default ObjectClass.
                     // This is used to filter the Categories values.
-                    string objectClass = context.Taxonomies.Where(t => t.Type == (int)HierarchicalValueListTypes.ObjectClass).Select(t => t.Value).FirstOrDefault();
+                    string objectClass = context.Taxonomies.Where(t => t.Type == (int)TaxonomyType.Drawing).Select(t => t.Value).FirstOrDefault();
                     // Drawings' Categories are hierarchical strings. Here we get the set of Category instances for each hierarchical string.
                     var qryCategories = context.Drawings.Where(d => d.DrawingBase.JobBase.ProjectId == this.ProjectId && d.Category != string.Empty).OrderBy(d => d.Category).Select(d => d.Category).Distinct();
                     // The taxonomy paths of the ObjectClass are combined with the used Categories to
                     // generate the list of values for Category editing, which
                     // is defined as AutoCompleteHierarchical.
-                    string[] categoryPaths = objectClass.GetTaxonomyPaths();
+                    string[] categoryPaths = Dravidor.Business.IHasTaxonomyExtensions.GetTaxonomyPaths(objectClass);
                     // Passing true together with the taxonomy paths merges the ObjectClass paths
                     // into the used categories, so suggestions include paths not yet used by any
                     // drawing.
@@ -256,25 +256,25 @@ namespace RalnoVel.TelriRex.Business
                     // up as suggestions; Distinct runs in the database, and ordering is left to
                     // the sort helper.
                     var qryClassifications = context.Drawings.Where(d => d.DrawingBase.JobBase.ProjectId == this.ProjectId && d.Classification != null && d.Classification != string.Empty).Select(d => d.Classification).Distinct();
-                    Classifications = SortValueItemsOnly.GetSortedValues(qryClassifications);
+                    Classifications = SortValueItemsHelper.GetSortedValues(qryClassifications);
                     var qryClients = context.Drawings.Where(d => d.DrawingBase.JobBase.ProjectId == this.ProjectId && d.Client != null && d.Client != string.Empty).Select(d => d.Client).Distinct();
-                    Clients = SortValueItemsOnly.GetSortedValues(qryClients);
+                    Clients = SortValueItemsHelper.GetSortedValues(qryClients);
                     var qryComments = context.Drawings.Where(d => d.DrawingBase.JobBase.ProjectId == this.ProjectId && d.Comment != null && d.Comment != string.Empty).Select(d => d.Comment).Distinct();
-                    Comments = SortValueItemsOnly.GetSortedValues(qryComments);
+                    Comments = SortValueItemsHelper.GetSortedValues(qryComments);
                     var qryDescriptions = context.Drawings.Where(d => d.DrawingBase.JobBase.ProjectId == this.ProjectId && d.Description != null && d.Description != string.Empty).Select(d => d.Description).Distinct();
-                    Descriptions = SortValueItemsOnly.GetSortedValues(qryDescriptions);
+                    Descriptions = SortValueItemsHelper.GetSortedValues(qryDescriptions);
                     var qryIdentifiers = context.Drawings.Where(d => d.DrawingBase.JobBase.ProjectId == this.ProjectId && d.Identifier != null && d.Identifier != string.Empty).Select(d => d.Identifier).Distinct();
-                    Identifiers = SortValueItemsOnly.GetSortedValues(qryIdentifiers);
+                    Identifiers = SortValueItemsHelper.GetSortedValues(qryIdentifiers);
                     var qryLabels = context.Drawings.Where(d => d.DrawingBase.JobBase.ProjectId == this.ProjectId && d.Label != null && d.Label != string.Empty).Select(d => d.Label).Distinct();
-                    Labels = SortValueItemsOnly.GetSortedValues(qryLabels);
+                    Labels = SortValueItemsHelper.GetSortedValues(qryLabels);
                     var qryRemarks = context.Drawings.Where(d => d.DrawingBase.JobBase.ProjectId == this.ProjectId && d.Remark != null && d.Remark != string.Empty).Select(d => d.Remark).Distinct();
-                    Remarks = SortValueItemsOnly.GetSortedValues(qryRemarks);
+                    Remarks = SortValueItemsHelper.GetSortedValues(qryRemarks);
                     var qrySubjects = context.Drawings.Where(d => d.DrawingBase.JobBase.ProjectId == this.ProjectId && d.Subject != null && d.Subject != string.Empty).Select(d => d.Subject).Distinct();
-                    Subjects = SortValueItemsOnly.GetSortedValues(qrySubjects);
+                    Subjects = SortValueItemsHelper.GetSortedValues(qrySubjects);
                     // An empty project gives an empty result here, not null, as long as the sort
                     // helper returns an array for an empty query.
                     var qryWorkflowStatus = context.Drawings.Where(d => d.DrawingBase.JobBase.ProjectId == this.ProjectId && d.WorkflowStatus != null && d.WorkflowStatus != string.Empty).Select(d => d.WorkflowStatus).Distinct();
-                    WorkflowStatuses = SortValueItemsOnly.GetSortedValues(qryWorkflowStatus);
+                    WorkflowStatuses = SortValueItemsHelper.GetSortedValues(qryWorkflowStatus);
                 }
             }
             #endregion DataPortal operations

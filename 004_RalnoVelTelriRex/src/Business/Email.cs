@@ -14,7 +14,7 @@ using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
 using Dravidor.Cooperative.DalEf;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 
 namespace RalnoVel.TelriRex.Business
 {
@@ -263,7 +263,7 @@ namespace RalnoVel.TelriRex.Business
             try
             {
                 m_isScanningForRelativePath = true;
-                FolderTypeAR folder = FolderTypeAR.Attachments;
+                FolderTypeAR folder = FolderTypeAR.Absolute;
                 string relativePath = m_fileName;
                 bool result = FolderTypeARExtensions.ScanForRelativePath(m_fileName, EmailBoxFolderPath, out folder, out relativePath);
                 if (result)
@@ -307,7 +307,7 @@ namespace RalnoVel.TelriRex.Business
 
             try
             {
-                FolderTypeAR folder = FolderTypeAR.Attachments;
+                FolderTypeAR folder = FolderTypeAR.Absolute;
                 result = FolderTypeARExtensions.ScanForRelativePath(fileName, EmailBoxFolderPath, out folder, out fileName);
                 if (result)
                     return s_stringComparer.Equals(m_fileName, fileName);
@@ -317,7 +317,7 @@ namespace RalnoVel.TelriRex.Business
             return false;
         }
 
-        public string FilePath => FolderTypeARExtensions.GetPath(FolderTypeAR.Attachments, m_fileName, EmailBoxFolderPath);
+        public string FilePath => FolderTypeARExtensions.GetPath(FolderTypeAR.Relative, m_fileName, EmailBoxFolderPath);
 
         public bool IsFileNameRelativePath => !PathHelper.IsValidPath(m_fileName);
 

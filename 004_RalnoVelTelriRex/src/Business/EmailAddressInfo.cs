@@ -67,6 +67,25 @@ namespace RalnoVel.TelriRex.Business
         public EmailAddressInfo() { }
 
         /// <summary>
+        /// Built in memory from a row that already joins the address with its company and contact
+        /// (DalEfRecipientEmail); null strings become empty as in Child_Fetch.
+        /// </summary>
+        public EmailAddressInfo(Guid companyId, string companyName, Guid contactId, string surname, string firstName,
+            Guid emailAddressId, string description, string email, bool isWebPortalAccount)
+        {
+            this.CompanyId = companyId;
+            this.CompanyName = companyName ?? string.Empty;
+            this.ContactId = contactId;
+            this.Surname = surname ?? string.Empty;
+            this.FirstName = firstName ?? string.Empty;
+            this.Id = emailAddressId;
+            this.Description = description ?? string.Empty;
+            this.Email = email ?? string.Empty;
+            this.IsWebPortalAccount = isWebPortalAccount;
+            this.CompanySort = new MultiValueSortItem(this.CompanyName, this.DisplayName, this.Email);
+        }
+
+        /// <summary>
         /// Null strings become empty first, so the name formatting and the sort key below never
         /// receive null.
         /// </summary>

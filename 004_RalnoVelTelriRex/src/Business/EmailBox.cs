@@ -6,13 +6,14 @@ namespace RalnoVel.TelriRex.Business
    using Dravidor.Business.Csla;
    using System.Linq.Expressions;
    using Csla;
+   using Csla.Core;
    using Csla.Rules;
    using Csla.Rules.CommonRules;
    using Csla.Data;
    using Csla.Data.EntityFrameworkCore;
    using DalEfEmailBox = RalnoVel.TelriRex.DalEf.EmailBox;
    using Dravidor.Cooperative.Business;
-   using Softbiz.Data.Ef;
+   using Dravidor.Data.Ef;
    using System.Linq;
    using RalnoVel.TelriRex.DalEf;
 
@@ -123,7 +124,7 @@ namespace RalnoVel.TelriRex.Business
          // settings are left unchanged.
          if (!string.IsNullOrEmpty(OwnerFolder))
          {
-            Folder.FolderType = Dravidor.Cooperative.Business.FolderTypeAPSJF.Tree;
+            Folder.FolderType = Dravidor.Cooperative.Business.FolderTypeAPSJF.Relative;
             Folder.Folder = template.Folder;
          }
       }
@@ -361,7 +362,7 @@ namespace RalnoVel.TelriRex.Business
          data.Owner = m_owner;
          m_name = m_name.Trim();
          data.Name = m_name;
-         data.FolderType = (byte?)Folder.FolderType;
+         data.FolderType = Folder.FolderTypeByte;
          data.Folder = Folder.SiteFolderNameSLASHFolder;
          m_taxonomy = m_taxonomy.Trim();
          data.Taxonomy = m_taxonomy;
@@ -618,7 +619,7 @@ namespace RalnoVel.TelriRex.Business
             {
                // First() throws if no box has this id.
                string taxonomy = ctx.EmailBoxes.Where(b => b.Id == Id).Select(b => b.Taxonomy).First();
-               string[] taxonomies = taxonomy.GetTaxonomyPaths();
+               string[] taxonomies = Dravidor.Business.IHasTaxonomyExtensions.GetTaxonomyPaths(taxonomy);
 
                // Distinct email categories, merged below with the taxonomy paths into one sorted
                // list.

@@ -49,7 +49,7 @@ namespace RalnoVel.TelriRex.Business
         /// </summary>
         internal void MergeTaxonomy(IEnumerable<string> list)
         {
-            var taxonomy = Taxonomy.GetTaxonomyPaths();
+            var taxonomy = Dravidor.Business.IHasTaxonomyExtensions.GetTaxonomyPaths(Taxonomy);
             var merged = SortValueItemsHelper.GetSortedValues(true, taxonomy, list);
 
             Taxonomy = string.Join(Environment.NewLine, merged);

@@ -4,7 +4,7 @@ namespace RalnoVel.TelriRex.Business
     /// Drive mapping for a project; ProjectDrive is read together with MapProjectDrive and
     /// ProjectDriveLetter.
     /// </summary>
-    public interface IProjectDriveInfo : Dravidor.Cooperative.Business.IProjectInfo, Dravidor.Business.IHasId
+    public partial interface IProjectDriveInfo : Dravidor.Cooperative.Business.IProjectInfo, Dravidor.Business.IHasId
     {
         bool MapProjectDrive { get; }
         string ProjectDriveLetter { get; }

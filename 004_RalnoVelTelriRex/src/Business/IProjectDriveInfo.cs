@@ -6,12 +6,8 @@ namespace RalnoVel.TelriRex.Business
   /// Shared drive and folder members, so ProjectConfig and ProjectInfo can be used the same way for
   /// drive mapping.
   /// </summary>
-  interface IProjectDriveInfo
+  partial interface IProjectDriveInfo
   {
-    string Folder { get; }
     string FolderPath { get; }
-    bool MapProjectDrive { get; }
-    string ProjectDriveLetter { get; }
-    string ProjectDrive { get; }
   }
 }

@@ -8,7 +8,7 @@ using Csla.Data.EntityFrameworkCore;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using RalnoVel.TelriRex.DalEf;
 using RalnoVel.TelriRex.DocumentManagement;
 

@@ -108,7 +108,7 @@ namespace RalnoVel.TelriRex.Business
                     Froms = Dravidor.Business.SortValueItemsHelper.GetSortedValues(fromsIssue, fromsCompany, myFromArray);
 
                     var subjectsGlobal = from s in ctx.CommonStrings
-                                         where s.Type == Dravidor.Cooperative.Business.ValueTypesCoop.IncomingDocumentSubject
+                                         where s.Type == (int)CommonStringType.InIssueSubject
                                          orderby s.Value
                                          select s.Value;
 

@@ -1,3 +1,4 @@
+using Dravidor.Business;
 namespace RalnoVel.TelriRex.Business
 {
     using Csla;

@@ -78,7 +78,7 @@ namespace RalnoVel.TelriRex.Business
 
 			var jobTemplateFolderPath = Configuration.Instance.JobTemplateFolderPath;
 			var jobFolderPath = FolderPath;
-			new DirectoryInfo(jobTemplateFolderPath).CopyAll(new DirectoryInfo(jobFolderPath));
+			PathHelper.CopyAll(new DirectoryInfo(jobTemplateFolderPath), new DirectoryInfo(jobFolderPath));
 		}
 
 
@@ -121,7 +121,7 @@ namespace RalnoVel.TelriRex.Business
 		/// The drawings folder is always resolved as relative to the job, unlike the report and
 		/// superseded folders.
 		/// </summary>
-		public string DrawingsFolderPath => GetPath(FolderTypeAPSJ.Relative, m_drawingsFolder);
+		public string DrawingsFolderPath => GetPath(FolderTypeAPSJ.Job, m_drawingsFolder);
 
 		/// <summary>
 		/// Directory.CreateDirectory also creates missing parents and does nothing if the folder
@@ -242,9 +242,9 @@ namespace RalnoVel.TelriRex.Business
 
 		private string m_driveLabel = string.Empty;
 		private string m_drawingsFolder = string.Empty;
-		private FolderTypeAPSJ m_reportFolderType = FolderTypeAPSJ.Relative;
+		private FolderTypeAPSJ m_reportFolderType = FolderTypeAPSJ.Job;
 		private string m_reportFolder = string.Empty;
-		private FolderTypeAPSJ m_supersededFolderType = FolderTypeAPSJ.Relative;
+		private FolderTypeAPSJ m_supersededFolderType = FolderTypeAPSJ.Job;
 		private string m_supersededFolder = string.Empty;
 		private DateTime m_dateCreated = DateTime2.UtcNow0;
 
@@ -318,7 +318,7 @@ namespace RalnoVel.TelriRex.Business
 				var job = (Job) context.Target;
 				// The drawings folder is always checked as relative, whatever the report and
 				// superseded types are.
-				var error = FolderTypeAPJ.Relative.ValidatePath(job.m_drawingsFolder, DrawingsFolderProperty.FriendlyName);
+				var error = FolderTypeAPJ.Job.ValidatePath(job.m_drawingsFolder, DrawingsFolderProperty.FriendlyName);
 				if (error != null)
 				{
 					context.AddErrorResult(error);

@@ -2,13 +2,13 @@ using Csla;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Dravidor.Business.Csla.Validation;
 
 using DalEf = RalnoVel.TelriRex.DalEf;
 using Dravidor.Cooperative.Business;
+using Csla.Data.EntityFrameworkCore;
 
 namespace RalnoVel.TelriRex.Business
 {

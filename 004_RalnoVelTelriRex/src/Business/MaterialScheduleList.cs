@@ -1,4 +1,5 @@
 using Csla;
+using Dravidor.Business.Csla;
 using System;
 using System.Linq;
 

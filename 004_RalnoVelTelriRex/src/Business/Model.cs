@@ -2,7 +2,6 @@ using Csla;
 using Csla.Core;
 using Csla.Data;
 using Csla.Rules;
-using Csla.DataPortalClient;
 using Csla.Data.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore;
 using System;

@@ -19,7 +19,7 @@ namespace RalnoVel.TelriRex.Business {
         /// Carries both the base row and the model-specific row, together with the project and job
         /// folder settings.
         /// </summary>
-        public ModelBase ModelBase { get; set; }
+        public Dravidor.Cooperative.DalEf.ModelBase ModelBase { get; set; }
         public RalnoVel.TelriRex.DalEf.Model Model { get; set; }
         public Guid ProjectId { get; set; }
 

@@ -13,6 +13,7 @@ using System.Net.Configuration;
 using System.Threading.Tasks;
 using RalnoVel.TelriRex.DalEf;
 using System.Transactions;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 
 namespace RalnoVel.TelriRex.Business {
     /// <summary>

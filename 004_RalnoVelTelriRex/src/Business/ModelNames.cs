@@ -60,7 +60,7 @@ namespace RalnoVel.TelriRex.Business {
 
         public string ToStringMultiline() {
             var array = this.OrderBy(m => m.Name).Select(m => m.Name).ToArray();
-            return array.ToStringMultiline();
+            return string.Join(Environment.NewLine, array);
         }
     }
 }

@@ -7,6 +7,7 @@ using Dravidor.Cooperative.Business;
 using RalnoVel.TelriRex.DalEf;
 using System.Threading.Tasks;
 using Dravidor.Business;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 
 
 namespace RalnoVel.TelriRex.Business {
@@ -100,7 +101,7 @@ namespace RalnoVel.TelriRex.Business {
 
                     //first get the Category taxonomy, from which the Taxonomy Paths are taken
                     var category = ctx.Taxonomies
-                        .Where(t => t.Type == (int)TaxonomyType.Category)
+                        .Where(t => t.Type == (int)TaxonomyType.Model)
                         .Select(t => t.Value)
                         .FirstOrDefault();
 
@@ -114,7 +115,7 @@ namespace RalnoVel.TelriRex.Business {
 
                     // If no Category taxonomy row exists, category is null here, so this call
                     // depends on how GetTaxonomyPaths treats a null string.
-                    var taxonomyPaths = category.GetTaxonomyPaths();
+                    var taxonomyPaths = Dravidor.Business.IHasTaxonomyExtensions.GetTaxonomyPaths(category);
 
                     // Models with an empty category are filtered out above, so blank values never
                     // reach the sorted result.

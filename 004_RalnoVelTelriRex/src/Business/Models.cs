@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Transactions;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 
 namespace RalnoVel.TelriRex.Business {
     /// <summary>

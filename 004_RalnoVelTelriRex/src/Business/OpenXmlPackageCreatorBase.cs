@@ -1,7 +1,6 @@
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using Dravidor.Office;
-using Dravidor.Office.OpenXml;
 
 namespace RalnoVel.TelriRex.Business
 {

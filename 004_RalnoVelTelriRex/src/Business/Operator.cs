@@ -8,7 +8,7 @@ using Dravidor.Business;
 using Csla;
 using Csla.Data.EntityFrameworkCore;
 using RalnoVel.TelriRex.DalEf;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Microsoft.EntityFrameworkCore;
 using Dravidor.Business.Csla;
 using Microsoft.Data.SqlClient;
@@ -699,7 +699,7 @@ namespace RalnoVel.TelriRex.Business
     public static readonly PropertyInfo<string> PasswordHashProperty = RP<string>(p => p.PasswordHash);
     public static readonly PropertyInfo<string> DisplayNameProperty = RP<string>(
       p => p.DisplayName,
-      Dravidor.Cooperative.Business.StringsCtb.DisplayName
+      StringsCtb.DisplayName
       );
     public static readonly PropertyInfo<string> InitialsProperty = RP<string>(
       p => p.Initials,
@@ -707,7 +707,7 @@ namespace RalnoVel.TelriRex.Business
       );
     public static readonly PropertyInfo<string> CertificationProperty = RP<string>(
       p => p.Certification,
-      Dravidor.Cooperative.Business.StringsCtb.Certification
+      StringsCtb.Certification
       );
     public static readonly PropertyInfo<string> SignatureProperty = RP<string>(
       p => p.Signature,
@@ -719,7 +719,7 @@ namespace RalnoVel.TelriRex.Business
     /// </summary>
     public static readonly PropertyInfo<OperatorRoles> RolesProperty = RegisterProperty<OperatorRoles>(
       p => p.Roles, 
-      Dravidor.Cooperative.Business.StringsCtb.Roles,
+      StringsCtb.Roles,
       RelationshipTypes.LazyLoad
       );
 

@@ -8,12 +8,12 @@ using Dravidor.Business.Csla;
 using Dravidor.Office;
 using Dravidor.Business;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.OpenXml;
 using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
-using Msg = RalnoVel.TelriRex.StringsCtb;
+using Msg = RalnoVel.TelriRex.Business.StringsCtb;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Mail;
@@ -535,7 +535,7 @@ namespace RalnoVel.TelriRex.Business
 
 		public void CreateCsvDataFile()
 		{
-			using (var writer = new Softbiz.Data.CsvWriter(CsvDataFileName))
+			using (var writer = new Dravidor.Data.CsvWriter(CsvDataFileName))
 			{
 				// Create headers.
 				var headers = new string[]
@@ -604,7 +604,7 @@ namespace RalnoVel.TelriRex.Business
 			}
 		}
 
-		private static void WriteCommonFields(Softbiz.Data.CsvWriter writer, OutTransmittalItem item)
+		private static void WriteCommonFields(Dravidor.Data.CsvWriter writer, OutTransmittalItem item)
 		{
 			writer.WriteDoubleQuoteValueDoubleQuoteComma(item.Number);
 			writer.WriteDoubleQuoteValueDoubleQuoteComma(item.RevisionCode);
@@ -617,7 +617,7 @@ namespace RalnoVel.TelriRex.Business
 
 		public void CreateCsvDataFileSimpleData(string fileName)
 		{
-			using (var writer = new Softbiz.Data.CsvWriter(fileName))
+			using (var writer = new Dravidor.Data.CsvWriter(fileName))
 			{
 				// Create headers.
 				var headers = new string[]
@@ -2118,7 +2118,7 @@ namespace RalnoVel.TelriRex.Business
 				// assigned when there is no alternative number.
 				if (string.IsNullOrEmpty(m_alternativeNumber))
 				{
-					var maxNo = dataEf.OutIssues.Where(i => i.ProjectId == this.m_projectId).Max(i => i.Number);
+					var maxNo = dataEf.OutIssues.Where(i => i.ProjectId == this.m_projectId).Max(i => (int?)i.Number);
 					if (maxNo.HasValue)
 					{
 						m_number = maxNo.Value + 1;
@@ -2605,7 +2605,7 @@ namespace RalnoVel.TelriRex.Business
 					// Note: Return null if there are no items in the database.
 					var maxNumber = dataEf.OutIssues.Where(
 						i => i.ProjectId == this.ProjectId)
-						.Select(i => i.Number).Max();
+						.Select(i => (int?)i.Number).Max();
 					// Max over an empty set gives null, so MaxNumber stays 0 when the project has
 					// no issues.
 					if (maxNumber.HasValue) this.MaxNumber = maxNumber.Value;

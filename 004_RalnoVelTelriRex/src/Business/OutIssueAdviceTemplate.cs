@@ -15,7 +15,8 @@ using Csla.Serialization;
 using Csla.Serialization.Mobile;
 using Csla.Security;
 using Dravidor.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 
 namespace RalnoVel.TelriRex.Business
 {

@@ -7,7 +7,7 @@ using Csla.Core;
 using Csla.Data.EntityFrameworkCore;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Cooperative.Business;
 using RalnoVel.TelriRex.DalEf;
 

@@ -2,7 +2,7 @@ using System;
 using Csla;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Cooperative.Business;
 using RalnoVel.TelriRex.DalEf;
 

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Csla;
 using Dravidor.Business.Csla;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Cooperative.Business;
 using RalnoVel.TelriRex.DalEf;
 

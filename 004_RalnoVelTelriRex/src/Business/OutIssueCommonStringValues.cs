@@ -10,6 +10,7 @@ using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
 using Dravidor.Cooperative.DalEf;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 
 namespace RalnoVel.TelriRex.Business
 {
@@ -110,7 +111,7 @@ namespace RalnoVel.TelriRex.Business
                 {
                     // Category values stored as common strings of the Category type, regardless of
                     // project.
-                    var valueQuery = ctx.CommonStrings.Where(s => s.Type == (int)OutIssueStringsEnum.Category).Select(s => s.Value).Distinct();
+                    var valueQuery = ctx.CommonStrings.Where(s => s.Type == (int)CommonStringType.OutIssueCategory).Select(s => s.Value).Distinct();
                     // Categories actually used by this project's outgoing issues; empty categories
                     // are left out so they never show as a choice.
                     var issueQuery = ctx.OutIssues.Where(d => d.ProjectId == ProjectId && d.Category != string.Empty).Select(d => d.Category).Distinct();

@@ -10,10 +10,10 @@ namespace RalnoVel.TelriRex.Business {
 	/// </summary>
 	public enum OutIssueEmailType {
 		/// <summary>
-		/// Invokes outlook to send the email.
+		/// Does not send the email.
 		/// </summary>
-		[Description("Invoke Outlook")]
-		SendWithOutlook = 0,
+		[Description("Don't Send")]
+		DontSend = 0,
 
 		/// <summary>
 		/// Sends the email.
@@ -22,10 +22,10 @@ namespace RalnoVel.TelriRex.Business {
 		SendNowWithTelriRex = 1,
 
 		/// <summary>
-		/// Does not send the email.
+		/// Invokes outlook to send the email.
 		/// </summary>
-		[Description("Don't Send")]
-		DontSend = 2
+		[Description("Invoke Outlook")]
+		SendWithOutlook = 2
 	}
 
 #pragma warning disable 1591

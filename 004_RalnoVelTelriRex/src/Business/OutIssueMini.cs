@@ -1,6 +1,5 @@
 using System;
 using RalnoVel.TelriRex.DalEf;
-using RalnoVel.TelriRex.DalEf.Extensions;
 using Csla;
 using Csla.Data;
 using Csla.Data.EntityFrameworkCore;

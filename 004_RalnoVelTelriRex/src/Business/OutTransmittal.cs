@@ -8,12 +8,10 @@ using Csla.Data;
 using Csla.Data.EntityFrameworkCore;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Dravidor.Business.DAL;
-using Dravidor.Business.Security;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Office;
-using Softbiz.Poco;
+using Dravidor.Poco;
 using Dravidor.SqlClient;
 using RalnoVel.TelriRex.DalEf;
 using ICSharpCode.SharpZipLib.Zip;
@@ -23,6 +21,7 @@ using System.Text;
 using Dravidor.Cooperative.DalEf;
 using System.IO;
 using DbApp = RalnoVel.TelriRex.DalEf.EfDbContext;
+using ConnectionStringHelper = Dravidor.Cooperative.Business.ConnectionStringHelper;
 namespace RalnoVel.TelriRex.Business
 {
 	[Serializable]
@@ -564,7 +563,7 @@ namespace RalnoVel.TelriRex.Business
 			if (emailRecipients.Count == 0)
 				return;
 
-			MailMessage mailMessage = this.OutIssue.CreateMailMessage(emailRecipients, includeHtmlView: false);
+			MailMessage mailMessage = this.OutIssue.CreateMailMessage(emailRecipients, isWebPortalEmail: false);
 			// CreateMailMessage may drop every recipient. In that case nothing is queued and
 			// EmailSent stays false.
 			if (!mailMessage.HasRecipients())
@@ -607,7 +606,7 @@ namespace RalnoVel.TelriRex.Business
 			if (emailRecipients.Count == 0)
 				return;
 
-			var outlookEmail = this.OutIssue.CreateOutlookEmail(emailRecipients, includeHtmlView: false, includeFromAddress: false);
+			var outlookEmail = this.OutIssue.CreateOutlookEmail(emailRecipients, useTemplate: false, isWebPortalEmail: false);
 			var attachments = outlookEmail.Attachments;
 
 			// The zip is preferred over the copied item files, as in the direct-send path.
@@ -628,7 +627,7 @@ namespace RalnoVel.TelriRex.Business
 			outlookEmail.Body = GetMailMessageBody();
 			outlookEmail.IsBodyHtml = false;
 
-			outlookEmail.SendMail(saveCopyInSentFolders: true);
+			outlookEmail.SendMail(true); // as OutIssue: Outlook handles save to Sent Items.
 			EmailSent = true;
 		}
 

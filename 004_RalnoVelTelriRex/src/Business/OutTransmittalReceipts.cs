@@ -4,7 +4,7 @@ using Csla.Data.EntityFrameworkCore;
 using RalnoVel.TelriRex.DalEf;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 
 namespace RalnoVel.TelriRex.Business

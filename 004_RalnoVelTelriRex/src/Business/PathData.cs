@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Dravidor.Cooperative.Business;
 using Dravidor.Business;
 using Csla;
@@ -93,6 +94,35 @@ namespace RalnoVel.TelriRex.Business
             this.JobFolderPath = job.FolderPath;
         }
 
+        /// <summary>
+        /// The path data of the given jobs, read with their projects' drive settings in one
+        /// query; null folder types become 0 (Absolute).
+        /// </summary>
+        internal static PathData[] Load(RalnoVel.TelriRex.DalEf.EfDbContext ctx, IQueryable<Dravidor.Cooperative.DalEf.JobBase> jobs)
+        {
+            var rows = (from j in jobs
+                        join p in ctx.Projects on j.ProjectId equals p.Id into ps
+                        from p in ps.DefaultIfEmpty()
+                        select new
+                        {
+                            j.ProjectId,
+                            MapProjectDrive = (bool?)p.MapProjectDrive,
+                            ProjectDriveLetter = p.ProjectDriveLetter,
+                            ProjectFolderType = (byte?)j.ProjectBase.FolderType,
+                            ProjectFolder = j.ProjectBase.Folder,
+                            JobId = j.Id,
+                            MapJobDrive = (bool?)p.MapJobDrive,
+                            JobDriveLetter = p.JobDriveLetter,
+                            JobsFolder = j.ProjectBase.JobsFolder,
+                            JobFolderType = (byte?)j.FolderType,
+                            JobFolder = j.Folder,
+                        }).ToArray();
+            return rows.Select(r => new PathData(r.ProjectId, r.MapProjectDrive ?? false
+                    , r.ProjectDriveLetter ?? string.Empty, (FolderTypeAF)(r.ProjectFolderType ?? 0), r.ProjectFolder ?? string.Empty
+                    , r.JobId, r.MapJobDrive ?? false, r.JobDriveLetter ?? string.Empty, r.JobsFolder ?? string.Empty
+                    , (FolderTypeARF)(r.JobFolderType ?? 0), r.JobFolder ?? string.Empty)).ToArray();
+        }
+
         public static PathData GetPathData(Guid jobId)
         {
             return CommandGetPathData.Execute(jobId);
@@ -129,27 +159,18 @@ namespace RalnoVel.TelriRex.Business
             #region DataPortal
 
             /// <summary>
-            /// The default folder type is set to LocationUnknown before the lookup so folders
-            /// without a type resolve to that.
+            /// Reads the job's project and folder settings in one query; null folder types in the
+            /// row become 0 (Absolute) before the enum casts.
             /// </summary>
-            [Execute]
-            private void DataPortal_Execute()
+            protected override void DataPortal_Execute()
             {
-                using (var appCtx = Context.Create())
+                using (var ctx = new RalnoVel.TelriRex.DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
                 {
-                    var appCfg = AppConfiguration.Get();
-                    appCfg.DefaultFolderType = FolderTypeARF.LocationUnknown;
+                    var dto = Load(ctx, ctx.JobBases.Where(j => j.Id == this.JobId)).FirstOrDefault();
+                    if (dto == null)
+                        throw new InvalidOperationException("No job with id " + this.JobId + ".");
 
-                    var dto = appCtx.CtbLogic.GetPathData(this.JobId);
-
-                    // Null folder types in the row become 0 before the enum casts.
-                    var po = new PathData(dto.ProjectId, dto.MapProjectDrive
-                            , dto.ProjectDriveLetter, (FolderTypeAF)(dto.ProjectFolderType ?? 0), dto.ProjectFolder
-                            , dto.JobId, dto.MapJobDrive, dto.JobDriveLetter, dto.JobsFolder
-                            , (FolderTypeARF)(dto.JobFolderType ?? 0), dto.JobFolder
-                            );
-
-                    this.Result = po;
+                    this.Result = dto;
                 }
             }
 

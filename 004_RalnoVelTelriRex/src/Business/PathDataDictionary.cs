@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Csla;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
@@ -62,26 +63,14 @@ namespace RalnoVel.TelriRex.Business
             /// <summary>
             /// Builds the whole dictionary on the data portal side in one command.
             /// </summary>
-            [Execute]
-            private void DataPortal_Execute()
+            /// <summary>One entry per job of the project.</summary>
+            protected override void DataPortal_Execute()
             {
-                using (var appCtx = Context.Create())
+                using (var ctx = new RalnoVel.TelriRex.DalEf.EfDbContext(Dravidor.Cooperative.Business.ConnectionStringHelper.ConnectionString))
                 {
-                    var lst = appCtx.CtbLogic.GetPathDataList(this.ProjectId);
-
                     var dict = new PathDataDictionary();
-                    foreach (var r in lst)
-                    {
-                        var v = new PathData(r.ProjectId, r.MapProjectDrive
-                            , r.ProjectDriveLetter, (FolderTypeAF)(r.ProjectFolderType ?? 0), r.ProjectFolder
-                            , r.JobId, r.MapJobDrive, r.JobDriveLetter, r.JobsFolder
-                            , (FolderTypeARF)(r.JobFolderType ?? 0), r.JobFolder);
-
-                        // Add throws if two rows share a job id, so the rows must hold each job
-                        // once.
+                    foreach (var v in PathData.Load(ctx, ctx.JobBases.Where(j => j.ProjectId == this.ProjectId)))
                         dict.Add(v.JobId, v);
-                    }
-
                     this.Result = dict;
                 }
             }

@@ -31,7 +31,7 @@ namespace RalnoVel.TelriRex.Business
             if (path == null) return OwnerFolder;
             path = path.Trim();
             if (path == string.Empty) return OwnerFolder;
-            return Dravidor.Cooperative.Business.FolderTypeARExtensions.GetPath(Dravidor.Cooperative.Business.FolderTypeAR.AbsoluteOrOwnerFolder, path, OwnerFolder);
+            return Dravidor.Cooperative.Business.FolderTypeARExtensions.GetPath(Dravidor.Cooperative.Business.FolderTypeAR.Relative, path, OwnerFolder);
         }
 
         public string GetFilePath(string path)
@@ -44,14 +44,14 @@ namespace RalnoVel.TelriRex.Business
             // Rooted paths are returned as given; only relative ones are resolved against
             // OwnerFolder.
             if (Path.IsPathRooted(path)) return path;
-            return Dravidor.Cooperative.Business.FolderTypeARExtensions.GetPath(Dravidor.Cooperative.Business.FolderTypeAR.AbsoluteOrOwnerFolder, path, OwnerFolder);
+            return Dravidor.Cooperative.Business.FolderTypeARExtensions.GetPath(Dravidor.Cooperative.Business.FolderTypeAR.Relative, path, OwnerFolder);
         }
 
         public PathDataOwner(System.Guid ownerId, string ownerFolder)
         {
             this.OwnerId = ownerId;
             // The stored OwnerFolder is the resolved path, not the raw argument.
-            this.OwnerFolder = Dravidor.Cooperative.Business.FolderTypeAFExtensions.GetPath(Dravidor.Cooperative.Business.FolderTypeAF.Owner, ownerFolder);
+            this.OwnerFolder = Dravidor.Cooperative.Business.FolderTypeAFExtensions.GetPath(Dravidor.Cooperative.Business.FolderTypeAF.SiteFolderRelative, ownerFolder);
         }
     }
 

@@ -29,7 +29,7 @@ namespace RalnoVel.TelriRex.Business
                 parentFolderPath = string.Empty;
 
             this.ParentId = parentId;
-            this.ParentFolderPath = FolderTypeAF.ProjectFolder.GetPath(parentFolderPath);
+            this.ParentFolderPath = FolderTypeAF.SiteFolderRelative.GetPath(parentFolderPath);
         }
 
         #endregion
@@ -71,7 +71,7 @@ namespace RalnoVel.TelriRex.Business
             if (path == string.Empty)
                 return this.ParentFolderPath;
 
-            var fp = FolderTypeAR.ProjectSubFolder.GetPath(path, this.ParentFolderPath);
+            var fp = FolderTypeAR.Relative.GetPath(path, this.ParentFolderPath);
             return fp;
         }
 
@@ -91,7 +91,7 @@ namespace RalnoVel.TelriRex.Business
             if (Path.IsPathRooted(path))
                 return path;
 
-            var fp = FolderTypeAR.ProjectSubFolder.GetPath(path, this.ParentFolderPath);
+            var fp = FolderTypeAR.Relative.GetPath(path, this.ParentFolderPath);
             return fp;
         }
     }

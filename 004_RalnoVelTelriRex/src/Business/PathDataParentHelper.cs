@@ -2,6 +2,7 @@ using Dravidor.Cooperative.Business;
 using Dravidor.Cooperative.DalEf;
 using System;
 using System.IO;
+using Dravidor.Business;
 
 namespace RalnoVel.TelriRex.Business
 {
@@ -15,7 +16,7 @@ namespace RalnoVel.TelriRex.Business
           , Guid parentId, string parentFolderPath, FolderTypeARF parentFolderType, string parentFolder)
         {
             IPathDataParent p;
-            if ((ownerType == OwnerType.Project && parentFolderType == FolderTypeARF.ProjectFolder) && mapProjectDrive)
+            if ((ownerType == OwnerType.Project && parentFolderType == FolderTypeARF.SiteFolderRelative) && mapProjectDrive)
             {
                 string psn;
                 String psf;

@@ -9,7 +9,7 @@ using Dravidor.Cooperative.Business;
 namespace RalnoVel.TelriRex.Business
 {
     [Serializable]
-    public class PathDataProject : IPathDataParent
+    public class PathDataProject : IPathDataParent, IPathDataOwner
     {
         public Guid ProjectId { get; private set; }
         public bool MapProjectDrive { get; private set; }
@@ -18,6 +18,8 @@ namespace RalnoVel.TelriRex.Business
 
         Guid IPathDataParent.ParentId => ProjectId;
         string IPathDataParent.ParentFolderPath => ProjectFolderPath;
+        Guid IPathDataOwner.OwnerId => ProjectId;
+        string IPathDataOwner.OwnerFolder => ProjectFolderPath;
 
         public string GetProjectFolderPath(bool useMappedDriveIfCurrentProject)
         {
@@ -59,7 +61,7 @@ namespace RalnoVel.TelriRex.Business
             string projectFolderPath = GetProjectFolderPath(true);
             try
             {
-                var folderTypeAp = FolderTypeAP.AppData;
+                var folderTypeAp = FolderTypeAP.Absolute;
                 // The path is checked against both the mapped-drive form and the stored folder
                 // path, so a file opened through either one can be matched.
                 var result = FolderTypeAPExtensions.ScanForRelativePath(fileName, projectFolderPath, ProjectFolderPath, out folderTypeAp, out fileName);

@@ -1,4 +1,3 @@
-using RalnoVel.TelriRex.Business.Common;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Csla;

@@ -4,7 +4,7 @@ using Csla.Rules;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;

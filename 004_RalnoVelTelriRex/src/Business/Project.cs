@@ -9,7 +9,7 @@ using Csla.Rules;
 using Csla.Rules.CommonRules;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Geometry;
 using Csla.Core;
 using Dravidor.Cooperative.Business;
@@ -229,7 +229,7 @@ namespace RalnoVel.TelriRex.Business
 		}
 
 		public static readonly PropertyInfo<FolderTypeAPS> ReportFolderTypeProperty = RP<FolderTypeAPS>(p => p.ReportFolderType, StringsCtb.ReportFolderType);
-		private FolderTypeAPS m_reportFolderType = FolderTypeAPS.RelativeToProjectFolder;
+		private FolderTypeAPS m_reportFolderType = FolderTypeAPS.Project;
 		public FolderTypeAPS ReportFolderType
 		{
 			get { return GetProperty(ReportFolderTypeProperty, m_reportFolderType); }
@@ -942,6 +942,19 @@ namespace RalnoVel.TelriRex.Business
 		public string FormatOutIssueNumber(int sequenceNumber)
 		{
 			return FormatOutIssueNumber(m_number, sequenceNumber);
+		}
+
+		/// <summary>
+		/// The formatted numbers of the given issues as tags ("P1-001,P1-004"); none gives empty tags.
+		/// </summary>
+		public static TagsValueItem FormatOutIssueNumbers(string projectNumber, int[] sequenceNumbers)
+		{
+			if (sequenceNumbers == null || sequenceNumbers.Length == 0)
+				return new TagsValueItem(string.Empty);
+			var numbers = new string[sequenceNumbers.Length];
+			for (int i = 0; i < sequenceNumbers.Length; i++)
+				numbers[i] = FormatOutIssueNumber(projectNumber, sequenceNumbers[i]);
+			return new TagsValueItem(string.Join(",", numbers));
 		}
 
 		public static string FormatOutIssueNumber(string projectNumber, int sequenceNumber)
@@ -1724,7 +1737,7 @@ namespace RalnoVel.TelriRex.Business
 			{
 				Project target = (Project)context.Target;
 				// The issue folder is always checked as relative to the project folder.
-				string errorMessage = FolderTypeAP.RelativeToProjectFolder.ValidatePath(target.m_issueFolder, IssueFolderProperty.FriendlyName);
+				string errorMessage = FolderTypeAP.Project.ValidatePath(target.m_issueFolder, IssueFolderProperty.FriendlyName);
 				if (errorMessage != null) context.AddErrorResult(errorMessage);
 			}
 		}

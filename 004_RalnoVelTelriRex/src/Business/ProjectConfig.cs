@@ -1,5 +1,4 @@
 using RalnoVel.TelriRex.DalEf;
-using Csla.Configuration;
 using Dravidor.Business;
 using Dravidor.Cooperative.Business;
 using System;
@@ -293,7 +292,7 @@ namespace RalnoVel.TelriRex.Business
       // A custom type with exactly the default template file name is taken from the application
       // configuration instead of the project folder. Any other name or type is resolved through
       // the folder type, relative to FolderPath.
-      if (outIssueAdviceOutlookTemplateType == FolderTypeAPF.Custom && outIssueAdviceOutlookTemplate == "Issue-advice-Outlook-template.oft") OutIssueAdviceOutlookTemplatePath = Configuration.GetOutIssueAdviceOutlookTemplatePath(outIssueAdviceOutlookTemplate);
+      if (outIssueAdviceOutlookTemplateType == FolderTypeAPF.Absolute && outIssueAdviceOutlookTemplate == "Issue-advice-Outlook-template.oft") OutIssueAdviceOutlookTemplatePath = Configuration.GetOutIssueAdviceOutlookTemplatePath(outIssueAdviceOutlookTemplate);
       else OutIssueAdviceOutlookTemplatePath = outIssueAdviceOutlookTemplateType.GetPath(outIssueAdviceOutlookTemplate, FolderPath);
 
       // Statuses that are not specified fall back to those of the current configuration

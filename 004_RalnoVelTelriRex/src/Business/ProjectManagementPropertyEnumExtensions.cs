@@ -1,4 +1,3 @@
-using Csla.Reflection;
 
 namespace RalnoVel.TelriRex.Business
 {

@@ -4,7 +4,7 @@ using RalnoVel.TelriRex.DalEf;
 using Csla;
 using Csla.Data.EntityFrameworkCore;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 
 namespace RalnoVel.TelriRex.Business
 {

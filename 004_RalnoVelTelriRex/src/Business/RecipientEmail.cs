@@ -9,8 +9,8 @@ using Csla.Data.EntityFrameworkCore;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data;
-using Softbiz.Data.Ef;
+using Dravidor.Data;
+using Dravidor.Data.Ef;
 using RalnoVel.TelriRex.DalEf;
 
 namespace RalnoVel.TelriRex.Business
@@ -514,6 +514,6 @@ namespace RalnoVel.TelriRex.Business
         public bool IsAdviceOnly { get; set; }
         public bool IsWebPortalRecipient { get; set; }
         public Guid? WebPortalLinkId { get; set; }
-        public OutTransmittalReceipt[] OutTransmittalReceipts { get; set; }
+        public RalnoVel.TelriRex.DalEf.OutTransmittalReceipt[] OutTransmittalReceipts { get; set; }
     }
 }

@@ -4,11 +4,11 @@ using System.Linq.Expressions;
 using Csla;
 using Csla.Data;
 using Dravidor.Business.Csla;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Csla.Data.EntityFrameworkCore;
 using Dravidor.Business;
 using Dravidor.Cooperative.Business;
-using Softbiz.Poco;
+using Dravidor.Poco;
 
 namespace RalnoVel.TelriRex.Business
 {

@@ -2,7 +2,7 @@ using System;
 using Csla;
 using RalnoVel.TelriRex.Business.Properties;
 using Dravidor.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using System.ComponentModel.DataAnnotations;
 
 namespace RalnoVel.TelriRex.Business

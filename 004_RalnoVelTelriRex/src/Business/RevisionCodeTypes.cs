@@ -69,15 +69,6 @@ namespace RalnoVel.TelriRex.Business {
 
     #endregion // DrawingRevisionConfiguration
 
-    #region DocumentRevUpType
-
-    public enum DocumentRevUpType {
-        Major = 0,
-        Minor = 1,
-    }
-
-    #endregion // DocumentRevUpType
-
     #region DocumentRevisionCodeFlags
 
     /// <summary>

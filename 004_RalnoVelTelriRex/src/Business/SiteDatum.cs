@@ -11,7 +11,7 @@ using RalnoVel.TelriRex.DalEf;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Geometry;
 
 namespace RalnoVel.TelriRex.Business

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.IO;
 using Csla;
-using Csla.Reflection;
 using Csla.Rules;
 using Csla.Rules.CommonRules;
 using Dravidor.Business;

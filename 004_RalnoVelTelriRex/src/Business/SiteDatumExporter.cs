@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.IO;
 using System.Linq;
 using Csla;
-using Csla.Reflection;
 using Csla.Rules;
 using Csla.Rules.CommonRules;
 using Dravidor.Business;

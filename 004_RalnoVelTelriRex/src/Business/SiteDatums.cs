@@ -131,7 +131,7 @@ namespace RalnoVel.TelriRex.Business
         this.RaiseListChangedEvents = false;
         this.Add(siteDatum);
         this.RaiseListChangedEvents = true;
-        siteDatum.OnParentSet();        
+        ((IOnParentSet)siteDatum).OnParentSet();        
       }
 
       return siteDatum;
@@ -150,7 +150,7 @@ namespace RalnoVel.TelriRex.Business
       this.Add(siteDatum);
       this.RaiseListChangedEvents = raiseListChangedEventsCache;
 
-      siteDatum.OnParentSet();
+      ((IOnParentSet)siteDatum).OnParentSet();
       return siteDatum;
     }
 

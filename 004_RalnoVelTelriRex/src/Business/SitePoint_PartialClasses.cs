@@ -4,10 +4,8 @@ using Csla.Core;
 using Csla.Rules;
 using Dravidor.Business;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data;
+using Dravidor.Data;
 using Dravidor.Geometry;
-using Softbiz.Poco.Attributes;
-using Dravidor.Cooperative.Business.Rules;
 
 namespace RalnoVel.TelriRex.Business
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Csla;
 using Csla.Serialization;
+using Dravidor.Business.Csla;
 using System.Linq;
 using DalEf = RalnoVel.TelriRex.DalEf;
 using AppContext = Csla.ApplicationContext;

@@ -1,7 +1,7 @@
 using System;
 using Csla;
 using System.ComponentModel.DataAnnotations;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Dravidor.Business;
 using Dravidor.Geometry;
 using DalEf = RalnoVel.TelriRex.DalEf;

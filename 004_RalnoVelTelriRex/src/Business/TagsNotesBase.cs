@@ -2,7 +2,7 @@ using System;
 using Csla;
 using System.ComponentModel.DataAnnotations;
 using Dravidor.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using System.ComponentModel;
 
 namespace RalnoVel.TelriRex.Business

@@ -1,9 +1,7 @@
 using DocumentFormat.OpenXml.Office.CustomUI;
 using DocumentFormat.OpenXml.Packaging;
 using Dravidor.Business.Csla;
-using Dravidor.Office.OpenXml.Excel;
 using Dravidor.OpenXml;
-using Dravidor.OpenXml.Excel;
 
 namespace RalnoVel.TelriRex.Business
 {

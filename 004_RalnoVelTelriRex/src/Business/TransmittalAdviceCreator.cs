@@ -17,7 +17,7 @@ using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
 using Dravidor.CslaExtensions;
 using Dravidor.Geometry;
-using Softbiz.Poco;
+using Dravidor.Poco;
 
 namespace RalnoVel.TelriRex.Business
 {

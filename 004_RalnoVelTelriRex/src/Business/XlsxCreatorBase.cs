@@ -1,8 +1,6 @@
 using DocumentFormat.OpenXml.Office.CustomUI;
 using Dravidor.Business.Csla;
-using Dravidor.Office.OpenXml.Excel;
 using Dravidor.OpenXml;
-using Dravidor.OpenXml.Excel;
 
 namespace RalnoVel.TelriRex.Business
 {

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Softbiz.Common;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Csla;
 using System.ComponentModel;
 using System.Transactions;
 using RalnoVel.TelriRex.Business;
+using DocumentRevision = RalnoVel.TelriRex.Business.DocumentRevision;
 using RalnoVel.TelriRex.DalEf;
 using System.Data;
 

@@ -15,7 +15,6 @@ namespace RalnoVel.TelriRex.DocumentManagement
     using Csla.Security;
     using Dravidor.Business;
     using Dravidor.Business.Csla;
-    using RalnoVel.TelriRex.Dal;
     using RalnoVel.TelriRex.Business;
 
     public partial class Document : CtCategoryOwnedFolderItemBase<Document>, IHasFileExtension, ITagsNotes, IHasDocumentRevisionCodeScheme, IAuthorisationCanEdit

@@ -4,6 +4,9 @@ namespace RalnoVel.TelriRex.DocumentManagement
     using System.ComponentModel.DataAnnotations;
     using System.Linq;
     using RalnoVel.TelriRex.Business;
+    using Dravidor.Business;
+    using DocumentRevision = RalnoVel.TelriRex.Business.DocumentRevision;
+    using DocumentClassProperty = RalnoVel.TelriRex.Business.DocumentClassProperty;
     using Csla;
     using DalEf;
 

@@ -10,6 +10,7 @@ using System.IO;
 using Csla;
 using Csla.Data;
 using RalnoVel.TelriRex.Business;
+using DocumentRevision = RalnoVel.TelriRex.Business.DocumentRevision;
 using RalnoVel.TelriRex.DalEf;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
@@ -591,7 +592,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
         void IHasDocumentRevisionCodeScheme.OnSchemeChanged()
         {
             if (!IsNew) return;
-            if (m_applicationType == ApplicationTypeEnum.Unknown) return;
+            if (ApplicationTypeEnum == TelriRex.Business.ApplicationType.None) return;
             if (Revisions.Count != 1) return;
             Revision.Code = RevisionCodeScheme.InitialValue;
         }

@@ -7,7 +7,7 @@ using Dravidor.Business;
 using Csla;
 using Csla.Rules;
 using Dravidor.Cooperative.Business;
-using Softbiz.Poco;
+using Dravidor.Poco;
 
 
 namespace RalnoVel.TelriRex.DocumentManagement

@@ -10,14 +10,15 @@ using DocumentFormat.OpenXml.Drawing;
 using Csla.Data.EntityFrameworkCore;
 using Dravidor.Cooperative.Business;
 using Dravidor.Cooperative.DalEf;
-using Softbiz.Poco;
+using Dravidor.Poco;
 using Dravidor.Business.Csla;
 using Dravidor.Business;
 using DataAnnotations = System.ComponentModel.DataAnnotations;
 using SystemDataAnnotationsSchema = System.ComponentModel.DataAnnotations.Schema;
-using Softbiz.Data.Ef;
-using Csla.Server;
+using Dravidor.Data.Ef;
 using Csla.Core;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
+using DocumentCollection = RalnoVel.TelriRex.Business.DocumentCollection;
 
 #endregion
 

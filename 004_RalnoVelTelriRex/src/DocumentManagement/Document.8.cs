@@ -5,7 +5,7 @@ using Csla;
 using Csla.Data.EntityFrameworkCore;
 using Dravidor.Business;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using RalnoVel.TelriRex.Business;
 
 namespace RalnoVel.TelriRex.DocumentManagement

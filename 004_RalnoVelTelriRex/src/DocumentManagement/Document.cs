@@ -5,20 +5,13 @@ using System.Text;
 using Csla;
 using Csla.Core;
 using Dravidor.Business.Csla;
-using Softbiz.Poco;
+using Dravidor.Poco;
 using RalnoVel.TelriRex.Business;
 using Dravidor.Business;
 using Csla.Rules;
 using Csla.Rules.CommonRules;
 using STF = System.Threading.Tasks;
-using static Dravidor.Business.ExceptionHandling;
-using RalnoVel.Utils.AppResult;
-using ApplicationException = Csla.ApplicationException;
-using RalnoVel.Utils;
 using System.Web;
-using Softbiz.Utils;
-using RalnoVel.Business.UserManagement;
-using RalnoVel.TelriRex.Business.UserManagement;
 using System.ComponentModel.DataAnnotations;
 
 
@@ -26,7 +19,6 @@ namespace RalnoVel.TelriRex.DocumentManagement;
 
 #region Document
 
-[Serializable]
 public partial class
   Document : CtCategoryOwnedFolderItemBase<Document>, IHasFileExtension, ITagsNotes, IHasDocumentRevisionCodeScheme, IAuthorisationCanEdit
 {

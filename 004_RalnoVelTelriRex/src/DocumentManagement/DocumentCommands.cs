@@ -1,7 +1,7 @@
 using Csla;
 using Dravidor.Business.Csla;
 using Microsoft.EntityFrameworkCore;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.DalEf;
 using Dravidor.Cooperative.Business;

@@ -7,7 +7,7 @@ using Csla.Data;
 
 using Dravidor.Business.Csla;
 using Dravidor.Business;
-using Softbiz.Data;
+using Dravidor.Data;
 
 namespace RalnoVel.TelriRex.DocumentManagement
 {

@@ -1,5 +1,6 @@
 using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.DalEf;
+using DocumentCollection = RalnoVel.TelriRex.Business.DocumentCollection;
 using Csla;
 using Dravidor.Business;
 using Dravidor.Cooperative.Business;
@@ -7,6 +8,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using DocumentRevision = RalnoVel.TelriRex.Business.DocumentRevision;
 
 namespace RalnoVel.TelriRex.DocumentManagement
 {

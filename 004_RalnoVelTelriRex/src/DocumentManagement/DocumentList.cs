@@ -5,7 +5,7 @@ using Microsoft.EntityFrameworkCore;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -506,14 +506,14 @@ namespace RalnoVel.TelriRex.DocumentManagement
         /// </summary>
         public void LoadDocumentSecondaryData()
         {
-            Guid[] jobIds = GetIds();
+            Guid[] jobIds = this.GetIds();
             var dictionary = GetDocumentSecondaryDtos(jobIds);
             LoadDocumentSecondaryDto(dictionary);
         }
 
         public async Task LoadDocumentSecondaryDataAsync()
         {
-            Guid[] jobIds = GetIds();
+            Guid[] jobIds = this.GetIds();
             var dictionary = await GetDocumentSecondaryDtosAsync(jobIds);
             LoadDocumentSecondaryDto(dictionary);
         }

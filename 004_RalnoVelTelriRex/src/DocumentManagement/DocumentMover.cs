@@ -196,7 +196,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
 
 			// Nothing is moved when source and target are the same file, so the revision keeps its
 			// file name.
-			if (filePath.IsSameFile(targetFileName)) return;
+			if (PathHelper.IsSameFile(filePath, targetFileName)) return;
 			string targetDirectory = Path.GetDirectoryName(targetFileName);
 
 			// Create the target directory.

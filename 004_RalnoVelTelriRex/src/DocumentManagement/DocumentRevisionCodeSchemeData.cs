@@ -1,4 +1,5 @@
 using System;
+using RalnoVel.TelriRex.Business;
 
 namespace RalnoVel.TelriRex.DocumentManagement
 {

@@ -108,10 +108,10 @@ namespace RalnoVel.TelriRex.DocumentManagement
                                         && d.Tags != string.Empty)
                                         .Select(d => d.Tags).Distinct();
 
-                    // Each Tags value may hold several tags; the helper sorts them and, with
-                    // removeEmptyTags, drops blank entries.
+                    // Each Tags value may hold several tags; the helper sorts them and, as in the
+                    // other tag lists, adds an empty entry.
                     Result = TagsHelper.GetSortedTags(
-                        removeEmptyTags: true,
+                        addEmptyString: true,
                         new IEnumerable<string>[] { tagsArray });
                 }
             }

@@ -13,9 +13,10 @@ using RalnoVel.TelriRex.DalEf;
 using Dravidor.Cooperative.Business;
 
 using System.Transactions;
-using Softbiz.Data.Ef;
+using Dravidor.Data.Ef;
 using Microsoft.EntityFrameworkCore;
 using System.Threading.Tasks;
+using DocumentRevision = RalnoVel.TelriRex.Business.DocumentRevision;
 
 namespace RalnoVel.TelriRex.DocumentManagement
 {

@@ -4,7 +4,6 @@ using Csla.Data;
 using RalnoVel.TelriRex.Business;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Softbiz.DalLinq;
 
 namespace RalnoVel.TelriRex.DocumentManagement
 {

@@ -2,7 +2,6 @@
 
 using Csla;
 using Dravidor.Business;
-using Softbiz.Common;
 using RalnoVel.TelriRex.DalEf;
 
 #endregion

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RalnoVel.TelriRex.Business;
-using Softbiz.Common;
 using Dravidor.Cooperative.Business;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Spreadsheet;
