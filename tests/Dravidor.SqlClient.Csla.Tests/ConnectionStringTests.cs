@@ -1,0 +1,137 @@
+using System;
+using System.IO;
+using System.Linq;
+using Dravidor.Business;
+using Xunit;
+
+namespace Dravidor.SqlClient.Csla.Tests
+{
+    // The program's helper, not Dravidor.SqlClient's of the same name.
+    using ConnectionStringHelper = Dravidor.Cooperative.Business.ConnectionStringHelper;
+
+    /// <summary>
+    /// The program's saved connections, as FormMain and Dravidor.Cooperative.Business use them: company
+    /// "Softbiz", product "Cooperative", under an app-data folder of the test run.
+    /// </summary>
+    public sealed class ConnectionStringTests : IDisposable
+    {
+        const string COMPANY = "Softbiz";
+        const string PRODUCT = "Cooperative";
+
+        static readonly string s_root = Path.Combine(Path.GetTempPath(), "SqlClientCslaTests-" + Guid.NewGuid().ToString("N"));
+
+        static ConnectionStringTests()
+        {
+            // Mono's ApplicationData folder is XDG_CONFIG_HOME; the stand-in databases go to TELRIREX_DATA.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(s_root, "AppData"));
+            Environment.SetEnvironmentVariable("TELRIREX_DATA", Path.Combine(s_root, "Data"));
+        }
+
+        public ConnectionStringTests()
+        {
+            Assert.StartsWith(s_root, AppDataHelper.ToAppDataFolder(COMPANY, PRODUCT));
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(s_root))
+                Directory.Delete(s_root, true);
+        }
+
+        static ConnectionString Save(string name, string databaseName)
+        {
+            ConnectionStringList list = ConnectionStringHelper.GetConnectionStringList();
+            ConnectionString connectionString = ConnectionString.NewConnectionString(list.Folder);
+            connectionString.Name = name;
+            connectionString.MachineName = ".";
+            connectionString.InstanceName = "RalnoVel";
+            connectionString.DatabaseName = databaseName;
+            connectionString.IntegratedSecurity = true;
+            return connectionString.Save();
+        }
+
+        [Fact]
+        public void SavedConnectionIsListedMadeCurrentReadBackAndOpens()
+        {
+            ConnectionString saved = Save("Main", "TelriRexTest");
+
+            ConnectionStringInfo info = ConnectionStringHelper.GetConnectionStringList().GetConnectionStringInfo("main");
+            Assert.Equal(saved.Id, info.Id);
+            Assert.Equal(@"Data Source=.\RalnoVel;Initial Catalog=TelriRexTest;Integrated Security=True;TrustServerCertificate=False;Encrypt=False;MultipleActiveResultSets=False",
+                info.FormatConnectionString());
+
+            // As FormMain's "Connect to" menu does; a disconnect reads the current connection again.
+            ConnectionStringHelper.InvalidateCurrentConnectionStringInstance();
+            ConnectionStringHelper.CurrentConnectionStringInstance.SaveCurrentConnectionString(info);
+            ConnectionStringHelper.InvalidateCurrentConnectionStringInstance();
+            CurrentConnectionString current = ConnectionStringHelper.CurrentConnectionStringInstance;
+            Assert.Equal(saved.Id, current.Id);
+            Assert.Equal("Main", current.Name);
+            Assert.Equal(info.FormatConnectionString(), ConnectionStringHelper.ConnectionString);
+            Assert.Equal(@".\RalnoVel.TelriRexTest", current.MachineInstanceDatabase);
+
+            // Testing the connection opens the stand-in database it names.
+            SqlHelper.TestConnectionString(ConnectionStringHelper.ConnectionString);
+            Assert.True(File.Exists(Path.Combine(s_root, "Data", "TelriRexTest.db")));
+        }
+
+        [Fact]
+        public void NameIsUniqueAndSqlServerLogInNeedsUserAndPassword()
+        {
+            ConnectionString first = Save("Main", "A");
+
+            ConnectionString second = ConnectionString.NewConnectionString(first.Folder);
+            second.Name = "MAIN";
+            second.MachineName = "server";
+            second.DatabaseName = "B";
+            Assert.Equal(new[] { "Name", "Password", "UserName" },
+                second.BrokenRulesCollection.Select(r => r.Property).OrderBy(p => p).ToArray());
+
+            second.Name = "Second";
+            second.IntegratedSecurity = true;
+            Assert.True(second.IsValid);
+
+            // The saved entry keeps its own name when edited.
+            ConnectionString edited = ConnectionString.GetConnectionString(first.FileName);
+            edited.DatabaseName = "C";
+            Assert.True(edited.IsValid);
+        }
+
+        [Fact]
+        public void CurrentFollowsARenameByIdAndIsEmptyOnceDeleted()
+        {
+            ConnectionString saved = Save("Old", "A");
+            ConnectionStringHelper.InvalidateCurrentConnectionStringInstance();
+            ConnectionStringHelper.CurrentConnectionStringInstance.SaveCurrentConnectionString(saved);
+
+            ConnectionString renamed = ConnectionString.GetConnectionString(saved.FileName);
+            renamed.Name = "New";
+            renamed.Save();
+            ConnectionStringHelper.InvalidateCurrentConnectionStringInstance();
+            Assert.Equal("New", ConnectionStringHelper.CurrentConnectionStringInstance.Name);
+
+            ConnectionString.DeleteConnectionString(saved.FileName);
+            Assert.Empty(ConnectionStringHelper.GetConnectionStringList());
+            ConnectionStringHelper.InvalidateCurrentConnectionStringInstance();
+            Assert.Equal(string.Empty, ConnectionStringHelper.ConnectionString);
+        }
+
+        [Fact]
+        public void LegacyConnectionStringIsLoadedSavedAndFoundAgainByItsText()
+        {
+            const string legacy = @"Data Source=SERVER\SQL2019;Initial Catalog=TelriRex;uid=admin;pwd=secret;TrustServerCertificate=True;Encrypt=False;MultipleActiveResultSets=True";
+            ConnectionStringList list = ConnectionStringHelper.GetConnectionStringList();
+            ConnectionString custom = ConnectionString.NewConnectionString(list.Folder);
+            custom.Name = "Custom";
+            custom.LoadConnectionString(legacy);
+            Assert.True(custom.IsValid);
+            custom.Save();
+
+            ConnectionStringInfo found = ConnectionStringHelper.GetConnectionStringList().GetConnectionStringInfoByNameOrConnectionString("Other", legacy);
+            Assert.Equal("Custom", found.Name);
+            Assert.Equal("admin", found.UserName);
+            Assert.Equal("secret", found.Password);
+            Assert.True(found.MultipleActiveResultSets);
+        }
+    }
+}
