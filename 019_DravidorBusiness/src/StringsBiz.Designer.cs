@@ -251,6 +251,7 @@ namespace Dravidor.Business
         public static string ThisWeek => ResourceManager.GetString("ThisWeek", Culture);
         public static string ThisYear => ResourceManager.GetString("ThisYear", Culture);
         public static string Timer => ResourceManager.GetString("Timer", Culture);
+        public static string TablesExportedSuccessfully => ResourceManager.GetString("TablesExportedSuccessfully", Culture);
         public static string Title => ResourceManager.GetString("Title", Culture);
         public static string To => ResourceManager.GetString("To", Culture);
         public static string Today => ResourceManager.GetString("Today", Culture);
