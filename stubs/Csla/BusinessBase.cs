@@ -472,8 +472,12 @@ namespace Csla
 {
     /// <summary>Base class of editable business objects.</summary>
     [Serializable]
-    public abstract class BusinessBase<T> : Core.BusinessBase where T : BusinessBase<T>
+    public abstract class BusinessBase<T> : Core.BusinessBase, IBusinessBase where T : BusinessBase<T>
     {
+        object ISavable.Save() => Save();
+
+        async Task<object> ISavable.SaveAsync() => await SaveAsync();
+
         protected static PropertyInfo<P> RegisterProperty<P>(Expression<Func<T, object>> property)
             => PropertyRegistry.Register<T, P>(property, null, default(P), false, RelationshipTypes.None);
 

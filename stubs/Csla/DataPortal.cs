@@ -88,7 +88,7 @@ namespace Csla
         public static Task DeleteAsync<T>(object criteria) => AsTask(() => { Delete<T>(criteria); return true; });
 
         /// <summary>Saves a root object or list (insert, update or delete by its state) and returns the saved copy.</summary>
-        internal static T Update<T>(T obj) => (T)Root("Update", () => DoUpdate(obj));
+        public static T Update<T>(T obj) => (T)Root("Update", () => DoUpdate(obj));
 
         /// <summary>Runs a command object's DataPortal_Execute and returns the executed copy.</summary>
         public static T Execute<T>(T command) => (T)Root("Execute", () => DoUpdate(command));

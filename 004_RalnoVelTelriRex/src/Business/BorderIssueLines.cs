@@ -167,7 +167,7 @@ namespace RalnoVel.TelriRex.Business
 
         internal static BorderIssueLines GetBorderIssueLines(RalnoVel.TelriRex.DalEf.BorderIssueLine[] data)
         {
-            return DataPortal.FetchChild<BorderIssueLines>(data);
+            return DataPortal.FetchChild<BorderIssueLines>((object)data);
         }
 
         private void Child_Fetch(RalnoVel.TelriRex.DalEf.BorderIssueLine[] data)

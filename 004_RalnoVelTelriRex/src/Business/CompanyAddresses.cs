@@ -38,7 +38,7 @@ namespace RalnoVel.TelriRex.Business
 		internal static CompanyAddresses GetCompanyAddresss(DalEf.CompanyAddress[] data)
 		{
 			var param = data;
-			return DataPortal.FetchChild<CompanyAddresses>(param);
+			return DataPortal.FetchChild<CompanyAddresses>((object)param);
 		}
 
 		private void Child_Fetch(DalEf.CompanyAddress[] data)

@@ -85,7 +85,7 @@ namespace RalnoVel.TelriRex.Business
         {
             // Passed as one object array so the data portal sees the whole array as a single
             // criteria argument.
-            object[] arguments = data;
+            object[] arguments = new object[] { data };
             return DataPortal.FetchChild<ContactCompanies>( arguments );
         }
 

@@ -50,7 +50,7 @@ namespace RalnoVel.TelriRex.Business
 
         internal static ContactEmailAddresses GetContactEmailAddresses(RalnoVel.TelriRex.DalEf.ContactEmailAddress[] data)
         {
-            return DataPortal.FetchChild<ContactEmailAddresses>(data);
+            return DataPortal.FetchChild<ContactEmailAddresses>((object)data);
         }
 
         private void Child_Fetch(RalnoVel.TelriRex.DalEf.ContactEmailAddress[] data)

@@ -42,7 +42,7 @@ namespace RalnoVel.TelriRex.Business
         {  
             // The array is passed as object[] so the data portal gets it as one argument, not
             // spread out as several.
-            object[] args = data;
+            object[] args = new object[] { data };
             return DataPortal.FetchChild<ContactPhoneNumbers>(args);
         }
 

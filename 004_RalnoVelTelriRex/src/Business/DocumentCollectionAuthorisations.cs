@@ -26,7 +26,7 @@ namespace RalnoVel.TelriRex.Business
       // Passing the typed array directly would bind to the params object[] overload, spreading the
       // elements into separate arguments.
       object[] list = data; // Cast to object  overcomes overloading ambiguity.
-      return Csla.DataPortal.FetchChild<DocumentCollectionAuthorisations>(list);
+      return Csla.DataPortal.FetchChild<DocumentCollectionAuthorisations>((object)list);
     }
 
     private void Child_Fetch(DalEfDocumentCollectionAuthorisation[] data)

@@ -157,7 +157,7 @@ namespace RalnoVel.TelriRex.Business
         {
             // The array is passed as a single object so the data portal hands it to Child_Fetch as
             // one argument instead of spreading its items as separate parameters.
-            object[] args = data;
+            object[] args = new object[] { data };
             return DataPortal.FetchChild<DocumentCollectionTypeClasses>(args);
         }
 

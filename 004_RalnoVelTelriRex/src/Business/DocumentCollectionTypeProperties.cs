@@ -170,7 +170,7 @@ namespace RalnoVel.TelriRex.Business
         internal static DocumentCollectionTypeProperties GetProperties(DocumentCollectionTypePropertyDto[] data)
         {
             // Csla requires an object[] ! 
-            return Csla.DataPortal.FetchChild<DocumentCollectionTypeProperties>(data);
+            return Csla.DataPortal.FetchChild<DocumentCollectionTypeProperties>((object)data);
         }
 
         #endregion

@@ -25,7 +25,7 @@ namespace RalnoVel.TelriRex.Business
       // Passed as object[] so the array reaches Child_Fetch as one argument rather than being
       // spread as params.
       object[] importParameters = data;
-      return DataPortal.FetchChild<DrawingGroupItems>(importParameters);
+      return DataPortal.FetchChild<DrawingGroupItems>((object)importParameters);
     }
 
     #endregion

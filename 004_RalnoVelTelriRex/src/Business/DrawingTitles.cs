@@ -71,7 +71,7 @@ namespace RalnoVel.TelriRex.Business
     {
       // The line is set after the fetch because Child_Fetch gets only the rows; until then Line is
       // still 0.
-      var drawingTitles = DataPortal.FetchChild<DrawingTitles>(data);
+      var drawingTitles = DataPortal.FetchChild<DrawingTitles>((object)data);
       drawingTitles.Line = line;
       return drawingTitles;
     }

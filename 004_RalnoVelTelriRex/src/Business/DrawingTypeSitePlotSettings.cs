@@ -29,7 +29,7 @@ namespace RalnoVel.TelriRex.Business
     {
       // Wraps the array as object[] so FetchChild receives it as a single argument rather than
       // spreading its elements as separate arguments.
-      object[] parameters = data;
+      object[] parameters = new object[] { data };
       return DataPortal.FetchChild<DrawingTypeSitePlotSettings>(parameters);
     }
 

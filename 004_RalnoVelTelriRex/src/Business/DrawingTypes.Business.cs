@@ -36,7 +36,7 @@ namespace RalnoVel.TelriRex.Business
 		}
 		internal static DrawingTypes GetDrawingTypes(DalEfDrawingType[] data)
 		{
-			return DataPortal.FetchChild<DrawingTypes>(data);
+			return DataPortal.FetchChild<DrawingTypes>((object)data);
 		}
 
 		/// <summary>

@@ -25,7 +25,7 @@ namespace RalnoVel.TelriRex.Business
 
       internal static EmailBoxAuthorisations GetEmailBoxAuthorisations(DalEfEmailBoxAuthorisation[] data)
       {
-         return DataPortal.FetchChild<EmailBoxAuthorisations>(data);
+         return DataPortal.FetchChild<EmailBoxAuthorisations>((object)data);
       }
 
       private void Child_Fetch(DalEfEmailBoxAuthorisation[] data)

@@ -16,6 +16,9 @@ namespace RalnoVel.TelriRex.Business
     /// </summary>
     public class EmailManager
     {
+        /// <summary>The environment variable that overrides Configuration.SmtpServer.</summary>
+        public const string SMTP_SETTING_NAME = "TELRIREX_SMTP";
+
         private static readonly object s_lock = new object();
         private static EmailManager s_instance;
 
@@ -161,7 +164,9 @@ namespace RalnoVel.TelriRex.Business
         private static void Send(MailMessage message)
         {
             var configuration = Configuration.Instance;
-            string server = configuration.SmtpServer.Trim();
+            // TELRIREX_SMTP ("host" or "host:port"), when set, points the outbox at another
+            // server than the configuration's, e.g. one on this machine.
+            string server = (Environment.GetEnvironmentVariable(SMTP_SETTING_NAME) ?? configuration.SmtpServer).Trim();
             if (server == string.Empty)
                 throw new InvalidOperationException(StringsCtb.SmtpServer + ": " + Dravidor.Business.StringsBiz.Required);
 

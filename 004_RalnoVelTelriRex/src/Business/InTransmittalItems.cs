@@ -64,7 +64,7 @@ namespace RalnoVel.TelriRex.Business
 
         internal static InTransmittalItems GetInTransmittalItems(DalEf.InTransmittalItem[] data)
         {
-            return DataPortal.FetchChild<InTransmittalItems>(data);
+            return DataPortal.FetchChild<InTransmittalItems>((object)data);
         }
         #endregion
 

@@ -46,7 +46,7 @@ namespace RalnoVel.TelriRex.Business
 
         internal static InTransmittals GetInTransmittals(DalEf.InTransmittal[] data)
         {
-            return DataPortal.FetchChild<InTransmittals>(data);
+            return DataPortal.FetchChild<InTransmittals>((object)data);
         }
         #endregion
 

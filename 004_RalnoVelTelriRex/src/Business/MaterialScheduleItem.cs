@@ -715,7 +715,7 @@ namespace RalnoVel.TelriRex.Business
 
         internal static MaterialScheduleItems GetMaterialScheduleItems(DalEf.MaterialScheduleItem[] data)
         {
-            return DataPortal.FetchChild<MaterialScheduleItems>(data);
+            return DataPortal.FetchChild<MaterialScheduleItems>((object)data);
         }
 
         private void Child_Fetch(DalEf.MaterialScheduleItem[] data)

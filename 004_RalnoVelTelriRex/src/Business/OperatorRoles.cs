@@ -108,7 +108,7 @@ namespace RalnoVel.TelriRex.Business
         /// Factory method. Loads a <see cref="OperatorRoles" /> collection, based on given data.
         /// </summary>
         /// <returns>A reference to the fetched <see cref="OperatorRoles" /> collection.</returns>
-        internal static OperatorRoles GetOperatorRoles(OperatorRoleData[] data)  { return DataPortal.FetchChild<OperatorRoles>(data);  }
+        internal static OperatorRoles GetOperatorRoles(OperatorRoleData[] data)  { return DataPortal.FetchChild<OperatorRoles>((object)data);  }
         #endregion
 
         #region Data Access

@@ -55,7 +55,7 @@ namespace RalnoVel.TelriRex.Business
 
         internal static OutIssueAdviceTemplateColumns GetOutIssueAdviceTemplateColumns(DalEf.OutIssueAdviceTemplateColumn[] data)
         {
-            return DataPortal.FetchChild<OutIssueAdviceTemplateColumns>(data);
+            return DataPortal.FetchChild<OutIssueAdviceTemplateColumns>((object)data);
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace RalnoVel.TelriRex.Business
 
     internal static ProjectAuthorisations GetProjectAuthorisations(DalEfProjectAuthorisation[] data)
     {
-      return DataPortal.FetchChild<ProjectAuthorisations>(data);
+      return DataPortal.FetchChild<ProjectAuthorisations>((object)data);
     }
 
     private void Child_Fetch(DalEfProjectAuthorisation[] data)

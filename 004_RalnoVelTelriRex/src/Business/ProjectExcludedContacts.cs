@@ -90,7 +90,7 @@ namespace RalnoVel.TelriRex.Business
             // Cast to object so the array is passed as a single argument and not spread as several
             // parameters.
             object parameters = data;
-            return DataPortal.FetchChild<ProjectExcludedContacts>(parameters);
+            return DataPortal.FetchChild<ProjectExcludedContacts>((object)parameters);
         }
 
         /// <summary>

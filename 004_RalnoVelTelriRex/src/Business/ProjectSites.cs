@@ -93,7 +93,7 @@ namespace RalnoVel.TelriRex.Business
         {
             // The array is passed as an object array so that the data portal sees it as a single
             // criteria object rather than spread arguments.
-            object[] criteria = data;
+            object[] criteria = new object[] { data };
             return DataPortal.FetchChild<ProjectSites>(criteria);
         }
 

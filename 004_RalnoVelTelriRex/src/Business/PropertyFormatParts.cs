@@ -419,7 +419,7 @@ namespace RalnoVel.TelriRex.Business
 
         internal static PropertyFormatParts GetParts(string[] lines)
         {
-            object[] criteria = lines;
+            object[] criteria = new object[] { lines };
             return DataPortal.FetchChild<PropertyFormatParts>(criteria);
         }
 

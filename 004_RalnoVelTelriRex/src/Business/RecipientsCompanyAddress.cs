@@ -65,7 +65,7 @@ namespace RalnoVel.TelriRex.Business
 
         internal static RecipientsCompanyAddress GetRecipientsCompanyAddress(RalnoVel.TelriRex.DalEf.OutIssueRecipient[] data)
 		{
-            return DataPortal.FetchChild<RecipientsCompanyAddress>(data);
+            return DataPortal.FetchChild<RecipientsCompanyAddress>((object)data);
 		}
 
 		#endregion

@@ -152,7 +152,7 @@ namespace RalnoVel.TelriRex.Business
 
         internal static RecipientsEmail GetRecipientsEmail(RecipientEmailDto[] dtos)
         {
-            return DataPortal.FetchChild<RecipientsEmail>(dtos);
+            return DataPortal.FetchChild<RecipientsEmail>((object)dtos);
         }
 
 		#endregion

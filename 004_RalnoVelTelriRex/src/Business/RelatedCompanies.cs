@@ -85,7 +85,7 @@ namespace RalnoVel.TelriRex.Business
 
         internal static RelatedCompanies GetRelatedCompanies(RelatedCompanyData[] data)
         {
-            return DataPortal.FetchChild<RelatedCompanies>(data);
+            return DataPortal.FetchChild<RelatedCompanies>((object)data);
         }
 
         /// <summary>

@@ -124,7 +124,7 @@ namespace RalnoVel.TelriRex.Business
             // sorted while items stay shared with the drawing list.
             SortableBindingList<DrawingInfo> sortedList = new SortableBindingList<DrawingInfo>(m_drawingList);
             m_filteredDrawingList = new FilterableBindingList<DrawingInfo>(sortedList);
-            m_filteredDrawingList.FilterMethod = PrefixFilter.Filter;
+            m_filteredDrawingList.FilterMethod = StartsWithFilter.Filter;
         }
 
         #endregion

@@ -239,7 +239,7 @@ namespace RalnoVel.TelriRex.Business
     internal static SiteDatums GetSiteDatums(DalEf.SiteDatum[] siteDatums)
     //---------------------------------------------------------------------------------------
     {
-      return DataPortal.FetchChild<SiteDatums>(siteDatums);
+      return DataPortal.FetchChild<SiteDatums>((object)siteDatums);
     }
 
     public SiteDatums()

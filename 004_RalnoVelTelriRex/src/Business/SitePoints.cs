@@ -209,7 +209,7 @@ namespace RalnoVel.TelriRex.Business
         /// </summary>
         internal static SitePoints GetSitePoints(DalEf.SitePoint[] sitePoints)
         {
-            object[] args = sitePoints;
+            object[] args = new object[] { sitePoints };
             return DataPortal.FetchChild<SitePoints>(args);
         }
 

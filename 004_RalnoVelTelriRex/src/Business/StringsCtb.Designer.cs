@@ -286,6 +286,7 @@ namespace RalnoVel.TelriRex.Business
         public static string DrawnSignature => ResourceManager.GetString("DrawnSignature", Culture);
         public static string DriveLabel => ResourceManager.GetString("DriveLabel", Culture);
         public static string DriveLabelName => ResourceManager.GetString("DriveLabelName", Culture);
+        public static string DriveLetter => ResourceManager.GetString("DriveLetter", Culture);
         public static string DropDownList => ResourceManager.GetString("DropDownList", Culture);
         public static string DwfExists => ResourceManager.GetString("DwfExists", Culture);
         public static string DwfPlotSetting => ResourceManager.GetString("DwfPlotSetting", Culture);

@@ -54,7 +54,8 @@ namespace RalnoVel.TelriRex.Business
         {
             ProductName = TelriRexLicense.CTS_PRODUCT_NAME;
             ProductURL = TelriRexLicense.CTS_PRODUCT_URL;
-            LicenseServiceURL = TelriRexLicense.CTS_SERVICE_URL;
+            // TELRIREX_LICENSE_SERVICE_URL, when set, names another licence server.
+            LicenseServiceURL = Environment.GetEnvironmentVariable("TELRIREX_LICENSE_SERVICE_URL") ?? TelriRexLicense.CTS_SERVICE_URL;
             ValidationKey = TelriRexLicense.CTS_KEY;
             TimeBombCode= TelriRexLicense.CTS_CODE;
 

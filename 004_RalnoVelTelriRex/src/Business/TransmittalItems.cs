@@ -135,7 +135,7 @@ namespace RalnoVel.TelriRex.Business
 
 				internal static TransmittalItems GetTransmittalItems(OutTransmittalItemData[] data)
 				{
-						return DataPortal.FetchChild<TransmittalItems>(data);
+						return DataPortal.FetchChild<TransmittalItems>((object)data);
 				}
 
 				#endregion

@@ -1,0 +1,98 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Csla;
+using Xunit;
+
+namespace RalnoVel.TelriRex.Business.Tests
+{
+    /// <summary>
+    /// Every save of a Ct* business object goes through CtBusinessBase.CheckOrUpdateLicense, and
+    /// the licence stand-in refuses, so SaveAsync ends in a LicenseException. The data itself is
+    /// written through the data portal's update path of the same object (DataPortal.Execute runs
+    /// the insert/update by the object's state, as CSLA's DataPortal.Update does) and read back.
+    /// </summary>
+    public class BusinessTests
+    {
+        static T PortalUpdate<T>(T businessObject) => DataPortal.Execute(businessObject);
+
+        [Fact]
+        public async Task SaveAsyncIsRefusedByTheLicenceCheck()
+        {
+            using (new TestDatabase())
+            {
+                var company = Company.NewCompany();
+                company.Name = "Refused Pty Ltd";
+                await Assert.ThrowsAsync<LicenseException>(() => company.SaveAsync());
+                Assert.True(company.IsNew);
+                // Nothing reached the database.
+                using (var ctx = new RalnoVel.TelriRex.DalEf.EfDbContext(Dravidor.Cooperative.Business.ConnectionStringHelper.ConnectionString))
+                    Assert.DoesNotContain(ctx.Companies, c => c.Name == "Refused Pty Ltd");
+            }
+        }
+
+        [Fact]
+        public async Task CompanyWithAnAddressIsSavedAndReadBack()
+        {
+            using (new TestDatabase())
+            {
+                var company = Company.NewCompany();
+                company.Name = "Acme Engineering";
+                company.Website = "www.acme.example";
+                var address = (CompanyAddress)company.Addresses.AddNew();
+                address.Description = "Head office";
+                address.Line1 = "1 Main Street";
+                address.Locality = "Springfield";
+                address.State = "NSW";
+                address.PostCode = "2000";
+                Assert.True(company.IsValid, company.BrokenRulesCollection.ToString());
+
+                await Assert.ThrowsAsync<LicenseException>(() => company.SaveAsync());
+
+                var saved = PortalUpdate(company);
+                Assert.False(saved.IsNew);
+
+                var read = await Company.GetCompanyAsync(saved.Id);
+                Assert.Equal("Acme Engineering", read.Name);
+                Assert.Equal("www.acme.example", read.Website);
+                var readAddress = Assert.Single(read.Addresses);
+                Assert.Equal("Head office", readAddress.Description);
+                Assert.Equal("1 Main Street", readAddress.Line1);
+                Assert.Equal("Springfield", readAddress.Locality);
+                Assert.Equal("NSW", readAddress.State);
+                Assert.Equal("2000", readAddress.PostCode);
+
+                // A change to the fetched object goes through the update path.
+                read.Name = "Acme Engineering Group";
+                read.Addresses[0].Line2 = "Level 2";
+                PortalUpdate(read);
+                var again = Company.GetCompany(saved.Id);
+                Assert.Equal("Acme Engineering Group", again.Name);
+                Assert.Equal("Level 2", Assert.Single(again.Addresses).Line2);
+            }
+        }
+
+        [Fact]
+        public async Task ConfigurationIsSavedAndReadBack()
+        {
+            using (new TestDatabase())
+            {
+                var configuration = await Configuration.GetConfigurationAsync();
+                configuration.RevisionCodePrefix = "R";
+                configuration.SmtpServer = "localhost:2525";
+                configuration.WebPortalUrl = "http://portal.example/";
+
+                await Assert.ThrowsAsync<LicenseException>(() => configuration.SaveAsync());
+
+                PortalUpdate(configuration);
+                Configuration.InvalidateCache();
+
+                var read = await Configuration.GetConfigurationAsync();
+                Assert.Equal("R", read.RevisionCodePrefix);
+                Assert.Equal("localhost:2525", read.SmtpServer);
+                Assert.Equal("http://portal.example/", read.WebPortalUrl);
+                Assert.Equal("R", Configuration.Instance.RevisionCodePrefix);
+            }
+        }
+    }
+}
