@@ -33,6 +33,7 @@ namespace Dravidor.Cooperative.Business
         public static string CategoricalDataTypes => ResourceManager.GetString("CategoricalDataTypes", Culture);
         public static string ConnectTo0 => ResourceManager.GetString("ConnectTo0", Culture);
         public static string ConnectToDatabase => ResourceManager.GetString("ConnectToDatabase", Culture);
+        public static string Deprecated => ResourceManager.GetString("Deprecated", Culture);
         public static string Drawing => ResourceManager.GetString("Drawing", Culture);
         public static string DrawingId => ResourceManager.GetString("DrawingId", Culture);
         public static string Drawings => ResourceManager.GetString("Drawings", Culture);
@@ -51,6 +52,7 @@ namespace Dravidor.Cooperative.Business
         public static string GenericClasses => ResourceManager.GetString("GenericClasses", Culture);
         public static string GenericObject => ResourceManager.GetString("GenericObject", Culture);
         public static string GenericObjects => ResourceManager.GetString("GenericObjects", Culture);
+        public static string GenericObjectTypeNotEditable => ResourceManager.GetString("GenericObjectTypeNotEditable", Culture);
         public static string Header => ResourceManager.GetString("Header", Culture);
         public static string InternalName => ResourceManager.GetString("InternalName", Culture);
         public static string Job => ResourceManager.GetString("Job", Culture);
@@ -63,6 +65,12 @@ namespace Dravidor.Cooperative.Business
         public static string JobNumberDashName => ResourceManager.GetString("JobNumberDashName", Culture);
         public static string Jobs => ResourceManager.GetString("Jobs", Culture);
         public static string JobsFolder => ResourceManager.GetString("JobsFolder", Culture);
+        public static string MaxDecimalValue => ResourceManager.GetString("MaxDecimalValue", Culture);
+        public static string MaxIntegerValue => ResourceManager.GetString("MaxIntegerValue", Culture);
+        public static string MaxStringLength => ResourceManager.GetString("MaxStringLength", Culture);
+        public static string MinDecimalValue => ResourceManager.GetString("MinDecimalValue", Culture);
+        public static string MinIntegerValue => ResourceManager.GetString("MinIntegerValue", Culture);
+        public static string MinStringLength => ResourceManager.GetString("MinStringLength", Culture);
         public static string Model => ResourceManager.GetString("Model", Culture);
         public static string ModelId => ResourceManager.GetString("ModelId", Culture);
         public static string Models => ResourceManager.GetString("Models", Culture);
@@ -79,6 +87,8 @@ namespace Dravidor.Cooperative.Business
         public static string PathMustBeRelative => ResourceManager.GetString("PathMustBeRelative", Culture);
         public static string ProjectFolders => ResourceManager.GetString("ProjectFolders", Culture);
         public static string ProjectId => ResourceManager.GetString("ProjectId", Culture);
+        public static string PropertyType => ResourceManager.GetString("PropertyType", Culture);
+        public static string PropertyTypes => ResourceManager.GetString("PropertyTypes", Culture);
         public static string ReportTemplate => ResourceManager.GetString("ReportTemplate", Culture);
         public static string ReportTemplateTypeNotFound => ResourceManager.GetString("ReportTemplateTypeNotFound", Culture);
         public static string ReportTemplates => ResourceManager.GetString("ReportTemplates", Culture);
@@ -87,8 +97,12 @@ namespace Dravidor.Cooperative.Business
         public static string SiteFolder => ResourceManager.GetString("SiteFolder", Culture);
         public static string SiteFolders => ResourceManager.GetString("SiteFolders", Culture);
         public static string SortOrder => ResourceManager.GetString("SortOrder", Culture);
+        public static string Symbol => ResourceManager.GetString("Symbol", Culture);
         public static string Title => ResourceManager.GetString("Title", Culture);
         public static string True => ResourceManager.GetString("True", Culture);
+        public static string Unit => ResourceManager.GetString("Unit", Culture);
+        public static string UnitType => ResourceManager.GetString("UnitType", Culture);
+        public static string UnitTypes => ResourceManager.GetString("UnitTypes", Culture);
         public static string Value => ResourceManager.GetString("Value", Culture);
         public static string Values => ResourceManager.GetString("Values", Culture);
         public static string Visible => ResourceManager.GetString("Visible", Culture);

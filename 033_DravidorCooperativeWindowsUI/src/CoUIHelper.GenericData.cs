@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Dravidor.Business;
 using Dravidor.Cooperative.Business;
 using Dravidor.Windows;
 
@@ -34,6 +36,19 @@ namespace Dravidor.Cooperative.WindowsUI
 				if (form.ShowDialog(owner) != DialogResult.OK) return null;
 				return form.Selected;
 			}
+		}
+
+		/// <summary>
+		/// The choices of a combo box column that holds the id of an item: first an empty one (none
+		/// chosen, Guid.Empty), then the items (shown as their ToString).
+		/// </summary>
+		internal static DisplayValueItems NewIdDisplayValueItems(IEnumerable<IHasId> items)
+		{
+			var list = new DisplayValueItems();
+			list.Add(string.Empty, Guid.Empty);
+			foreach (var item in items)
+				list.Add(item.ToString(), item.Id);
+			return list;
 		}
 
 		/// <summary>

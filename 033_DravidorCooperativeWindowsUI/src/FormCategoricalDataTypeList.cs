@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Dravidor.Cooperative.Business;
 using Dravidor.Cooperative.WindowsUI.Base;
 using Dravidor.Windows;

@@ -55,8 +55,8 @@ namespace Dravidor.Cooperative.WindowsUI
 		{
 			txtName.Bind(bindObject, GenericClass.NameProperty);
 			gridProperties.BeginInit();
-			colPropertyType = gridProperties.AddComboBoxColumn(GenericClassProperty.PropertyTypeIdProperty, null, "Id", "Name", false,
-				DataGridViewComboBoxDisplayStyle.DropDownButton);
+			colPropertyType = gridProperties.AddComboBoxColumn(GenericClassProperty.PropertyTypeIdProperty, null, readOnly: false,
+				displayStyle: DataGridViewComboBoxDisplayStyle.DropDownButton);
 			gridProperties.AddTextBoxColumn(GenericClassProperty.MinIntegerValueProperty, false);
 			gridProperties.AddTextBoxColumn(GenericClassProperty.MaxIntegerValueProperty, false);
 			gridProperties.AddTextBoxColumn(GenericClassProperty.MinDecimalValueProperty, false);
@@ -102,7 +102,7 @@ namespace Dravidor.Cooperative.WindowsUI
 		/// </summary>
 		private async Task LoadPropertyTypesAsync()
 		{
-			colPropertyType.DataSource = await PropertyTypes.GetPropertyTypesAsync();
+			colPropertyType.DataSource = CoUIHelper.NewIdDisplayValueItems(await PropertyTypes.GetPropertyTypesAsync());
 		}
 
 		private async Task TryLoadAsync()

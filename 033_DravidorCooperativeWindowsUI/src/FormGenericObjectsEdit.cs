@@ -9,27 +9,27 @@ namespace Dravidor.Cooperative.WindowsUI
 {
 	/// <summary>
 	/// Edits several generic objects of a project (of one generic class) in one go: the objects
-	/// on the left, the name and values of the current one on the right; OK saves them all.
+	/// on the left, the name and values of the current one on the right; OK saves them all. No
+	/// object is added or removed here.
 	/// </summary>
-	public class FormGenericObjectsEdit : FormBaseEdit
+	public class FormGenericObjectsEdit : FormBaseEditCollection
 	{
 		private ProjectGenericObjects m_list;
 
-		private BindingSource bindList;
 		private SplitContainer splitContainer;
 		private Grid grid;
 		private CtlExtendedDataEdit ctlGenericObjectEdit;
-		private System.ComponentModel.IContainer components = null;
 
 		public FormGenericObjectsEdit()
 		{
 			InitializeComponent();
+			HidePnlButtonsNewDelete();
 			SetGrid(grid);
 			grid.BeginInit();
 			grid.AddTextBoxColumn(nameof(IGenericObject.GenericObject)).HeaderText = "Name";
 			grid.AddBlankFillColumn();
 			grid.AutoGenerateColumns = false;
-			grid.DataSource = bindList;
+			grid.DataSource = bindObject;
 			grid.EndInit();
 		}
 
@@ -37,23 +37,28 @@ namespace Dravidor.Cooperative.WindowsUI
 
 		public void BindUI(ProjectGenericObjects list)
 		{
-			m_list = list;
-			BusinessObject = list;
+			Collection = m_list = list;
 			BindUI();
 		}
 
-		private void BindUI()
+		protected override void BindUI()
 		{
-			if (m_list == null) return;
-			m_list.BeginEdit();
-			bindList.DataSource = m_list;
+			base.BindUI();
 			BindCurrent();
 		}
 
 		private void BindCurrent()
 		{
-			var current = bindList.Current as IGenericObject;
+			var current = bindObject.Current as IGenericObject;
 			ctlGenericObjectEdit.BindUI(current == null ? null : current.GenericObject, OnCurrentItemChanged);
+		}
+
+		protected override void New()
+		{
+		}
+
+		protected override void Delete()
+		{
 		}
 
 		private void OnBindListCurrentChanged(object sender, EventArgs e)
@@ -65,19 +70,18 @@ namespace Dravidor.Cooperative.WindowsUI
 		{
 			BeforeRebindUI(saveObject);
 			bool operationCompleted = false;
-			bindList.RaiseListChangedEvents = false;
+			bindObject.RaiseListChangedEvents = false;
 			ctlGenericObjectEdit.SetRaiseListChangedEvents(false);
 			try
 			{
 				ctlGenericObjectEdit.UnbindBindingSources(saveObject);
-				bindList.Unbind(saveObject);
+				bindObject.Unbind(saveObject);
 				if (saveObject)
 				{
 					m_list.ApplyEdit();
 					try
 					{
-						m_list = await m_list.SaveAsync();
-						BusinessObject = m_list;
+						Collection = m_list = await m_list.SaveAsync();
 						ObjectEventHelper.Instance.OnObjectSaved(this, m_list);
 						operationCompleted = true;
 					}
@@ -95,11 +99,11 @@ namespace Dravidor.Cooperative.WindowsUI
 			finally
 			{
 				if (rebind || !operationCompleted) BindUI();
-				bindList.RaiseListChangedEvents = true;
+				bindObject.RaiseListChangedEvents = true;
 				ctlGenericObjectEdit.SetRaiseListChangedEvents(true);
 				if (rebind || !operationCompleted)
 				{
-					bindList.ResetBindings(false);
+					bindObject.ResetBindings(false);
 					ctlGenericObjectEdit.ResetBindingSources();
 				}
 				AfterRebindUI(saveObject, operationCompleted);
@@ -107,21 +111,12 @@ namespace Dravidor.Cooperative.WindowsUI
 			return operationCompleted;
 		}
 
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-				components.Dispose();
-			base.Dispose(disposing);
-		}
-
 		private void InitializeComponent()
 		{
-			this.components = new System.ComponentModel.Container();
-			this.bindList = new System.Windows.Forms.BindingSource(this.components);
 			this.splitContainer = new System.Windows.Forms.SplitContainer();
 			this.grid = new Dravidor.Windows.Grid();
 			this.ctlGenericObjectEdit = new Dravidor.Cooperative.WindowsUI.CtlExtendedDataEdit();
-			((System.ComponentModel.ISupportInitialize)(this.bindList)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.bindObject)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.grid)).BeginInit();
 			this.splitContainer.Panel1.SuspendLayout();
 			this.splitContainer.Panel2.SuspendLayout();
@@ -129,13 +124,14 @@ namespace Dravidor.Cooperative.WindowsUI
 			this.pnlMain.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// bindList
+			// bindObject
 			// 
-			this.bindList.CurrentChanged += new System.EventHandler(this.OnBindListCurrentChanged);
+			this.bindObject.CurrentChanged += new System.EventHandler(this.OnBindListCurrentChanged);
 			// 
 			// pnlMain
 			// 
 			this.pnlMain.Controls.Add(this.splitContainer);
+			this.pnlMain.Controls.SetChildIndex(this.splitContainer, 0);
 			this.pnlMain.Padding = new System.Windows.Forms.Padding(6);
 			this.pnlMain.Size = new System.Drawing.Size(784, 426);
 			// 
@@ -174,7 +170,7 @@ namespace Dravidor.Cooperative.WindowsUI
 			this.ClientSize = new System.Drawing.Size(784, 461);
 			this.Name = "FormGenericObjectsEdit";
 			this.Text = "Edit Generic Objects";
-			((System.ComponentModel.ISupportInitialize)(this.bindList)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.bindObject)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.grid)).EndInit();
 			this.splitContainer.Panel1.ResumeLayout(false);
 			this.splitContainer.Panel2.ResumeLayout(false);

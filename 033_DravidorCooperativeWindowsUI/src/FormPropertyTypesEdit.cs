@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Dravidor.Business;
 using Dravidor.Cooperative.Business;
 using Dravidor.Cooperative.WindowsUI.Base;
 using Dravidor.Windows;
@@ -25,10 +26,10 @@ namespace Dravidor.Cooperative.WindowsUI
 			grid.BeginInit();
 			grid.AddTextBoxColumn(PropertyType.NameProperty, false);
 			grid.AddComboBoxColumn(PropertyType.DataTypeProperty,
-				Dravidor.Business.DisplayValueItems.GetList<Dravidor.Business.DataTypeEnum>(v => v.GetFriendlyName()), readOnly: false,
+				DisplayValueItems.GetList<DataTypeEnum>(v => v.GetFriendlyName()), readOnly: false,
 				displayStyle: DataGridViewComboBoxDisplayStyle.DropDownButton);
-			colUnitType = grid.AddComboBoxColumn(PropertyType.UnitTypeIdProperty, null, "Id", "Name", false, DataGridViewComboBoxDisplayStyle.DropDownButton);
-			colCategoricalDataType = grid.AddComboBoxColumn(PropertyType.CategoricalDataTypeIdProperty, null, "Id", "Name", false, DataGridViewComboBoxDisplayStyle.DropDownButton);
+			colUnitType = grid.AddComboBoxColumn(PropertyType.UnitTypeIdProperty, null, readOnly: false, displayStyle: DataGridViewComboBoxDisplayStyle.DropDownButton);
+			colCategoricalDataType = grid.AddComboBoxColumn(PropertyType.CategoricalDataTypeIdProperty, null, readOnly: false, displayStyle: DataGridViewComboBoxDisplayStyle.DropDownButton);
 			grid.AddBlankFillColumn();
 			grid.AutoGenerateColumns = false;
 			grid.DataSource = bindObject;
@@ -50,9 +51,9 @@ namespace Dravidor.Cooperative.WindowsUI
 			BeforeLoading();
 			try
 			{
-				// The units and categorical data types the property types can take.
-				colUnitType.DataSource = await UnitTypes.GetUnitTypesAsync();
-				colCategoricalDataType.DataSource = await CategoricalDataTypeList.GetListAsync();
+				// The units and categorical data types the property types can take (or none yet).
+				colUnitType.DataSource = CoUIHelper.NewIdDisplayValueItems(await UnitTypes.GetUnitTypesAsync());
+				colCategoricalDataType.DataSource = CoUIHelper.NewIdDisplayValueItems(await CategoricalDataTypeList.GetListAsync());
 				Collection = m_propertyTypes = await PropertyTypes.GetPropertyTypesAsync();
 				BindUI();
 			}

@@ -222,16 +222,19 @@ namespace Dravidor.Cooperative.Business
             AllowRemove = false;
         }
 
+        /// <summary>
+        /// A deprecated property of the class has no value here.
+        /// </summary>
         private void Child_Create(GenericClassProperties properties)
         {
-            foreach (var property in properties)
+            foreach (var property in properties.Where(p => !p.IsDeprecated))
                 Add(GenericObjectPropertyValue.NewGenericObjectPropertyValue(property));
         }
 
         private void Child_Fetch(GenericClassProperties properties, Dravidor.Cooperative.DalEf.GenericObjectProperty[] data)
         {
             RaiseListChangedEvents = false;
-            foreach (var property in properties)
+            foreach (var property in properties.Where(p => !p.IsDeprecated))
             {
                 var row = data.FirstOrDefault(d => d.GenericClassPropertyId == property.Id);
                 Add(row == null

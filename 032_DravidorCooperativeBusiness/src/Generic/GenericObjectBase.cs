@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Csla;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
@@ -7,12 +8,13 @@ using Dravidor.Cooperative.DalEf;
 namespace Dravidor.Cooperative.Business
 {
     /// <summary>
-    /// The base of a child that is a generic object of its owner (e.g. a project's extended
-    /// data): the object (Id, name, values) and its saving. The derived type links the object to
-    /// its owner in Insert/Update, writing the object itself with UpdateGenericObject.
+    /// The base of a generic object of an owner (e.g. a project's extended data, a child of the
+    /// project; or one of a project's generic objects, saved by itself): the object (Id, name,
+    /// values) and its saving. The derived type links the object to its owner in Insert/Update,
+    /// writing the object itself with UpdateGenericObject.
     /// </summary>
     [Serializable]
-    public abstract class GenericObjectBase<T> : CoreBusinessBase<T>, IHasId where T : GenericObjectBase<T>
+    public abstract class GenericObjectBase<T> : CoreBusinessBase<T>, IHasId, IGenericObject where T : GenericObjectBase<T>
     {
         protected Guid m_id;
 
@@ -77,6 +79,23 @@ namespace Dravidor.Cooperative.Business
 
         protected abstract void Update();
 
+        public async Task<IGenericObject> SaveGenericObjectAsync()
+        {
+            return await SaveAsync();
+        }
+
+        [Transactional(TransactionalTypes.TransactionScope)]
+        protected override void DataPortal_Insert()
+        {
+            Insert();
+        }
+
+        [Transactional(TransactionalTypes.TransactionScope)]
+        protected override void DataPortal_Update()
+        {
+            Update();
+        }
+
         private void Child_Insert()
         {
             Insert();
@@ -100,6 +119,45 @@ namespace Dravidor.Cooperative.Business
         protected override string FriendlyNamePlural
         {
             get { return StringsScb.GenericObjects; }
+        }
+    }
+
+    /// <summary>
+    /// The generic objects of the owners of each GenericObjectType, as the editors reach them:
+    /// those of a project (GenericObjectType.Project, ProjectGenericObject). The other owners
+    /// edit theirs with themselves.
+    /// </summary>
+    public static class GenericObjectBase
+    {
+        /// <summary>
+        /// A new object of the class for the owner parentId of the type (below the parent object
+        /// unless Guid.Empty).
+        /// </summary>
+        public static IGenericObject NewGenericObject(int type, Guid parentId, GenericClass genericClass, Guid parentGenericObjectId)
+        {
+            CheckType(type);
+            return ProjectGenericObject.NewProjectGenericObject(parentId, genericClass, parentGenericObjectId);
+        }
+
+        public static async Task<IGenericObject> GetGenericObjectAsync(Guid id, int type)
+        {
+            CheckType(type);
+            return await ProjectGenericObject.GetProjectGenericObjectAsync(id);
+        }
+
+        /// <summary>
+        /// Deletes the object with its values and the objects below it.
+        /// </summary>
+        public static async Task DeleteGenericObjectAsync(Guid id, int type)
+        {
+            CheckType(type);
+            await ProjectGenericObject.DeleteProjectGenericObjectAsync(id);
+        }
+
+        private static void CheckType(int type)
+        {
+            if (type != (int)GenericObjectType.Project)
+                throw new NotSupportedException(string.Format(StringsScb.GenericObjectTypeNotEditable, type));
         }
     }
 }
