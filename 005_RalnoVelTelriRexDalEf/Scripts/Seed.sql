@@ -1,6 +1,8 @@
 -- TelriRex database: the rows a new database starts with. Run after Procedures.sql.
 -- The schema version, the countries of addresses, and the administrator (contact and operator 00000000-0000-0000-0000-000000000001,
 -- user name Administrator) with no password set: an empty password hash, as a password reset leaves it.
+-- The firm's own company (Company.MyCompany, filled in by the welcome wizard) and the Default site
+-- configuration, which the program falls back to when no other site is current.
 
 INSERT INTO dbo.ProductVersion (Name, Major, Minor, Build, Revision, LastChanged)
 VALUES (N'TelriRex', 1, 0, 0, 0, GETDATE());
@@ -11,6 +13,18 @@ VALUES (CAST('00000000-0000-0000-0000-000000000001' AS uniqueidentifier), GETDAT
 
 INSERT INTO dbo.Operator (Id, LastChanged, UserName, PasswordHash, DisplayName, Initials, Certification, Signature)
 VALUES (CAST('00000000-0000-0000-0000-000000000001' AS uniqueidentifier), GETDATE(), N'Administrator', N'', N'Administrator', N'', N'', N'');
+GO
+
+INSERT INTO dbo.Company (Id, LastChanged, Category, Name, FolderType, Folder, ABN, Website, IsArchived)
+VALUES (CAST('00000000-0000-0000-0000-000000000002' AS uniqueidentifier), GETDATE(), N'', N'My Company', 0, N'', N'', N'', 0);
+
+INSERT INTO dbo.MyCompany (Id) VALUES (CAST('00000000-0000-0000-0000-000000000002' AS uniqueidentifier));
+
+INSERT INTO dbo.SiteConfigurationBase (Id, LastChanged, Name)
+VALUES (CAST('00000000-0000-0000-0000-000000000003' AS uniqueidentifier), GETDATE(), N'Default');
+
+INSERT INTO dbo.SiteConfiguration (Id, LastChanged, IncludeWebsite)
+VALUES (CAST('00000000-0000-0000-0000-000000000003' AS uniqueidentifier), GETDATE(), 0);
 GO
 
 -- The countries an address can be in: ISO 3166-1 codes and names.

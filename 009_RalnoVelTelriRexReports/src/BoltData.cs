@@ -1,6 +1,5 @@
 using System;
 using RalnoVel.TelriRex.Business;
-using RalnoVel.TelriRex.Business.Interfaces;
 using OfficeOpenXml;
 using OfficeOpenXml.Drawing.Chart;
 

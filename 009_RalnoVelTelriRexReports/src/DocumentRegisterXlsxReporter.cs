@@ -282,10 +282,10 @@ namespace RalnoVel.TelriRex.Reports
             if (options.ShowRevisionAlternativeCode)
                 cells.SetHeader(rowIndex, colIndexRevisionAlternativeCode, options.HeaderRevisionAlternativeCode, options.AlignHorzRevisionAlternativeCode);
 
-            // Header columns follow the same title-style choice as the data rows. Columns style
+            // Header columns follow the same title-style choice as the data rows. SeparateCellsInColumns
             // gets one header per title; every other style uses the single Titles column.
-            // MultipleRows puts its titles in the per-title columns, which have no header here.
-            if (options.TitleDisplayStyle == XlsxTitleDisplayStyle.Columns)
+            // SeparateCellsInRows puts its titles in the per-title columns, which have no header here.
+            if (options.TitleDisplayStyle == XlsxTitleDisplayStyle.SeparateCellsInColumns)
             {
                 if (options.ShowTitle1)
                     cells.SetHeader(rowIndex, colIndexTitle1, options.HeaderTitle1, options.AlignHorzTitle1);
@@ -782,7 +782,7 @@ namespace RalnoVel.TelriRex.Reports
                     // revisions.
                     switch (options.RevisionsToShow)
                     {
-                        case DocumentRevisionsToShow.CurrentRevision:
+                        case DocumentRevisionsToShow.CurrentRevisionOnly:
                             revisions.Add(document.Revision);
                             break;
                         case DocumentRevisionsToShow.AllRevisions:
@@ -804,7 +804,7 @@ namespace RalnoVel.TelriRex.Reports
                         var rowOffset = index + displayedRevisionCount;
                         var revisionRowIndex = rowIndex + rowOffset;
                         // Repeated rows (index > 0) only get document data, in gray, when the
-                        // display style is DisplayDataInALLRows. Otherwise AddDocumentData returns
+                        // display style is EveryRow. Otherwise AddDocumentData returns
                         // at once and the cells stay empty.
                         AddDocumentData(options, cells, revisionRowIndex, document, maxColumnIndex, (index > 0));
 
@@ -991,14 +991,14 @@ namespace RalnoVel.TelriRex.Reports
         }
 
         /// <summary>
-        /// Maps a display position to a list entry. For MostRecentFirst the list is read from the
+        /// Maps a display position to a list entry. For NewestToOldest the list is read from the
         /// end: with 3 revisions, index 0 returns revisions[2] and index 2 returns revisions[0].
         /// Any other style reads front to back.
         /// </summary>
         private static DocumentRevision GetRevision(List<DocumentRevision> revisions, int index,
             RevisionSortStyle revisionSortStyle)
         {
-            if (revisionSortStyle == RevisionSortStyle.MostRecentFirst)
+            if (revisionSortStyle == RevisionSortStyle.NewestToOldest)
                 return revisions[revisions.Count - 1 - index];
             else
                 return revisions[index];
@@ -1007,14 +1007,14 @@ namespace RalnoVel.TelriRex.Reports
         /// <summary>
         /// Writes one document's selected fields on the given row and returns the number of rows
         /// used below it. The extraLinesUsed value passed in comes straight back for repeated rows
-        /// that are skipped, and for every style except MultipleRows.
+        /// that are skipped, and for every style except SeparateCellsInRows.
         /// </summary>
         private static int AddDocumentData(DocumentReportOptions options, ExcelRange cells, int rowIndex,
             Document document, int extraLinesUsed, bool isRepeatedRow)
         {
             // Repeated rows are left blank unless every row should carry the data. In that case
             // the values are written in gray so the first row stands out.
-            if (isRepeatedRow && (options.DocumentDataDisplayStyle != DocumentDataDisplayStyle.DisplayDataInALLRows))
+            if (isRepeatedRow && (options.DocumentDataDisplayStyle != DocumentDataDisplayStyle.EveryRow))
                 return extraLinesUsed;
 
             SetValue(options.ShowCategory, cells, rowIndex, options.ColumnIndexCategory,
@@ -1025,7 +1025,7 @@ namespace RalnoVel.TelriRex.Reports
 
             switch (options.TitleDisplayStyle)
             {
-                case XlsxTitleDisplayStyle.Columns:
+                case XlsxTitleDisplayStyle.SeparateCellsInColumns:
 
                     SetValue(options.ShowTitle1, cells, rowIndex, options.ColumnIndexTitle1,
                         isRepeatedRow, document.Title1, options.AlignHorzTitle1);
@@ -1041,10 +1041,10 @@ namespace RalnoVel.TelriRex.Reports
 
                     break;
 
-                // In MultipleRows style, Titles 2–4 go on rows below the document row at offsets
+                // In SeparateCellsInRows style, Titles 2–4 go on rows below the document row at offsets
                 // taken from options, all in the Title1 column index for each title. The returned
                 // offset is the one belonging to the last shown title.
-                case XlsxTitleDisplayStyle.MultipleRows:
+                case XlsxTitleDisplayStyle.SeparateCellsInRows:
 
                     // Extra title rows are written once, from the document's first row only.
                     // Repeating them on revision or out-issue rows would spread titles across the
@@ -1082,8 +1082,8 @@ namespace RalnoVel.TelriRex.Reports
 
                 // Both delimited styles write one combined cell; FormatTitles decides the
                 // separator.
-                case XlsxTitleDisplayStyle.SingleColumnNewlineDelimited:
-                case XlsxTitleDisplayStyle.SingleColumnCommaDelimited:
+                case XlsxTitleDisplayStyle.OneCellWithMultipleLines:
+                case XlsxTitleDisplayStyle.OneCellSeparatedByHyphens:
 
                     if (options.ShowAnyTitles)
                     {
@@ -1530,7 +1530,7 @@ namespace RalnoVel.TelriRex.Reports
         /// </summary>
         private static void AddRevisionData(DocumentReportOptions options, ExcelRange cells, int revisionRowIndex, DocumentRevision revision, bool isRepeatedRow)
         {
-            if (isRepeatedRow && (options.DocumentDataDisplayStyle != DocumentDataDisplayStyle.DisplayDataInALLRows))
+            if (isRepeatedRow && (options.DocumentDataDisplayStyle != DocumentDataDisplayStyle.EveryRow))
                 return;
 
             SetValue(options.ShowRevisionCode, cells, revisionRowIndex, options.ColumnIndexRevisionCode,

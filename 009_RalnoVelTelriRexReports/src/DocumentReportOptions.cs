@@ -700,11 +700,11 @@ namespace RalnoVel.TelriRex.Reports
         /// option.
         /// </summary>
         public DocumentRevisionsToShow RevisionsToShow { get; set; } = default(DocumentRevisionsToShow);
-        public XlsxTitleDisplayStyle TitleDisplayStyle { get; set; } = XlsxTitleDisplayStyle.DontCombine;
+        public XlsxTitleDisplayStyle TitleDisplayStyle { get; set; } = XlsxTitleDisplayStyle.SeparateCellsInColumns;
         public XlsxTransmittalDisplayStyle TransmittalDisplayStyle { get; set; }
         public FileNameDisplayStyle RevisionFileNameDisplayStyle { get; set; } = default(FileNameDisplayStyle);
         public FileNameDisplayStyle RelatedFileNameDisplayStyle { get; set; } = default(FileNameDisplayStyle);
-        public DocumentDataDisplayStyle DocumentDataDisplayStyle { get; set; } = DocumentDataDisplayStyle.Standard;
+        public DocumentDataDisplayStyle DocumentDataDisplayStyle { get; set; } = DocumentDataDisplayStyle.FirstRowOnly;
         /// <summary>
         /// Zero here is the enum's default member, the same as default(RevisionSortStyle).
         /// </summary>
@@ -1000,27 +1000,27 @@ namespace RalnoVel.TelriRex.Reports
             // Each option falls back to the property's current value when the template does not
             // supply one. That current value is the initializer default on a new instance.
             RevisionsToShow = allOptions.ToEnumValue<DocumentRevisionsToShow>(
-                (int)ReportTemplateOptionsDocumentRegisterXlsx.RevisionsToShow, RevisionsToShow);
+                (int)ReportTemplateDocumentRegisterXlsxOption.RevisionsToShow, RevisionsToShow);
             // This must be read before the title-merging step below, because that step and the
             // final title block both test it.
             TitleDisplayStyle = allOptions.ToEnumValue<XlsxTitleDisplayStyle>(
-                (int)ReportTemplateOptionsDocumentRegisterXlsx.TitleDisplayStyle, TitleDisplayStyle);
+                (int)ReportTemplateDocumentRegisterXlsxOption.TitleDisplayStyle, TitleDisplayStyle);
             TransmittalDisplayStyle = allOptions.ToEnumValue<XlsxTransmittalDisplayStyle>(
-                (int)ReportTemplateOptionsDocumentRegisterXlsx.TransmittalDisplayStyle, TransmittalDisplayStyle);
+                (int)ReportTemplateDocumentRegisterXlsxOption.TransmittalDisplayStyle, TransmittalDisplayStyle);
             RevisionFileNameDisplayStyle = allOptions.ToEnumValue<FileNameDisplayStyle>(
-                (int)ReportTemplateOptionsDocumentRegisterXlsx.RevisionFileNameDisplayStyle, RevisionFileNameDisplayStyle);
+                (int)ReportTemplateDocumentRegisterXlsxOption.RevisionFileNameDisplayStyle, RevisionFileNameDisplayStyle);
             RelatedFileNameDisplayStyle = allOptions.ToEnumValue<FileNameDisplayStyle>(
-                (int)ReportTemplateOptionsDocumentRegisterXlsx.RelatedFileNameDisplayStyle, RelatedFileNameDisplayStyle);
+                (int)ReportTemplateDocumentRegisterXlsxOption.RelatedFileNameDisplayStyle, RelatedFileNameDisplayStyle);
             DocumentDataDisplayStyle = allOptions.ToEnumValue<DocumentDataDisplayStyle>(
-                (int)ReportTemplateOptionsDocumentRegisterXlsx.DocumentDataDisplayStyle, DocumentDataDisplayStyle);
+                (int)ReportTemplateDocumentRegisterXlsxOption.DocumentDataDisplayStyle, DocumentDataDisplayStyle);
             RevisionSortStyle = allOptions.ToEnumValue<RevisionSortStyle>(
-                (int)ReportTemplateOptionsDocumentRegisterXlsx.RevisionSortStyle, RevisionSortStyle);
+                (int)ReportTemplateDocumentRegisterXlsxOption.RevisionSortStyle, RevisionSortStyle);
 
             // populate all of the headers, columns and alignments
             var arrangedFields = allFields.GetSortedVisibleFields();
 
             // remove any other fields if we are going to show all of the titles on a single field
-            if (ShowAnyTitles && TitleDisplayStyle != XlsxTitleDisplayStyle.DontCombine)
+            if (ShowAnyTitles && TitleDisplayStyle != XlsxTitleDisplayStyle.SeparateCellsInColumns)
             {
                 // Title fields in their sorted order. The first one found keeps its slot, and
                 // later ones are removed so that all titles share one column.
@@ -1855,7 +1855,7 @@ namespace RalnoVel.TelriRex.Reports
             }
 
             // if we are not showing separate titles, use the one title field for all titles
-            if (TitleDisplayStyle != XlsxTitleDisplayStyle.DontCombine)
+            if (TitleDisplayStyle != XlsxTitleDisplayStyle.SeparateCellsInColumns)
             {
                 // The lowest-numbered title that is shown supplies the shared column, header and
                 // alignment. If no title is shown, ColumnIndexTitles stays 0.

@@ -36,7 +36,7 @@ namespace RalnoVel.TelriRex.Reports
             this.AlternativeNumber = drawing.AlternativeNumber;
             // Title1 comes from Title3 and Title2 from Title4; AutoCAD line breaks in Title3
             // become a spaced bar so the title stays on one line.
-            this.Title1 = drawing.Title3.ReplaceAutoCADNewLinesWithSpaceBarSpace();
+            this.Title1 = CtUtility.ReplaceAutoCADNewLinesWithSpaceBarSpace(drawing.Title3);
             this.Title2 = drawing.Title4;
             this.CurrentRevisionCode = drawing.CurrentRevision.Code;
         }

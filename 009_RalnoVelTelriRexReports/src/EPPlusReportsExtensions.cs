@@ -44,9 +44,13 @@ namespace RalnoVel.TelriRex.Reports
             var columnAddress = worksheet.Row(1);
 
             var txtCompany = worksheet.Drawings.AddShape("txtCompany", eShapeStyle.Rect);
-            // The negative pixel offset pulls the box 500 pixels left of the column's left edge,
-            // so its right side meets the logo column.
-            txtCompany.SetPosition(0, 0, columnIndexRightMost - 1, -500);
+            // The box starts 500 pixels left of the logo column's left edge, so its right side
+            // meets the logo column. EPPlus takes no column offset below -60 pixels, so the left
+            // side is given in pixels from the sheet's left edge.
+            var columnLeft = 0;
+            for (var c = 1; c < columnIndexRightMost; c++)
+                columnLeft += EPPlusExtensions.GetColumnPixels(worksheet.Column(c).Width);
+            txtCompany.SetPosition(0, Math.Max(0, columnLeft - 500));
             txtCompany.SetSize(500, 120);
             txtCompany.Font.Color = Color.Black;
             txtCompany.Fill.Style = eFillStyle.NoFill;

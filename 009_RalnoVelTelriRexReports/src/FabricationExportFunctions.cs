@@ -2,8 +2,6 @@ using System;
 using OfficeOpenXml;
 using OfficeOpenXml.Drawing.Chart;
 using RalnoVel.TelriRex.Business;
-using RalnoVel.TelriRex.Business.Interfaces;
-using RalnoVel.TelriRex.Business.Reports;
 using Dravidor.Poco;
 
 namespace RalnoVel.TelriRex.Reports

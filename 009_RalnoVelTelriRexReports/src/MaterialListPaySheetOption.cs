@@ -3,7 +3,7 @@ using Csla.Core;
 using Csla.Data;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Softbiz.Data;
+using Dravidor.Data;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,3 @@
-using Dravidor.Enums;
 
 namespace RalnoVel.TelriRex.Reports
 {

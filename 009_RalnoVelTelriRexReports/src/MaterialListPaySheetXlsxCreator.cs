@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.Reports.MaterialListing;
-using RalnoVel.TelriRex.Reports.MaterialListing.Data;
+using static RalnoVel.TelriRex.Reports.MaterialListing.Data;
 using Dravidor.Business;
 
 namespace RalnoVel.TelriRex.Reports
@@ -500,10 +500,12 @@ namespace RalnoVel.TelriRex.Reports
             if (memberPaySheetOptionItem != null)
                 switch ((MaterialScheduleItem.SourceType)rowItem.SourceType)
                 {
-                    case MaterialScheduleItem.SourceType.Component:
-                    case MaterialScheduleItem.SourceType.Plate:
-                    case MaterialScheduleItem.SourceType.Nut:
-                    case MaterialScheduleItem.SourceType.Washer:
+                    case MaterialScheduleItem.SourceType.Connection:
+                    case MaterialScheduleItem.SourceType.Haunch:
+                    case MaterialScheduleItem.SourceType.MemberConnection:
+                    case MaterialScheduleItem.SourceType.Fitting:
+                    case MaterialScheduleItem.SourceType.StandardConnection:
+                    case MaterialScheduleItem.SourceType.Proprietary:
                         return memberPaySheetOptionItem;
                 }
 

@@ -43,7 +43,7 @@ namespace RalnoVel.TelriRex.Reports
             }
         }
 
-        public static PaySheetUnitEnum FromAbbreviation(string abbreviation)
+        public static PaySheetUnitEnum FromAbbreviation(this string abbreviation)
         {
             foreach (PaySheetUnitEnum item in Enum.GetValues(typeof(PaySheetUnitEnum)))
             {

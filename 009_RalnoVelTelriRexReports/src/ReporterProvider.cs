@@ -1,6 +1,7 @@
 using System.ComponentModel.Composition;
 using RalnoVel.TelriRex.Reports.DrawingRegister;
 using Dravidor.Cooperative.Business;
+using RalnoVel.TelriRex.Business;
 
 namespace RalnoVel.TelriRex.Reports
 {
@@ -11,15 +12,17 @@ namespace RalnoVel.TelriRex.Reports
     public class ReporterProvider : IReporterProvider
     {
         /// <summary>
-        /// Only the drawing and document registers are offered here. A new list is built on each
-        /// call, so callers may change it freely.
+        /// The drawing and document registers and the issue register by recipient (of
+        /// RalnoVel.TelriRex.Business) are offered here. A new list is built on each call, so
+        /// callers may change it freely.
         /// </summary>
         public Reporters GetReporters()
         {
             var reporters = new Reporters
             {
                 GetDrawingRegisterXlsxReporter(),
-                GetDocumentRegisterXlsxReporter()
+                GetDocumentRegisterXlsxReporter(),
+                new IssueRegisterReporter()
             };
 
             return reporters;

@@ -248,10 +248,10 @@ namespace RalnoVel.SteelDetailer.TelriRex
         {
             ReportTemplateOptions reportTemplateOptions = ReportTemplate.Options;
 
-            m_includeConnections = reportTemplateOptions.ToBoolValue((int)ReportTemplateMaterialListingOption.IncludeConnections);
-            m_includeFittings = reportTemplateOptions.ToBoolValue((int)ReportTemplateMaterialListingOption.IncludeFittings);
-            m_includeProprietaryItems = reportTemplateOptions.ToBoolValue((int)ReportTemplateMaterialListingOption.IncludeProprietaryItems);
-            m_includeStandardConnections = reportTemplateOptions.ToBoolValue((int)ReportTemplateMaterialListingOption.IncludeStandardConnections);
+            m_includeConnections = reportTemplateOptions.ToBoolValue((int)ReportTemplateMaterialListingComponentSummaryXlsxOption.IncludeConnections);
+            m_includeFittings = reportTemplateOptions.ToBoolValue((int)ReportTemplateMaterialListingComponentSummaryXlsxOption.IncludeFittings);
+            m_includeProprietaryItems = reportTemplateOptions.ToBoolValue((int)ReportTemplateMaterialListingComponentSummaryXlsxOption.IncludeProprietaryItems);
+            m_includeStandardConnections = reportTemplateOptions.ToBoolValue((int)ReportTemplateMaterialListingComponentSummaryXlsxOption.IncludeStandardConnections);
         }
 
         private void LoadReportTemplate(ReportTemplate reportTemplate)

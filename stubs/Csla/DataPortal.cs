@@ -348,6 +348,10 @@ namespace Csla
                     return best;
                 }
             }
+            // A typed array (Dto[]) passed to a params object[] factory arrives as the argument list
+            // itself; as CSLA does, it is then tried as one argument.
+            if (args.GetType() != typeof(object[]))
+                return FindMethod(type, name, new object[] { args }, out callArgs);
             return null;
         }
 

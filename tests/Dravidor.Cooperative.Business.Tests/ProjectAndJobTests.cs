@@ -91,9 +91,10 @@ namespace Dravidor.Cooperative.Business.Tests
         {
             string projectsFolder = TestDatabase.GetFolder("Server", "Projects");
             var site = TestSite.NewTestSite();
-            site.Name = SiteConfigurationBase.NAME_DEFAULT;
+            site.Name = "Head office";
             site.SiteConfigurationFolders.AddNew("Projects", projectsFolder);
             site.Save();
+            CurrentSiteConfiguration.Instance.SaveCurrentSiteConfiguration(site.Name);
 
             var project = TestProject.NewTestProject();
             project.Number = "P300";

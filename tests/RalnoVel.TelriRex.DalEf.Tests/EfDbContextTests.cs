@@ -74,7 +74,7 @@ namespace RalnoVel.TelriRex.DalEf.Tests
 
 			using (var context = m_database.NewContext())
 			{
-				Assert.Equal(new[] { otherId }, context.Companies.Select(c => c.Id).ToArray());
+				Assert.Equal(new[] { otherId }, context.Companies.Where(c => c.MyCompany == null).Select(c => c.Id).ToArray());
 				Assert.Equal(new[] { otherId }, context.CompanyAddresses.Select(c => c.CompanyId).ToArray());
 				Assert.Equal(new[] { otherId }, context.CompanyEmailAddresses.Select(c => c.CompanyId).ToArray());
 				Assert.Equal(new[] { otherId }, context.CompanyPhoneNumbers.Select(c => c.CompanyId).ToArray());
@@ -243,7 +243,7 @@ namespace RalnoVel.TelriRex.DalEf.Tests
 
 			using (var context = m_database.NewContext())
 			{
-				Assert.All(context.Companies.ToList(), c => Assert.Equal("Renamed", c.Name));
+				Assert.All(context.Companies.Where(c => c.MyCompany == null).ToList(), c => Assert.Equal("Renamed", c.Name));
 				Assert.Equal("hash", context.Operators.Single(o => o.Id == AdministratorId).PasswordHash);
 			}
 		}
@@ -298,7 +298,7 @@ namespace RalnoVel.TelriRex.DalEf.Tests
 
 			using (var context = m_database.NewContext())
 			{
-				Assert.Equal("Acme again", context.Companies.Single().Name);
+				Assert.Equal("Acme again", context.Companies.Single(c => c.MyCompany == null).Name);
 				Assert.Empty(context.CompanyNotes);
 				Assert.Empty(context.Addresses);
 			}
@@ -317,7 +317,7 @@ namespace RalnoVel.TelriRex.DalEf.Tests
 			}
 
 			using (var context = m_database.NewContext())
-				Assert.Equal(new[] { otherId }, context.Companies.Select(c => c.Id).ToArray());
+				Assert.Equal(new[] { otherId }, context.Companies.Where(c => c.MyCompany == null).Select(c => c.Id).ToArray());
 		}
 
 		/// <summary>

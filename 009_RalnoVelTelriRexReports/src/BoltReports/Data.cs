@@ -21,7 +21,7 @@ namespace RalnoVel.TelriRex.Reports.BoltReports
     /// then copied into a DsData DataSet to build the bolt list workbook.
     /// </summary>
     [Serializable]
-    public class Data : ReadOnlyBase<Data>
+    public partial class Data : ReadOnlyBase<Data>
     {
         #region Const
 

@@ -15,7 +15,7 @@ using RalnoVel.TelriRex.Business;
 namespace RalnoVel.TelriRex.Reports.DrawingRegister
 {
 	[Serializable]
-	public class DrawingRegisterXlsxReporter : IReporter
+	public partial class DrawingRegisterXlsxReporter : IReporter
 	{
 		private const int ROW_INDEX_HEADERS = 2;
 
@@ -129,9 +129,9 @@ namespace RalnoVel.TelriRex.Reports.DrawingRegister
 			if (options.ShowRevisionAlternativeCode)
 				cells.SetHeader(rowIndex, columnIndexRevisionAlternativeCode, options.HeaderRevisionAlternativeCode, options.AlignHorzRevisionAlternativeCode);
 
-			// Under SingleRow every visible title has its own column and header; every other style
+			// Under SeparateCellsInColumns every visible title has its own column and header; every other style
 			// uses the one Titles column, which gets a header only if some title is shown.
-			if (options.TitleDisplayStyle == XlsxTitleDisplayStyle.SingleRow)
+			if (options.TitleDisplayStyle == XlsxTitleDisplayStyle.SeparateCellsInColumns)
 			{
 				if (options.ShowTitle1)
 					cells.SetHeader(rowIndex, columnIndexTitle1, options.HeaderTitle1, options.AlignHorzTitle1);
@@ -217,11 +217,11 @@ namespace RalnoVel.TelriRex.Reports.DrawingRegister
 						revisions.AddRange(drawing.Revisions.GetPublicRevisions());
 						break;
 
-					case DrawingRevisionsToShow.ZeroRevisions:
+					case DrawingRevisionsToShow.CurrentRevisionOnly:
 						revisions.Add(drawing.Revision);
 						break;
 
-					case DrawingRevisionsToShow.CurrentRevisionDetails:
+					case DrawingRevisionsToShow.CurrentNonPublicRevisionOnly:
 						var revision = drawing.Revision;
 						// This mode shows the current revision only while it is not a public
 						// issue.
@@ -229,7 +229,7 @@ namespace RalnoVel.TelriRex.Reports.DrawingRegister
 							revisions.Add(revision);
 						break;
 
-					case DrawingRevisionsToShow.LatestPublicRevisionDetails:
+					case DrawingRevisionsToShow.LatestPublicRevisionOnly:
 						var publicRevision = drawing.Revisions.GetLatestPublicRevision();
 						if (publicRevision != null)
 							revisions.Add(publicRevision);
@@ -248,7 +248,7 @@ namespace RalnoVel.TelriRex.Reports.DrawingRegister
 				{
 					for (var revIndex = 0; revIndex < revisions.Count; revIndex++)
 					{
-						// revIndex counts rows; under LatestFirst it reads the list from the end,
+						// revIndex counts rows; under NewestToOldest it reads the list from the end,
 						// so row 0 holds the last item. Example: with 3 revisions, rows 0, 1, 2
 						// show items 2, 1, 0.
 						var revision = GetRevision(revisions, revIndex, options.RevisionSortStyle);
@@ -340,16 +340,16 @@ namespace RalnoVel.TelriRex.Reports.DrawingRegister
 		private RevisionItem GetRevision(List<RevisionItem> revisions, int index, RevisionSortStyle revisionSortStyle)
 		{
 			// Precondition: index runs from 0 to Count - 1.
-			if (revisionSortStyle == RevisionSortStyle.LatestFirst)
+			if (revisionSortStyle == RevisionSortStyle.NewestToOldest)
 				return revisions[revisions.Count - 1 - index];
 			return revisions[index];
 		}
 
 		private int AddDrawingData(IProjectConfig project, DrawingReportOptions options, ExcelRange cells, int rowIndex, DrawingItem drawing, int extraLinesUsed, bool isRepeatedRow)
 		{
-			// After the first row, drawing columns are written again only under RepeatOnEveryRow;
+			// After the first row, drawing columns are written again only under EveryRow;
 			// otherwise the cells stay blank and the title offset passed in is returned as is.
-			if (isRepeatedRow && options.DrawingDataDisplayStyle != DrawingDataDisplayStyle.RepeatOnEveryRow)
+			if (isRepeatedRow && options.DrawingDataDisplayStyle != DrawingDataDisplayStyle.EveryRow)
 				return extraLinesUsed;
 			SetValue(options.ShowJobNumber, cells, rowIndex, options.ColumnIndexJobNumber, isRepeatedRow, drawing.JobNumber, options.AlignHorzJobNumber);
 			SetValue(options.ShowJobName, cells, rowIndex, options.ColumnIndexJobName, isRepeatedRow, drawing.JobName, options.AlignHorzJobName);
@@ -383,14 +383,14 @@ namespace RalnoVel.TelriRex.Reports.DrawingRegister
 			{
 				switch (options.TitleDisplayStyle)
 				{
-					case XlsxTitleDisplayStyle.SingleRow:
+					case XlsxTitleDisplayStyle.SeparateCellsInColumns:
 						SetValue(options.ShowTitle1, cells, rowIndex, options.ColumnIndexTitle1, isRepeatedRow, drawing.Title1, options.AlignHorzTitle1);
 						SetValue(options.ShowTitle2, cells, rowIndex, options.ColumnIndexTitle2, isRepeatedRow, drawing.Title2, options.AlignHorzTitle2);
 						SetValue(options.ShowTitle3, cells, rowIndex, options.ColumnIndexTitle3, isRepeatedRow, drawing.Title3, options.AlignHorzTitle3);
 						SetValue(options.ShowTitle4, cells, rowIndex, options.ColumnIndexTitle4, isRepeatedRow, drawing.Title4, options.AlignHorzTitle4);
 						break;
-					case XlsxTitleDisplayStyle.MultipleRows:
-						// Under MultipleRows, titles go out only once, already spread over rows by
+					case XlsxTitleDisplayStyle.SeparateCellsInRows:
+						// Under SeparateCellsInRows, titles go out only once, already spread over rows by
 						// their offsets, so revision rows below must not write them again.
 						if (isRepeatedRow)
 							break;
@@ -413,8 +413,8 @@ namespace RalnoVel.TelriRex.Reports.DrawingRegister
 							SetValue(true, cells, rowIndex + extraLinesUsed, options.ColumnIndexTitle4, isRepeatedRow, drawing.Title4, options.AlignHorzTitle4);
 						}
 						break;
-					case XlsxTitleDisplayStyle.CommaSeparated:
-					case XlsxTitleDisplayStyle.HyphenSeparated:
+					case XlsxTitleDisplayStyle.OneCellWithMultipleLines:
+					case XlsxTitleDisplayStyle.OneCellSeparatedByHyphens:
 						if (options.ShowAnyTitles)
 						{
 							var formattedString = options.FormatTitles(drawing.Title1, drawing.Title2, drawing.Title3, drawing.Title4);
@@ -474,12 +474,12 @@ namespace RalnoVel.TelriRex.Reports.DrawingRegister
 
 			// Within the reports editor, only business objects that can give common report
 			// parameters are accepted.
-			return businessObject.IsCommonReportParamBusinessObject();
+			return CommonReportParamsHelper.IsCommonReportParamBusinessObject(businessObject);
 		}
 
 		void IReporter.CreateReport(ReportContext context, string fileName, ReportTemplate reportTemplate)
 		{
-			var reportParams = context.GetReportParams();
+			var reportParams = CommonReportParamsHelper.GetReportParams(context);
 			CreateDrawingRegisterXlsx(reportParams, fileName, reportTemplate, context.Area);
 		}
 
@@ -495,7 +495,7 @@ namespace RalnoVel.TelriRex.Reports.DrawingRegister
 		/// A CSLA command object, so the data portal can run the query wherever it is set up to.
 		/// </summary>
 		[Serializable]
-		private class CommandGetDrawingItems : CslaCommandBase<CommandGetDrawingItems>
+		private partial class CommandGetDrawingItems : CslaCommandBase<CommandGetDrawingItems>
 		{
 			/// <summary>
 			/// Gets the drawings on a project, optionally limited to the given jobs and drawings.

@@ -234,8 +234,8 @@ namespace RalnoVel.TelriRex.Reports.DrawingRegister
       var visibleFields = fields.GetSortedVisibleFields();
       // When titles are combined, the template's visible title fields collapse into one column.
       // The first visible title keeps its place and the others are dropped, so every later column
-      // moves left. With ShowAll each title keeps its own column and this block is skipped.
-      if (ShowAnyTitles && TitleDisplayStyle != XlsxTitleDisplayStyle.ShowAll)
+      // moves left. With SeparateCellsInColumns each title keeps its own column and this block is skipped.
+      if (ShowAnyTitles && TitleDisplayStyle != XlsxTitleDisplayStyle.SeparateCellsInColumns)
       {
         // Grab the 'Title' fields that are visible
         var titleFields = new List<ReportTemplateField>();
@@ -515,7 +515,7 @@ namespace RalnoVel.TelriRex.Reports.DrawingRegister
       // The shared title column takes its index, header and alignment from the lowest numbered
       // title that is shown. The order of titles in the template does not decide this. If no title
       // is shown these stay 0 and null.
-      if (TitleDisplayStyle != XlsxTitleDisplayStyle.ShowAll)
+      if (TitleDisplayStyle != XlsxTitleDisplayStyle.SeparateCellsInColumns)
       {
         if (ShowTitle1)
         {
@@ -550,8 +550,8 @@ namespace RalnoVel.TelriRex.Reports.DrawingRegister
     /// </summary>
     private DrawingReportOptions()
     {
-      RevisionsToShow = DrawingRevisionsToShow.CurrentOnly;
-      TitleDisplayStyle = XlsxTitleDisplayStyle.ShowAll;
+      RevisionsToShow = DrawingRevisionsToShow.CurrentRevisionOnly;
+      TitleDisplayStyle = XlsxTitleDisplayStyle.SeparateCellsInColumns;
     }
 
     /// <summary>

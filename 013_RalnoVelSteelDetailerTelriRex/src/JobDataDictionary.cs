@@ -1,0 +1,9 @@
+namespace RalnoVel.SteelDetailer.TelriRex
+{
+    /// <summary>
+    /// Jobs keyed by their id.
+    /// </summary>
+    public class JobDataDictionary : IdDataDictionaryBase<JobData>
+    {
+    }
+}
