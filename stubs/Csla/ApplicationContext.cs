@@ -135,9 +135,15 @@ namespace Csla.Security
     [Serializable]
     public class CslaPrincipal : ClaimsPrincipal
     {
+        private readonly IIdentity m_identity;
+
         public CslaPrincipal(IIdentity identity)
             : base(identity)
         {
+            m_identity = identity;
         }
+
+        /// <summary>The identity it was given (ClaimsPrincipal keeps only a ClaimsIdentity copy).</summary>
+        public override IIdentity Identity => m_identity;
     }
 }

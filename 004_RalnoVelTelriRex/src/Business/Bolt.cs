@@ -901,6 +901,24 @@ namespace RalnoVel.TelriRex.Business
         }
 
         /// <summary>
+        /// Updates the <see cref="Bolt"/> row, checked against the LastChanged it was read with.
+        /// </summary>
+        [Transactional(TransactionalTypes.TransactionScope)]
+        protected override void DataPortal_Update()
+        {
+            using (var manager = DbContextManager<EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+            {
+                var ctx = manager.DbContext;
+                var data = new RalnoVel.TelriRex.DalEf.Bolt();
+                SetData(data);
+                data.LastChanged = m_lastChanged;
+                ctx.AttachAsModified(data);
+                ctx.SaveChanges();
+                m_lastChanged = data.LastChanged;
+            }
+        }
+
+        /// <summary>
         /// Copies every field to the entity. Grade, treatment and both notes are trimmed, and the
         /// trimmed value is also kept in this object. Those string fields must therefore not be
         /// null when saving.

@@ -362,6 +362,63 @@ namespace RalnoVel.TelriRex.Business
             BusinessRules.CheckRules();
         }
 
+        /// <summary>
+        /// The row with its owner's names; the owner is the first of project, company and contact
+        /// that is set, as BookmarkInfo reads it. Single throws when no bookmark has this id.
+        /// </summary>
+        private void DataPortal_Fetch(Guid id)
+        {
+            using (var ctx = Csla.Data.EntityFrameworkCore.DbContextManager<
+                EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+            {
+                var row = ctx.DbContext.Bookmarks.Where(b => b.Id == id).Select(b => new
+                {
+                    Bookmark = b,
+                    ProjectNumber = b.Project.ProjectBase.Number,
+                    ProjectName = b.Project.ProjectBase.Name,
+                    ProjectInternalName = b.Project.ProjectBase.InternalName,
+                    CompanyName = b.Company.Name,
+                    ContactSurname = b.Contact.Surname,
+                    ContactFirstName = b.Contact.FirstName,
+                }).Single();
+                var data = row.Bookmark;
+
+                m_id = data.Id;
+                if (data.ProjectId != null)
+                {
+                    OwnerType = OwnerType.Project;
+                    OwnerId = data.ProjectId.Value;
+                }
+                else if (data.CompanyId != null)
+                {
+                    OwnerType = OwnerType.Company;
+                    OwnerId = data.CompanyId.Value;
+                }
+                else if (data.ContactId != null)
+                {
+                    OwnerType = OwnerType.Contact;
+                    OwnerId = data.ContactId.Value;
+                }
+                else
+                {
+                    OwnerType = OwnerType.General;
+                    OwnerId = Guid.Empty;
+                }
+                ProjectNumber = (SortValueItem)(row.ProjectNumber ?? string.Empty);
+                ProjectName = row.ProjectName ?? string.Empty;
+                ProjectInternalName = row.ProjectInternalName ?? string.Empty;
+                CompanyName = row.CompanyName ?? string.Empty;
+                ContactName = ContactBase<Contact>.FormatSurnameFirstName(row.ContactSurname, row.ContactFirstName);
+
+                m_category = data.Category;
+                m_name = data.Name;
+                m_url = data.Url;
+                m_tags = data.Tags;
+                m_notes = data.Notes;
+                m_lastChanged = data.LastChanged;
+            }
+        }
+
         [Transactional(TransactionalTypes.TransactionScope)]
         protected override void DataPortal_Insert()
         {

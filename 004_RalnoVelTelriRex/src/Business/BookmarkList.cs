@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Csla;
 using System.Threading.Tasks;
 using Dravidor.Cooperative.Business;
@@ -96,5 +97,62 @@ namespace RalnoVel.TelriRex.Business
 
 		#endregion
 
+        #region Data Access
+
+        /// <summary>
+        /// The bookmarks the criteria select: by ids, or by owner group and (when given) one owner,
+        /// with their owner's names, ordered by name.
+        /// </summary>
+        private void DataPortal_Fetch(Criteria criteria)
+        {
+            RaiseListChangedEvents = false;
+            IsReadOnly = false;
+            using (var ctx = new RalnoVel.TelriRex.DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
+            {
+                var query = ctx.Bookmarks.AsQueryable();
+                if (criteria.Ids != null)
+                {
+                    var ids = criteria.Ids;
+                    query = query.Where(b => ids.Contains(b.Id));
+                }
+                else
+                {
+                    bool general = (criteria.Group & OwnerGroup.General) != 0;
+                    bool project = (criteria.Group & OwnerGroup.Project) != 0;
+                    bool company = (criteria.Group & OwnerGroup.Company) != 0;
+                    bool contact = (criteria.Group & OwnerGroup.Contact) != 0;
+                    Guid ownerId = criteria.OwnerId;
+                    bool anyOwner = ownerId == Guid.Empty;
+                    query = query.Where(b =>
+                        (general && b.ProjectId == null && b.CompanyId == null && b.ContactId == null) ||
+                        (project && b.ProjectId != null && (anyOwner || b.ProjectId == ownerId)) ||
+                        (company && b.CompanyId != null && (anyOwner || b.CompanyId == ownerId)) ||
+                        (contact && b.ContactId != null && (anyOwner || b.ContactId == ownerId)));
+                }
+
+                var rows = query.OrderBy(b => b.Name).Select(b => new
+                {
+                    b.Id, b.ProjectId, b.CompanyId, b.ContactId,
+                    ProjectNumber = b.Project.ProjectBase.Number,
+                    ProjectName = b.Project.ProjectBase.Name,
+                    ProjectInternalName = b.Project.ProjectBase.InternalName,
+                    IsProjectArchived = b.Project != null && b.Project.ProjectBase.IsArchived,
+                    CompanyName = b.Company.Name,
+                    ContactSurname = b.Contact.Surname,
+                    ContactFirstName = b.Contact.FirstName,
+                    b.Category, b.Name, b.Url, b.Tags, b.Notes,
+                }).ToArray();
+
+                foreach (var r in rows)
+                    Add(new BookmarkInfo(r.Id, r.ProjectId, r.CompanyId, r.ContactId,
+                        r.ProjectNumber ?? string.Empty, r.ProjectName ?? string.Empty, r.ProjectInternalName ?? string.Empty, r.IsProjectArchived,
+                        r.CompanyName ?? string.Empty, r.ContactSurname, r.ContactFirstName,
+                        r.Category, r.Name, r.Url, r.Tags, r.Notes));
+            }
+            IsReadOnly = true;
+            RaiseListChangedEvents = true;
+        }
+
+        #endregion
     }
 }

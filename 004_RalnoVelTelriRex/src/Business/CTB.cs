@@ -794,6 +794,39 @@ namespace RalnoVel.TelriRex.Business
             return await DataPortal.FetchAsync<CompanyContactList>(criteria);
         }
 
+        /// <summary>
+        /// One row per contact of each given company (archived contacts only when asked for).
+        /// </summary>
+        private void DataPortal_Fetch(Criteria criteria)
+        {
+            RaiseListChangedEvents = false;
+            IsReadOnly = false;
+            using (var ctx = new RalnoVel.TelriRex.DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
+            {
+                foreach (var ids in GuidArraySplitter.SplitIfGT2000(criteria.CompanyIds))
+                {
+                    var links = ctx.CompanyContacts.Where(x => ids.Contains(x.CompanyId));
+                    if (!criteria.IncludeArchived)
+                        links = links.Where(x => !x.Contact.IsArchived);
+                    var pairs = links.Select(x => new { x.ContactId, x.CompanyId, CompanyName = x.Company.Name }).ToArray()
+                        .OrderBy(x => x.CompanyName).ToLookup(x => x.ContactId);
+                    var contacts = ctx.Contacts.Where(c => links.Any(x => x.ContactId == c.Id));
+                    foreach (var dto in ContactInfoDto.Load<CompanyContactInfoDto>(ctx, contacts))
+                    {
+                        // The same contact in two of the companies gives two rows.
+                        foreach (var pair in pairs[dto.Id])
+                        {
+                            dto.CompanyId = pair.CompanyId;
+                            dto.CompanyName = pair.CompanyName;
+                            Add(DataPortal.FetchChild<CompanyContactInfo>(dto));
+                        }
+                    }
+                }
+            }
+            IsReadOnly = true;
+            RaiseListChangedEvents = true;
+        }
+
         #endregion Data Access
     }
 

@@ -2,6 +2,7 @@ using RalnoVel.TelriRex.DalEf;
 using Csla;
 using Dravidor.Cooperative.Business;
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 
 namespace RalnoVel.TelriRex.Business
@@ -63,6 +64,46 @@ namespace RalnoVel.TelriRex.Business
 		public static CompanyAddressList GetCompanyAddressList(Guid companyId, bool includeNotUsed)
 		{
 			return DataPortal.Fetch<CompanyAddressList>(new Criteria(companyId, includeNotUsed));
+		}
+
+		/// <summary>
+		/// The addresses of the given companies, by company and sort order, after the "not used"
+		/// entry when it is asked for.
+		/// </summary>
+		private void DataPortal_Fetch(Criteria criteria)
+		{
+			RaiseListChangedEvents = false;
+			IsReadOnly = false;
+			if (criteria.IncludeNotUsed)
+				Add(DataPortal.FetchChild<CompanyAddressInfo>(CompanyAddressInfoDto.None));
+			using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
+			{
+				foreach (var ids in GuidArraySplitter.SplitIfGT2000(criteria.CompanyIds))
+				{
+					var query = from x in ctx.CompanyAddresses
+								where ids.Contains(x.CompanyId)
+								let a = x.Address
+								orderby x.Company.Name, a.SortOrder
+								select new CompanyAddressInfoDto
+								{
+									Id = a.Id,
+									CompanyId = x.CompanyId,
+									CompanyName = x.Company.Name,
+									Description = a.Description,
+									Line1 = a.Line1,
+									Line2 = a.Line2,
+									Line3 = a.Line3,
+									Locality = a.Locality,
+									State = a.State,
+									PostCode = a.PostCode,
+									CountryCode = a.CountryCode
+								};
+					foreach (var dto in query.ToArray())
+						Add(DataPortal.FetchChild<CompanyAddressInfo>(dto));
+				}
+			}
+			IsReadOnly = true;
+			RaiseListChangedEvents = true;
 		}
 	}
 }

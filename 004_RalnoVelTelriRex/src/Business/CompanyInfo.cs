@@ -75,7 +75,7 @@ namespace RalnoVel.TelriRex.Business
         }
 
         public CompanyInfo(Guid id, string category, string name, bool isArchived, FolderTypeAF folderType, string folder,
-            string abn, string website, string emailAddress, string phoneNumber)
+            string abn, string website, string emailAddress, string phoneNumber, string tags = null, string notes = null)
         {
             Id = id;
             Name = name;
@@ -87,8 +87,8 @@ namespace RalnoVel.TelriRex.Business
             Website = website;
             EmailAddress = emailAddress;
             PhoneNumber = phoneNumber;
-            Tags = (TagsValueItem)new string[0];
-            Notes = string.Empty;
+            Tags = tags ?? string.Empty;
+            Notes = notes ?? string.Empty;
             SetCategoryProperties(category, Name);
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel.DataAnnotations;
 using System.Threading.Tasks;
 using Csla;
@@ -134,6 +135,53 @@ namespace RalnoVel.TelriRex.Business
                 }
             }
         }//Criteria
+
+        /// <summary>
+        /// The companies (archived ones only when asked for, only the given ones when ids are
+        /// given), each with its note and its first e-mail address and phone number.
+        /// </summary>
+        private void DataPortal_Fetch(Criteria criteria)
+        {
+            RaiseListChangedEvents = false;
+            using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
+            {
+                var chunks = criteria.CompanyIds.Length == 0
+                    ? new List<Guid[]> { null }
+                    : GuidArraySplitter.SplitIfGT2000(criteria.CompanyIds);
+                IsReadOnly = false;
+                foreach (var ids in chunks)
+                {
+                    var companies = ctx.Companies.AsQueryable();
+                    if (!criteria.IncludeArchived)
+                        companies = companies.Where(c => !c.IsArchived);
+                    if (ids != null)
+                        companies = companies.Where(c => ids.Contains(c.Id));
+
+                    var rows = (from c in companies
+                                join n in ctx.CompanyNotes on c.Id equals n.Id into ns
+                                from n in ns.DefaultIfEmpty()
+                                orderby c.Name
+                                select new { c.Id, c.Category, c.Name, c.IsArchived, c.FolderType, c.Folder, c.ABN, c.Website, n.Tags, n.Notes }).ToArray();
+                    var emails = (from e in ctx.CompanyEmailAddresses
+                                  join c in companies on e.CompanyId equals c.Id
+                                  orderby e.EmailAddress.SortOrder
+                                  select new { e.CompanyId, e.EmailAddress.Email }).ToArray()
+                                 .ToLookup(e => e.CompanyId, e => e.Email);
+                    var phones = (from p in ctx.CompanyPhoneNumbers
+                                  join c in companies on p.CompanyId equals c.Id
+                                  orderby p.PhoneNumber.SortOrder
+                                  select new { p.CompanyId, p.PhoneNumber.CountryCode, p.PhoneNumber.AreaCode, p.PhoneNumber.Number, p.PhoneNumber.Extension }).ToArray()
+                                 .ToLookup(p => p.CompanyId, p => PhoneNumberBase.GetDisplay(p.CountryCode, p.AreaCode, p.Number, p.Extension));
+
+                    foreach (var r in rows)
+                        Add(new CompanyInfo(r.Id, r.Category, r.Name, r.IsArchived, (FolderTypeAF)r.FolderType, r.Folder,
+                            r.ABN, r.Website, emails[r.Id].FirstOrDefault() ?? string.Empty, phones[r.Id].FirstOrDefault() ?? string.Empty,
+                            r.Tags, r.Notes));
+                }
+                IsReadOnly = true;
+            }
+            RaiseListChangedEvents = true;
+        }
 
     }//CompanyList
 }//ns

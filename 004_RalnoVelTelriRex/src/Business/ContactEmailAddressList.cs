@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Csla;
 using Csla.Serialization;
 using System.Data.SqlClient;
@@ -38,6 +39,37 @@ namespace RalnoVel.TelriRex.Business
         public static ContactEmailAddressList GetList(Guid contactId)
         {
             return DataPortal.Fetch<ContactEmailAddressList>(contactId);
+        }
+
+        #endregion
+
+        #region Data Access
+
+        private void DataPortal_Fetch(Guid contactId)
+        {
+            RaiseListChangedEvents = false;
+            using (var ctx = new RalnoVel.TelriRex.DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
+            {
+                // The info object's Id is the e-mail address id, as in CompanyEmailAddressList.
+                var query = from x in ctx.ContactEmailAddresses
+                            where x.ContactId == contactId
+                            let e = x.EmailAddress
+                            orderby e.Description, e.Email
+                            select new ContactEmailAddressInfoDto
+                            {
+                                Id = x.EmailAddressId,
+                                ContactId = x.ContactId,
+                                Surname = x.Contact.Surname,
+                                FirstName = x.Contact.FirstName,
+                                Description = e.Description,
+                                Email = e.Email
+                            };
+                IsReadOnly = false;
+                foreach (var dto in query.ToArray())
+                    Add(DataPortal.FetchChild<ContactEmailAddressInfo>(dto));
+                IsReadOnly = true;
+            }
+            RaiseListChangedEvents = true;
         }
 
         #endregion

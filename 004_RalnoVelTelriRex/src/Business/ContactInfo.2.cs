@@ -7,6 +7,7 @@ using Dravidor.Cooperative.Business;
 using Dravidor.Cooperative.DalEf;
 using Dravidor.Data.Ef;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
@@ -230,5 +231,71 @@ namespace RalnoVel.TelriRex.Business
 		public PhoneNumberDto PhoneNumberDto { get; set; }
 		public PhoneNumberDto PhoneNumberDto2 { get; set; }
 		public string[] Companies { get; set; }
+
+		/// <summary>
+		/// The given contacts by surname and first name, with their notes and companies, and their
+		/// first e-mail address and first two phone numbers (by sort order) when asked for.
+		/// </summary>
+		internal static List<T> Load<T>(RalnoVel.TelriRex.DalEf.EfDbContext ctx, IQueryable<RalnoVel.TelriRex.DalEf.Contact> contacts, bool includeEmailAndPhoneNumbers = true)
+			where T : ContactInfoDto, new()
+		{
+			var rows = (from c in contacts
+						join n in ctx.ContactNotes on c.Id equals n.Id into ns
+						from n in ns.DefaultIfEmpty()
+						join o in ctx.Operators on c.Id equals o.Id into os
+						from o in os.DefaultIfEmpty()
+						orderby c.Surname, c.FirstName
+						select new { c, n.Tags, n.Notes, IsOperator = o != null }).ToArray();
+			var companies = (from x in ctx.CompanyContacts
+							 join c in contacts on x.ContactId equals c.Id
+							 select new { x.ContactId, x.Company.Name }).ToArray()
+							.ToLookup(x => x.ContactId, x => x.Name);
+			ILookup<Guid, EmailAddressDto> emails = null;
+			ILookup<Guid, PhoneNumberDto> phones = null;
+			if (includeEmailAndPhoneNumbers)
+			{
+				emails = (from x in ctx.ContactEmailAddresses
+						  join c in contacts on x.ContactId equals c.Id
+						  orderby x.EmailAddress.SortOrder
+						  select new { x.ContactId, x.EmailAddress.Description, x.EmailAddress.Email }).ToArray()
+						 .ToLookup(x => x.ContactId, x => new EmailAddressDto(x.Description, x.Email));
+				phones = (from x in ctx.ContactPhoneNumbers
+						  join c in contacts on x.ContactId equals c.Id
+						  orderby x.PhoneNumber.SortOrder
+						  select new { x.ContactId, p = x.PhoneNumber }).ToArray()
+						 .ToLookup(x => x.ContactId, x => new PhoneNumberDto(x.p.Description, x.p.CountryCode, x.p.AreaCode, x.p.Number, x.p.Extension));
+			}
+
+			var dtos = new List<T>();
+			foreach (var r in rows)
+			{
+				var c = r.c;
+				var dto = new T
+				{
+					Id = c.Id,
+					Category = c.Category,
+					Surname = c.Surname,
+					FirstName = c.FirstName,
+					Department = c.Department,
+					JobTitle = c.JobTitle,
+					FolderType = (FolderTypeAF)c.FolderType,
+					Folder = c.Folder,
+					Tags = r.Tags ?? string.Empty,
+					Notes = r.Notes ?? string.Empty,
+					IsArchived = c.IsArchived,
+					IsOperator = r.IsOperator,
+					Companies = companies[c.Id].OrderBy(name => name).ToArray()
+				};
+				if (includeEmailAndPhoneNumbers)
+				{
+					dto.EmailAddressDto = emails[c.Id].FirstOrDefault();
+					var contactPhones = phones[c.Id].Take(2).ToArray();
+					dto.PhoneNumberDto = contactPhones.FirstOrDefault();
+					dto.PhoneNumberDto2 = contactPhones.Skip(1).FirstOrDefault();
+				}
+				dtos.Add(dto);
+			}
+			return dtos;
+		}
 	}
 }

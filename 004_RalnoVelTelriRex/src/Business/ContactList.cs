@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using RalnoVel.TelriRex.DalEf;
 using Csla;
+using Dravidor.Cooperative.Business;
 using Dravidor.Business.Csla;
 using System.Threading.Tasks;
 
@@ -68,6 +69,31 @@ namespace RalnoVel.TelriRex.Business
 				this.IncludeArchived = includeArchived;
 				this.CompanyId = companyId;
 			}
+		}
+		#endregion
+
+		#region Data Access
+		/// <summary>
+		/// The contacts (archived ones only when asked for), of the given company when one is
+		/// given.
+		/// </summary>
+		private void DataPortal_Fetch(Criteria criteria)
+		{
+			RaiseListChangedEvents = false;
+			using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
+			{
+				var contacts = ctx.Contacts.AsQueryable();
+				if (!criteria.IncludeArchived)
+					contacts = contacts.Where(c => !c.IsArchived);
+				Guid companyId = criteria.CompanyId;
+				if (companyId != Guid.Empty)
+					contacts = contacts.Where(c => c.CompanyContacts.Any(x => x.CompanyId == companyId));
+				IsReadOnly = false;
+				foreach (var dto in ContactInfoDto.Load<ContactInfoDto>(ctx, contacts))
+					Add(DataPortal.FetchChild<ContactInfo>(dto));
+				IsReadOnly = true;
+			}
+			RaiseListChangedEvents = true;
 		}
 		#endregion
 	}

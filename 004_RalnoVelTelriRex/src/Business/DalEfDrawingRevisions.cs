@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
 namespace RalnoVel.TelriRex.Business
 {
     /// <summary>
@@ -6,6 +10,26 @@ namespace RalnoVel.TelriRex.Business
     /// </summary>
     internal class DalEfDrawingRevisions : System.Collections.Generic.List<DalEfDrawingRevision>
     {
+        /// <summary>
+        /// One drawing's revision rows from the first to the current one (the current revision is
+        /// the last, see Drawing.CurrentRevision): by date, then by the revision code counters,
+        /// which only ever move on, and the check print state.
+        /// </summary>
+        internal static DalEf.DrawingRevision[] Order(IEnumerable<DalEf.DrawingRevision> revisions)
+        {
+            return revisions.OrderBy(r => r.Date).ThenBy(r => r.Construction).ThenBy(r => r.Tender).ThenBy(r => r.Approval)
+                .ThenBy(r => r.Preliminary).ThenBy(r => r.WorkInProgress).ThenBy(r => r.CheckPrint).ToArray();
+        }
+
+        /// <summary>
+        /// The current revision row of each of the given drawings that has one, by drawing id.
+        /// </summary>
+        internal static Dictionary<Guid, DalEf.DrawingRevision> GetCurrentRevisions(DalEf.EfDbContext ctx, IQueryable<Guid> drawingIds)
+        {
+            return ctx.DrawingRevisions.Where(r => drawingIds.Contains(r.DrawingId)).ToArray()
+                .GroupBy(r => r.DrawingId)
+                .ToDictionary(g => g.Key, g => Order(g).Last());
+        }
     }
 
     internal class DalEfDrawingRevision

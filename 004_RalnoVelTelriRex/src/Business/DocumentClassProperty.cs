@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using RalnoVel.TelriRex.DalEf;
 using Csla;
 using Csla.Data.EntityFrameworkCore;
@@ -284,6 +285,22 @@ namespace RalnoVel.TelriRex.Business
             #endregion
 
             #endregion
+
+            /// <summary>
+            /// The class's property types in their sort order, each with its display name.
+            /// </summary>
+            protected override void DataPortal_Execute()
+            {
+                using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
+                {
+                    var documentClassId = DocumentClassId;
+                    var types = ctx.DocumentClassProperties.Where(p => p.DocumentClassId == documentClassId)
+                        .OrderBy(p => p.SortOrder).Select(p => p.Type).ToArray();
+                    Result = new DocumentPropertyTypeDisplayNames();
+                    foreach (var type in types)
+                        Result[(DocumentPropertyTypeEnum)type] = DocumentPropertyTypeList.TryGetDisplayName((DocumentPropertyTypeEnum)type);
+                }
+            }
         }
         #endregion
 

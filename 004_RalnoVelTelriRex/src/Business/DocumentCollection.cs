@@ -625,6 +625,68 @@ namespace RalnoVel.TelriRex.Business
             BusinessRules.CheckRules();
         }
 
+        /// <summary>
+        /// The collection with its type, its owner's names and folders, and the grants on it.
+        /// Single throws when no collection has this id.
+        /// </summary>
+        private void DataPortal_Fetch(Guid id)
+        {
+            using (var docManager = DbContextManager<EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+            {
+                var ctx = docManager.DbContext;
+                var row = ctx.DocumentCollections.Where(c => c.Id == id).Select(c => new
+                {
+                    DocumentCollection = c,
+                    TypeName = c.DocumentCollectionType.Name,
+                    TypeIcon = c.DocumentCollectionType.Icon,
+                    ProjectNumber = c.Project.ProjectBase.Number,
+                    ProjectName = c.Project.ProjectBase.Name,
+                    ProjectInternalName = c.Project.ProjectBase.InternalName,
+                    MapProjectDrive = c.Project != null && c.Project.MapProjectDrive,
+                    ProjectDriveLetter = c.Project.ProjectDriveLetter,
+                    ProjectFolderType = (byte?)c.Project.ProjectBase.FolderType,
+                    ProjectFolder = c.Project.ProjectBase.Folder,
+                    CompanyName = c.Company.Name,
+                    CompanyFolderType = (byte?)c.Company.FolderType,
+                    CompanyFolder = c.Company.Folder,
+                    ContactSurname = c.Contact.Surname,
+                    ContactFirstName = c.Contact.FirstName,
+                    ContactFolderType = (byte?)c.Contact.FolderType,
+                    ContactFolder = c.Contact.Folder,
+                }).Single();
+                var data = row.DocumentCollection;
+
+                Fetch(data.ProjectId, data.CompanyId, data.ContactId,
+                    row.ProjectNumber ?? string.Empty, row.ProjectName ?? string.Empty, row.ProjectInternalName ?? string.Empty,
+                    row.CompanyName ?? string.Empty,
+                    row.ContactSurname, row.ContactFirstName,
+                    row.MapProjectDrive, row.ProjectDriveLetter,
+                    (FolderTypeAF)(row.ProjectFolderType ?? 0), row.ProjectFolder ?? string.Empty,
+                    (FolderTypeAF)(row.CompanyFolderType ?? 0), row.CompanyFolder ?? string.Empty,
+                    (FolderTypeAF)(row.ContactFolderType ?? 0), row.ContactFolder ?? string.Empty,
+                    (FolderTypeARF)data.FolderType, data.Folder);
+
+                m_id = data.Id;
+                m_documentCollectionTypeId = data.DocumentCollectionTypeId;
+                DocumentCollectionTypeName = row.TypeName;
+                Icon = (CommonIcon16)row.TypeIcon;
+                m_owner = data.Owner ?? string.Empty;
+                m_name = data.Name;
+                m_supersededFolderType = (FolderTypeAR)data.SupersededFolderType;
+                m_supersededFolder = data.SupersededFolder ?? string.Empty;
+                m_supersedeOnRevUp = data.SupersedeOnRevUp;
+                m_tags = data.Tags ?? string.Empty;
+                m_notes = data.Notes ?? string.Empty;
+                m_lastChanged = data.LastChanged;
+
+                var authorisations = ctx.DocumentCollectionAuthorisations.Where(a => a.DocumentCollectionId == id)
+                    .OrderBy(a => a.Authorisation.Role.Name)
+                    .Select(a => new DalEfDocumentCollectionAuthorisation { DocumentCollectionAuthorisation = a, Authorisation = a.Authorisation, RoleName = a.Authorisation.Role.Name })
+                    .ToArray();
+                LoadProperty(AuthorisationsProperty, DocumentCollectionAuthorisations.GetDocumentCollectionAuthorisations(authorisations));
+            }
+        }
+
         [Transactional(TransactionalTypes.TransactionScope)]
         protected override void DataPortal_Insert()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.ComponentModel.DataAnnotations;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -146,5 +147,59 @@ namespace RalnoVel.TelriRex.Business
         { }
 
         #endregion
+
+        /// <summary>
+        /// Every revision file of the collection's documents, in document number and revision
+        /// order, with the collection's folder path.
+        /// </summary>
+        private void DataPortal_Fetch(Guid documentCollectionId)
+        {
+            RaiseListChangedEvents = false;
+            IsReadOnly = false;
+            using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
+            {
+                var rows = ctx.DocumentRevisions.Where(r => r.Document.DocumentCollectionId == documentCollectionId)
+                    .OrderBy(r => r.Document.Number).ThenBy(r => r.DocumentId).ThenBy(r => r.SortOrder)
+                    .Select(r => new
+                    {
+                        r.Id, r.DocumentId, r.Document.ApplicationType, r.Document.Number, r.FileName,
+                        r.Document.DocumentCollection.ProjectId,
+                        r.Document.DocumentCollection.CompanyId,
+                        r.Document.DocumentCollection.ContactId,
+                        ProjectFolderType = (byte?)r.Document.DocumentCollection.Project.ProjectBase.FolderType,
+                        ProjectFolder = r.Document.DocumentCollection.Project.ProjectBase.Folder,
+                        CompanyFolderType = (byte?)r.Document.DocumentCollection.Company.FolderType,
+                        CompanyFolder = r.Document.DocumentCollection.Company.Folder,
+                        ContactFolderType = (byte?)r.Document.DocumentCollection.Contact.FolderType,
+                        ContactFolder = r.Document.DocumentCollection.Contact.Folder,
+                        FolderType = r.Document.DocumentCollection.FolderType,
+                        Folder = r.Document.DocumentCollection.Folder,
+                    }).ToArray();
+                foreach (var r in rows)
+                {
+                    Add(DataPortal.FetchChild<DocumentRevisionFileInfo>(new DocumentRevisionFileInfoDto
+                    {
+                        Id = r.Id,
+                        DocumentId = r.DocumentId,
+                        ApplicationType = r.ApplicationType,
+                        Number = r.Number,
+                        FileName = r.FileName,
+                        ProjectId = r.ProjectId,
+                        CompanyId = r.CompanyId,
+                        ContactId = r.ContactId,
+                        ProjectFolderType = (FolderTypeAF)(r.ProjectFolderType ?? 0),
+                        ProjectFolder = r.ProjectFolder ?? string.Empty,
+                        CompanyFolderType = (FolderTypeAF)(r.CompanyFolderType ?? 0),
+                        CompanyFolder = r.CompanyFolder ?? string.Empty,
+                        ContactFolderType = (FolderTypeAF)(r.ContactFolderType ?? 0),
+                        ContactFolder = r.ContactFolder ?? string.Empty,
+                        ParentFolderType = (FolderTypeARF)r.FolderType,
+                        ParentFolder = r.Folder,
+                    }));
+                }
+            }
+            IsReadOnly = true;
+            RaiseListChangedEvents = true;
+        }
     }
 }

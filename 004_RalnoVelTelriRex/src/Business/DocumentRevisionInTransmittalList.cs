@@ -102,6 +102,49 @@ namespace RalnoVel.TelriRex.Business
                 DocumentRevisionId = documentRevisionId;
             }
         }
+
+        /// <summary>
+        /// The received transmittals that hold the revision, or the revisions of the documents,
+        /// ordered by document (in the order of the ids, as Documents.LoadDocumentRevisionInTransmittalLists
+        /// reads them), revision sort order and date received.
+        /// </summary>
+        private void DataPortal_Fetch(Criteria criteria)
+        {
+            RaiseListChangedEvents = false;
+            IsReadOnly = false;
+            using (var ctx = new CsDal.EfDbContext(Dravidor.Cooperative.Business.ConnectionStringHelper.ConnectionString))
+            {
+                var rows = new List<KeyValuePair<int, DocumentRevisionInTransmittalInfoDto>>();
+                var links = ctx.InTransmittalDocumentRevisions.AsQueryable();
+                var idsList = criteria.DocumentIds == null ? new List<Guid[]> { null } : Dravidor.Cooperative.Business.GuidArraySplitter.SplitIfGT2000(criteria.DocumentIds);
+                foreach (var ids in idsList)
+                {
+                    Guid revisionId = criteria.DocumentRevisionId;
+                    var part = ids == null ? links.Where(l => l.DocumentRevisionId == revisionId) : links.Where(l => ids.Contains(l.DocumentRevision.DocumentId));
+                    rows.AddRange(part.Select(l => new
+                    {
+                        l.DocumentRevision.SortOrder,
+                        Dto = new DocumentRevisionInTransmittalInfoDto
+                        {
+                            DocumentId = l.DocumentRevision.DocumentId,
+                            DocumentRevisionId = l.DocumentRevisionId,
+                            InIssueId = l.InTransmittal.InIssueId,
+                            InTransmittalId = l.InTransmittalId,
+                            Number = l.InTransmittal.Number,
+                            DateReceivedUtc = l.InTransmittal.DateReceived,
+                        }
+                    }).ToArray().Select(r => new KeyValuePair<int, DocumentRevisionInTransmittalInfoDto>(r.SortOrder, r.Dto)));
+                }
+                var order = new Dictionary<Guid, int>();
+                for (int i = 0; criteria.DocumentIds != null && i < criteria.DocumentIds.Length; i++)
+                    if (!order.ContainsKey(criteria.DocumentIds[i])) order[criteria.DocumentIds[i]] = i;
+                AddRange(rows.OrderBy(r => order.TryGetValue(r.Value.DocumentId, out int n) ? n : 0)
+                    .ThenBy(r => r.Key).ThenBy(r => r.Value.DocumentRevisionId).ThenBy(r => r.Value.DateReceivedUtc)
+                    .Select(r => r.Value).AsQueryable());
+            }
+            IsReadOnly = true;
+            RaiseListChangedEvents = true;
+        }
         #endregion
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Csla;
 using Csla.Data;
 using CsDal = RalnoVel.TelriRex.DalEf;
@@ -97,6 +98,143 @@ namespace RalnoVel.TelriRex.Business
                 OwnerId = ownerId;
                 DocumentCollectionId = documentCollectionId;
             }
+        }
+        /// <summary>
+        /// Every revision of the owner's documents (a general owner when the id is empty) in the
+        /// collections the operator may view, or in the one collection given; each with its
+        /// document's values, whether it is the document's current (last sorted) revision, and the
+        /// numbers of the issues it went out in.
+        /// </summary>
+        private void DataPortal_Fetch(Criteria criteria)
+        {
+            RaiseListChangedEvents = false;
+            IsReadOnly = false;
+            OwnerId = criteria.OwnerId;
+            DocumentCollectionId = criteria.DocumentCollectionId;
+            using (var ctx = new CsDal.EfDbContext(Dravidor.Cooperative.Business.ConnectionStringHelper.ConnectionString))
+            {
+                Guid ownerId = criteria.OwnerId;
+                bool general = ownerId == Guid.Empty;
+                Guid? collectionId = criteria.DocumentCollectionId;
+                var collectionIds = ctx.DocumentCollections.Where(c => (collectionId == null || c.Id == collectionId)
+                    && (general ? c.ProjectId == null && c.CompanyId == null && c.ContactId == null
+                        : c.ProjectId == ownerId || c.CompanyId == ownerId || c.ContactId == ownerId))
+                    .Select(c => c.Id).ToArray();
+                var grants = ctx.DocumentCollectionAuthorisations.Where(a => collectionIds.Contains(a.DocumentCollectionId)).Select(a => new RecordAuthorisation
+                {
+                    RecordId = a.DocumentCollectionId,
+                    RoleId = a.Authorisation.RoleId,
+                    CanView = a.Authorisation.CanView,
+                    CanCreate = a.Authorisation.CanCreate,
+                    CanDelete = a.Authorisation.CanDelete,
+                }).ToArray();
+                var authorisations = new RecordAuthorisationsDictionary(grants);
+                var viewable = collectionIds.Where(authorisations.CanView).ToArray();
+
+                var documents = ctx.Documents.Where(d => viewable.Contains(d.DocumentCollectionId)).Select(d => new
+                {
+                    d.Id, d.Category, d.Number, d.AlternativeNumber, d.Title1, d.Title2, d.Title3, d.Title4, d.DateArchived, d.Tags, d.Notes,
+                    d.DocumentCollection.ProjectId,
+                    d.DocumentCollection.CompanyId,
+                    d.DocumentCollection.ContactId,
+                    MapProjectDrive = d.DocumentCollection.Project != null && d.DocumentCollection.Project.MapProjectDrive,
+                    ProjectDriveLetter = d.DocumentCollection.Project.ProjectDriveLetter,
+                    ProjectFolderType = (byte?)d.DocumentCollection.Project.ProjectBase.FolderType,
+                    ProjectFolder = d.DocumentCollection.Project.ProjectBase.Folder,
+                    CompanyFolderType = (byte?)d.DocumentCollection.Company.FolderType,
+                    CompanyFolder = d.DocumentCollection.Company.Folder,
+                    ContactFolderType = (byte?)d.DocumentCollection.Contact.FolderType,
+                    ContactFolder = d.DocumentCollection.Contact.Folder,
+                    ParentFolderType = d.DocumentCollection.FolderType,
+                    ParentFolder = d.DocumentCollection.Folder,
+                }).ToArray().Select(d => new DocumentDto
+                {
+                    Id = d.Id,
+                    Category = d.Category,
+                    Number = d.Number,
+                    AlternativeNumber = d.AlternativeNumber,
+                    Title1 = d.Title1,
+                    Title2 = d.Title2,
+                    Title3 = d.Title3,
+                    Title4 = d.Title4,
+                    DateArchived = d.DateArchived,
+                    Tags = d.Tags,
+                    Notes = d.Notes,
+                    ProjectId = d.ProjectId,
+                    CompanyId = d.CompanyId,
+                    ContactId = d.ContactId,
+                    MapProjectDrive = d.MapProjectDrive,
+                    ProjectDriveLetter = d.ProjectDriveLetter,
+                    ProjectFolderType = (Dravidor.Cooperative.Business.FolderTypeAF)(d.ProjectFolderType ?? 0),
+                    ProjectFolder = d.ProjectFolder ?? string.Empty,
+                    CompanyFolderType = (Dravidor.Cooperative.Business.FolderTypeAF)(d.CompanyFolderType ?? 0),
+                    CompanyFolder = d.CompanyFolder ?? string.Empty,
+                    ContactFolderType = (Dravidor.Cooperative.Business.FolderTypeAF)(d.ContactFolderType ?? 0),
+                    ContactFolder = d.ContactFolder ?? string.Empty,
+                    ParentFolderType = (Dravidor.Cooperative.Business.FolderTypeARF)d.ParentFolderType,
+                    ParentFolder = d.ParentFolder,
+                }).ToDictionary(d => d.Id);
+
+                var documentIds = documents.Keys.ToArray();
+                var revisions = new System.Collections.Generic.List<RevisionDto>();
+                var items = new System.Collections.Generic.List<TransmittalItemDto>();
+                foreach (var ids in Dravidor.Cooperative.Business.GuidArraySplitter.SplitIfGT2000(documentIds))
+                {
+                    revisions.AddRange(ctx.DocumentRevisions.Where(r => ids.Contains(r.DocumentId)).Select(r => new RevisionDto
+                    {
+                        DocumentId = r.DocumentId,
+                        RevisionId = r.Id,
+                        Code = r.Code,
+                        Description = r.Description,
+                        Date = r.Date,
+                        Status = r.Status,
+                        Notes = r.Notes,
+                        FileName = r.FileName,
+                        SortOrder = r.SortOrder,
+                    }).ToArray());
+                    items.AddRange(ctx.OutTransmittalItems.Where(i => i.DocumentRevisionId != null && ids.Contains(i.DocumentRevision.DocumentId)).Select(i => new TransmittalItemDto
+                    {
+                        RevisionId = i.DocumentRevisionId.Value,
+                        IssueNumber = i.OutTransmittal.OutIssue.Number,
+                        IssueAlternativeNumber = i.OutTransmittal.OutIssue.AlternativeNumber,
+                        ProjectNumber = i.OutTransmittal.OutIssue.Project.ProjectBase.Number,
+                    }).ToArray());
+                }
+                var currentSortOrders = revisions.GroupBy(r => r.DocumentId).ToDictionary(g => g.Key, g => g.Max(r => r.SortOrder));
+                var outIssueNumbers = items.ToLookup(i => i.RevisionId, i => OutIssue.GetNumberOrAlternativeNumber(i.ProjectNumber, i.IssueNumber, i.IssueAlternativeNumber));
+
+                foreach (var r in revisions.OrderBy(r => documents[r.DocumentId].Number).ThenBy(r => r.DocumentId).ThenBy(r => r.SortOrder))
+                {
+                    var d = documents[r.DocumentId];
+                    Add(DataPortal.FetchChild<DocumentRevisionInfo>(new DocumentRevisionInfoDto
+                    {
+                        Id = r.RevisionId,
+                        DocumentId = d.Id,
+                        DocumentCollectionFolderPath = d.ParentFolderPath,
+                        Category = d.Category,
+                        Number = d.Number,
+                        AlternativeNumber = d.AlternativeNumber,
+                        Code = r.Code,
+                        Title1 = d.Title1,
+                        Title2 = d.Title2,
+                        Title3 = d.Title3,
+                        Title4 = d.Title4,
+                        DateArchived = d.DateArchived,
+                        Tags = d.Tags,
+                        Notes = d.Notes,
+                        Description = r.Description,
+                        DateUtc = r.Date,
+                        Status = r.Status,
+                        RevisionNotes = r.Notes,
+                        FileName = r.FileName,
+                        SortOrder = r.SortOrder,
+                        IsCurrentRevision = r.SortOrder == currentSortOrders[r.DocumentId],
+                        OutIssueNumbers = outIssueNumbers[r.RevisionId].Distinct().ToArray(),
+                    }));
+                }
+            }
+            IsReadOnly = true;
+            RaiseListChangedEvents = true;
         }
         #endregion
 

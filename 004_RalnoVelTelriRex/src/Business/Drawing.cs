@@ -4853,6 +4853,25 @@ namespace RalnoVel.TelriRex.Business
 		}
 
 		/// <summary>
+		/// On DataPortal Fetch: a drawing without its own row gets its project's first drawing
+		/// type.
+		/// </summary>
+		/// <param name="id">Id.</param>
+		private void DataPortal_Fetch(Guid id)
+		{
+			using (var ctx = DbContextManager<EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+			{
+				var db = ctx.DbContext;
+				var data = DalEfDrawing.Load(db, db.DrawingBases.Where(d => d.Id == id)).FirstOrDefault();
+				if (data == null)
+					throw new InvalidOperationException(string.Format(StringsScb.ObjectNotFound, FriendlyNameSingular, id));
+				Guid defaultDrawingTypeId = db.DrawingTypes.Where(t => t.ProjectId == data.ProjectId)
+					.OrderBy(t => t.SortOrder).Select(t => t.Id).FirstOrDefault();
+				Fetch(data, defaultDrawingTypeId);
+			}
+		}
+
+		/// <summary>
 		/// On DataPortal FetchChild.
 		/// </summary>
 		/// <param name="data">Drawing data.</param>

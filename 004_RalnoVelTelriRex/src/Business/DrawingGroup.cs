@@ -284,6 +284,36 @@ namespace RalnoVel.TelriRex.Business
                 BusinessRules.CheckRules();
             }
 
+            /// <summary>
+            /// The group row, then its items: the drawings of its job (with their titles) that the
+            /// group holds, by number.
+            /// </summary>
+            private void DataPortal_Fetch(Guid id)
+            {
+                Guid[] drawingIds;
+                using (var ctx = ContextManager.GetManager(ConnectionStringHelper.ConnectionString))
+                {
+                    var db = ctx.DbContext;
+                    var data = db.DrawingGroups.Where(g => g.Id == id)
+                        .Select(g => new { g.Id, g.JobId, g.Job.JobBase.ProjectId, g.Category, g.Name, g.Notes, g.LastChanged }).Single();
+                    m_id = data.Id;
+                    m_jobId = data.JobId;
+                    ProjectId = data.ProjectId;
+                    m_category = data.Category;
+                    m_name = data.Name;
+                    m_notes = data.Notes;
+                    m_lastChanged = data.LastChanged;
+                    drawingIds = db.DrawingGroupItems.Where(i => i.DrawingGroupId == id).Select(i => i.DrawingId).ToArray();
+                }
+                if (drawingIds.Length == 0)
+                    return;
+                var items = DrawingLiteList.GetList(Job.GetJob(m_jobId))
+                    .Where(d => drawingIds.Contains(d.Id))
+                    .Select(d => new DrawingGroupItemData(m_id, d))
+                    .ToArray();
+                LoadProperty(ItemsProperty, DrawingGroupItems.GetDrawingGroupItems(items));
+            }
+
             [Transactional(TransactionalTypes.TransactionScope)]
             protected override void DataPortal_Insert()
             {

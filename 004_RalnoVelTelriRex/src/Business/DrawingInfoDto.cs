@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace RalnoVel.TelriRex.Business
 {
@@ -61,6 +63,114 @@ namespace RalnoVel.TelriRex.Business
             RevisionNotes = RevisionNotes.ToStringEmpty();
             Folder = Folder.ToStringEmpty();
             NameFormat = NameFormat.ToStringEmpty();
+        }
+
+        /// <summary>
+        /// The drawings of the job when one is given, else of the project: independent or
+        /// model-hosted ones left out when asked, and only those with the given ids when ids are
+        /// given.
+        /// </summary>
+        internal static List<DrawingInfoDto> Load(DalEf.EfDbContext ctx, IProjectConfig project, Dravidor.Cooperative.Business.IJobConfig job,
+            bool excludeIndependentDrawings, bool excludeModelHostedDrawings, Guid[] drawingIds)
+        {
+            var projectId = project.Id;
+            var jobs = job == null ? Dravidor.Cooperative.Business.JobList.GetList(projectId) : null;
+            var dtos = new List<DrawingInfoDto>();
+            var chunks = drawingIds == null || drawingIds.Length == 0
+                ? new List<Guid[]> { null }
+                : Dravidor.Cooperative.Business.GuidArraySplitter.SplitIfGT2000(drawingIds);
+            foreach (var ids in chunks)
+            {
+                var drawings = ctx.Drawings.Where(d => d.DrawingBase.JobBase.ProjectId == projectId);
+                if (job != null)
+                {
+                    var jobId = job.Id;
+                    drawings = drawings.Where(d => d.DrawingBase.JobId == jobId);
+                }
+                if (excludeIndependentDrawings)
+                    drawings = drawings.Where(d => d.DrawingBase.ModelId != null);
+                if (excludeModelHostedDrawings)
+                    drawings = drawings.Where(d => d.DrawingBase.ModelId == null);
+                if (ids != null)
+                    drawings = drawings.Where(d => ids.Contains(d.Id));
+                dtos.AddRange(Load(ctx, drawings, project, id => job ?? jobs.GetJobInfo(id)));
+            }
+            return dtos;
+        }
+
+        /// <summary>
+        /// The project a list of drawings is fetched for: the given one, else the job's.
+        /// </summary>
+        internal static IProjectConfig GetProject(IProjectConfig project, Dravidor.Cooperative.Business.IJobConfig job)
+        {
+            return project ?? ProjectConfig.GetProjectConfig(((Dravidor.Cooperative.Business.IHasProjectId)job).ProjectId);
+        }
+
+        /// <summary>
+        /// The given drawings by number with their current revisions; the project is the one given
+        /// and each drawing's job comes from getJob.
+        /// </summary>
+        internal static List<DrawingInfoDto> Load(DalEf.EfDbContext ctx, IQueryable<DalEf.Drawing> drawings,
+            IProjectConfig project, Func<Guid, Dravidor.Cooperative.Business.IJobConfig> getJob)
+        {
+            var rows = drawings.Select(d => new
+            {
+                d.Id,
+                d.DrawingBase.JobId,
+                d.DrawingBase.ModelId,
+                ModelFolderType = (byte?)d.DrawingBase.ModelBase.FolderType,
+                ModelFileName = d.DrawingBase.ModelBase.FileName,
+                d.Category,
+                d.DrawingBase.Number,
+                d.AlternativeNumber,
+                d.FolderType,
+                d.Folder,
+                d.NameFormat
+            }).ToArray();
+            var revisions = DalEfDrawingRevisions.GetCurrentRevisions(ctx, drawings.Select(d => d.Id));
+
+            var dtos = new List<DrawingInfoDto>();
+            foreach (var row in rows.OrderBy(r => r.Number))
+            {
+                // A drawing keeps at least one revision; one without is not listed.
+                if (!revisions.TryGetValue(row.Id, out var revision))
+                    continue;
+                var dto = new DrawingInfoDto
+                {
+                    Project = project,
+                    Job = getJob(row.JobId),
+                    Id = row.Id,
+                    JobId = row.JobId,
+                    ModelId = row.ModelId,
+                    ModelFolderType = (Dravidor.Cooperative.Business.FolderTypeAPJ)(row.ModelFolderType ?? 0),
+                    ModelFileName = row.ModelFileName,
+                    Category = row.Category,
+                    Number = row.Number,
+                    CurrentRevisionId = revision.Id,
+                    Construction = revision.Construction,
+                    Tender = revision.Tender,
+                    Approval = revision.Approval,
+                    Preliminary = revision.Preliminary,
+                    WorkInProgress = revision.WorkInProgress,
+                    AsBuilt = revision.AsBuilt,
+                    IsPublicIssue = revision.IsPublicIssue,
+                    IsRedundant = revision.IsRedundant ?? false,
+                    CheckPrint = (CheckPrint)revision.CheckPrint,
+                    AlternativeNumber = row.AlternativeNumber,
+                    RevisionAlternativeCode = revision.AlternativeCode,
+                    CurrentRevisionDateUtc = revision.Date,
+                    RevisionStatus = revision.Status,
+                    RevisionDescription = revision.Description,
+                    RevisionTags = revision.Tags,
+                    RevisionNotes = revision.Notes,
+                    FolderType = (Dravidor.Cooperative.Business.FolderTypeAPJ)row.FolderType,
+                    Folder = row.Folder,
+                    NameFormat = row.NameFormat
+                };
+                dto.SetNullStringsToEmpty();
+                dtos.Add(dto);
+            }
+            return dtos;
         }
     }
 }

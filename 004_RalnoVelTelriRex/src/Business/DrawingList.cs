@@ -189,6 +189,31 @@ namespace RalnoVel.TelriRex.Business
         }
         #endregion
 
+        #region data access
+
+        private void DataPortal_Fetch(Criteria criteria)
+        {
+            RaiseListChangedEvents = false;
+            var project = DrawingInfoDto.GetProject(criteria.Project, criteria.Job);
+            ProjectId = project.Id;
+            if (criteria.Job != null)
+                JobId = criteria.Job.Id;
+            using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
+            {
+                var dtos = DrawingInfoDto.Load(ctx, project, criteria.Job, criteria.ExcludeIndependentDrawings,
+                    criteria.ExcludeModelHostedDrawings, criteria.DrawingIds);
+                IsReadOnly = false;
+                foreach (var dto in dtos)
+                    Add(DataPortal.FetchChild<DrawingInfo>(dto));
+                IsReadOnly = true;
+            }
+            RaiseListChangedEvents = true;
+            if (criteria.LoadSecondaryData)
+                LoadDrawingSecondaryData();
+        }
+
+        #endregion
+
         #region load secondary data
         /// <summary>
         /// Runs one query for all jobs in the list, then hands each drawing its own bag.

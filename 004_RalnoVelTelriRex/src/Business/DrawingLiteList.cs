@@ -233,6 +233,34 @@ namespace RalnoVel.TelriRex.Business
 			}
 		}
 
+		private void DataPortal_Fetch(Criteria criteria)
+		{
+			RaiseListChangedEvents = false;
+			var project = DrawingInfoDto.GetProject(criteria.Project, criteria.Job);
+			ProjectId = project.Id;
+			if (criteria.Job != null)
+				JobId = criteria.Job.Id;
+			using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
+			{
+				var dtos = DrawingInfoDto.Load(ctx, project, criteria.Job, criteria.ExcludeIndependentDrawings,
+					criteria.ExcludeModelHostedDrawings, null);
+				IsReadOnly = false;
+				foreach (var d in dtos)
+				{
+					if (criteria.ExcludeRedundantDrawings && d.IsRedundant)
+						continue;
+					Add(new DrawingLite(d.Project, d.Job, d.Id, d.ModelId, d.ModelFolderType, d.ModelFileName, d.Category, d.Number,
+						d.CurrentRevisionId, d.Construction, d.Tender, d.Approval, d.Preliminary, d.WorkInProgress, d.AsBuilt,
+						d.IsPublicIssue, d.IsRedundant, d.CheckPrint, d.AlternativeNumber, d.RevisionAlternativeCode,
+						d.CurrentRevisionDateUtc, d.RevisionStatus, d.RevisionDescription, d.RevisionNotes, d.FolderType, d.Folder, d.NameFormat));
+				}
+				IsReadOnly = true;
+			}
+			RaiseListChangedEvents = true;
+			if (criteria.LoadSecondaryData)
+				LoadDrawingSecondaryData();
+		}
+
 		private class RevisionData
 		{
 			public Guid Id { get; set; }

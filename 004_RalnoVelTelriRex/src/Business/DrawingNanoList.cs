@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
@@ -68,6 +69,33 @@ namespace RalnoVel.TelriRex.Business
 #if (!SILVERLIGHT && !NETFX_CORE)
         private DrawingNanoList()
         { /* require use of factory method */ }
+
+        /// <summary>
+        /// The project's drawings (only those with the given ids when ids are given), each with its
+        /// job.
+        /// </summary>
+        private void DataPortal_Fetch(Criteria criteria)
+        {
+            RaiseListChangedEvents = false;
+            var project = criteria.Project;
+            ProjectId = project.Id;
+            var jobs = new Dictionary<Guid, Job>();
+            using (var ctx = new RalnoVel.TelriRex.DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
+            {
+                var dtos = DrawingInfoDto.Load(ctx, project, null, false, false, criteria.DrawingIds);
+                IsReadOnly = false;
+                foreach (var d in dtos)
+                {
+                    if (!jobs.TryGetValue(d.JobId, out var job))
+                        jobs.Add(d.JobId, job = Job.GetJob(d.JobId));
+                    Add(new DrawingNano(project, job, d.Id, d.ModelId, d.ModelFolderType, d.ModelFileName, d.Number, d.CurrentRevisionId,
+                        d.Construction, d.Tender, d.Approval, d.Preliminary, d.WorkInProgress, d.AsBuilt, d.IsRedundant, d.CheckPrint,
+                        d.FolderType, d.Folder, d.NameFormat));
+                }
+                IsReadOnly = true;
+            }
+            RaiseListChangedEvents = true;
+        }
 #endif
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using Csla;
@@ -56,6 +57,64 @@ namespace RalnoVel.TelriRex.Business
             }
 
             public IProjectConfig Project { get; private set; }
+        }
+
+        /// <summary>
+        /// The related files of every revision of the project's drawings, each marked whether its
+        /// revision is the drawing's current one.
+        /// </summary>
+        private void DataPortal_Fetch(Criteria criteria)
+        {
+            RaiseListChangedEvents = false;
+            var project = criteria.Project;
+            var projectId = project.Id;
+            ProjectId = projectId;
+            using (var ctx = new RalnoVel.TelriRex.DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
+            {
+                var pathDatas = PathData.Load(ctx, ctx.JobBases.Where(j => j.ProjectId == projectId)).ToDictionary(p => p.JobId);
+                var drawings = ctx.Drawings.Where(d => d.DrawingBase.JobBase.ProjectId == projectId);
+                var currentRevisions = DalEfDrawingRevisions.GetCurrentRevisions(ctx, drawings.Select(d => d.Id));
+                var rows = (from f in ctx.DrawingRevisionRelatedFiles
+                            let r = f.DrawingRevision
+                            let d = r.Drawing
+                            let b = d.DrawingBase
+                            where b.JobBase.ProjectId == projectId
+                            select new { f, r, d.Category, d.AlternativeNumber, b.JobId, JobNumber = b.JobBase.Number, DrawingNumber = b.Number }).ToArray();
+                IsReadOnly = false;
+                foreach (var row in rows)
+                {
+                    var r = row.r;
+                    var dto = new DrawingRevisionRelatedFileInfoDto
+                    {
+                        Project = project,
+                        Id = row.f.Id,
+                        JobId = row.JobId,
+                        DrawingId = r.DrawingId,
+                        DrawingRevisionId = r.Id,
+                        JobNumber = row.JobNumber,
+                        Category = row.Category,
+                        DrawingNumber = row.DrawingNumber,
+                        Construction = r.Construction,
+                        Tender = r.Tender,
+                        Approval = r.Approval,
+                        Preliminary = r.Preliminary,
+                        WorkInProgress = r.WorkInProgress,
+                        CheckPrint = (CheckPrint)r.CheckPrint,
+                        AsBuilt = r.AsBuilt,
+                        IsRedundant = r.IsRedundant ?? false,
+                        IsCurrentRevision = currentRevisions.TryGetValue(r.DrawingId, out var current) && current.Id == r.Id,
+                        AlternativeNumber = row.AlternativeNumber,
+                        RevisionAlternativeCode = r.AlternativeCode,
+                        Code = row.f.Code,
+                        FolderType = (FolderTypeAPJ)row.f.FolderType,
+                        FileName = row.f.FileName,
+                        PathData = pathDatas[row.JobId]
+                    };
+                    Add(DataPortal.FetchChild<DrawingRevisionRelatedFileInfo>(dto));
+                }
+                IsReadOnly = true;
+            }
+            RaiseListChangedEvents = true;
         }
 
         #endregion

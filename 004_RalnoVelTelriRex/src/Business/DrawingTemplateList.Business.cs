@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Csla;
 using Dravidor.Business.Csla;
@@ -128,6 +129,32 @@ public class DrawingTemplateList : CategoryReadOnlyListBase<DrawingTemplateList,
     public static async Task<DrawingTemplateList> GetListAsync(Guid projectId)
     {
         return await DataPortal.FetchAsync<DrawingTemplateList>(projectId);
+    }
+
+    #endregion
+
+    #region Data Access
+
+    /// <summary>
+    /// The project's templates, or the global ones (with no project) for an empty project id.
+    /// </summary>
+    private void DataPortal_Fetch(Guid projectId)
+    {
+        m_projectId = projectId;
+        RaiseListChangedEvents = false;
+        using (var ctx = new RalnoVel.TelriRex.DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
+        {
+            Guid? id = projectId == Guid.Empty ? (Guid?)null : projectId;
+            var templates = ctx.DrawingTemplates.Where(t => t.ProjectId == id)
+                .OrderBy(t => t.Name)
+                .Select(t => new { t.Id, t.Category, t.Name, t.Title1, t.Title2, t.Title3, t.Title4, t.Folder })
+                .ToArray();
+            IsReadOnly = false;
+            foreach (var t in templates)
+                Add(DataPortal.FetchChild<DrawingTemplateInfo>(t.Id, t.Category, t.Name, t.Title1, t.Title2, t.Title3, t.Title4, t.Folder));
+            IsReadOnly = true;
+        }
+        RaiseListChangedEvents = true;
     }
 
     #endregion

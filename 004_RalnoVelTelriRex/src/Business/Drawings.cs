@@ -94,6 +94,37 @@ namespace RalnoVel.TelriRex.Business
 		}
 
 		/// <summary>
+		/// The project's drawings, of the given job when one is given and with the given ids when
+		/// ids are given, by number.
+		/// </summary>
+		private void DataPortal_Fetch(Criteria criteria)
+		{
+			ProjectId = criteria.ProjectId;
+			JobId = criteria.JobId;
+			RaiseListChangedEvents = false;
+			using (DbContextManager<EfDbContext> dbContext = DbContextManager<EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+			{
+				var db = dbContext.DbContext;
+				var projectId = ProjectId;
+				var jobId = JobId;
+				var chunks = criteria.DrawingIds.Length == 0
+					? new List<Guid[]> { null }
+					: GuidArraySplitter.SplitIfGT2000(criteria.DrawingIds);
+				foreach (var ids in chunks)
+				{
+					var drawings = db.DrawingBases.Where(d => d.JobBase.ProjectId == projectId);
+					if (HasJobId)
+						drawings = drawings.Where(d => d.JobId == jobId);
+					if (ids != null)
+						drawings = drawings.Where(d => ids.Contains(d.Id));
+					foreach (var data in DalEfDrawing.Load(db, drawings).OrderBy(d => d.DrawingBase.Number))
+						Add(Drawing.GetDrawing(data));
+				}
+			}
+			RaiseListChangedEvents = true;
+		}
+
+		/// <summary>
 		/// The CSLA attribute and the explicit TransactionScope both use Required, so the inner
 		/// scope joins the outer transaction.
 		/// </summary>

@@ -306,6 +306,59 @@ namespace RalnoVel.TelriRex.Business
          BusinessRules.CheckRules();
       }
 
+      /// <summary>
+      /// The box with its owner's names and folders, and the grants on it. Single throws when no
+      /// box has this id.
+      /// </summary>
+      private void DataPortal_Fetch(Guid id)
+      {
+         using (var ctx = DbContextManager<EfDbContext>.GetManager(Dravidor.Cooperative.Business.ConnectionStringHelper.ConnectionString))
+         {
+            EfDbContext efDbContext = ctx.DbContext;
+            var row = efDbContext.EmailBoxes.Where(b => b.Id == id).Select(b => new
+            {
+               EmailBox = b,
+               ProjectNumber = b.Project.ProjectBase.Number,
+               ProjectName = b.Project.ProjectBase.Name,
+               ProjectInternalName = b.Project.ProjectBase.InternalName,
+               MapProjectDrive = b.Project != null && b.Project.MapProjectDrive,
+               ProjectDriveLetter = b.Project.ProjectDriveLetter,
+               ProjectFolderType = (byte?)b.Project.ProjectBase.FolderType,
+               ProjectFolder = b.Project.ProjectBase.Folder,
+               CompanyName = b.Company.Name,
+               CompanyFolderType = (byte?)b.Company.FolderType,
+               CompanyFolder = b.Company.Folder,
+               ContactSurname = b.Contact.Surname,
+               ContactFirstName = b.Contact.FirstName,
+               ContactFolderType = (byte?)b.Contact.FolderType,
+               ContactFolder = b.Contact.Folder,
+            }).Single();
+            DalEfEmailBox data = row.EmailBox;
+
+            Fetch(data.ProjectId, data.CompanyId, data.ContactId,
+               row.ProjectNumber ?? string.Empty, row.ProjectName ?? string.Empty, row.ProjectInternalName ?? string.Empty,
+               row.CompanyName ?? string.Empty,
+               row.ContactSurname, row.ContactFirstName,
+               row.MapProjectDrive, row.ProjectDriveLetter,
+               (FolderTypeAF)(row.ProjectFolderType ?? 0), row.ProjectFolder ?? string.Empty,
+               (FolderTypeAF)(row.CompanyFolderType ?? 0), row.CompanyFolder ?? string.Empty,
+               (FolderTypeAF)(row.ContactFolderType ?? 0), row.ContactFolder ?? string.Empty,
+               (FolderTypeARF)data.FolderType, data.Folder);
+
+            m_id = data.Id;
+            m_owner = data.Owner ?? string.Empty;
+            m_name = data.Name;
+            m_taxonomy = data.Taxonomy ?? string.Empty;
+            m_lastChanged = data.LastChanged;
+
+            var authorisations = efDbContext.EmailBoxAuthorisations.Where(a => a.EmailBoxId == id)
+               .OrderBy(a => a.Authorisation.Role.Name)
+               .Select(a => new DalEfEmailBoxAuthorisation { EmailBoxAuthorisation = a, Authorisation = a.Authorisation, RoleName = a.Authorisation.Role.Name })
+               .ToArray();
+            LoadProperty(AuthorisationsProperty, EmailBoxAuthorisations.GetEmailBoxAuthorisations(authorisations));
+         }
+      }
+
       [Transactional(TransactionalTypes.TransactionScope)]
       protected override void DataPortal_Insert()
       {

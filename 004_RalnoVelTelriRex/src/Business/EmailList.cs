@@ -1,8 +1,12 @@
 using Csla;
 using Dravidor.Business.Csla;
+using Dravidor.Cooperative.Business;
+using RalnoVel.TelriRex.DocumentManagement;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 
 #nullable disable // Handle all uninitialized fields
 
@@ -211,7 +215,146 @@ namespace RalnoVel.TelriRex.Business {
 			private void Create(Guid[] emailBoxIds) {
 				EmailBoxIds = emailBoxIds;
 			}
+
+			/// <summary>
+			/// Each box's owner and name; Owner is the text the box shows for its owner (the
+			/// project number and name, the company, the contact, or a general box's own owner).
+			/// </summary>
+			protected override void DataPortal_Execute() {
+				Result = new Dictionary<Guid, EmailBoxOwnerDto>();
+				using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString)) {
+					foreach (var ids in GuidArraySplitter.SplitIfGT2000(EmailBoxIds)) {
+						var dtos = ctx.EmailBoxes.Where(b => ids.Contains(b.Id)).Select(b => new EmailBoxOwnerDto {
+							Id = b.Id,
+							ProjectId = b.ProjectId,
+							CompanyId = b.CompanyId,
+							ContactId = b.ContactId,
+							ProjectNumber = b.Project.ProjectBase.Number,
+							ProjectName = b.Project.ProjectBase.Name,
+							ProjectInternalName = b.Project.ProjectBase.InternalName,
+							IsProjectArchived = b.Project != null && b.Project.ProjectBase.IsArchived,
+							CompanyName = b.Company.Name,
+							ContactSurname = b.Contact.Surname,
+							ContactFirstName = b.Contact.FirstName,
+							Owner = b.Owner,
+							Name = b.Name,
+						}).ToArray();
+						foreach (var dto in dtos) {
+							if (dto.ProjectId.HasValue)
+								dto.Owner = ProjectBase.GetNumberAndName(false, dto.ProjectNumber, dto.ProjectName, dto.ProjectInternalName);
+							else if (dto.CompanyId.HasValue)
+								dto.Owner = dto.CompanyName;
+							else if (dto.ContactId.HasValue)
+								dto.Owner = ContactBase<Contact>.FormatSurnameFirstName(dto.ContactSurname, dto.ContactFirstName);
+							Result[dto.Id] = dto;
+						}
+					}
+				}
+			}
 		}
+		#endregion
+
+		#region Fetch
+
+		/// <summary>
+		/// The e-mails of one box, without the archived ones unless they are asked for.
+		/// </summary>
+		private void DataPortal_Fetch(Criteria criteria) {
+			using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString)) {
+				Guid emailBoxId = criteria.EmailBoxId;
+				bool includeArchived = criteria.IncludeArchived;
+				Fetch(ctx, ctx.Emails.Where(e => e.EmailBoxId == emailBoxId && (includeArchived || !e.IsArchived)));
+			}
+		}
+
+		/// <summary>
+		/// The e-mails that match the search option, in the boxes the operator may view (only the
+		/// selected boxes when the option says so).
+		/// </summary>
+		private void DataPortal_Fetch(EmailSearchOption searchOption) {
+			using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString)) {
+				var boxes = ctx.EmailBoxes.AsQueryable();
+				if (searchOption.SearchSelectedEmailBoxesOnly) {
+					var selected = searchOption.SelectedEmailBoxIds ?? new Guid[0];
+					boxes = boxes.Where(b => selected.Contains(b.Id));
+				}
+				var boxIds = boxes.Select(b => b.Id).ToArray();
+				var grants = ctx.EmailBoxAuthorisations.Where(a => boxIds.Contains(a.EmailBoxId)).Select(a => new RecordAuthorisation {
+					RecordId = a.EmailBoxId,
+					RoleId = a.Authorisation.RoleId,
+					CanView = a.Authorisation.CanView,
+					CanCreate = a.Authorisation.CanCreate,
+					CanDelete = a.Authorisation.CanDelete,
+				}).ToArray();
+				var authorisations = new RecordAuthorisationsDictionary(grants);
+				var viewable = boxIds.Where(authorisations.CanView).ToArray();
+
+				var emails = ctx.Emails.Where(e => viewable.Contains(e.EmailBoxId));
+				if (!searchOption.IncludeAllEmails)
+					emails = emails.Where(SearchOptionFilter.GetPredicate<DalEf.Email>(searchOption));
+				Fetch(ctx, emails);
+			}
+		}
+
+		private void Fetch(EfDbContext ctx, IQueryable<DalEf.Email> query) {
+			RaiseListChangedEvents = false;
+			IsReadOnly = false;
+
+			var rows = query.OrderBy(e => e.DateReceived).Select(e => new {
+				Email = e,
+				EmailBoxFolderType = e.EmailBox.FolderType,
+				EmailBoxFolder = e.EmailBox.Folder,
+				ProjectFolderType = (byte?)e.EmailBox.Project.ProjectBase.FolderType,
+				ProjectFolder = e.EmailBox.Project.ProjectBase.Folder,
+				CompanyFolderType = (byte?)e.EmailBox.Company.FolderType,
+				CompanyFolder = e.EmailBox.Company.Folder,
+				ContactFolderType = (byte?)e.EmailBox.Contact.FolderType,
+				ContactFolder = e.EmailBox.Contact.Folder,
+			}).ToArray();
+
+			var recipients = new List<EmailRecipientDto>();
+			var attachments = new List<EmailAttachmentDto>();
+			foreach (var ids in GuidArraySplitter.SplitIfGT2000(rows.Select(r => r.Email.Id))) {
+				recipients.AddRange(ctx.EmailRecipients.Where(r => ids.Contains(r.EmailId)).OrderBy(r => r.ToCcBcc)
+					.Select(r => new EmailRecipientDto { EmailId = r.EmailId, Name = r.Name, Address = r.Address }).ToArray());
+				attachments.AddRange(ctx.EmailAttachments.Where(a => ids.Contains(a.EmailId)).OrderBy(a => a.FileName)
+					.Select(a => new EmailAttachmentDto { EmailId = a.EmailId, FileName = a.FileName }).ToArray());
+			}
+			var recipientsByEmail = recipients.ToLookup(r => r.EmailId, r => string.IsNullOrEmpty(r.Name) ? r.Address : r.Name);
+			var attachmentsByEmail = attachments.ToLookup(a => a.EmailId, a => a.FileName);
+
+			foreach (var r in rows) {
+				var e = r.Email;
+				Add(DataPortal.FetchChild<EmailInfo>(new EmailInfoDto {
+					Id = e.Id,
+					EmailBoxId = e.EmailBoxId,
+					EmailBoxFolderType = (FolderTypeARF)r.EmailBoxFolderType,
+					EmailBoxFolder = r.EmailBoxFolder,
+					ProjectFolderType = (FolderTypeAF)(r.ProjectFolderType ?? 0),
+					ProjectFolder = r.ProjectFolder,
+					CompanyFolderType = (FolderTypeAF)(r.CompanyFolderType ?? 0),
+					CompanyFolder = r.CompanyFolder,
+					ContactFolderType = (FolderTypeAF)(r.ContactFolderType ?? 0),
+					ContactFolder = r.ContactFolder,
+					Category = e.Category,
+					Subject = e.Subject,
+					FromAddress = e.FromAddress,
+					FromName = e.FromName,
+					Body = e.Body,
+					FileName = e.FileName,
+					DateReceivedUtc = e.DateReceived,
+					Tags = e.Tags,
+					Notes = e.Notes,
+					IsArchived = e.IsArchived,
+					ToNamesOrAddresses = recipientsByEmail[e.Id].ToArray(),
+					Attachments = attachmentsByEmail[e.Id].ToArray(),
+				}));
+			}
+
+			IsReadOnly = true;
+			RaiseListChangedEvents = true;
+		}
+
 		#endregion
 
 

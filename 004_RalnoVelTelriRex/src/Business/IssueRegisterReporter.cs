@@ -477,6 +477,69 @@ namespace RalnoVel.TelriRex.Business
             public CommandGetIssueData()
             {
             }
+
+            /// <summary>
+            /// One row per recipient of an issue (in the given projects, when any are given, and
+            /// dated within the bounds that are set) that is one of the companies or contacts: the
+            /// e-mail recipients with their address and delivery, the postal ones with their company
+            /// address.
+            /// </summary>
+            protected override void DataPortal_Execute()
+            {
+                using (var ctx = new RalnoVel.TelriRex.DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
+                {
+                    var companyIds = CompanyIds;
+                    var contactIds = ContactIds;
+                    var projectIds = ProjectIds ?? new Guid[0];
+                    bool anyProject = projectIds.Length == 0;
+                    var dateFrom = DateFrom;
+                    var dateTo = DateTo;
+                    var issues = ctx.OutIssues.Where(i => (anyProject || projectIds.Contains(i.ProjectId))
+                        && (dateFrom == null || i.Date >= dateFrom) && (dateTo == null || i.Date <= dateTo));
+
+                    var emails = ctx.OutIssueRecipientEmails
+                        .Where(e => issues.Any(i => i.Id == e.OutIssueRecipient.OutIssueId)
+                            && ((e.CompanyId != null && companyIds.Contains(e.CompanyId.Value)) || (e.ContactId != null && contactIds.Contains(e.ContactId.Value))))
+                        .Select(e => new
+                        {
+                            Issue = e.OutIssueRecipient.OutIssue,
+                            ProjectNumber = e.OutIssueRecipient.OutIssue.Project.ProjectBase.Number,
+                            ProjectName = e.OutIssueRecipient.OutIssue.Project.ProjectBase.Name,
+                            NumberOfTransmittals = e.OutIssueRecipient.OutIssue.OutTransmittals.Count(),
+                            CompanyName = e.Company.Name,
+                            e.Contact.Surname,
+                            e.Contact.FirstName,
+                            e.Email,
+                            e.EmailToCcBcc,
+                            e.IsAdviceOnly,
+                        }).ToArray();
+
+                    var addresses = ctx.OutIssueRecipientCompanyAddresses
+                        .Where(a => issues.Any(i => i.Id == a.OutIssueRecipient.OutIssueId)
+                            && (companyIds.Contains(a.CompanyId) || (a.ContactId != null && contactIds.Contains(a.ContactId.Value))))
+                        .Select(a => new
+                        {
+                            Issue = a.OutIssueRecipient.OutIssue,
+                            ProjectNumber = a.OutIssueRecipient.OutIssue.Project.ProjectBase.Number,
+                            ProjectName = a.OutIssueRecipient.OutIssue.Project.ProjectBase.Name,
+                            NumberOfTransmittals = a.OutIssueRecipient.OutIssue.OutTransmittals.Count(),
+                            CompanyName = a.Company.Name,
+                            Address = a.CompanyAddress.Address,
+                        }).ToArray();
+
+                    var result = new List<IssueRegisterData>();
+                    foreach (var e in emails)
+                        result.Add(new IssueRegisterData(e.ProjectNumber, e.ProjectName, e.Issue.Category, e.Issue.Number, e.Issue.AlternativeNumber,
+                            e.Issue.Date, e.Issue.Subject, e.Issue.AdviceMemo, e.Issue.EmailMessage, e.NumberOfTransmittals,
+                            e.CompanyName ?? string.Empty, e.Surname, e.FirstName, e.Email, (EmailToCcBcc)e.EmailToCcBcc, e.IsAdviceOnly));
+                    foreach (var a in addresses)
+                        result.Add(new IssueRegisterData(a.ProjectNumber, a.ProjectName, a.Issue.Category, a.Issue.Number, a.Issue.AlternativeNumber,
+                            a.Issue.Date, a.Issue.Subject, a.Issue.AdviceMemo, a.Issue.EmailMessage, a.NumberOfTransmittals,
+                            a.CompanyName ?? string.Empty, a.Address.Line1, a.Address.Line2, a.Address.Line3, a.Address.Locality,
+                            a.Address.State, a.Address.PostCode, a.Address.CountryCode));
+                    Result = result.ToArray();
+                }
+            }
         }
     }
 }

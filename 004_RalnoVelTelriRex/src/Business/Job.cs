@@ -442,6 +442,22 @@ namespace RalnoVel.TelriRex.Business
 			BusinessRules.CheckRules();
 		}
 
+		private void DataPortal_Fetch(Guid id)
+		{
+			using (var ctx = DbContextManager<EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+			{
+				var context = ctx.DbContext;
+				// The shared JobBase row with its project's folders first (it throws when there is
+				// none), then the project's server folder and this product's own job row.
+				DAL_Fetch(context, id);
+				var server = context.Projects.Where(p => p.Id == m_projectId)
+					.Select(p => new { p.ServerFolderType, p.ServerFolder }).FirstOrDefault();
+				if (server != null)
+					LoadServerFolderPath((FolderTypeAF)server.ServerFolderType, server.ServerFolder);
+				Fetch(context.Jobs.FirstOrDefault(j => j.Id == id));
+			}
+		}
+
 		private void Fetch(RalnoVel.TelriRex.DalEf.Job? data)
 		{
 			// A missing job record is not an error: the object is filled with the configured

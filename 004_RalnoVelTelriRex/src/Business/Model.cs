@@ -501,6 +501,20 @@ namespace RalnoVel.TelriRex.Business
             m_pathData = new PathData(project, job);
         }
 
+        private void DataPortal_Fetch(Guid id)
+        {
+            using (var ctxManager = DbContextManager<EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+            {
+                var ctx = ctxManager.DbContext;
+                var dto = ModelDto.Load(ctx, ctx.ModelBases.Where(m => m.Id == id)).FirstOrDefault();
+                if (dto == null)
+                    throw new InvalidOperationException(string.Format(Dravidor.Cooperative.Business.StringsScb.ObjectNotFound, FriendlyNameSingular, id));
+                var siteDatums = ctx.SiteDatums.Where(d => d.ModelId == id).OrderBy(d => d.Number).ToArray();
+                var sitePoints = ctx.SitePoints.Where(p => p.ModelId == id).OrderBy(p => p.Number).ToArray();
+                Fetch(dto, siteDatums, sitePoints);
+            }
+        }
+
         private void Child_Fetch(ModelDto dto, RalnoVel.TelriRex.DalEf.SiteDatum[] siteDatums, RalnoVel.TelriRex.DalEf.SitePoint[] sitePoints)
         {
             Fetch(dto, siteDatums, sitePoints);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Dravidor.Cooperative.Business;
 using RalnoVel.TelriRex.DalEf;
 using Dravidor.Cooperative.DalEf;
@@ -37,5 +38,48 @@ namespace RalnoVel.TelriRex.Business {
         public string JobsFolder { get; set; }
         public FolderTypeARF JobFolderType { get; set; }
         public string JobFolder { get; set; }
+
+        /// <summary>
+        /// The given models with their own rows (null where there is none) and the folders and
+        /// drives of their jobs and projects.
+        /// </summary>
+        internal static ModelDto[] Load(RalnoVel.TelriRex.DalEf.EfDbContext ctx, IQueryable<Dravidor.Cooperative.DalEf.ModelBase> models)
+        {
+            var rows = (from m in models
+                        join x in ctx.Models on m.Id equals x.Id into xs
+                        from x in xs.DefaultIfEmpty()
+                        join p in ctx.Projects on m.JobBase.ProjectId equals p.Id into ps
+                        from p in ps.DefaultIfEmpty()
+                        select new
+                        {
+                            ModelBase = m,
+                            Model = x,
+                            m.JobBase.ProjectId,
+                            MapProjectDrive = (bool?)p.MapProjectDrive,
+                            p.ProjectDriveLetter,
+                            ProjectFolderType = m.JobBase.ProjectBase.FolderType,
+                            ProjectFolder = m.JobBase.ProjectBase.Folder,
+                            MapJobDrive = (bool?)p.MapJobDrive,
+                            p.JobDriveLetter,
+                            JobsFolder = m.JobBase.ProjectBase.JobsFolder,
+                            JobFolderType = m.JobBase.FolderType,
+                            JobFolder = m.JobBase.Folder
+                        }).ToArray();
+            return rows.Select(r => new ModelDto
+            {
+                ModelBase = r.ModelBase,
+                Model = r.Model,
+                ProjectId = r.ProjectId,
+                MapProjectDrive = r.MapProjectDrive ?? false,
+                ProjectDriveLetter = r.ProjectDriveLetter ?? string.Empty,
+                ProjectFolderType = (FolderTypeAF)r.ProjectFolderType,
+                ProjectFolder = r.ProjectFolder,
+                MapJobDrive = r.MapJobDrive ?? false,
+                JobDriveLetter = r.JobDriveLetter ?? string.Empty,
+                JobsFolder = r.JobsFolder,
+                JobFolderType = (FolderTypeARF)r.JobFolderType,
+                JobFolder = r.JobFolder
+            }).ToArray();
+        }
     }
 }

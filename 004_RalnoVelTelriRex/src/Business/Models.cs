@@ -65,6 +65,37 @@ namespace RalnoVel.TelriRex.Business {
 
         #region Data Access
 
+        /// <summary>
+        /// The project's models (only those with the given ids when ids were given), each with its
+        /// site datums and site points.
+        /// </summary>
+        private void DataPortal_Fetch(Criteria criteria) {
+            RaiseListChangedEvents = false;
+            ProjectId = criteria.ProjectId;
+            using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString)) {
+                var projectId = criteria.ProjectId;
+                var chunks = criteria.ModelIds.Length == 0
+                    ? new List<Guid[]> { null }
+                    : GuidArraySplitter.SplitIfGT2000(criteria.ModelIds);
+                foreach (var ids in chunks) {
+                    var models = ctx.ModelBases.Where(m => m.JobBase.ProjectId == projectId);
+                    if (ids != null)
+                        models = models.Where(m => ids.Contains(m.Id));
+                    var dtos = ModelDto.Load(ctx, models.OrderBy(m => m.FileName));
+                    var modelIds = dtos.Select(d => d.ModelBase.Id).ToArray();
+                    var siteDatums = ctx.SiteDatums.Where(d => modelIds.Contains(d.ModelId)).OrderBy(d => d.Number).ToArray()
+                        .ToLookup(d => d.ModelId);
+                    var sitePoints = ctx.SitePoints.Where(p => modelIds.Contains(p.ModelId)).OrderBy(p => p.Number).ToArray()
+                        .ToLookup(p => p.ModelId);
+                    foreach (var dto in dtos) {
+                        var id = dto.ModelBase.Id;
+                        Add(Model.GetModel(dto, siteDatums[id].ToArray(), sitePoints[id].ToArray()));
+                    }
+                }
+            }
+            RaiseListChangedEvents = true;
+        }
+
         [Transactional(TransactionalTypes.EnterpriseServices)]
         protected override void DataPortal_Update() {
             var modelIds = new List<Guid>();

@@ -1,4 +1,7 @@
 using System;
+using System.Linq;
+using Dravidor.Cooperative.Business;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 using System.Threading.Tasks;
 using Csla;
 using Dravidor.Business.Csla;
@@ -83,6 +86,45 @@ namespace RalnoVel.TelriRex.Business
             public Guid OperatorId { get; set; }
 
             public string Role { get; set; }
+        }
+
+        /// <summary>
+        /// The operators by surname and first name, after the "current operator" entry when it is
+        /// asked for; e-mail address, phone numbers and role names only when asked for.
+        /// </summary>
+        private void DataPortal_Fetch(Criteria criteria)
+        {
+            RaiseListChangedEvents = false;
+            IsReadOnly = false;
+            if (criteria.IncludeCurrentOperatorValue)
+                Add(DataPortal.FetchChild<OperatorInfo>(OperatorInfoDto.CurrentOperator));
+            using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
+            {
+                var contacts = ctx.Contacts.Where(c => ctx.Operators.Any(o => o.Id == c.Id));
+                var operators = ctx.Operators
+                    .Select(o => new { o.Id, o.UserName, o.DisplayName, o.Initials, o.Certification, o.Signature })
+                    .ToDictionary(o => o.Id);
+                ILookup<Guid, string> roles = null;
+                if (criteria.IncludeEmailPhoneNumberAndRoles)
+                    roles = ctx.OperatorRoles
+                        .Select(r => new OperatorIdRole { OperatorId = r.OperatorId, Role = r.Role.Name })
+                        .ToArray()
+                        .ToLookup(r => r.OperatorId, r => r.Role);
+                foreach (var dto in ContactInfoDto.Load<OperatorInfoDto>(ctx, contacts, criteria.IncludeEmailPhoneNumberAndRoles))
+                {
+                    var o = operators[dto.Id];
+                    dto.UserName = o.UserName;
+                    dto.DisplayName = o.DisplayName;
+                    dto.Initials = o.Initials;
+                    dto.Certification = o.Certification;
+                    dto.Signature = o.Signature;
+                    if (roles != null)
+                        dto.Roles = roles[dto.Id].OrderBy(r => r).ToArray();
+                    Add(DataPortal.FetchChild<OperatorInfo>(dto));
+                }
+            }
+            IsReadOnly = true;
+            RaiseListChangedEvents = true;
         }
     }
 }

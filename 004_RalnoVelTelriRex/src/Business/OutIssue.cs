@@ -1973,6 +1973,66 @@ namespace RalnoVel.TelriRex.Business
 			BusinessRules.CheckRules();
 		}
 
+		/// <summary>
+		/// The issue with its transmittals (in number order) and its recipients, by address and by
+		/// e-mail, each with its receipts. Single throws when no issue has this id.
+		/// </summary>
+		private void DataPortal_Fetch(Guid id)
+		{
+			using (var ctx = DbContextManager<DalEf.EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+			{
+				var dataEf = ctx.DbContext;
+				var data = dataEf.OutIssues.Single(i => i.Id == id);
+
+				m_id = data.Id;
+				m_projectId = data.ProjectId;
+				m_category = data.Category ?? string.Empty;
+				m_number = data.Number;
+				m_alternativeNumber = data.AlternativeNumber ?? string.Empty;
+				m_date = data.Date;
+				m_subject = data.Subject ?? string.Empty;
+				m_emailMessage = data.EmailMessage ?? string.Empty;
+				m_adviceMemo = data.AdviceMemo ?? string.Empty;
+				m_useDrawingAlternativeNumbers = data.UseDrawingAlternativeNumbers;
+				m_includeCsvDataFile = data.IncludeCsvDataFile;
+				m_isCancelled = data.IsCancelled;
+				m_lastChanged = data.LastChanged;
+
+				var transmittals = data.OutTransmittals.OrderBy(t => t.Number).ToArray();
+				LoadProperty(TransmittalsProperty, OutTransmittals.GetOutTransmittals(Project, transmittals));
+
+				var recipients = data.OutIssueRecipients.ToArray();
+				var byAddress = recipients.Where(r => r.OutIssueRecipientCompanyAddress != null).ToArray();
+				LoadProperty(RecipientsCompanyAddressProperty, RecipientsCompanyAddress.GetRecipientsCompanyAddress(byAddress));
+
+				var byEmail = recipients.Where(r => r.OutIssueRecipientEmail != null).Select(r =>
+				{
+					var e = r.OutIssueRecipientEmail;
+					var address = e.CompanyEmailAddress?.EmailAddress ?? e.ContactEmailAddress?.EmailAddress;
+					return new RecipientEmailDto
+					{
+						Id = r.Id,
+						OutIssueId = r.OutIssueId,
+						EmailToCcBcc = (EmailToCcBcc)e.EmailToCcBcc,
+						IsAdviceOnly = e.IsAdviceOnly,
+						IsWebPortalRecipient = e.IsWebPortalRecipient,
+						WebPortalLinkId = e.WebPortalLinkId,
+						OutTransmittalReceipts = r.OutTransmittalReceipts.ToArray(),
+						CompanyId = e.CompanyId ?? Guid.Empty,
+						CompanyName = e.Company?.Name,
+						ContactId = e.ContactId ?? Guid.Empty,
+						Surname = e.Contact?.Surname,
+						FirstName = e.Contact?.FirstName,
+						EmailAddressId = address?.Id ?? Guid.Empty,
+						Description = address?.Description,
+						Email = e.Email,
+						IsWebPortalAccount = address != null && address.IsWebPortalAccount,
+					};
+				}).ToArray();
+				LoadProperty(RecipientsEmailProperty, RecipientsEmail.GetRecipientsEmail(byEmail));
+			}
+		}
+
 		public async Task ReloadRecipientsEmailAsync()
 		{
 			// Reloading only applies before the first save; saved issues keep their loaded

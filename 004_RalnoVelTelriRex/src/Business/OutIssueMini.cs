@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using RalnoVel.TelriRex.DalEf;
 using Csla;
 using Csla.Data;
@@ -195,6 +196,32 @@ namespace RalnoVel.TelriRex.Business
         public static OutIssueMinis GetOutIssueMinis(Guid projectId, Guid[] outIssueIds)
         {
             return DataPortal.Fetch<OutIssueMinis>(new Criteria(projectId, outIssueIds));
+        }
+
+        /// <summary>
+        /// The project's issues (only the given ones when ids are given), in number order.
+        /// </summary>
+        private void DataPortal_Fetch(Criteria criteria)
+        {
+            RaiseListChangedEvents = false;
+            ProjectId = criteria.ProjectId;
+            using (var context = new EfDbContext(ConnectionStringHelper.ConnectionString))
+            {
+                Guid projectId = criteria.ProjectId;
+                Guid[] ids = criteria.OutIssueIds;
+                var query = context.OutIssues.Where(i => i.ProjectId == projectId);
+                if (ids.Length > 0)
+                    query = query.Where(i => ids.Contains(i.Id));
+                var rows = query.OrderBy(i => i.Number).ThenBy(i => i.AlternativeNumber).Select(i => new
+                {
+                    i.Id, i.ProjectId, ProjectNumber = i.Project.ProjectBase.Number, i.Category, i.Number, i.AlternativeNumber,
+                    i.Date, i.Subject, i.AdviceMemo, i.UseDrawingAlternativeNumbers, i.IsCancelled, i.LastChanged,
+                }).ToArray();
+                foreach (var r in rows)
+                    Add(OutIssueMini.GetOutIssueMini(r.Id, r.ProjectId, r.ProjectNumber, r.Category ?? string.Empty, r.Number, r.AlternativeNumber,
+                        r.Date, r.Subject, r.AdviceMemo, r.UseDrawingAlternativeNumbers, r.IsCancelled, r.LastChanged));
+            }
+            RaiseListChangedEvents = true;
         }
 
         [Transactional(TransactionalTypes.Manual)]

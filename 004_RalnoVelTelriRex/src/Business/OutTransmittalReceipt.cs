@@ -151,11 +151,16 @@ namespace RalnoVel.TelriRex.Business
 		}
 
 		/// <summary>
-		/// Left empty because a receipt is never rewritten; only insert and delete reach the
-		/// database.
+		/// Writes a changed receipt date; the row keeps its transmittal and recipient.
 		/// </summary>
 		private void Child_Update(IRecipient issueRecipient)
 		{
+			using (var db = DbContextManager<EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+			{
+				var data = new DalEf.OutTransmittalReceipt();
+				SetData(data);
+				db.DbContext.BatchProcessor.AppendUpdateCommand(data);
+			}
 		}
 
 		private void SetData(DalEf.OutTransmittalReceipt data)

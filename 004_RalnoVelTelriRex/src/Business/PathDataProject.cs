@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using RalnoVel.TelriRex.DalEf;
 using System.IO;
 using Dravidor.Business;
@@ -183,6 +184,26 @@ namespace RalnoVel.TelriRex.Business
             /// Public parameterless constructor needed by the data portal to create the object.
             /// </summary>
             public CommandGetPathDataProject() { }
+            #endregion
+
+            #region Data Access
+
+            protected override void DataPortal_Execute()
+            {
+                using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
+                {
+                    // Single throws when no project has this id; a project without its own row
+                    // maps no drive.
+                    var r = (from b in ctx.ProjectBases
+                             where b.Id == ProjectId
+                             join p in ctx.Projects on b.Id equals p.Id into ps
+                             from p in ps.DefaultIfEmpty()
+                             select new { b.FolderType, b.Folder, MapProjectDrive = (bool?)p.MapProjectDrive, p.ProjectDriveLetter }).Single();
+                    Result = new PathDataProject(ProjectId, r.MapProjectDrive ?? false, r.ProjectDriveLetter ?? string.Empty,
+                        (FolderTypeAF)r.FolderType, r.Folder);
+                }
+            }
+
             #endregion
         }
         #endregion

@@ -171,6 +171,22 @@ namespace RalnoVel.TelriRex.Business
 			BusinessRules.CheckRules();
 		}
 
+		private void DataPortal_Fetch(Guid id)
+		{
+			using (var manager = DbContextManager<C.EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+			{
+				C.EfDbContext db = manager.DbContext;
+				// The shared ProjectBase row first (it throws when there is none), then this
+				// product's own row, its note and the site plot settings of its drawing types.
+				DAL_Fetch(db, id);
+				C.Project data = db.Projects.FirstOrDefault(p => p.Id == id);
+				C.ProjectNote note = db.ProjectNotes.FirstOrDefault(n => n.Id == id);
+				C.DrawingTypeSitePlotSetting[] drawingTypeSitePlotSettings =
+					db.DrawingTypeSitePlotSettings.Where(s => s.DrawingType.ProjectId == id).ToArray();
+				Fetch(data, note, drawingTypeSitePlotSettings);
+			}
+		}
+
 		private void Fetch(C.Project data, C.ProjectNote note, C.DrawingTypeSitePlotSetting[] drawingTypeSitePlotSettings)
 		{
 			// A missing row yields a new project with defaults under the fetched id; the insert
@@ -1013,6 +1029,31 @@ namespace RalnoVel.TelriRex.Business
 			{
 			}
 			#endregion // Business Methods
+
+			#region Data Access
+
+			protected override void DataPortal_Execute()
+			{
+				using (C.EfDbContext ctx = new C.EfDbContext(ConnectionStringHelper.ConnectionString))
+				{
+					// A project without its own row has no server folder or job drive.
+					Result = (from b in ctx.ProjectBases
+							  where b.Id == Id
+							  join p in ctx.Projects on b.Id equals p.Id into ps
+							  from p in ps.DefaultIfEmpty()
+							  select new ProjectFoldersDto
+							  {
+								  Id = b.Id,
+								  ProjectFolderType = (FolderTypeAF)b.FolderType,
+								  ProjectFolder = b.Folder,
+								  JobsFolder = b.JobsFolder,
+								  ServerFolderType = p == null ? FolderTypeAF.Absolute : (FolderTypeAF)p.ServerFolderType,
+								  ServerFolder = p == null ? string.Empty : p.ServerFolder,
+								  JobDriveLetter = p == null ? string.Empty : p.JobDriveLetter
+							  }).Single();
+				}
+			}
+			#endregion // Data Access
 		}
 		#endregion // CommandGetProjectFoldersDto
 
@@ -1170,6 +1211,19 @@ namespace RalnoVel.TelriRex.Business
 			{
 			}
 			#endregion // Business Methods
+
+			#region Data Access
+
+			protected override void DataPortal_Execute()
+			{
+				using (C.EfDbContext ctx = new C.EfDbContext(ConnectionStringHelper.ConnectionString))
+				{
+					// Single throws when no project has this id.
+					ProjectInfoDto dto = ProjectInfoDto.Load(ctx, ctx.ProjectBases.Where(p => p.Id == Id)).Single();
+					Result = DataPortal.Fetch<ProjectInfo>(dto);
+				}
+			}
+			#endregion // Data Access
 		}
 		#endregion // CommandGetProjectInfo
 

@@ -2,6 +2,7 @@ using RalnoVel.TelriRex.DalEf;
 using Dravidor.Business;
 using Dravidor.Cooperative.Business;
 using System;
+using System.Linq;
 
 namespace RalnoVel.TelriRex.Business
 {
@@ -54,6 +55,33 @@ namespace RalnoVel.TelriRex.Business
 
       public Guid Id { get; private set; }
       public ProjectConfig Result { get; private set; }
+
+      protected override void DataPortal_Execute()
+      {
+        using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
+        {
+          // Single throws when the project or its own row is missing.
+          var r = (from p in ctx.Projects
+                   where p.Id == Id
+                   let b = p.ProjectBase
+                   select new { p, b.Number, b.Name, b.InternalName, b.FolderType, b.Folder, b.JobsFolder }).Single();
+          var d = r.p;
+          Result = new ProjectConfig(d.Id, d.CompanyId, r.Number, d.AlternativeNumber, r.Name, r.InternalName,
+            (FolderTypeAF)r.FolderType, r.Folder, d.MapProjectDrive, d.ProjectDriveLetter, d.IssueFolder,
+            d.MapJobDrive, d.JobDriveLetter, r.JobsFolder, d.DrawingPlotNameFormat,
+            d.RevisionCodePrefix, d.RevisionCodeSuffix, d.WorkInProgressChar, d.CheckPrintChar, d.CheckApprovedChar,
+            (PreliminaryRevisionCodeType)d.PreliminaryRevisionCodeType, (ForTenderRevisionCodeType)d.ForTenderRevisionCodeType,
+            (ApprovalRevisionCodeType)d.ApprovalRevisionCodeType, d.ApprovalRevPrefix, d.ApprovalRevStartAtOne, d.ApprovalRevMinDigits,
+            (ConstructionRevisionCodeType)d.ConstructionRevisionCodeType, d.ConstructionRevPrefix, d.ConstructionRevStartAtOne, d.ConstructionRevMinDigits,
+            d.RevisionLettersToOmit, d.SingleLetterRevisionCodePrefix,
+            d.IsStaticAsBuiltRevisionCode, d.StaticAsBuiltRevisionCode, d.IsStaticRedundantRevisionCode, d.StaticRedundantRevisionCode,
+            d.AlternativeRevisionCodeSeed,
+            d.WorkInProgressStatus, d.PreliminaryStatus, d.ForApprovalStatus, d.ForTenderStatus, d.ForConstructionStatus,
+            d.NotForConstructionStatus, d.AsBuiltStatus, d.RedundantStatus, d.CheckPrintSuffixStatus, d.CheckApprovedSuffixStatus,
+            d.OutIssueAdviceTemplateId, (OutIssueEmailType)d.OutIssueEmailType,
+            (FolderTypeAPF)d.OutIssueAdviceOutlookTemplateType, d.OutIssueAdviceOutlookTemplate);
+        }
+      }
     }
 
     #region Properties

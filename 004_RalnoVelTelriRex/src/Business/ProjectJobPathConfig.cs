@@ -1,9 +1,11 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Csla;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 
 namespace RalnoVel.TelriRex.Business
 {
@@ -241,6 +243,48 @@ namespace RalnoVel.TelriRex.Business
             // Required for DataPortal.ExecuteAsync();
             public CommandGetProjectJobPathConfig()
             {
+            }
+
+            #endregion
+
+            #region Data Access
+
+            /// <summary>
+            /// The project's folders and drives, with the job's when a job id is given.
+            /// </summary>
+            protected override void DataPortal_Execute()
+            {
+                using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
+                {
+                    // Single throws when the project or its own row is missing.
+                    var p = (from x in ctx.Projects
+                             where x.Id == ProjectId
+                             let b = x.ProjectBase
+                             select new { x, b.Number, b.Name, b.InternalName, b.FolderType, b.Folder, b.JobsFolder }).Single();
+                    var d = p.x;
+                    if (JobId.IsEmpty())
+                    {
+                        Result = new ProjectJobPathConfig(ProjectId, p.Number, p.Name, p.InternalName,
+                            (FolderTypeAF)p.FolderType, p.Folder, d.MapProjectDrive, d.ProjectDriveLetter, d.ProjectDriveLabel,
+                            (FolderTypeAF)d.ServerFolderType, d.ServerFolder, d.MapServerDrive, d.ServerDriveLetter, d.ServerDriveLabel,
+                            (FolderTypeAPF)d.StandardsFolderType, d.StandardsFolder, d.MapStandardsDrive, d.StandardsDriveLetter, d.StandardsDriveLabel,
+                            d.MapJobDrive, d.JobDriveLetter, p.JobsFolder);
+                        return;
+                    }
+
+                    // Single throws when the job is not one of the project's.
+                    var j = (from x in ctx.JobBases
+                             where x.Id == JobId && x.ProjectId == ProjectId
+                             join y in ctx.Jobs on x.Id equals y.Id into ys
+                             from y in ys.DefaultIfEmpty()
+                             select new { x.Number, x.Name, x.InternalName, x.FolderType, x.Folder, y.DriveLabel }).Single();
+                    Result = new ProjectJobPathConfig(ProjectId, p.Number, p.Name, p.InternalName,
+                        (FolderTypeAF)p.FolderType, p.Folder, d.MapProjectDrive, d.ProjectDriveLetter, d.ProjectDriveLabel,
+                        (FolderTypeAF)d.ServerFolderType, d.ServerFolder, d.MapServerDrive, d.ServerDriveLetter, d.ServerDriveLabel,
+                        (FolderTypeAPF)d.StandardsFolderType, d.StandardsFolder, d.MapStandardsDrive, d.StandardsDriveLetter, d.StandardsDriveLabel,
+                        d.MapJobDrive, d.JobDriveLetter, j.DriveLabel ?? string.Empty, p.JobsFolder,
+                        JobId, j.Number, j.Name, j.InternalName, (FolderTypeARF)j.FolderType, j.Folder);
+                }
             }
 
             #endregion

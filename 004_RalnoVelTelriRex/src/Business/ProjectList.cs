@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Csla;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
+using Dravidor.Cooperative.Business;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 
 namespace RalnoVel.TelriRex.Business
 {
@@ -136,6 +139,53 @@ namespace RalnoVel.TelriRex.Business
             {
                 Ids = ids;
             }
+        }
+
+        #endregion
+
+        #region Data Access
+
+        /// <summary>
+        /// The projects, archived ones only when asked for, and of the given main company when one
+        /// is given.
+        /// </summary>
+        private void DataPortal_Fetch(Criteria criteria)
+        {
+            using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
+            {
+                var projects = ctx.ProjectBases.AsQueryable();
+                if (!criteria.IncludeArchived)
+                    projects = projects.Where(p => !p.IsArchived);
+                Guid companyId = criteria.CompanyId;
+                if (companyId.IsNotEmpty())
+                    projects = projects.Where(p => ctx.Projects.Any(c => c.Id == p.Id && c.CompanyId == companyId));
+                Fetch(ProjectInfoDto.Load(ctx, projects));
+            }
+        }
+
+        /// <summary>
+        /// The projects with the given ids (ids of deleted projects are left out).
+        /// </summary>
+        private void DataPortal_Fetch(CriteriaIds criteria)
+        {
+            var dtos = new List<ProjectInfoDto>();
+            using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
+            {
+                foreach (var ids in GuidArraySplitter.SplitIfGT2000(criteria.Ids))
+                    dtos.AddRange(ProjectInfoDto.Load(ctx, ctx.ProjectBases.Where(p => ids.Contains(p.Id))));
+            }
+            Fetch(dtos);
+        }
+
+        private void Fetch(IEnumerable<ProjectInfoDto> dtos)
+        {
+            RaiseListChangedEvents = false;
+            IsReadOnly = false;
+            // Numbers sort as SortValueItems do, e.g. "P2" before "P10".
+            foreach (var item in dtos.Select(dto => DataPortal.FetchChild<ProjectInfo>(dto)).OrderBy(p => p.Number))
+                Add(item);
+            IsReadOnly = true;
+            RaiseListChangedEvents = true;
         }
 
         #endregion

@@ -4,6 +4,8 @@ using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using EfDbContext = RalnoVel.TelriRex.DalEf.EfDbContext;
 using System.Threading.Tasks;
 
 namespace RalnoVel.TelriRex.Business
@@ -192,6 +194,50 @@ namespace RalnoVel.TelriRex.Business
             /// </summary>
             public CommandGetProjectSummary()
             {
+            }
+
+            #endregion
+
+            #region Data Access
+
+            protected override void DataPortal_Execute()
+            {
+                using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
+                {
+                    // Single throws when no project has this id; a project without its own row has
+                    // no drive, company or note.
+                    var r = (from b in ctx.ProjectBases
+                             where b.Id == Id
+                             join p in ctx.Projects on b.Id equals p.Id into ps
+                             from p in ps.DefaultIfEmpty()
+                             join n in ctx.ProjectNotes on b.Id equals n.Id into ns
+                             from n in ns.DefaultIfEmpty()
+                             select new
+                             {
+                                 b.Id, b.Number, b.Name, b.InternalName, b.FolderType, b.Folder, b.IsArchived,
+                                 MapProjectDrive = (bool?)p.MapProjectDrive,
+                                 p.ProjectDriveLetter,
+                                 p.CompanyId,
+                                 CompanyName = p.Company.Name,
+                                 n.Tags,
+                                 n.Notes
+                             }).Single();
+
+                    var excludedContacts = new CompanyContactIds();
+                    foreach (var x in ctx.ProjectExcludedContacts.Where(x => x.ProjectId == Id).Select(x => new { x.CompanyId, x.ContactId }).ToArray())
+                    {
+                        if (!excludedContacts.TryGetValue(x.CompanyId, out var contactIds))
+                            excludedContacts.Add(x.CompanyId, contactIds = new List<Guid>());
+                        contactIds.Add(x.ContactId);
+                    }
+
+                    Result = new ProjectSummary(r.Id, r.Number, r.Name, r.InternalName,
+                        (FolderTypeAF)r.FolderType, r.Folder,
+                        r.MapProjectDrive ?? false, r.ProjectDriveLetter ?? string.Empty,
+                        r.CompanyId, r.CompanyName ?? string.Empty,
+                        r.Tags ?? string.Empty, r.Notes ?? string.Empty,
+                        r.IsArchived, excludedContacts);
+                }
             }
 
             #endregion

@@ -400,8 +400,9 @@ namespace RalnoVel.TelriRex.Business
         {
             data.OutIssueRecipientId = Id;
             // The row refers either to a company address or to a contact address, never both,
-            // depending on whether the address record has a contact.
-            if (m_emailAddressInfo != null)
+            // depending on whether the address record has a contact; a typed-in address (read back
+            // with an empty address id) refers to neither.
+            if (m_emailAddressInfo != null && !m_emailAddressInfo.Id.IsEmpty())
             {
                 if (m_emailAddressInfo.ContactId.IsEmpty())
                 {

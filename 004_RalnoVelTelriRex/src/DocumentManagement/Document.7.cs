@@ -2,6 +2,7 @@ using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.DalEf;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Csla;
 #region Using directives
 
@@ -28,6 +29,118 @@ namespace RalnoVel.TelriRex.DocumentManagement
         IHasFileExtension, ITagsNotes, IHasDocumentRevisionCodeScheme, IAuthorisationCanEdit
     {
         #region Fetch....
+        /// <summary>
+        /// The document with its values, collection, revisions and related files. Single throws
+        /// when no document has this id.
+        /// </summary>
+        private void DataPortal_Fetch(Guid id)
+        {
+            using (var manager = DbContextManager<EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+            {
+                var data = GetDocumentDtos(manager.DbContext, manager.DbContext.Documents.Where(d => d.Id == id)).Single();
+                Fetch(data);
+            }
+            // As for a child: the class name loads in the background.
+            var loadTask = TryLoadDocumentClassNameAsync();
+        }
+
+        /// <summary>
+        /// The documents of the query as Fetch(DocumentDto) reads them: each row with its six
+        /// value rows, its collection's type, name, owner and folders, its revisions and related
+        /// files, and whether the operator may edit it (by the grants on its collection).
+        /// </summary>
+        internal static List<DocumentDto> GetDocumentDtos(EfDbContext ctx, IQueryable<DalEf.Document> query)
+        {
+            var rows = query.Select(d => new
+            {
+                Document = d,
+                d.DocumentOperator,
+                d.DocumentDate,
+                d.DocumentNumeric,
+                d.DocumentStringAD,
+                d.DocumentStringEP,
+                d.DocumentStringRZ,
+                d.DocumentCollection.DocumentCollectionTypeId,
+                DocumentCollectionName = d.DocumentCollection.Name,
+                DocumentCollectionOwner = d.DocumentCollection.Owner,
+                d.DocumentCollection.ProjectId,
+                d.DocumentCollection.CompanyId,
+                d.DocumentCollection.ContactId,
+                ProjectNumber = d.DocumentCollection.Project.ProjectBase.Number,
+                ProjectName = d.DocumentCollection.Project.ProjectBase.Name,
+                ProjectInternalName = d.DocumentCollection.Project.ProjectBase.InternalName,
+                MapProjectDrive = d.DocumentCollection.Project != null && d.DocumentCollection.Project.MapProjectDrive,
+                ProjectDriveLetter = d.DocumentCollection.Project.ProjectDriveLetter,
+                ProjectFolderType = (byte?)d.DocumentCollection.Project.ProjectBase.FolderType,
+                ProjectFolder = d.DocumentCollection.Project.ProjectBase.Folder,
+                CompanyName = d.DocumentCollection.Company.Name,
+                CompanyFolderType = (byte?)d.DocumentCollection.Company.FolderType,
+                CompanyFolder = d.DocumentCollection.Company.Folder,
+                ContactSurname = d.DocumentCollection.Contact.Surname,
+                ContactFirstName = d.DocumentCollection.Contact.FirstName,
+                ContactFolderType = (byte?)d.DocumentCollection.Contact.FolderType,
+                ContactFolder = d.DocumentCollection.Contact.Folder,
+                ParentFolderType = d.DocumentCollection.FolderType,
+                ParentFolder = d.DocumentCollection.Folder,
+            }).ToArray();
+
+            var ids = rows.Select(r => r.Document.Id).ToArray();
+            var collectionIds = rows.Select(r => r.Document.DocumentCollectionId).Distinct().ToArray();
+            var revisions = new List<DalEf.DocumentRevision>();
+            var relatedFiles = new List<DalEf.DocumentRelatedFile>();
+            foreach (var part in GuidArraySplitter.SplitIfGT2000(ids))
+            {
+                revisions.AddRange(ctx.DocumentRevisions.Where(r => part.Contains(r.DocumentId)).OrderBy(r => r.SortOrder).ToArray());
+                relatedFiles.AddRange(ctx.DocumentRelatedFiles.Where(f => part.Contains(f.DocumentId)).OrderBy(f => f.Code).ToArray());
+            }
+            var revisionsByDocument = revisions.ToLookup(r => r.DocumentId);
+            var relatedFilesByDocument = relatedFiles.ToLookup(f => f.DocumentId);
+            var canEdit = ctx.DocumentCollectionAuthorisations.Where(a => collectionIds.Contains(a.DocumentCollectionId))
+                .Select(a => new DalEfDocumentCollectionAuthorisation { DocumentCollectionAuthorisation = a, Authorisation = a.Authorisation, RoleName = a.Authorisation.Role.Name })
+                .ToArray().ToLookup(a => a.DocumentCollectionAuthorisation.DocumentCollectionId);
+
+            var dtos = new List<DocumentDto>();
+            foreach (var r in rows)
+            {
+                var dto = new DocumentDto
+                {
+                    Document = r.Document,
+                    DocumentOperator = r.DocumentOperator,
+                    DocumentDate = r.DocumentDate,
+                    DocumentNumeric = r.DocumentNumeric,
+                    DocumentStringAD = r.DocumentStringAD,
+                    DocumentStringEP = r.DocumentStringEP,
+                    DocumentStringRZ = r.DocumentStringRZ,
+                    DocumentCollectionTypeId = r.DocumentCollectionTypeId,
+                    DocumentCollectionName = r.DocumentCollectionName,
+                    DocumentCollectionOwner = r.DocumentCollectionOwner,
+                    ProjectId = r.ProjectId,
+                    CompanyId = r.CompanyId,
+                    ContactId = r.ContactId,
+                    ProjectNumber = r.ProjectNumber ?? string.Empty,
+                    ProjectName = r.ProjectName ?? string.Empty,
+                    ProjectInternalName = r.ProjectInternalName ?? string.Empty,
+                    CompanyName = r.CompanyName ?? string.Empty,
+                    ContactSurname = r.ContactSurname,
+                    ContactFirstName = r.ContactFirstName,
+                    MapProjectDrive = r.MapProjectDrive,
+                    ProjectDriveLetter = r.ProjectDriveLetter,
+                    ProjectFolderType = (FolderTypeAF)(r.ProjectFolderType ?? 0),
+                    ProjectFolder = r.ProjectFolder ?? string.Empty,
+                    CompanyFolderType = (FolderTypeAF)(r.CompanyFolderType ?? 0),
+                    CompanyFolder = r.CompanyFolder ?? string.Empty,
+                    ContactFolderType = (FolderTypeAF)(r.ContactFolderType ?? 0),
+                    ContactFolder = r.ContactFolder ?? string.Empty,
+                    ParentFolderType = (FolderTypeARF)r.ParentFolderType,
+                    ParentFolder = r.ParentFolder,
+                    CanEdit = DocumentCollectionAuthorisations.GetDocumentCollectionAuthorisations(canEdit[r.Document.DocumentCollectionId].ToArray()).CanEdit,
+                };
+                dto.Revisions.AddRange(revisionsByDocument[r.Document.Id]);
+                dto.RelatedFiles.AddRange(relatedFilesByDocument[r.Document.Id]);
+                dtos.Add(dto);
+            }
+            return dtos;
+        }
         /// <summary>
         /// Builds the object from one DTO that joins the document row with its six side tables and
         /// the project, company, contact and folder context used by the base class.

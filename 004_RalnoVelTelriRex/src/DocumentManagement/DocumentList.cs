@@ -235,6 +235,209 @@ namespace RalnoVel.TelriRex.DocumentManagement
 
         #endregion
 
+        #region Fetch
+
+        /// <summary>
+        /// The documents of one collection, or of every collection of the owner.
+        /// </summary>
+        private void DataPortal_Fetch(Criteria criteria)
+        {
+            OwnerType = criteria.OwnerType;
+            OwnerId = criteria.OwnerId;
+            DocumentCollectionId = criteria.DocumentCollectionId;
+            using (var context = new EfDbContext(ConnectionStringHelper.ConnectionString))
+            {
+                var collections = context.DocumentCollections.AsQueryable();
+                Guid ownerId = criteria.OwnerId;
+                if (criteria.DocumentCollectionId != null)
+                {
+                    Guid collectionId = criteria.DocumentCollectionId.Value;
+                    collections = collections.Where(c => c.Id == collectionId);
+                }
+                else if (criteria.OwnerType == OwnerType.Project)
+                    collections = collections.Where(c => c.ProjectId == ownerId);
+                else if (criteria.OwnerType == OwnerType.Company)
+                    collections = collections.Where(c => c.CompanyId == ownerId);
+                else if (criteria.OwnerType == OwnerType.Contact)
+                    collections = collections.Where(c => c.ContactId == ownerId);
+                else
+                    collections = collections.Where(c => c.ProjectId == null && c.CompanyId == null && c.ContactId == null);
+                Fetch(context, collections, null);
+            }
+        }
+
+        /// <summary>
+        /// The documents that match the search option, in all the collections the operator may
+        /// view (or only the selected ones).
+        /// </summary>
+        private void DataPortal_Fetch(DocumentSearchOption searchOption)
+        {
+            using (var context = new EfDbContext(ConnectionStringHelper.ConnectionString))
+            {
+                var collections = context.DocumentCollections.AsQueryable();
+                if (searchOption.SearchSelectedDocumentCollectionsOnly)
+                {
+                    var selected = searchOption.SelectedDocumentCollectionIds ?? new Guid[0];
+                    collections = collections.Where(c => selected.Contains(c.Id));
+                }
+                var filter = searchOption.IncludeAllDocuments ? null : SearchOptionFilter.GetPredicate<DalEf.Document>(searchOption,
+                    nameof(DalEf.Document.DocumentOperator), nameof(DalEf.Document.DocumentNumeric), nameof(DalEf.Document.DocumentDate),
+                    nameof(DalEf.Document.DocumentStringAD), nameof(DalEf.Document.DocumentStringEP), nameof(DalEf.Document.DocumentStringRZ));
+                Fetch(context, collections, filter);
+            }
+        }
+
+        /// <summary>
+        /// The documents (that pass the filter) of those collections that the operator may view,
+        /// each with its current (last sorted) revision, in number order.
+        /// </summary>
+        private void Fetch(EfDbContext context, IQueryable<DalEf.DocumentCollection> collections, Expression<Func<DalEf.Document, bool>> filter)
+        {
+            RaiseListChangedEvents = false;
+            IsReadOnly = false;
+
+            var collectionIds = collections.Select(c => c.Id).ToArray();
+            var grants = context.DocumentCollectionAuthorisations.Where(a => collectionIds.Contains(a.DocumentCollectionId)).Select(a => new RecordAuthorisation
+            {
+                RecordId = a.DocumentCollectionId,
+                RoleId = a.Authorisation.RoleId,
+                CanView = a.Authorisation.CanView,
+                CanCreate = a.Authorisation.CanCreate,
+                CanDelete = a.Authorisation.CanDelete,
+            }).ToArray();
+            var authorisations = new RecordAuthorisationsDictionary(grants);
+            var viewable = collectionIds.Where(authorisations.CanView).ToArray();
+
+            var documents = context.Documents.Where(d => viewable.Contains(d.DocumentCollectionId));
+            if (filter != null)
+                documents = documents.Where(filter);
+            var rows = documents.OrderBy(d => d.Number).Select(d => new
+            {
+                d.Id,
+                d.DocumentCollectionId,
+                DocumentCollectionOwner = d.DocumentCollection.Owner,
+                DocumentCollectionName = d.DocumentCollection.Name,
+                DocumentCollectionFolderType = d.DocumentCollection.FolderType,
+                DocumentCollectionFolder = d.DocumentCollection.Folder,
+                d.DocumentCollection.ProjectId,
+                d.DocumentCollection.CompanyId,
+                d.DocumentCollection.ContactId,
+                ProjectNumber = d.DocumentCollection.Project.ProjectBase.Number,
+                ProjectName = d.DocumentCollection.Project.ProjectBase.Name,
+                ProjectInternalName = d.DocumentCollection.Project.ProjectBase.InternalName,
+                CompanyName = d.DocumentCollection.Company.Name,
+                ContactSurname = d.DocumentCollection.Contact.Surname,
+                ContactFirstName = d.DocumentCollection.Contact.FirstName,
+                MapProjectDrive = d.DocumentCollection.Project != null && d.DocumentCollection.Project.MapProjectDrive,
+                ProjectDriveLetter = d.DocumentCollection.Project.ProjectDriveLetter,
+                ProjectFolderType = (byte?)d.DocumentCollection.Project.ProjectBase.FolderType,
+                ProjectFolder = d.DocumentCollection.Project.ProjectBase.Folder,
+                CompanyFolderType = (byte?)d.DocumentCollection.Company.FolderType,
+                CompanyFolder = d.DocumentCollection.Company.Folder,
+                ContactFolderType = (byte?)d.DocumentCollection.Contact.FolderType,
+                ContactFolder = d.DocumentCollection.Contact.Folder,
+                d.DocumentClassId,
+                DocumentClassName = d.DocumentClass.Name,
+                d.Category,
+                d.Number,
+                d.AlternativeNumber,
+                d.Title1,
+                d.DateArchived,
+                d.Tags,
+                d.Notes,
+                d.FileNameFormat,
+                d.PdfNameFormat,
+                d.RevisionCodePrefix,
+                d.RevisionCodeSuffix,
+                d.RevisionCodeFlags,
+            }).ToArray();
+
+            var revisions = new Dictionary<Guid, DocumentRevisionData>();
+            foreach (var ids in GuidArraySplitter.SplitIfGT2000(rows.Select(r => r.Id)))
+            {
+                var current = context.DocumentRevisions
+                    .Where(r => ids.Contains(r.DocumentId) && r.SortOrder == context.DocumentRevisions.Where(x => x.DocumentId == r.DocumentId).Max(x => x.SortOrder))
+                    .Select(r => new DocumentRevisionData
+                    {
+                        Id = r.Id,
+                        DocumentId = r.DocumentId,
+                        Code = r.Code,
+                        AlternativeCode = r.AlternativeCode,
+                        Description = r.Description,
+                        Date = r.Date,
+                        DateReceived = r.DateReceived,
+                        TransmittalNumber = r.TransmittalNumber,
+                        Status = r.Status,
+                        Comment = r.Comment,
+                        FileName = r.FileName,
+                        Tags = r.Tags,
+                    }).ToArray();
+                foreach (var revision in current)
+                    revisions[revision.DocumentId] = revision;
+            }
+
+            foreach (var r in rows)
+            {
+                revisions.TryGetValue(r.Id, out var revision);
+                revision = revision ?? new DocumentRevisionData { Code = string.Empty, Description = string.Empty, Status = string.Empty, FileName = string.Empty };
+                Add(new DocumentInfo(
+                    r.Id,
+                    r.DocumentCollectionId,
+                    r.DocumentCollectionOwner,
+                    r.DocumentCollectionName,
+                    (FolderTypeARF)r.DocumentCollectionFolderType,
+                    r.DocumentCollectionFolder,
+                    r.ProjectId,
+                    r.CompanyId,
+                    r.ContactId,
+                    r.ProjectNumber ?? string.Empty,
+                    r.ProjectName ?? string.Empty,
+                    r.ProjectInternalName ?? string.Empty,
+                    r.CompanyName ?? string.Empty,
+                    r.ContactSurname,
+                    r.ContactFirstName,
+                    r.MapProjectDrive,
+                    r.ProjectDriveLetter,
+                    (FolderTypeAF)(r.ProjectFolderType ?? 0),
+                    r.ProjectFolder ?? string.Empty,
+                    (FolderTypeAF)(r.CompanyFolderType ?? 0),
+                    r.CompanyFolder ?? string.Empty,
+                    (FolderTypeAF)(r.ContactFolderType ?? 0),
+                    r.ContactFolder ?? string.Empty,
+                    r.DocumentClassId,
+                    r.DocumentClassName,
+                    r.Category,
+                    r.Number,
+                    r.AlternativeNumber,
+                    r.Title1,
+                    r.DateArchived,
+                    r.Tags,
+                    r.Notes,
+                    r.FileNameFormat,
+                    r.PdfNameFormat,
+                    r.RevisionCodePrefix,
+                    r.RevisionCodeSuffix,
+                    r.RevisionCodeFlags,
+                    revision.Id,
+                    revision.Code,
+                    revision.AlternativeCode,
+                    revision.Description,
+                    revision.Date,
+                    revision.DateReceived,
+                    revision.TransmittalNumber,
+                    revision.Status,
+                    revision.Comment,
+                    revision.FileName,
+                    revision.Tags,
+                    authorisations.CanDelete(r.DocumentCollectionId)));
+            }
+
+            IsReadOnly = true;
+            RaiseListChangedEvents = true;
+        }
+
+        #endregion
+
         #region Data Selection
 
         private class DocumentRevisionData
@@ -597,6 +800,37 @@ namespace RalnoVel.TelriRex.DocumentManagement
             { }
 
             #endregion
+
+            /// <summary>
+            /// The numbers (or alternative numbers) of the issues each revision went out in, keyed
+            /// by the revision's document, as LoadOutIssueNumbers reads them.
+            /// </summary>
+            protected override void DataPortal_Execute()
+            {
+                using (var context = new EfDbContext(ConnectionStringHelper.ConnectionString))
+                {
+                    context.Database.SetCommandTimeout(300);
+                    foreach (var ids in GuidArraySplitter.SplitIfGT2000(RevisionIds))
+                    {
+                        var rows = context.OutTransmittalItems
+                            .Where(i => i.DocumentRevisionId != null && ids.Contains(i.DocumentRevisionId.Value))
+                            .Select(i => new
+                            {
+                                i.DocumentRevision.DocumentId,
+                                ProjectNumber = i.OutTransmittal.OutIssue.Project.ProjectBase.Number,
+                                i.OutTransmittal.OutIssue.Number,
+                                i.OutTransmittal.OutIssue.AlternativeNumber,
+                            })
+                            .Distinct().OrderBy(r => r.DocumentId).ThenBy(r => r.Number).ToArray();
+                        foreach (var row in rows)
+                        {
+                            if (!Result.TryGetValue(row.DocumentId, out var numbers))
+                                Result.Add(row.DocumentId, numbers = new List<string>());
+                            numbers.Add(Business.OutIssue.GetNumberOrAlternativeNumber(row.ProjectNumber, row.Number, row.AlternativeNumber));
+                        }
+                    }
+                }
+            }
         }
 
         #endregion

@@ -2,6 +2,7 @@ using RalnoVel.TelriRex.Business;
 using Csla;
 using Dravidor.Business.Csla;
 using System;
+using System.Linq;
 
 namespace RalnoVel.TelriRex.DocumentManagement
 {
@@ -61,6 +62,46 @@ namespace RalnoVel.TelriRex.DocumentManagement
 		private void DataPortal_Create(Guid documentCollectionId)
 		{
 			DocumentCollectionId = documentCollectionId;
+		}
+
+		//-------------------------------------------------------------------------------------------
+		/// <summary>
+		/// The related files of the collection's documents, each with its document's values and
+		/// current (last sorted) revision, in document number and code order.
+		/// </summary>
+		private void DataPortal_Fetch(Guid documentCollectionId)
+		{
+			RaiseListChangedEvents = false;
+			DocumentCollectionId = documentCollectionId;
+			using (var context = new RalnoVel.TelriRex.DalEf.EfDbContext(Dravidor.Cooperative.Business.ConnectionStringHelper.ConnectionString))
+			{
+				var rows = context.DocumentRelatedFiles
+					.Where(f => f.Document.DocumentCollectionId == documentCollectionId)
+					.OrderBy(f => f.Document.Number).ThenBy(f => f.Code)
+					.Select(f => new
+					{
+						File = f,
+						Document = f.Document,
+						Revision = f.Document.DocumentRevisions.OrderByDescending(r => r.SortOrder).FirstOrDefault(),
+						CollectionFolderType = f.Document.DocumentCollection.FolderType,
+						CollectionFolder = f.Document.DocumentCollection.Folder,
+						ProjectFolderType = (byte?)f.Document.DocumentCollection.Project.ProjectBase.FolderType,
+						ProjectFolder = f.Document.DocumentCollection.Project.ProjectBase.Folder,
+						CompanyFolder = f.Document.DocumentCollection.Company.Folder,
+						ContactFolder = f.Document.DocumentCollection.Contact.Folder,
+					}).ToArray();
+				foreach (var r in rows)
+				{
+					var d = r.Document;
+					Add(DocumentRelatedFileReview.GetDocumentRelatedFileReview(new DocumentRelatedFileReviewData(d.Id,
+						(Dravidor.Cooperative.Business.FolderTypeAR)r.CollectionFolderType, r.CollectionFolder,
+						(Dravidor.Cooperative.Business.FolderTypeAF)(r.ProjectFolderType ?? 0), r.ProjectFolder, r.CompanyFolder, r.ContactFolder,
+						d.Category, d.Number, d.AlternativeNumber, d.Title1, d.Title2, d.Title3, d.Title4,
+						r.Revision?.Code, r.Revision?.Description, r.Revision?.Date ?? default(DateTime), r.Revision?.Status, r.Revision?.FileName ?? string.Empty,
+						r.File.Id, r.File.Code, r.File.FileName, r.File.IsReviewRequired, r.File.LastChanged)));
+				}
+			}
+			RaiseListChangedEvents = true;
 		}
 
 		//-------------------------------------------------------------------------------------------

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Csla;
 using Csla.Data;
 using System.Transactions;
@@ -75,6 +76,35 @@ namespace RalnoVel.TelriRex.DocumentManagement
         {
             return DataPortal.Fetch<DocumentRenumberer>(id);
         }
+        /// <summary>
+        /// The document's number, category, owner and collection; the new number starts as the old
+        /// one and the folder as the folder of the current (last sorted) revision's file.
+        /// </summary>
+        private void DataPortal_Fetch(Guid id)
+        {
+            using (var manager = Csla.Data.EntityFrameworkCore.DbContextManager<EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+            {
+                var data = Document.GetDocumentDtos(manager.DbContext, manager.DbContext.Documents.Where(d => d.Id == id)).Single();
+                Fetch(data.ProjectId, data.CompanyId, data.ContactId,
+                    data.ProjectNumber, data.ProjectName, data.ProjectInternalName, data.CompanyName,
+                    data.ContactSurname, data.ContactFirstName,
+                    data.MapProjectDrive, data.ProjectDriveLetter,
+                    data.ProjectFolderType, data.ProjectFolder,
+                    data.CompanyFolderType, data.CompanyFolder,
+                    data.ContactFolderType, data.ContactFolder,
+                    data.Document.DocumentCollectionId, data.ParentFolderType, data.ParentFolder);
+
+                Id = data.Document.Id;
+                OldNumber = data.Document.Number;
+                m_newNumber = data.Document.Number;
+                m_category = data.Document.Category;
+                DocumentCollectionOwner = data.DocumentCollectionOwner;
+                DocumentCollectionName = data.DocumentCollectionName;
+                var revision = data.Revisions.LastOrDefault();
+                m_folder = revision == null ? ParentFolderPath : System.IO.Path.GetDirectoryName(System.IO.Path.Combine(ParentFolderPath, revision.FileName));
+            }
+        }
+
         protected override string FriendlyNameSingular
         {
             get { return StringsBiz.Document; }

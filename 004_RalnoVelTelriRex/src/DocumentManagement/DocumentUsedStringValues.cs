@@ -1,6 +1,8 @@
 using Csla;
 using Dravidor.Business.Csla;
 using System;
+using System.Linq;
+using System.Linq.Expressions;
 using System.Threading.Tasks;
 using RalnoVel.TelriRex.Business;
 
@@ -56,6 +58,33 @@ namespace RalnoVel.TelriRex.DocumentManagement
             /// ids are set.
             /// </summary>
             public CommandGetValues() { }
+
+            /// <summary>
+            /// The distinct non-empty values of the property (a column of the document or of one of
+            /// its value rows, by the property's field name) in the collection's documents, sorted;
+            /// none for a property with no such column.
+            /// </summary>
+            protected override void DataPortal_Execute()
+            {
+                using (var ctx = new RalnoVel.TelriRex.DalEf.EfDbContext(Dravidor.Cooperative.Business.ConnectionStringHelper.ConnectionString))
+                {
+                    var document = Expression.Parameter(typeof(RalnoVel.TelriRex.DalEf.Document), "d");
+                    var column = SearchOptionFilter.GetColumn(document, Type.GetFieldName(),
+                        "DocumentOperator", "DocumentNumeric", "DocumentDate", "DocumentStringAD", "DocumentStringEP", "DocumentStringRZ");
+                    if (column == null)
+                    {
+                        Result = new string[0];
+                        return;
+                    }
+                    Guid documentCollectionId = DocumentCollectionId;
+                    var documents = ctx.Documents.Where(d => d.DocumentCollectionId == documentCollectionId);
+                    var values = column.Type == typeof(string)
+                        ? documents.Select(Expression.Lambda<Func<RalnoVel.TelriRex.DalEf.Document, string>>(column, document)).Distinct().ToArray()
+                        : documents.Select(Expression.Lambda<Func<RalnoVel.TelriRex.DalEf.Document, object>>(Expression.Convert(column, typeof(object)), document))
+                            .ToArray().Select(v => v?.ToString()).Distinct().ToArray();
+                    Result = values.Where(v => !string.IsNullOrEmpty(v)).OrderBy(v => v).ToArray();
+                }
+            }
         }
     }
 }

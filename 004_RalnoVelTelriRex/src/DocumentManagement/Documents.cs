@@ -321,6 +321,34 @@ namespace RalnoVel.TelriRex.DocumentManagement
                 DocumentCollection = documentCollection;
             }
         }
+        /// <summary>
+        /// The documents of the collection (all of them when no ids are given) or the documents of
+        /// those ids, in number order.
+        /// </summary>
+        private void DataPortal_Fetch(Criteria criteria)
+        {
+            RaiseListChangedEvents = false;
+            DocumentCollection = criteria.DocumentCollection;
+            using (var ctxManager = DbContextManager<EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+            {
+                var ctx = ctxManager.DbContext;
+                Guid collectionId = DocumentCollectionId;
+                bool anyCollection = DocumentCollection == null;
+                var query = ctx.Documents.Where(d => anyCollection || d.DocumentCollectionId == collectionId);
+                var dtos = new List<DocumentDto>();
+                if (criteria.DocumentIds.Length == 0)
+                    dtos.AddRange(Document.GetDocumentDtos(ctx, query));
+                else
+                {
+                    foreach (var ids in GuidArraySplitter.SplitIfGT2000(criteria.DocumentIds))
+                        dtos.AddRange(Document.GetDocumentDtos(ctx, query.Where(d => ids.Contains(d.Id))));
+                }
+                foreach (var dto in dtos.OrderBy(d => d.Document.Number, s_stringComparer))
+                    Add(Document.GetDocument(dto));
+            }
+            RaiseListChangedEvents = true;
+        }
+
         [Csla.RunLocal]
         private void DataPortal_Create(CriteriaNew criteria)
         {

@@ -1,0 +1,127 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Csla;
+using RalnoVel.TelriRex.Business;
+using Xunit;
+
+namespace RalnoVel.TelriRex.DocumentManagement.Tests
+{
+    /// <summary>
+    /// Collections and documents are written through the data portal's update path
+    /// (DataPortal.Update), behind the licence check that refuses their SaveAsync, and read back
+    /// through the factories the document screens call.
+    /// </summary>
+    public class DocumentTests
+    {
+        /// <summary>
+        /// A document type and class, and a collection of that type owned by the owner (general when
+        /// null), read back as the screens load it before documents are added.
+        /// </summary>
+        internal static DocumentCollection NewCollection(string name, ICompanyInfo company = null, IProjectDriveInfo project = null)
+        {
+            var type = DocumentCollectionType.NewDocumentCollectionType();
+            type.Name = name + " type";
+            type = DataPortal.Update(type);
+            var collection = project != null ? DocumentCollection.NewProjectDocumentCollection(project, type)
+                : company != null ? DocumentCollection.NewCompanyDocumentCollection(company, type)
+                : DocumentCollection.NewGeneralDocumentCollection(DocumentCollectionTypeList.GetList().Single(t => t.Id == type.Id));
+            collection.Name = name;
+            collection.Folder.FolderType = Dravidor.Cooperative.Business.FolderTypeAPSJF.Absolute;
+            collection.Folder.Folder = Path.Combine(Path.GetTempPath(), name);
+            return DocumentCollection.GetDocumentCollection(DataPortal.Update(collection).Id);
+        }
+
+        /// <summary>
+        /// A document of a new class in the collection, with revisions A and B (B current).
+        /// </summary>
+        internal static Document NewDocument(DocumentCollection collection, string number, string title1)
+        {
+            var documentClass = DocumentClass.NewDocumentClass();
+            documentClass.Name = number + " class";
+            documentClass = DataPortal.Update(documentClass);
+            var document = Document.NewDocument(collection, documentClass.Id);
+            document.Number = number;
+            document.Title1 = title1;
+            document.Revision.Code = "A";
+            document.Revision.FileName = number + " A.docx";
+            var revisionB = document.Revisions.AddNew();
+            revisionB.Code = "B";
+            revisionB.FileName = number + " B.docx";
+            return DataPortal.Update(document);
+        }
+
+        [Fact]
+        public async Task CollectionsAndDocumentsAreReadBackAndListed()
+        {
+            using (new TestDatabase())
+            {
+                var company = DataPortal.Update(NewCompany("Acme Engineering"));
+                var general = NewCollection("General letters");
+                var collection = NewCollection("Acme reports", company);
+                Assert.Equal("Acme reports", collection.Name);
+                Assert.Equal("Acme reports type", collection.DocumentCollectionTypeName);
+                Assert.Equal(OwnerType.Company, collection.OwnerType);
+                Assert.Equal("Acme Engineering", collection.Owner);
+                Assert.Equal(Path.Combine(Path.GetTempPath(), "Acme reports"), collection.FolderPath);
+                Assert.True(collection.CanEdit);
+                Assert.Equal(collection.Id, Assert.Single(await DocumentCollectionList.GetCompanyListAsync(company.Id)).Id);
+                Assert.Equal(general.Id, Assert.Single(await DocumentCollectionList.GetListAsync(OwnerGroup.General)).Id);
+
+                var saved = NewDocument(collection, "D-001", "Site plan");
+                var relatedFile = saved.RelatedFiles.AddNew();
+                relatedFile.Code = "X1";
+                relatedFile.FileName = "D-001 markup.pdf";
+                saved = DataPortal.Update(saved);
+
+                var document = await Document.GetDocumentAsync(saved.Id);
+                Assert.Equal("D-001", document.Number);
+                Assert.Equal("Site plan", document.Title1);
+                Assert.Equal(new[] { "A", "B" }, document.Revisions.OrderBy(r => r.SortOrder).Select(r => r.Code).ToArray());
+                Assert.Equal("B", document.Revision.Code);
+                Assert.Equal("X1", Assert.Single(document.RelatedFiles).Code);
+                Assert.Equal(collection.Id, document.DocumentCollectionId);
+                Assert.True(document.CanEdit);
+                Assert.Equal("D-001", Assert.Single(await Documents.GetDocumentsAsync(collection)).Number);
+                Assert.Empty(Documents.GetDocuments(general));
+
+                var list = await DocumentList.GetListAsync(collection);
+                var info = Assert.Single(list);
+                Assert.Equal("B", info.RevisionCode);
+                Assert.Equal(Path.Combine(collection.FolderPath, "D-001 B.docx"), info.RevisionFilePath);
+                Assert.True(info.CanDelete);
+                Assert.Single(DocumentList.GetList(OwnerType.Company, company.Id));
+                Assert.Empty(DocumentList.GetList(general.Id));
+
+                var search = DocumentSearchOption.NewDocumentSearchOption();
+                search.SearchTitle1 = true;
+                search.Title1 = "site";
+                Assert.Equal(saved.Id, Assert.Single(await DocumentList.GetListAsync(search)).Id);
+                search.Title1 = "elevation";
+                Assert.Empty(DocumentList.GetList(search));
+
+                var revisions = await DocumentRevisionList.GetListAsync(company.Id, collection.Id);
+                Assert.Equal(new[] { "A", "B" }, revisions.Select(r => r.RevisionCode).ToArray());
+                Assert.Equal(new[] { false, true }, revisions.Select(r => r.IsCurrentRevision).ToArray());
+                Assert.Equal(new[] { "D-001 A.docx", "D-001 B.docx" },
+                    (await DocumentRevisionFileList.GetListAsync(collection.Id)).Select(f => f.FileName).ToArray());
+                Assert.Equal(new[] { "Site plan" }, DocumentUsedStringValues.GetUsedStringValues(collection.Id, DocumentPropertyTypeEnum.Title1));
+
+                var renumberer = DocumentRenumberer.GetDocumentRenumberer(saved.Id);
+                Assert.Equal("D-001", renumberer.OldNumber);
+                Assert.Equal(collection.FolderPath, renumberer.Folder);
+                var review = Assert.Single(DocumentRelatedFileReviews.GetDocumentRelatedFileReviews(collection.Id));
+                Assert.Equal("X1", review.Code);
+                Assert.Equal("B", review.RevisionCode);
+            }
+        }
+
+        internal static Company NewCompany(string name)
+        {
+            var company = Company.NewCompany();
+            company.Name = name;
+            return company;
+        }
+    }
+}
