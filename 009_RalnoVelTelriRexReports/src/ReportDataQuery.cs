@@ -98,21 +98,21 @@ namespace RalnoVel.TelriRex.Reports
         }
 
         /// <summary>
-        /// Revision codes only ever move on through construction, tender, approval, preliminary,
-        /// work in progress and check print, so this order runs from the first revision to the
-        /// current one; the date settles equal codes.
+        /// Each drawing's revisions from the first to the current one, in the order the business
+        /// objects use (004 DalEfDrawingRevisions.Order): by date, then by the revision code
+        /// counters and the check print state.
         /// </summary>
         private static IEnumerable<DalEf.DrawingRevision> OrderRevisions(IEnumerable<DalEf.DrawingRevision> revisions)
         {
             return revisions
                 .OrderBy(r => r.DrawingId)
+                .ThenBy(r => r.Date)
                 .ThenBy(r => r.Construction)
                 .ThenBy(r => r.Tender)
                 .ThenBy(r => r.Approval)
                 .ThenBy(r => r.Preliminary)
                 .ThenBy(r => r.WorkInProgress)
-                .ThenBy(r => r.CheckPrint)
-                .ThenBy(r => r.Date);
+                .ThenBy(r => r.CheckPrint);
         }
 
         internal static List<DrawingData> GetDrawingDatas(DalEf.EfDbContext db, IEnumerable<DrawingRow> drawings, IProjectConfig project)

@@ -299,6 +299,9 @@ namespace Csla.Core
         private void OnDeserializedBusinessBase(StreamingContext context)
         {
             BusinessRules.SetTarget(this);
+            // A Dictionary is filled only in its own deserialization callback, after the
+            // [OnDeserialized] handlers: fill it now so the children can be hooked.
+            ((IDeserializationCallback)FieldManager.Values).OnDeserialization(null);
             foreach (object value in FieldManager.Values.Values) Hook(value);
         }
 
