@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using Dravidor.Business;
+using Dravidor.SqlClient.WindowsForms;
 using Xunit;
 
 namespace Dravidor.SqlClient.Csla.Tests
@@ -73,6 +76,71 @@ namespace Dravidor.SqlClient.Csla.Tests
             // Testing the connection opens the stand-in database it names.
             SqlHelper.TestConnectionString(ConnectionStringHelper.ConnectionString);
             Assert.True(File.Exists(Path.Combine(s_root, "Data", "TelriRexTest.db")));
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        static void PumpUntil(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        /// <summary>
+        /// Tools ▸ Database connections (FormMain): the list shows the saved connection; New opens
+        /// the editor, whose entry is saved with OK and then listed.
+        /// </summary>
+        [Fact]
+        public void ListAddsANewConnectionThroughTheEditor()
+        {
+            Save("Main", "TelriRexTest");
+            using (FormConnectionStringList form = new FormConnectionStringList(COMPANY, PRODUCT))
+            {
+                form.Show();
+                DataGridView grid = Find<DataGridView>(form, "grid");
+                PumpUntil(() => grid.RowCount == 1);
+                // Under Mono a modal dialog opened while the list's window still has messages queued closes at once.
+                IAsyncResult settled = form.BeginInvoke(new MethodInvoker(() => { }));
+                PumpUntil(() => settled.IsCompleted);
+
+                // The editor is modal: it is filled in and closed from the message loop it runs.
+                EventHandler fillIn = null;
+                string editorTitle = null;
+                fillIn = (sender, e) =>
+                {
+                    FormConnectionStringEdit edit = Application.OpenForms.OfType<FormConnectionStringEdit>().SingleOrDefault();
+                    TextBox txtName = edit == null ? null : Find<TextBox>(edit, "txtName");
+                    // Bound to the instance once shown (until then to its type).
+                    if (txtName == null || !(((BindingSource)txtName.DataBindings[0].DataSource).DataSource is ConnectionString)) return;
+                    Application.Idle -= fillIn;
+                    txtName.Text = "Second";
+                    Find<TextBox>(edit, "txtMachineName").Text = ".";
+                    Find<ComboBox>(edit, "cboDatabaseName").Text = "TelriRexNew";
+                    Find<RadioButton>(edit, "ctlWindowsAuthentication").Checked = true;
+                    editorTitle = edit.Text;
+                    Find<Button>(edit, "btnOK").PerformClick();
+                };
+                Application.Idle += fillIn;
+                grid.ContextMenuStrip.Items["menuNew"].PerformClick();
+                Application.Idle -= fillIn;
+
+                PumpUntil(() => grid.RowCount == 2);
+                // The editor's own title, marked while unsaved (not "title - title").
+                Assert.Matches(@"^(New|Edit) Connection String \*$", editorTitle);
+                Assert.Equal(new[] { "Main", "Second" },
+                    grid.Rows.Cast<DataGridViewRow>().Select(r => ((ConnectionStringInfo)r.DataBoundItem).Name).OrderBy(n => n).ToArray());
+            }
+            ConnectionStringInfo added = ConnectionStringHelper.GetConnectionStringList().GetConnectionStringInfo("Second");
+            Assert.Equal("TelriRexNew", added.DatabaseName);
+            Assert.True(added.IntegratedSecurity);
         }
 
         [Fact]

@@ -68,8 +68,8 @@ namespace Dravidor.Windows.Base
         private string m_textWithoutBusinessObject;
 
         /// <summary>
-        /// Shows the object in the form's text: "form text - object", with " *" while it has
-        /// unsaved changes, and the suffix.
+        /// Shows the object in the form's text: the object's text (the form's own text when it
+        /// has none), with " *" while it has unsaved changes, and the suffix.
         /// </summary>
         protected void SetFormTextWithBusinessObject(object businessObject, bool isDirty)
         {
@@ -81,8 +81,7 @@ namespace Dravidor.Windows.Base
                 m_textWithoutBusinessObject = text;
             }
             string display = businessObject?.ToString();
-            string result = m_textWithoutBusinessObject;
-            if (!string.IsNullOrEmpty(display)) result = string.IsNullOrEmpty(result) ? display : result + " - " + display;
+            string result = string.IsNullOrEmpty(display) ? m_textWithoutBusinessObject : display;
             if (isDirty) result += " *";
             Text = result;
             if (UseFormTextSuffix) SetFormTextWithSuffix();
