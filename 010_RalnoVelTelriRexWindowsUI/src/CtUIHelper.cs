@@ -39,6 +39,17 @@ namespace RalnoVel.TelriRex.WindowsUI
         }
 
         /// <summary>
+        /// Binds a list of drawing lites (FormDrawingLitesSelect) as the DrawingInfo overload binds
+        /// drawings: sorted by category, with the search box on the number.
+        /// </summary>
+        public static void BindDrawings(IList<DrawingLite> list, BindingSource bindList, DataGridView grid, SearchBox searchBox)
+        {
+            FilterableBindingList<DrawingLite> filterSearchBox;
+            BindDrawings<DrawingLite>(list, SelectableCategoryReadOnlyBase<DrawingLite>.CategorySortProperty, SelectableCategoryReadOnlyBase<DrawingLite>.CategoryOrNoneProperty,
+                DrawingLite.NumberProperty, bindList, grid, searchBox, out filterSearchBox);
+        }
+
+        /// <summary>
         /// Binds a list of drawings a binding source, attaches search box and applies filter, with search box in sync, optionally returning the search box filter.
         /// </summary>
         /// <param name="list">The list of <see cref="DrawingInfo"/> object.</param>
@@ -99,119 +110,119 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             switch (value)
             {
-                case CommonIcon16.Archive16:
+                case CommonIcon16.Archive:
                     return Resources.Archive16;
-                case CommonIcon16.ArrowDown16:
+                case CommonIcon16.ArrowDown:
                     return Resources.ArrowDown16;
-                case CommonIcon16.ArrowLeft16:
+                case CommonIcon16.ArrowLeft:
                     return Resources.ArrowLeft16;
-                case CommonIcon16.ArrowRight16:
+                case CommonIcon16.ArrowRight:
                     return Resources.ArrowRight16;
-                case CommonIcon16.ArrowUp16:
+                case CommonIcon16.ArrowUp:
                     return Resources.ArrowUp16;
-                case CommonIcon16.Audit16:
+                case CommonIcon16.Audit:
                     return Resources.Audit16;
-                case CommonIcon16.Bolt16:
+                case CommonIcon16.Bolt:
                     return Resources.Bolt16;
-                case CommonIcon16.Calendar16:
+                case CommonIcon16.Calendar:
                     return Resources.Calendar16;
-                case CommonIcon16.Chart16:
+                case CommonIcon16.Chart:
                     return Resources.Chart16;
-                case CommonIcon16.Clock16:
+                case CommonIcon16.Clock:
                     return Resources.Clock16;
-                case CommonIcon16.Cog16:
+                case CommonIcon16.Cog:
                     return Resources.Cog16;
-                case CommonIcon16.Company16:
+                case CommonIcon16.Company:
                     return Resources.Company16;
-                case CommonIcon16.Consultation16:
+                case CommonIcon16.Consultation:
                     return Resources.Consultation16;
-                case CommonIcon16.Contact16:
+                case CommonIcon16.Contact:
                     return Resources.Contact16;
-                case CommonIcon16.Database16:
+                case CommonIcon16.Database:
                     return Resources.Database16;
-                case CommonIcon16.Document16:
+                case CommonIcon16.Document:
                     return Resources.Document16;
-                case CommonIcon16.Dollar16:
+                case CommonIcon16.Dollar:
                     return Resources.Dollar16;
-                case CommonIcon16.Drawing16:
+                case CommonIcon16.Drawing:
                     return Resources.Drawing16;
-                case CommonIcon16.Factory16:
+                case CommonIcon16.Factory:
                     return Resources.Factory16;
-                case CommonIcon16.Folder16:
+                case CommonIcon16.Folder:
                     return Resources.Folder16;
-                case CommonIcon16.GenericObject16:
+                case CommonIcon16.GenericObject:
                     return Resources.GenericObject16;
-                case CommonIcon16.Hub16:
+                case CommonIcon16.Hub:
                     return Resources.Hub16;
-                case CommonIcon16.Id16:
+                case CommonIcon16.Id:
                     return Resources.Id16;
-                case CommonIcon16.InIssue16:
+                case CommonIcon16.InIssue:
                     return Resources.InIssue16;
-                case CommonIcon16.Invoice16:
+                case CommonIcon16.Invoice:
                     return Resources.Invoice16;
-                case CommonIcon16.Jigsaw16:
+                case CommonIcon16.Jigsaw:
                     return Resources.Jigsaw16;
-                case CommonIcon16.Job16:
+                case CommonIcon16.Job:
                     return Resources.Job16;
-                case CommonIcon16.Key16:
+                case CommonIcon16.Key:
                     return Resources.Key16;
-                case CommonIcon16.Legal16:
+                case CommonIcon16.Legal:
                     return Resources.Legal16;
-                case CommonIcon16.Linked16:
+                case CommonIcon16.Linked:
                     return Resources.Linked16;
-                case CommonIcon16.MaterialList16:
+                case CommonIcon16.List:
                     return Resources.MaterialList16;
-                case CommonIcon16.Location16:
+                case CommonIcon16.Location:
                     return Resources.Location16;
-                case CommonIcon16.Minus16:
+                case CommonIcon16.Minus:
                     return Resources.Minus16;
-                case CommonIcon16.Model16:
+                case CommonIcon16.Model:
                     return Resources.Model16;
-                case CommonIcon16.Music16:
+                case CommonIcon16.Music:
                     return Resources.Music16;
-                case CommonIcon16.Newsletter16:
+                case CommonIcon16.Newsletter:
                     return Resources.Newsletter16;
-                case CommonIcon16.Number16:
+                case CommonIcon16.Number:
                     return Resources.Number16;
-                case CommonIcon16.OutIssue16:
+                case CommonIcon16.OutIssue:
                     return Resources.OutIssue16;
-                case CommonIcon16.PadlockLocked16:
+                case CommonIcon16.Padlock:
                     return Resources.PadlockLocked16;
-                case CommonIcon16.Paperclip16:
+                case CommonIcon16.Paperclip:
                     return Resources.Paperclip16;
-                case CommonIcon16.Picture16:
+                case CommonIcon16.Picture:
                     return Resources.Picture16;
-                case CommonIcon16.Plus16:
+                case CommonIcon16.Plus:
                     return Resources.Plus16;
-                case CommonIcon16.Preview16:
+                case CommonIcon16.Preview:
                     return Resources.Preview16;
-                case CommonIcon16.Project16:
+                case CommonIcon16.Project:
                     return Resources.Project16;
-                case CommonIcon16.Help16:
+                case CommonIcon16.Question:
                     return Resources.Help16;
-                case CommonIcon16.Report16:
+                case CommonIcon16.Report:
                     return Resources.Report16;
-                case CommonIcon16.Reset16:
+                case CommonIcon16.Reset:
                     return Resources.Reset16;
-                case CommonIcon16.Schedule16:
+                case CommonIcon16.Schedule:
                     return Resources.Schedule16;
-                case CommonIcon16.Search16:
+                case CommonIcon16.Search:
                     return Resources.Search16;
-                case CommonIcon16.Star5Point16:
+                case CommonIcon16.Star:
                     return Resources.Star5Point16;
-                case CommonIcon16.Success16:
+                case CommonIcon16.Success:
                     return Resources.Success16;
-                case CommonIcon16.Support16:
+                case CommonIcon16.Support:
                     return Resources.Support16;
-                case CommonIcon16.SupportTicket16:
+                case CommonIcon16.SupportTicket:
                     return Resources.SupportTicket16;
-                case CommonIcon16.Unlinked16:
+                case CommonIcon16.Unlinked:
                     return Resources.Unlinked16;
-                case CommonIcon16.Video16:
+                case CommonIcon16.Video:
                     return Resources.Video16;
-                case CommonIcon16.View16:
+                case CommonIcon16.View:
                     return Resources.View16;
-                case CommonIcon16.Zip16:
+                case CommonIcon16.Zip:
                     return Resources.Zip16;
                 default:
                     return s_blank;
@@ -684,7 +695,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         /// <param name="fileNames"></param>
         /// <param name="folder"></param>
         /// <returns>The combined file or <see langword="null"/> if there was a problem.</returns>
-        public static string TryCombinePdfsAndOpenWithSaveDialog(IEnumerable<string> fileNames, string folder)
+        public static string TryCombinePdfsAndOpenWithSaveDialog(IEnumerable<string> fileNames, string folder = null)
         {
             // The default name includes the time down to the second, for example "… 2024-01-31
             // 14.05.09", using dots because colons are not allowed in Windows file names.
@@ -712,7 +723,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         /// <param name="fileNames"></param>
         /// <param name="printNonPdfs"></param>
         /// <returns>The combined file or <see langword="null"/> if there was a problem combining Pdfs.</returns>
-        public static string TryCombinePdfsAndPrint(IEnumerable<string> fileNames, bool printNonPdfs)
+        public static string TryCombinePdfsAndPrint(IEnumerable<string> fileNames, bool printNonPdfs = false)
         {
             // The PDFs are combined and printed as one job; the same list is then walked again to
             // print each non-PDF file separately.

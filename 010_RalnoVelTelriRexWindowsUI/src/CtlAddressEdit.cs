@@ -74,7 +74,7 @@ public partial class CtlAddressEdit : UserControlBase
     /// Binds an address to the control.
     /// </summary>
     /// <param name="address">An address.</param>
-    public void BindUI(IAddress address)
+    public void BindUI(RalnoVel.TelriRex.Business.IAddress address)
     {
         // The error provider reads from bindAddress, so its markers follow the newly bound
         // address.

@@ -832,7 +832,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 		internal void SaveGridSettings()
 		{
-			Grid.SaveSettings( grid );
+			Grid.Manager?.SaveSettings(grid);
 		}
 
 		// ---------------- Menus

@@ -243,7 +243,7 @@ public partial class CtlCompanyContactInfo : UserControlBase
         var lnkWebsite = new LnkLabel
         {
             AutoSize = true,
-            Name = nameof(lnkWebsite),
+            Name = "lnkWebsite",
             Text = website,
             Location = new Point(LABEL_X, LABEL_Y)
         };

@@ -84,7 +84,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         #region Public Methods
 
-        public async Task BindUIAsync(Guid companyId)
+        public async Task BindUIAsync(Guid companyId = default)
         {
             try
             {
@@ -317,7 +317,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             // A contact already shown here is ignored without saving. The list holds only contacts
             // for this company when m_companyId is set.
-            if (ContactList.ContainsId(contactInfo.Id))
+            if (System.Linq.Enumerable.Any(ContactList, c => c.Id == contactInfo.Id))
                 return;
 
             try
@@ -545,7 +545,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         internal void SaveGridSettings()
         {
-            Dravidor.Windows.Grid.SaveSettings(grid);
+            Dravidor.Windows.Grid.Manager?.SaveSettings(grid);
         }
 
         private void SetUpContextMenu()

@@ -14,12 +14,12 @@ namespace RalnoVel.TelriRex.WindowsUI
     using Keyoti.RapidSpell;
     using Csla.Core;
     using Csla;
-    using Softbiz.Data;
+    using Dravidor.Data;
     using Dravidor.SqlClient;
     using Csla.Data;
     using System.Collections.Generic;
     using Dravidor.Windows.Base;
-    using static RalnoVel.TelriRex.WindowsUI.UI.CtUIHelper;
+    using static RalnoVel.TelriRex.WindowsUI.CtUIHelper;
     using System.Drawing.Imaging;
 
     /// <summary>

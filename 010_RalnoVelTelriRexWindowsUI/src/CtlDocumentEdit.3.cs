@@ -68,14 +68,14 @@ namespace RalnoVel.TelriRex.WindowsUI
                     // display name, while the field's own label becomes a generic name caption.
                     switch (property.Type)
                     {
-                        case DocumentPropertyTypeEnum.DateApproved:
-                        case DocumentPropertyTypeEnum.DateClosed:
-                        case DocumentPropertyTypeEnum.Date4:
-                        case DocumentPropertyTypeEnum.Date5:
-                        case DocumentPropertyTypeEnum.Text4:
-                        case DocumentPropertyTypeEnum.Text5:
-                        case DocumentPropertyTypeEnum.Text6:
-                        case DocumentPropertyTypeEnum.Text7:
+                        case DocumentPropertyTypeEnum.CreatedBy:
+                        case DocumentPropertyTypeEnum.DrawnBy:
+                        case DocumentPropertyTypeEnum.CheckedBy:
+                        case DocumentPropertyTypeEnum.ApprovedBy:
+                        case DocumentPropertyTypeEnum.DesignedBy:
+                        case DocumentPropertyTypeEnum.VerifiedBy:
+                        case DocumentPropertyTypeEnum.DirectedBy:
+                        case DocumentPropertyTypeEnum.AuthorisedBy:
 
                             CtlDocumentPropertyLabel ctlSpacer = new CtlDocumentPropertyLabel();
                             ctlSpacer.Dock = DockStyle.Top;
@@ -171,12 +171,12 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             switch (dataType)
             {
-                case DataTypeEnum.DateTime: return new CtlDocumentPropertyDate();
-                case DataTypeEnum.DropDown: return new CtlDocumentPropertyDropDown();
+                case DataTypeEnum.Date: return new CtlDocumentPropertyDate();
+                case DataTypeEnum.Categorical: return new CtlDocumentPropertyDropDown();
                 case DataTypeEnum.MultilineText: return new CtlDocumentPropertyMultilineText();
                 case DataTypeEnum.Url: return new CtlDocumentPropertyUrl();
                 case DataTypeEnum.Bool: return new CtlDocumentPropertyBool();
-                case DataTypeEnum.Int32: return new CtlDocumentPropertyInteger();
+                case DataTypeEnum.Integer: return new CtlDocumentPropertyInteger();
                 case DataTypeEnum.Decimal: return new CtlDocumentPropertyDecimal();
             }
 

@@ -24,7 +24,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		: UserControlBaseOnObjectXyz, IHasPreviewHandler, IOpenShortcut, ICtlDocumentEdit
 	{
 		#region BindUI
-		internal async Task<bool> RebindUIAsync(bool saveObject, bool rebind)
+		internal async Task<bool> RebindUIAsync(bool saveObject = true, bool rebind = false)
 		{
 			bool operationCompleted = false;
 			

@@ -414,11 +414,11 @@ namespace RalnoVel.TelriRex.WindowsUI
                 // control for that type is of the matching class, else the cast throws.
                 switch(ctl.Type.GetDataType())
                 {
-                    case DataTypeEnum.Boolean:
+                    case DataTypeEnum.Bool:
                         document.SetValue(m_propertyTypeToCopy, ((CtlDocumentPropertyBool)ctl).Value);
                         break;
 
-                    case DataTypeEnum.DateTime:
+                    case DataTypeEnum.Date:
                         var ctlDate = (CtlDocumentPropertyDate)ctl;
                         // Dates carry a separate HasDate flag so that an empty date is copied as
                         // empty rather than as the Date value.
@@ -429,15 +429,15 @@ namespace RalnoVel.TelriRex.WindowsUI
                         document.SetValue(m_propertyTypeToCopy, ((CtlDocumentPropertyDecimal)ctl).Value);
                         break;
 
-                    case DataTypeEnum.Int32:
+                    case DataTypeEnum.Integer:
                         document.SetValue(m_propertyTypeToCopy, ((CtlDocumentPropertyInteger)ctl).Value);
                         break;
 
-                    case DataTypeEnum.ClobString:
+                    case DataTypeEnum.MultilineText:
                         document.SetValue(m_propertyTypeToCopy, ((CtlDocumentPropertyMultilineText)ctl).Value);
                         break;
 
-                    case DataTypeEnum.String:
+                    case DataTypeEnum.Categorical:
                         document.SetValue(m_propertyTypeToCopy, ((CtlDocumentPropertyDropDown)ctl).Value);
                         break;
 

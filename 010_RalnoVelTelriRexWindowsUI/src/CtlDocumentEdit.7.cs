@@ -272,11 +272,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 				switch (item)
 				{
-					// Tags and Notes are handled by their own fixed entries, so they are skipped
-					// here to avoid adding them twice.
-					case DocumentPropertyTypeEnum.TagsValueItem:
-					case DocumentPropertyTypeEnum.Notes:
-						break;
+					// Tags and Notes have their own fixed entries and are not members of
+					// DocumentPropertyTypeEnum, so no property type is skipped here.
 					default:
 						// Date properties use their nullable form, so documents without a date can
 						// still be filtered.

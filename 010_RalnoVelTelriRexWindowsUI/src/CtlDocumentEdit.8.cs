@@ -2,12 +2,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using RalnoVel.TelriRex.Business;
-using RalnoVel.TelriRex.Common;
 using RalnoVel.TelriRex.WindowsUI;
-using Softbiz.Common;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.Common;
 using Point = System.Drawing.Point;
 
 namespace RalnoVel.TelriRex.WindowsUI

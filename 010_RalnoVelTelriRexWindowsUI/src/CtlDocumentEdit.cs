@@ -327,10 +327,10 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// The tooltip text is built from the business property's friendly name, so renaming
 			// the property also updates the tooltip. The class id name is lower-cased to fit the
 			// sentence the tooltip helper builds.
-			this.SetCopyButtonToolTip(this.toolTip, this.btnCopyDocumentClassId, Document.DocumentClassIdProperty.FriendlyName.ToLower());
+			SetCopyButtonToolTip(this.toolTip, this.btnCopyDocumentClassId, Document.DocumentClassIdProperty.FriendlyName.ToLower());
 
-			this.SetCopyButtonToolTip(this.toolTip, this.ctlTagsNotesEdit.btnCopyTags, Document.TagsProperty.FriendlyName);
-			this.SetCopyButtonToolTip(this.toolTip, this.ctlTagsNotesEdit.btnCopyNotes, Document.NotesProperty.FriendlyName);
+			SetCopyButtonToolTip(this.toolTip, this.ctlTagsNotesEdit.btnCopyTags, Document.TagsProperty.FriendlyName);
+			SetCopyButtonToolTip(this.toolTip, this.ctlTagsNotesEdit.btnCopyNotes, Document.NotesProperty.FriendlyName);
 
 			// The broken-rules indicator column is added in the constructor, before OnLoad runs
 			// SetUpGridColumns, so that column setup finds it already in the grid. The column

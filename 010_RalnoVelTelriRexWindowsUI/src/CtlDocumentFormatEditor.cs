@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using RalnoVel.TelriRex.DocumentManagement;
 using RalnoVel.TelriRex.WindowsUI.Properties;
-using Softbiz.Common;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
 
@@ -173,7 +172,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                 if (format.StartsWith(STAR))
                 {
                     labels.Reverse();
-                    format =format.Reverse();
+                    format = new string(format.Reverse().ToArray());
                 }
                 for (int i = 0; i < format.Length; i++)
                 {

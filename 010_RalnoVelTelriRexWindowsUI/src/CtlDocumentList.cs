@@ -530,7 +530,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             // Splits the selection into deletable and non-deletable documents. Only the first
             // group is processed, and a false result cancels the whole delete.
-            if (!grid.ShowConfirmDeleteMessageBox(out canDelete, out cannotDelete))
+            if (!AuthorisationHelperUI.ShowConfirmDeleteMessageBox(grid, out canDelete, out cannotDelete))
                 return;
 
             try
@@ -1370,7 +1370,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             // The open shortcut is handled before child controls see the key, and it opens the
             // current selection.
-            if (keyData.IsOpenShortcut())
+            if (ControlExtensions.IsOpenShortcut(keyData))
             {
                 DoAction(ActionToDo.Open);
                 return true;
@@ -1444,9 +1444,9 @@ namespace RalnoVel.TelriRex.WindowsUI
 
                 switch (type)
                 {
-                    // Number and RevisionTitle are included in DocumentList
+                    // Number and the title (Title1) are included in DocumentList
                     case DocumentPropertyTypeEnum.Number:
-                    case DocumentPropertyTypeEnum.RevisionTitle:
+                    case DocumentPropertyTypeEnum.Title1:
                         continue;
                 }
 
@@ -1471,11 +1471,9 @@ namespace RalnoVel.TelriRex.WindowsUI
 
                 Panel pnl;
 
-                // The PDF property is shown as a file link.
-                if (type == DocumentPropertyTypeEnum.DocumentPdf)
-                    pnl = helper.Add(pnlDetailsBottom, bindList, pi, propType.DisplayName, LinkType.File);
-                else
-                    pnl = helper.Add(pnlDetailsBottom, bindList, pi, propType.DisplayName);
+                // DocumentPropertyTypeEnum has no PDF member, so every property type gets a
+                // plain panel (the revision file path above is the file link).
+                pnl = helper.Add(pnlDetailsBottom, bindList, pi, propType.DisplayName);
 
                 // Keyed by property type, so a repeated type replaces the earlier panel in the
                 // map. Only the panel stored last is shown or hidden per document class.

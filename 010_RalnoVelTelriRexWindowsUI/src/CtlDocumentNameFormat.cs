@@ -8,6 +8,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.HelpProvider helpProvider = new System.Windows.Forms.HelpProvider();
 
         public CtlDocumentNameFormat()
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Csla.Core;
+using RalnoVel.TelriRex.Business;
 
 // BASE:		 CtlDocumentPropertyBase
 // COMPONENT: ChkCheckBox esp "chkHasDate"
@@ -13,7 +14,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		{
 			InitializeComponent();
 
-			this.ctlDate.TryCreateControl();	//	because control is declared after chkHasDate
+			ControlExtensions.TryCreateControl(this.ctlDate);	//	because control is declared after chkHasDate
 
 			// The property name goes on the checkbox text in BindUI instead of a separate label.
 			RemoveLabel();

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using RalnoVel.TelriRex.Business;
 
 // BASE:		 CtlDocumentPropertyBase
 // COMPONENT: TxtNumeric "txtValue"

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using RalnoVel.TelriRex.DocumentManagement;
 using Dravidor.Business;
 using Dravidor.Windows;
-using EnumExtensions = Dravidor.Business.EnumExtensions;
+using RalnoVel.TelriRex.Business;
 
 
 // BASE: CtlDocumentPropertyBase

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Dravidor.Windows;
 using Keyoti.RapidSpell;
+using RalnoVel.TelriRex.Business;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {
@@ -109,8 +110,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         /// </summary>
         private void InitializeComponent()
         {
-            this.txtValue = new Dravidor.Windows.TxtTextBox();
-            this.btnEditInPopUpWindow = new Dravidor.Windows.BtnButton();
+            this.txtValue = new System.Windows.Forms.TxtTextBox();
+            this.btnEditInPopUpWindow = new System.Windows.Forms.BtnButton();
             this.SuspendLayout();
             // 
             // btnCopy

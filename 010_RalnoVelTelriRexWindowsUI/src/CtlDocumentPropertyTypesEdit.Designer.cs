@@ -1,4 +1,3 @@
-using Dravidor.Windows.Editors;
 namespace RalnoVel.TelriRex.WindowsUI
 {
     partial class CtlDocumentPropertyTypesEdit

@@ -11,8 +11,6 @@ using RalnoVel.TelriRex.Business;
 using Dravidor.Windows;
 #pragma warning restore CS0436 // Type conflicts with imported type
 using Dravidor.Windows.Base;
-using Dravidor.Windows.Editors;
-using static Dravidor.Windows.GridPresentation;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {

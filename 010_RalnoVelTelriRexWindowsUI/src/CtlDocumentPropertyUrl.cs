@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Dravidor.Windows;
 using System.IO;
+using RalnoVel.TelriRex.Business;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {
@@ -144,11 +145,11 @@ namespace RalnoVel.TelriRex.WindowsUI
         /// </summary>
         private void InitializeComponent()
         {
-            this.txtValue = new Dravidor.Windows.TxtTextBox();
-            this.btnOpen = new Dravidor.Windows.BtnLightweight();
-            this.btnBrowse = new Dravidor.Windows.BtnLightweight();
+            this.txtValue = new System.Windows.Forms.TxtTextBox();
+            this.btnOpen = new System.Windows.Forms.BtnLightweight();
+            this.btnBrowse = new System.Windows.Forms.BtnLightweight();
             this.dlgOpen = new System.Windows.Forms.OpenFileDialog();
-            this.dragDropper = new Dravidor.Windows.FileDragDropper();
+            this.dragDropper = new System.Windows.Forms.FileDragDropper();
             this.SuspendLayout();
             // 
             // btnCopy

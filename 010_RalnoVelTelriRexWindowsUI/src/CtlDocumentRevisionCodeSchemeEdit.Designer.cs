@@ -9,6 +9,7 @@ namespace RalnoVel.TelriRex.WindowsUI
     /// Required designer variable.
     /// </summary>
     private System.ComponentModel.IContainer components = null;
+    private System.Windows.Forms.HelpProvider helpProvider = new System.Windows.Forms.HelpProvider();
 
     /// <summary> 
     /// Clean up any resources being used.

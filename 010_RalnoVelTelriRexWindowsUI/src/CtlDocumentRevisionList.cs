@@ -651,7 +651,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             GridDocument.AddColRev(grid);
             GridDocument.AddColTags(grid);
             GridDocument.AddColOutIssueNumbers(grid, true);
-            GridDocument.AddGridColumn(grid, DocumentPropertyTypeEnum.Alt, true);
+            GridDocument.AddGridColumn(grid, DocumentPropertyTypeEnum.AlternativeNumber, true);
             GridDocument.AddGridColumn(grid, DocumentPropertyTypeEnum.Title1, true);
             GridDocument.AddGridColumn(grid, DocumentPropertyTypeEnum.Title2, true);
             GridDocument.AddGridColumn(grid, DocumentPropertyTypeEnum.Title3, true);

@@ -6,7 +6,6 @@ using RalnoVel.TelriRex.Business.Properties;
 using RalnoVel.TelriRex.Reports;
 using Dravidor.Business.Csla;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.Navigator;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {

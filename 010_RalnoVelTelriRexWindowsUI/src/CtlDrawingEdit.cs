@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.Reports;
 using Csla;
-using Csla.Reflection;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
@@ -16,7 +15,6 @@ using Dravidor.SqlClient.WindowsForms;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
 using Dravidor.Windows.Csla;
-using Dravidor.Windows.UITypeEditors;
 using Control = System.Windows.Forms.Control;
 
 namespace RalnoVel.TelriRex.WindowsUI
@@ -233,7 +231,6 @@ namespace RalnoVel.TelriRex.WindowsUI
         private int m_indexRelatedFile = 0;
         private int m_indexRelatedFileOutIssueHistory = 0;
         private int m_indexOutIssueHistory = 0;
-        private System.ComponentModel.IContainer components = null;
         private Keyoti.RapidSpell.RapidSpellAsYouType rapidSpellAsYouType;
 
         public CtlDrawingEdit()
@@ -271,8 +268,8 @@ namespace RalnoVel.TelriRex.WindowsUI
                 StringsBiz.NotUsedBrackets, Decimal.Zero);
             // Both folder type combo boxes get their own list from GetList, so changing the
             // selection in one does not move the other.
-            cboFolderType.DataSource = Dravidor.Cooperative.Business.FolderTypeAPJ.None.GetList();
-            cboRelatedFileFolderType.DataSource = FolderTypeAPJ.None.GetList();
+            cboFolderType.DataSource = Dravidor.Cooperative.Business.FolderTypeAPJ.Absolute.GetList();
+            cboRelatedFileFolderType.DataSource = FolderTypeAPJ.Absolute.GetList();
             SetUpContextMenuRevisions();
             SetUpContextMenuOutIssueHistory();
             // Handlers are attached last, after the data sources and menus are set up, so setup

@@ -31,10 +31,10 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.components = new System.ComponentModel.Container();
             this.pnlTop = new System.Windows.Forms.Panel();
             this.pnlSearch = new System.Windows.Forms.Panel();
-            this.searchBox = new Dravidor.Windows.Csla.SearchBox();
+            this.searchBox = new Dravidor.Windows.SearchBox();
             this.pnlSplit = new System.Windows.Forms.Panel();
             this.split = new System.Windows.Forms.SpltContainer();
-            this.grid = new Dravidor.Windows.Csla.GridSelectable(this.components);
+            this.grid = new Dravidor.Windows.GridSelectable();
             this.txtNotes = new System.Windows.Forms.TxtTextBox();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.btnReload = new System.Windows.Forms.BtnLightweight();
@@ -84,7 +84,6 @@ namespace RalnoVel.TelriRex.WindowsUI
             // searchBox
             // 
             this.searchBox.BackColor = System.Drawing.Color.Transparent;
-            this.searchBox.Cue = "Search";
             this.searchBox.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.searchBox.Location = new System.Drawing.Point(0, 6);
             this.searchBox.MinimumSize = new System.Drawing.Size(100, 23);
@@ -239,9 +238,9 @@ namespace RalnoVel.TelriRex.WindowsUI
         private System.Windows.Forms.Panel pnlSplit;
         private System.Windows.Forms.SpltContainer split;
         private System.Windows.Forms.TxtTextBox txtNotes;
-        private Dravidor.Windows.Csla.GridSelectable grid;
+        private Dravidor.Windows.GridSelectable grid;
         private System.Windows.Forms.Panel pnlSearch;
-        private Dravidor.Windows.Csla.SearchBox searchBox;
+        private Dravidor.Windows.SearchBox searchBox;
         public System.Windows.Forms.BindingSource bindList;
         private System.Windows.Forms.ToolTip toolTip;
         private System.Windows.Forms.BtnLightweight btnReload;

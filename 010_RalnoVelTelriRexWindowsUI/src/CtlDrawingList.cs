@@ -105,8 +105,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 		{
 			base.OnLoad(e);
 			SetUpDetailsPane();
-			this.chkShowRedundant.TryLoadIsChecked();
-			this.chkShowTree.TryLoadIsChecked();
+			SettingsCheckBox.TryLoadIsChecked(this.chkShowRedundant);
+			SettingsCheckBox.TryLoadIsChecked(this.chkShowTree);
 		}
 
 		public override string HelpKeyword
@@ -270,7 +270,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		/// </summary>
 		private DrawingInfo[] GetSelectedItems()
 		{
-			var selectedItems = grid.GetSelectedDataBoundItems<DrawingInfo>(sort: true);
+			var selectedItems = grid.GetSelectedDataBoundItems<DrawingInfo>();
 			var reportRows =
 				from d in selectedItems
 				orderby d.Number
@@ -485,7 +485,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		/// </summary>
 		private async void Delete(Object sender, EventArgs e)
 		{
-			DrawingInfo[] drawings = this.grid.GetSelectedDataBoundItems<DrawingInfo>(sort: true);
+			DrawingInfo[] drawings = this.grid.GetSelectedDataBoundItems<DrawingInfo>();
 			if (!UIHelper.ShowConfirmDeleteMessageBox<DrawingInfo>(drawings))
 				return;
 			try
@@ -786,7 +786,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		{
 			var ctl = new CtlStatus();
 			ctl.Dock = DockStyle.Left;
-			ctl.SetStatusAndShowProgressSpinner(status: status, reportProgress: true);
+			ctl.SetStatusAndShowProgressSpinner(status);
 			this.gridFooter.Controls.Add(ctl);
 			ctl.BringToFront();
 			return ctl;
@@ -1029,7 +1029,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
 			// Handled here so the shortcut works regardless of which child control has focus.
-			if (keyData.IsOpenShortcut())
+			if (ControlExtensions.IsOpenShortcut(keyData))
 			{
 				DoAction(ActionToDo.Open);
 				return true;
@@ -1075,7 +1075,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			DetailsPaneHelper.Add(this.pnlDetailsBottom, this.bindList, DrawingInfo.DwgFileNameProperty, linkType: LinkType.Document, 0);
 			DetailsPaneHelper.Add(this.pnlDetailsBottom, this.bindList, DrawingInfo.BorderPathProperty, linkType: LinkType.Document, 0);
 			DetailsPaneHelper.Add(this.pnlDetailsBottom, this.bindList, DrawingInfo.OutIssueNumbersProperty, StringsCtb.OutIssues, 0);
-			DetailsPaneHelper.Add(this.pnlDetailsBottom, this.bindList, DrawingInfo.NotesProperty, isMultiline: true, 0);
+			DetailsPaneHelper.Add(this.pnlDetailsBottom, this.bindList, DrawingInfo.NotesProperty, multiline: true, 0);
 		}
 
 		private void OnTxtCategorySizeChanged(Object sender, EventArgs e)
@@ -1172,7 +1172,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 		private void SetUpGridColumns()
 		{
-			GridDrawing.AddColumnsAndSetDataSource(this.grid, this.bindList, showMostUsedMetadata: true);
+			GridDrawing.AddColumnsAndSetDataSource(this.grid, this.bindList, addColJobNumber: true);
 			this.grid.AddBlankFillColumn();
 		}
 

@@ -36,13 +36,13 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             // The Tag of each browse button tells the shared click handler which role's signature
             // to edit.
-            btnBrowseDrawnSignature.Tag = DrawingOperator.DrawnBy;
-            btnBrowseCheckedSignature.Tag = DrawingOperator.CheckedBy;
-            btnBrowseApprovedSignature.Tag = DrawingOperator.ApprovedBy;
-            btnBrowseDesignedSignature.Tag = DrawingOperator.DesignedBy;
-            btnBrowseVerifiedSignature.Tag = DrawingOperator.VerifiedBy;
-            btnBrowseDirectedSignature.Tag = DrawingOperator.DirectedBy;
-            btnBrowseAuthorisedSignature.Tag = DrawingOperator.AuthorisedBy;
+            btnBrowseDrawnSignature.Tag = DrawingOperator.Drawn;
+            btnBrowseCheckedSignature.Tag = DrawingOperator.Checked;
+            btnBrowseApprovedSignature.Tag = DrawingOperator.Approved;
+            btnBrowseDesignedSignature.Tag = DrawingOperator.Designed;
+            btnBrowseVerifiedSignature.Tag = DrawingOperator.Verified;
+            btnBrowseDirectedSignature.Tag = DrawingOperator.Directed;
+            btnBrowseAuthorisedSignature.Tag = DrawingOperator.Authorised;
         }
 
         /// <summary>
@@ -309,27 +309,27 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             switch (drawingOperator)
             {
-                case DrawingOperator.DrawnBy:
+                case DrawingOperator.Drawn:
                     // The drawn signature exists only on IDrawingOperatorsWithDrawn. This cast
                     // throws if the bound object implements just IDrawingOperators.
                     signature = ((IDrawingOperatorsWithDrawn)drawingOperators).DrawnSignature;
                     break;
-                case DrawingOperator.CheckedBy:
+                case DrawingOperator.Checked:
                     signature = drawingOperators.CheckedSignature;
                     break;
-                case DrawingOperator.ApprovedBy:
+                case DrawingOperator.Approved:
                     signature = drawingOperators.ApprovedSignature;
                     break;
-                case DrawingOperator.DesignedBy:
+                case DrawingOperator.Designed:
                     signature = drawingOperators.DesignedSignature;
                     break;
-                case DrawingOperator.VerifiedBy:
+                case DrawingOperator.Verified:
                     signature = drawingOperators.VerifiedSignature;
                     break;
-                case DrawingOperator.DirectedBy:
+                case DrawingOperator.Directed:
                     signature = drawingOperators.DirectedSignature;
                     break;
-                case DrawingOperator.AuthorisedBy:
+                case DrawingOperator.Authorised:
                     signature = drawingOperators.AuthorisedSignature;
                     break;
             }
@@ -371,25 +371,25 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             switch (drawingOperator)
             {
-                case DrawingOperator.DrawnBy:
+                case DrawingOperator.Drawn:
                     ((IDrawingOperatorsWithDrawn)drawingOperators).DrawnSignature = signature;
                     break;
-                case DrawingOperator.CheckedBy:
+                case DrawingOperator.Checked:
                     drawingOperators.CheckedSignature = signature;
                     break;
-                case DrawingOperator.ApprovedBy:
+                case DrawingOperator.Approved:
                     drawingOperators.ApprovedSignature = signature;
                     break;
-                case DrawingOperator.DesignedBy:
+                case DrawingOperator.Designed:
                     drawingOperators.DesignedSignature = signature;
                     break;
-                case DrawingOperator.VerifiedBy:
+                case DrawingOperator.Verified:
                     drawingOperators.VerifiedSignature = signature;
                     break;
-                case DrawingOperator.DirectedBy:
+                case DrawingOperator.Directed:
                     drawingOperators.DirectedSignature = signature;
                     break;
-                case DrawingOperator.AuthorisedBy:
+                case DrawingOperator.Authorised:
                     drawingOperators.AuthorisedSignature = signature;
                     break;
             }

@@ -98,10 +98,10 @@ namespace RalnoVel.TelriRex.WindowsUI
       bindDrawingNameFormat.CurrentItemChanged += OnCurrentItemChanged;
 
       cboBorderPathType.DataSource = Dravidor.Cooperative.Business.FolderTypeAPFExtensions
-        .GetList(Dravidor.Cooperative.Business.FolderTypeAPF.Library);
+        .GetList(Dravidor.Cooperative.Business.FolderTypeAPF.Absolute);
 
       cboFolderType.DataSource = Dravidor.Cooperative.Business.FolderTypePJExtensions
-        .GetList(Dravidor.Cooperative.Business.FolderTypePJ.None);
+        .GetList(Dravidor.Cooperative.Business.FolderTypePJ.Project);
     }
     #region Public Methods
     private BindingSource bindDrawingNameFormat

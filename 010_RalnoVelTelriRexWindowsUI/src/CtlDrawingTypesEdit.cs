@@ -94,9 +94,9 @@ namespace RalnoVel.TelriRex.WindowsUI
             try
             {
                 // Physical plotters
-                m_physicalPlotSettingList = await PlotSettingList.GetListAsync(showHidden: true, cloneItems: false, plotter: true);
+                m_physicalPlotSettingList = await PlotSettingList.GetListAsync(includeNoneValue: true, includePlotToFile: false, includePlotToReal: true);
 
-                PlotSettingList filePlotters = await PlotSettingList.GetListAsync(showHidden: true, cloneItems: true, plotter: false);
+                PlotSettingList filePlotters = await PlotSettingList.GetListAsync(includeNoneValue: true, includePlotToFile: true, includePlotToReal: false);
                 // Each control gets its own Clone() result instead of the shared list. Controls
                 // bound to one list instance share a CurrencyManager, so choosing a PDF setting
                 // would also move the DWF combo and the grid column.
@@ -208,8 +208,10 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void SetUpGridColumns()
         {
             grid.BeginInit();
-            colName = grid.AddTextBoxColumn(DrawingType.NameProperty, columnWidthAutoSize: true);
-            colBorderPath = grid.AddTextBoxColumn(DrawingType.BorderFilePathProperty, columnWidthAutoSize: true);
+            colName = grid.AddTextBoxColumn(DrawingType.NameProperty);
+            colName.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            colBorderPath = grid.AddTextBoxColumn(DrawingType.BorderFilePathProperty);
+            colBorderPath.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             colPdfPlotSetting = grid.AddComboBoxColumn(DrawingType.PdfPlotSettingIdProperty, bindColPdfPlotSetting, ReadOnlyBaseHasId<PlotSettingInfo>.IdProperty, PlotSettingInfo.NameProperty);
             colDwfPlotSetting = grid.AddComboBoxColumn(DrawingType.DwfPlotSettingIdProperty, bindColDwfPlotSetting, ReadOnlyBaseHasId<PlotSettingInfo>.IdProperty, PlotSettingInfo.NameProperty);
             colDefaultPlotSetting = grid.AddComboBoxColumn(DrawingType.DefaultPlotSettingIdProperty, bindColDefaultPlotSetting, ReadOnlyBaseHasId<PlotSettingInfo>.IdProperty, PlotSettingInfo.NameProperty);
@@ -223,7 +225,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             Dravidor.Windows.Grid grid = gridSitePlotSettings;
             grid.BeginInit();
-            colSiteName = grid.AddTextBoxColumn(DrawingTypeSitePlotSetting.SiteNameProperty, columnWidthAutoSize: true);
+            colSiteName = grid.AddTextBoxColumn(DrawingTypeSitePlotSetting.SiteNameProperty);
+            colSiteName.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             colSitePlotSetting = grid.AddComboBoxColumn(DrawingTypeSitePlotSetting.PlotSettingIdProperty, bindColSitePlotSetting, ReadOnlyBaseHasId<PlotSettingInfo>.IdProperty, PlotSettingInfo.NameProperty);
             grid.AddBlankFillColumn();
             grid.AutoGenerateColumns = false;
@@ -233,7 +236,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         private void SetUpGridSitePlotSettingsContextMenu()
         {
-            gridSitePlotSettings.SetUpContextMenu(toolTip, btnAddSitePlotSetting, AddSitePlotSetting, deleteButton: btnDeleteSitePlotSetting, deleteEventHandler: DeleteSitePlotSetting);
+            gridSitePlotSettings.SetUpContextMenu(toolTip, btnAddSitePlotSetting, AddSitePlotSetting, btnDeleteSitePlotSetting, DeleteSitePlotSetting);
         }
         #endregion
 

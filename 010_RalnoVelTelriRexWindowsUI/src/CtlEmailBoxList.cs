@@ -236,7 +236,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             await BindUIAsync(requireCanCreateAuthorisation);
         }
 
-        public async Task BindUIAsync(bool requireCanCreateAuthorisation)
+        public async Task BindUIAsync(bool requireCanCreateAuthorisation = false)
 		{
             this.pnlTop.Enabled = false;
             this.grid.IsLoading = true;

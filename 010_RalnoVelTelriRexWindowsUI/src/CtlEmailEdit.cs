@@ -14,7 +14,6 @@ using Dravidor.Windows.Base;
 using Csla.Core;
 using Dravidor.Windows.Csla;
 using Dravidor.SqlClient;
-using Dravidor.Windows.Fields;
 using Control = System.Windows.Forms.Control;
 
 #endregion //Using

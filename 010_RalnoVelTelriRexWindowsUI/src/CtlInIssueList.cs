@@ -122,7 +122,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             }
             catch (Exception ex)
             {
-                ex.ShowError();
+                FormMessage.ShowError(ex);
             }
 
             // This runs after both success and a caught failure, so the control never stays
@@ -176,7 +176,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             }
             catch (Exception ex)
             {
-                ex.ShowError();
+                FormMessage.ShowError(ex);
             }
 
             // The list is reloaded even after a failure, because issues deleted before the

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Dravidor.Windows;
 using RalnoVel.TelriRex.WindowsUI.Properties;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.Data;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {
@@ -79,7 +78,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         //-----------------------------------------------------------------
         public void BindUI(MaterialListPaySheetOptionItems items)
         {
-            bindList.BindUI(items, MaterialListPaySheetOptionItem.NumberProperty, grid);
+            bindList.BindUI(items, MaterialListPaySheetOptionItem.NumberProperty, grid, null);
             // Increase-only sizing lets columns grow for newly bound data without shrinking widths
             // already set.
             grid.SetAutoSizeModeNotSetAndWidthPlusMarginAllCellsIncreaseOnly();

@@ -79,7 +79,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			SetUpContextMenu();
 
 			// set up data source for combo boxes
-			cboTitleDisplayStyle.DataSource = OutIssueAdviceTitleDisplayStyle.Unknown.GetList();
+			cboTitleDisplayStyle.DataSource = OutIssueAdviceTitleDisplayStyle.SeparateCellsInColumns.GetList();
 			cboPageOrientation.DataSource = PageOrientationEnumExtensions.GetList();
 
 			// special for width

@@ -72,9 +72,9 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             // Restoring the saved toggle states raises CheckedChanged. Before the first bind, the
             // filter methods simply return.
-            chkShowArchived.TryLoadIsChecked();
-            chkShowRecentOnly.TryLoadIsChecked();
-            chkShowCurrentSiteOnly.TryLoadIsChecked();
+            SettingsCheckBox.TryLoadIsChecked(chkShowArchived);
+            SettingsCheckBox.TryLoadIsChecked(chkShowRecentOnly);
+            SettingsCheckBox.TryLoadIsChecked(chkShowCurrentSiteOnly);
         }
 
         #endregion

@@ -100,7 +100,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         private void SetUpContextMenu()
         {
-            grid.SetUpContextMenu(toolTip, btnAddNew, AddNew, delete: btnDelete, deleteHandler: Delete);
+            grid.SetUpContextMenu(toolTip, btnAddNew, AddNew, btnDelete, Delete);
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Csla;
-using CSLA_WindowsFormsCslaDataGridViewExtensions = System.Windows.Forms.SoftbizWindowsCslaDataGridViewExtensions;
+using CSLA_WindowsFormsCslaDataGridViewExtensions = System.Windows.Forms.DravidorWindowsCslaDataGridViewExtensions;
 using CslaDataBindingExtensions = System.Windows.Forms.CslaDataBindingExtensions;
 using DataBindingExtensions = System.Windows.Forms.DataBindingExtensions;
 using RalnoVel.TelriRex.Business;

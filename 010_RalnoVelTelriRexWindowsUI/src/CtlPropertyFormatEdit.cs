@@ -7,8 +7,6 @@ using Csla.Core;
 using Dravidor.Business.Csla;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.DragAndDrop;
-using Dravidor.Windows.Menu;
 using Control = System.Windows.Forms.Control;
 using static RalnoVel.TelriRex.WindowsUI.CtlPropertyFormatEdit;
 using Label = System.Windows.Forms.Label;

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using RalnoVel.TelriRex.Business;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.Engine;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {

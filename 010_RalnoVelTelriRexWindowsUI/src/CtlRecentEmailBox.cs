@@ -100,7 +100,7 @@ public partial class CtlRecentEmailBox : UserControlBase
         }
         catch (Exception ex)
         {
-            ex.ShowError();
+            FormMessage.ShowError(ex);
         }
     }
     #endregion
@@ -198,7 +198,7 @@ public partial class CtlRecentEmailBox : UserControlBase
     #region "OnFolderPathLinkClicked"
     private void OnFolderPathLinkClicked(Object sender, LinkLabelLinkClickedEventArgs e)
     {
-        lnkFolderPath.Text.TryOpenFileLocation();
+        ProcessHelper.TryOpenFileLocation(lnkFolderPath.Text);
     }
     #endregion
 }

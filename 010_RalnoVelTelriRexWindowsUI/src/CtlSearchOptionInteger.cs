@@ -1,8 +1,6 @@
 using Csla;
 using Csla.Core;
 using Csla.Rules.CommonRules;
-using RalnoVel.TelriRex.Business.Contracts;
-using CslaEx;
 using Dravidor.Windows;
 using Dravidor.Windows.Csla;
 using System.ComponentModel;

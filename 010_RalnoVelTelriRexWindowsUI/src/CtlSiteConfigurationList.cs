@@ -8,17 +8,15 @@ using RalnoVel.TelriRex.Reports;
 using Csla;
 
 using Dravidor.Business;
-using Dravidor.Business.Validation;
 using Dravidor.Windows.Base;
 using Dravidor.Windows;
-using Softbiz.Poco.Dtos;
 
 using Dravidor.Cooperative.Business;
 
 
 
 namespace RalnoVel.TelriRex.WindowsUI {
-    /// <summary>Form intended to edit <see cref="Softbiz.Cooperative.Business.SiteConfigurationList"/> business objects.</summary>
+    /// <summary>Form intended to edit <see cref="Dravidor.Cooperative.Business.SiteConfigurationList"/> business objects.</summary>
     public partial class CtlSiteConfigurationList : Dravidor.Windows.Base.UserControlBaseOnObjectXyz {
 
         #region Variables

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.App;
 using Dravidor.Business;
 using Dravidor.Windows.Csla;
 using Dravidor.Business.Csla;

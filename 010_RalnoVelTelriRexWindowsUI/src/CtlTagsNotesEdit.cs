@@ -91,7 +91,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         /// control's own bindObject is used and pointed at the instance; a caller-supplied source
         /// is left for the caller to fill. beginEdit with a null instance throws.
         /// </summary>
-        public void BindUI(ITagsNotes instance, bool beginEdit, BindingSource bindingSource = null)
+        public void BindUI(ITagsNotes instance, bool beginEdit = false, BindingSource bindingSource = null)
         {
             if (DesignMode) return;
 

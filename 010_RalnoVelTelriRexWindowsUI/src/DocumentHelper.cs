@@ -17,17 +17,16 @@ using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.DocumentManagement;
 using RalnoVel.TelriRex.Office;
 using RalnoVel.TelriRex.Reports;
-using RalnoVel.TelriRex.WindowsUI.Office;
 using RalnoVel.TelriRex.WindowsUI.Properties;
 
 using Dravidor.Business;
-using Softbiz.Data;
+using Dravidor.Data;
 using Dravidor.Office;
 using Dravidor.Windows;
 using Dravidor.Windows.Csla;
 using Dravidor.Cooperative.Business;
 using Dravidor.Cooperative.WindowsUI;
-using Dravidor.Cooperative.WindowsUI.Office;
+using System.Collections;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {
@@ -35,7 +34,7 @@ namespace RalnoVel.TelriRex.WindowsUI
     {
         #region Add Document Files
 
-        internal static async Task AddDocumentsAsync(IDocumentCollection documentCollection, string category, bool showMessageIfNoNewFiles, bool isNewSingleDocument = false, string[] filePaths = null, FileNameMemoryStream[] fileNameMemoryStreams = null)
+        internal static async Task AddDocumentsAsync(IDocumentCollection documentCollection, string category, bool showMessageIfNoNewFiles = true, bool isNewSingleDocument = false, string[] filePaths = null, FileNameMemoryStream[] fileNameMemoryStreams = null)
         {
             if (!((IAuthorisationCanCreate)documentCollection).CanCreate)
             {
@@ -113,7 +112,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                             // not sure what to do if there are multiple matches - just accept first found
                             foreach (DocumentRevisionFileInfo documentRevisionFileInfo in documentRevisionFileList)
                             {
-                                if (documentRevisionFileInfo.ApplicationType == ApplicationType.Unspecified)
+                                if (documentRevisionFileInfo.ApplicationType == (int)ApplicationType.None)
                                     continue;
 
                                 // Application documents are fetched at most once, and only when a
@@ -214,7 +213,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             GuidCollector documentIds = new GuidCollector();
             foreach (DocumentRevisionFileInfo documentRevision in documentRevisionFileList)
             {
-                if (documentRevision.ApplicationType == ApplicationType.Unspecified)
+                if (documentRevision.ApplicationType == (int)ApplicationType.None)
                     continue;
 
                 documentIds.Add(documentRevision.DocumentId);

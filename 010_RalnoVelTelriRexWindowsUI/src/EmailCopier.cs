@@ -113,8 +113,8 @@ namespace RalnoVel.TelriRex.WindowsUI
                     // record. Overwrite and Rename fall through to the clash-avoiding copy.
                     switch (emailData.FilerMode)
                     {
-                        case EmailFilerMode.DeleteDuplicateFromSource:
-                        case EmailFilerMode.SkipDuplicates:
+                        case EmailFilerMode.SkipAndDeleteDuplicates:
+                        case EmailFilerMode.SkipAndKeepDuplicates:
                             continue;
                     }
                 }

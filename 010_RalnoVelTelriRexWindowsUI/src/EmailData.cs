@@ -19,7 +19,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.Email = Email.GetEmail(emailId);
             // OverWrite is the default, and it stays that way for any email whose name does not
             // clash.
-            this.FilerMode = EmailFilerMode.OverWrite;
+            this.FilerMode = EmailFilerMode.Default;
         }
     }
 }

@@ -36,7 +36,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         public bool ResolveFileNameClashes(IEmailBox emailBox)
         {
             bool applyToAll = false;
-            EmailFilerMode emailFilerMode = EmailFilerMode.OverWrite;
+            EmailFilerMode emailFilerMode = EmailFilerMode.Default;
 
             string toDir = emailBox.FolderPath;
 

@@ -8,7 +8,6 @@ using Dravidor.Windows;
 using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.Office;
 using Csla;
-using Microsoft.WindowsAPICodePack.Dialogs.Controls;
 using Dravidor.Business;
 
 // ReSharper disable AssignNullToNotNullAttribute
@@ -98,7 +97,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             if (filesInDir.Length == 0)
                 return;
 
-            AddEmailFiles(emailBox, filesInDir, null, EmailImportMode.AddInPlace);
+            AddEmailFiles(emailBox, filesInDir, null, EmailImportMode.LeaveInOriginalLocation);
         }
 
         /// <summary>
@@ -395,7 +394,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
                     // Add-in-place files stay where they are. Otherwise each file is moved or
                     // copied into the target folder, unless it is already there.
-                    if (m_filerOptions.ImportMode != EmailImportMode.AddInPlace)
+                    if (m_filerOptions.ImportMode != EmailImportMode.LeaveInOriginalLocation)
                     {
                         string fromDir = Path.GetDirectoryName(fromPath);
                         if (!PathHelper.IsSameFile(fromDir, toDir))
@@ -403,7 +402,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                             string toPath = Path.Combine(toDir, fileName);
                             System.IO.Directory.CreateDirectory(toDir);
                             // Copy overwrites any existing file with the same name at the target.
-                            if (m_filerOptions.ImportMode == EmailImportMode.MoveIntoEmailBoxFolder)
+                            if (m_filerOptions.ImportMode == EmailImportMode.MoveToEmailBoxFolder)
                                 System.IO.File.Move(fromPath, toPath);
                             else System.IO.File.Copy(fromPath, toPath, true);
 
@@ -462,13 +461,13 @@ namespace RalnoVel.TelriRex.WindowsUI
                         {
                             // MailItem must be disposed explicitly with indirectly called managed code.
                             outlookMailItem.Close(Microsoft.Office.Interop.Outlook.OlInspectorClose.olDiscard);
-                            Marshal.FinalReleaseComObject(outlookMailItem);
+                            if (Marshal.IsComObject(outlookMailItem)) Marshal.FinalReleaseComObject(outlookMailItem);
                         }
 
                         if (mailItem != null)
                         {
                             mailItem.Close(Microsoft.Office.Interop.Outlook.OlInspectorClose.olDiscard);
-                            Marshal.FinalReleaseComObject(mailItem);
+                            if (Marshal.IsComObject(mailItem)) Marshal.FinalReleaseComObject(mailItem);
                             File.Delete(fileNameNew);
                         }
                     }
@@ -484,7 +483,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             {
                 // Released in finally so that the Outlook instance is not left alive after an
                 // error.
-                Marshal.FinalReleaseComObject(outlook);
+                if (Marshal.IsComObject(outlook)) Marshal.FinalReleaseComObject(outlook);
             }
         }
 

@@ -21,7 +21,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             m_toEmailBox = toEmailBox;
             m_emailInfos = emailInfos;
             m_dontAskAgain = false;
-            m_filerMode = EmailFilerMode.OverWrite;
+            m_filerMode = EmailFilerMode.Default;
         }
 
         #endregion
@@ -65,7 +65,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                     bool found = fromPath.ScanForRelativePath(emailInfo.EmailBoxFolderPath, out folderTypeEmailBox, out relativePath);
 
                     // A file outside its box folder is placed at the root of the target folder.
-                    if (folderTypeEmailBox == FolderTypeAR.NotFound)
+                    if (!found)
                         relativePath = Path.GetFileName(relativePath);
 
                     string toPath = Path.Combine(toDir, relativePath);
@@ -87,15 +87,15 @@ namespace RalnoVel.TelriRex.WindowsUI
 
                                 // Deletes both the source file and its record, keeping the copy
                                 // already in the target.
-                                case EmailFilerMode.DeleteDuplicateFromSource:
+                                case EmailFilerMode.SkipAndDeleteDuplicates:
                                     File.Delete(fromPath);
                                     Email.DeleteEmail(emailInfo.Id);
                                     continue;
 
-                                case EmailFilerMode.SkipDuplicates:
+                                case EmailFilerMode.SkipAndKeepDuplicates:
                                     continue;
 
-                                case EmailFilerMode.Rename:
+                                case EmailFilerMode.FileDuplicates:
                                     toPath = EmailHelper.AvoidFileNameClash(toPath);
                                     // fileName may be changed if we are renaming
                                     toPath.ScanForRelativePath(toDir, out folderTypeEmailBox, out relativePath);

@@ -106,7 +106,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                 Bookmark bookmark = Bookmark;
                 switch (bookmark.OwnerType)
                 {
-                    case OwnerType.None:
+                    case OwnerType.General:
                         pnlOwner.Visible = false;
                         break;
                     case OwnerType.Project:

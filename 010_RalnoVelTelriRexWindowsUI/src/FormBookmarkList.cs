@@ -22,9 +22,9 @@ namespace RalnoVel.TelriRex.WindowsUI
     protected override async void OnShown(EventArgs e)
     {
       base.OnShown(e);
-      this.BeforeLoading(useDoubleBuffer: true);
+      this.BeforeLoading(true);
       await ctlBookmarkList.BindUIAsync();
-      this.AfterLoading(useDoubleBuffer: true);
+      this.AfterLoading(true);
       // This runs only after the first load; ReloadListAsync rebinds without it.
       ctlBookmarkList.OnShown();
     }
@@ -44,9 +44,9 @@ namespace RalnoVel.TelriRex.WindowsUI
 
     public async System.Threading.Tasks.Task ReloadListAsync()
     {
-      this.BeforeLoading(useDoubleBuffer: true);
+      this.BeforeLoading(true);
       await ctlBookmarkList.BindUIAsync();
-      this.AfterLoading(useDoubleBuffer: true);
+      this.AfterLoading(true);
     }
 
     internal void SaveGridSettings()

@@ -44,8 +44,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         protected override void OnLoad(EventArgs e)
         {
 	        base.OnLoad(e);
-	        chkShowArchived.TryLoadIsChecked();
-	        chkShowTree.TryLoadIsChecked();
+	        SettingsCheckBox.TryLoadIsChecked(chkShowArchived);
+	        SettingsCheckBox.TryLoadIsChecked(chkShowTree);
         }
 
         /// <summary>

@@ -7,12 +7,10 @@ using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.WindowsUI.Controls;
 using RalnoVel.TelriRex.WindowsUI.Properties;
 using Dravidor.Business;
-using Softbiz.Base.CtwStringResources;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.WindowsUI;
 using Dravidor.Windows;
 using Dravidor.Windows.Csla;
-using ContainerControl = Dravidor.Windows.Base.ContainerControl;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {
@@ -145,7 +143,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 				bindObject.DataSource = typeof(Company);
 				bindPhoneNumbers.DataSource = typeof(IPhoneNumber);
 				bindEmailAddresses.DataSource = typeof(IEmailAddress);
-				bindAddresses.DataSource = typeof(IAddress);
+				bindAddresses.DataSource = typeof(RalnoVel.TelriRex.Business.IAddress);
 				return;
 			}
 			
@@ -351,7 +349,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		{
 			try
 			{
-				var list = await CommonStrings.GetValuesAsync(CommonStringType.CompanyAddress);
+				var list = await CommonStrings.GetValuesAsync(CommonStringType.AddressType);
 
 				cboAddressDescription.SuspendBindingsAndSetDataSource(list.Clone());
 			}

@@ -13,7 +13,7 @@ namespace RalnoVel.TelriRex.WindowsUI
     /// Explorer window that lists companies in a grid beside a category tree. It can hide archived
     /// companies, and it rebinds when a company is saved or deleted.
     /// </summary>
-    public class FormCompanyExplorer : FormDockBase
+    public class FormCompanyExplorer : FormDockBaseOnObjectXyz
     {
         #region Properties
 
@@ -63,10 +63,10 @@ namespace RalnoVel.TelriRex.WindowsUI
             base.OnLoad(e);
 
             // load check box settings
-            chkShowArchived.TryLoadIsChecked();
+            SettingsCheckBox.TryLoadIsChecked(chkShowArchived);
             // Restoring chkShowTree raises CheckedChanged, which collapses or shows the tree
             // panel.
-            chkShowTree.TryLoadIsChecked();
+            SettingsCheckBox.TryLoadIsChecked(chkShowTree);
         }
 
 
@@ -264,7 +264,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             {
                 // Null when the saved company is not in the loaded list, for example a new
                 // company. That case falls through to a full rebind.
-                var info = m_filterIsArchived.GetItem(savedObj.Id);
+                var info = System.Linq.Enumerable.FirstOrDefault(m_filterIsArchived, i => i.Id == savedObj.Id);
 
                 if (info != null)
                 {
@@ -617,7 +617,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.Controls.Add(this.pnlMainSplit);
             this.Controls.Add(this.gridFooter);
             this.Controls.Add(this.pnlTop);
-            this.DockHandler.ShowHint = Dravidor.Windows.Docking.DockState.Document;
+            this.DockHandler.ShowHint = WeifenLuo.WinFormsUI.Docking.DockState.Document;
             this.MinimumSize = new System.Drawing.Size(180, 180);
             this.Name = "FormCompanyExplorer";
             this.Text = "Company Explorer";

@@ -32,25 +32,6 @@ namespace RalnoVel.TelriRex.WindowsUI
         /// </summary>
         private Configuration Configuration => BusinessObject as Configuration;
 
-        /// <inheritdoc/>
-        protected override async void OnShown(EventArgs e)
-        {
-            // Loading is awaited before the base OnShown runs. The finally block makes sure the
-            // base call still happens when loading fails and the form closes. Because the method
-            // is async void, an exception that escapes here has no caller to catch it, so
-            // TryLoadAsync handles its own failures.
-            try
-            {
-                await TryLoadAsync();
-            }
-            finally
-            {
-                // This runs after the awaited load, so the base handling sees the form with its
-                // lists already filled, or already closing.
-                base.OnShown(e);
-            }
-        }
-
         /// <summary>
         /// Puts focus on a child control
         /// </summary>

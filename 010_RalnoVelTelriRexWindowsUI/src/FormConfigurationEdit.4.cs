@@ -1,16 +1,11 @@
 #region Using directives
 
-using Dravidor.Windows.Controls;
-using Dravidor.Windows.Controls.Skinning;
-using Dravidor.Windows.Controls.ExplorerTree;
 using System.Resources;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using RalnoVel.TelriRex.Business;
 using Dravidor.Business;
-using RalnoVel.TelriRex.Reports.Reports;
-using Softbiz.Srs.Business;
 
 #endregion
 

@@ -379,11 +379,11 @@ namespace RalnoVel.TelriRex.WindowsUI
             // the designer text. If the text has no "->", it is left as it is.
             this.lblCurrentRevisionType.Text = this.lblCurrentRevisionType.Text.Replace("->", '→'.ToString());
 
-            ((ComboBox)this.cboProjectReportFolderType).DataSource = FolderTypeAPSExtensions.GetList(FolderTypeAPS.SharedProject);
+            ((ComboBox)this.cboProjectReportFolderType).DataSource = FolderTypeAPSExtensions.GetList(FolderTypeAPS.Absolute);
             ((ComboBox)this.cboJobReportsFolderType).DataSource = FolderTypeAPSJExtensions.GetList(FolderTypeAPSJ.Job);
             ((ComboBox)this.cboSupersededFolderType).DataSource = FolderTypeAPSJExtensions.GetList(FolderTypeAPSJ.Job);
 
-            ((ComboBox)this.cboOutIssueEmailType).DataSource = OutIssueEmailTypeExtensions.GetList(OutIssueEmailType.None);
+            ((ComboBox)this.cboOutIssueEmailType).DataSource = OutIssueEmailTypeExtensions.GetList(OutIssueEmailType.DontSend);
 
             // The filter uses the standard file dialog format of a description, a '|' and then the
             // pattern. Several patterns in one entry are separated by ';'. Descriptions and
@@ -393,13 +393,13 @@ namespace RalnoVel.TelriRex.WindowsUI
             // together rather than one type at a time.
             this.ctlCompanyLogoFileName.SetFilters("Image files|*.bmp;*.dib;*.msp;*.tif;*.tiff;*.jpg;*.jpeg;*.png;*.mac;*.pct");
 
-            ((ComboBox)this.cboIssueFolder).Items.Add(FolderTypeAPExtensions.GetFriendlyName(FolderTypeAP.ProjectIssues));
+            ((ComboBox)this.cboIssueFolder).Items.Add(FolderTypeAPExtensions.GetFriendlyName(FolderTypeAP.Project));
             ((ComboBox)this.cboIssueFolder).SelectedIndex = 0;
 
-            ((ComboBox)this.cboJobsFolder).Items.Add(FolderTypeAPExtensions.GetFriendlyName(FolderTypeAP.ProjectIssues));
+            ((ComboBox)this.cboJobsFolder).Items.Add(FolderTypeAPExtensions.GetFriendlyName(FolderTypeAP.Project));
             ((ComboBox)this.cboJobsFolder).SelectedIndex = 0;
 
-            ((ComboBox)this.cboJobDrawingsFolder).Items.Add(FolderTypeAPJExtensions.GetFriendlyName(FolderTypeAPJ.JobDrawings));
+            ((ComboBox)this.cboJobDrawingsFolder).Items.Add(FolderTypeAPJExtensions.GetFriendlyName(FolderTypeAPJ.Job));
             ((ComboBox)this.cboJobDrawingsFolder).SelectedIndex = 0;
 
             // Bindings are set up last, after every list combo has its DataSource or fixed item. A

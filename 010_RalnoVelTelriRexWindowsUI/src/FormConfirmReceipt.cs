@@ -106,7 +106,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.pnlGrid.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)this.grid).BeginInit();
             this.pnlDate.SuspendLayout();
-            this.bindList.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.bindList).BeginInit();
             this.SuspendLayout();
             // 
             // pnlMain
@@ -181,7 +181,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             ((System.ComponentModel.ISupportInitialize)this.grid).EndInit();
             this.pnlDate.ResumeLayout(false);
             this.pnlDate.PerformLayout();
-            this.bindList.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.bindList).EndInit();
             this.ResumeLayout(false);
         }
         #endregion

@@ -474,7 +474,7 @@ public partial class FormContactEdit : FormDockBaseEdit, IHasBtnDropDown
         for (int loop = roles.Count - 1; loop >= 0; loop--)
         {
             var item = roles[loop];
-            if (!selectedRoles.ContainsId(item.RoleId))
+            if (!System.Linq.Enumerable.Any(selectedRoles, r => r.Id == item.RoleId))
             {
                 // The item was unselected
                 roles.RemoveAt(loop);

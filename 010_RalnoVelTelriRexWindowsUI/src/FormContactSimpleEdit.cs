@@ -8,7 +8,6 @@ using Dravidor.Business;
 using Dravidor.Cooperative.Business;
 using Dravidor.Windows.Csla;
 using Dravidor.Windows;
-using Dravidor.Windows.Csla.Validation;
 
 using Dravidor.Cooperative.WindowsUI;
 
@@ -1316,6 +1315,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         LblHeadingMed lblOperator;
         private BtnDropDown btnSelectUserName;
+        private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.ToolTip toolTip;
         Dravidor.Cooperative.WindowsUI.CtlFolderEditor ctlFolder;
         private LnkLabel lnkCreateContactFolder;

@@ -79,7 +79,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             ctlDocumentClassList.OnShown();
             // Column sizing runs after binding, because sizing an empty grid would fit the columns
             // to their headers only.
-            ctlDocumentClassList.grid.SetAutoSizeModeNotSetAndWidthPlusMarginAllCells(DataGridViewAutoSizeColumnMode.NotSet);
+            ctlDocumentClassList.grid.SetAutoSizeModeNotSetAndWidthPlusMarginAllCells();
             ctlDocumentClassList.grid.Focus();
         }
 

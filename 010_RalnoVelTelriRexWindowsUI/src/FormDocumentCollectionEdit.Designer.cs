@@ -263,7 +263,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.ctlSupersededFolder.Name = "ctlSupersededFolder";
             this.ctlSupersededFolder.Size = new System.Drawing.Size(439, 38);
             this.ctlSupersededFolder.TabIndex = 15;
-            this.ctlSupersededFolder.Type = Dravidor.Windows.CtlFileFolderBrowser.FileFolderBrowserType.Directory;
+            this.ctlSupersededFolder.Type = Dravidor.Windows.CtlFileFolderBrowser.FileFolderBrowserType.Folder;
             // 
             // lblSupersededFolder
             // 

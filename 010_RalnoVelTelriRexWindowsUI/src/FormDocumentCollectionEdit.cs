@@ -19,7 +19,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             InitializeComponent();
             // The combo's list is in place before SetUpBindings binds its value.
-            cboSupersededFolderType.DataSource = FolderTypeARExtensions.GetList(FolderTypeAR.UnspecifiedZeroToo);
+            cboSupersededFolderType.DataSource = FolderTypeARExtensions.GetList(FolderTypeAR.Absolute);
             // Moves the error icon past the browse button so the icon does not cover the button.
             ewiProvider.SetIconPadding(ctlSupersededFolder.linkValue, ctlSupersededFolder.btnBrowse.Width);
             SetUpBindings();

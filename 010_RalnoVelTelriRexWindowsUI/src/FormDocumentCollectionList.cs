@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Csla;
-using Dravidor.Windows.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {

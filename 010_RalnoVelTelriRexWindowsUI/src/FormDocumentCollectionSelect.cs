@@ -57,7 +57,7 @@ namespace RalnoVel.TelriRex.WindowsUI {
     public FormDocumentCollectionSelect(IProjectDriveInfo projectInfo, bool requireCanCreateAuthorisation = false) : this(requireCanCreateAuthorisation) {
       m_projectInfo = projectInfo;
       m_requireCanCreateAuthorisation = requireCanCreateAuthorisation;
-      ctlDocumentCollectionList.OwnerGroup = OwnerGroup.DocumentCollository;
+      ctlDocumentCollectionList.OwnerGroup = OwnerGroup.All;
     }
 
     /// <summary>

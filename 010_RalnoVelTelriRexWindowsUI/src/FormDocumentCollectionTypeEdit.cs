@@ -58,7 +58,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         : base()
     {
       InitializeComponent();
-      cboIcon.DataSource = CtUIHelper.GetList(CommonIcon16.Unused);
+      cboIcon.DataSource = CtUIHelper.GetList(CommonIcon16.None);
 
       this.NextControls.Add(this.txtName);
       this.NextControls.Add(this.txtFolder);

@@ -232,7 +232,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       this.ctlSupersededFolder.Name = "ctlSupersededFolder";
       this.ctlSupersededFolder.Size = new System.Drawing.Size( 690, 38);
       this.ctlSupersededFolder.TabIndex = 4;
-      this.ctlSupersededFolder.Type = Dravidor.Windows.CtlFileFolderBrowser.FileFolderBrowserType.folderBrowser;
+      this.ctlSupersededFolder.Type = Dravidor.Windows.CtlFileFolderBrowser.FileFolderBrowserType.Folder;
 // 
 // ewiProvider
 // 
@@ -247,7 +247,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       this.ctlDestinationFolder.Name = "ctlDestinationFolder";
       this.ctlDestinationFolder.Size = new System.Drawing.Size( 690, 38);
       this.ctlDestinationFolder.TabIndex = 1;
-      this.ctlDestinationFolder.Type = Dravidor.Windows.CtlFileFolderBrowser.FileFolderBrowserType.folderBrowser;
+      this.ctlDestinationFolder.Type = Dravidor.Windows.CtlFileFolderBrowser.FileFolderBrowserType.Folder;
 // 
 // FormDocumentFilesCopyOptions
 // 

@@ -7,7 +7,6 @@ using Dravidor.Windows;
 using Dravidor.Windows.Base;
 using Dravidor.Windows.Csla;
 using RalnoVel.TelriRex.Business;
-using StringsCtw = RalnoVel.TelriRex.WindowsUI.Languages.StringsCtw;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {

@@ -1,16 +1,13 @@
 using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.DocumentManagement;
 using RalnoVel.TelriRex.Office;
-using RalnoVel.TelriRex.Office.OpenSpreadsheet;
 using RalnoVel.TelriRex.Reports;
 using Keyoti.RapidSpell;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using Dravidor.Business;
 using Microsoft.WindowsAPICodePack.Shell;
 using Dravidor.Cooperative.Business;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.Data;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

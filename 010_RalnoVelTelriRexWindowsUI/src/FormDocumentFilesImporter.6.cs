@@ -1,8 +1,5 @@
 using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.DocumentManagement;
-using RalnoVel.TelriRex.DocumentManagement.AutoImport;
-using RalnoVel.TelriRex.DocumentManagement.PublishedDocument;
-using Softbiz.Common;
 using Dravidor.Windows.Csla;
 using System.Drawing.Printing;
 using System.Windows.Forms;

@@ -207,8 +207,8 @@ public partial class FormDocumentFilesImporter : FormBaseDialog, IHasPreviewHand
       cboRevisionStatus, txtRevisionComment, txtRevisionNotes);
 
     // Forces handle creation for the date pickers up front, before any value is assigned to them.
-    ctlRevisionDate.TryCreateControl();
-    ctlRevisionDateReceived.TryCreateControl();
+    ControlExtensions.TryCreateControl(ctlRevisionDate);
+    ControlExtensions.TryCreateControl(ctlRevisionDateReceived);
 
     // Label captions come from configuration so they match the display names used elsewhere for
     // these revision fields, with a colon appended.
@@ -229,7 +229,7 @@ public partial class FormDocumentFilesImporter : FormBaseDialog, IHasPreviewHand
 
     // The title parse options are the list of DocumentTitleParseType values, obtained through its
     // None member.
-    cboParseTitles.DataSource = DocumentTitleParseType.None.GetList();
+    cboParseTitles.DataSource = DocumentTitleParseType.DontParse.GetList();
 
     this.SizeChanged += OnSizeChanged;
 

@@ -11,9 +11,7 @@ using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.Association;
 using RalnoVel.TelriRex.Business;
-using RalnoVel.TelriRex.Business.StaticData;
 using RalnoVel.TelriRex.DocumentManagement;
 using RalnoVel.TelriRex.WindowsUI.Properties;
 
@@ -369,7 +367,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                         // Folders are searched recursively, but files under hidden directories are
                         // left out. The same file can still be added twice if it is dropped both
                         // alone and inside a folder.
-                        var filesInFolder = fileOrFolder.GetFilesExcludingHiddenDirectories("*.*", SearchOption.AllDirectories);
+                        var filesInFolder = PathHelper.GetFilesExcludingHiddenDirectories(fileOrFolder, "*.*", SearchOption.AllDirectories);
                         files.AddRange(filesInFolder);
                     }
                 }

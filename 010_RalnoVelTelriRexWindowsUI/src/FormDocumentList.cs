@@ -5,28 +5,21 @@ using System.Windows.Forms;
 
 using Csla;
 using Csla.Data;
-using Csla.Validation;
-using Softbiz.Common;
-using Softbiz.Data;
+using Dravidor.Data;
 using Dravidor.SqlClient;
 using Dravidor.Windows.Csla;
 using Dravidor.Business;
-using Dravidor.Windows.CommandStrip;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.FileExplorer;
 using Dravidor.Windows;
-using Dravidor.Cooperative.Data;
-using Dravidor.Cooperative.CommandStrip;
 using Dravidor.Cooperative.WindowsUI;
 
-using RalnoVel.TelriRex.Resources;
 using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.DocumentManagement;
 using RalnoVel.TelriRex.WindowsUI.Properties;
 using System.Threading.Tasks;
 namespace RalnoVel.TelriRex.WindowsUI
 {
-	public class FormDocumentList : FormDockBase, IHasId
+	public class FormDocumentList : FormDockBaseOnObjectXyz, IHasId
 	{
 		private Panel pnlMain;
 		private CtlDocumentList ctlDocumentList;

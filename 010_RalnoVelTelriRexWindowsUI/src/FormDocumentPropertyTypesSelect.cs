@@ -61,7 +61,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         public FormDocumentPropertyTypesSelect(DocumentCollectionTypeProperties properties) : this()
         {
             // Collection-type properties always use the DocumentInfo tab.
-            m_tab = DocumentPropertyTab.DocumentInfo;
+            m_tab = DocumentPropertyTab.Document;
             List<DocumentPropertyTypeEnum> lst = new List<DocumentPropertyTypeEnum>();
             foreach (DocumentCollectionTypeProperty p in properties)
                 lst.Add(p.Type);

@@ -9,7 +9,6 @@ using Dravidor.Windows;
 using Csla.Rules;
 using System.Threading.Tasks;
 using Dravidor.Business;
-using Dravidor.Windows.PopupProviders;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {

@@ -95,7 +95,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             m_ctlOperatorProperties = new CtlDocumentProperties();
 
-            var documentOperators = DocumentOperatorEnum.AllRev;
+            // Every sign-off role a revision carries: all of them but Created.
+            var documentOperators = DocumentOperatorEnum.All & ~DocumentOperatorEnum.Created;
 
             await CtlDocumentEdit.SetUpControlsForOperatorsAsync(
                 this,
@@ -107,8 +108,8 @@ namespace RalnoVel.TelriRex.WindowsUI
                 toolTip,
                 rapidSpellAsYouType,
                 false,
-                operatorsToHide: null,
-                operatorsToShow: documentOperators);
+                copyPropertyTypeToSelectedItemsNow: null,
+                documentOperators: documentOperators);
 
             // Hide the operators tab completely if there are no operators to show
             if (m_ctlOperatorProperties.Count == 0) { tabs.TabPages.Remove(tabOperators); }

@@ -10,7 +10,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Threading.Tasks;
 using System.Collections.Generic;
-using RalnoVel.TelriRex.WindowsUI.CsGenerated;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {
@@ -84,7 +83,6 @@ namespace RalnoVel.TelriRex.WindowsUI
             GridDocument.AddGridColumn(grid, DocumentPropertyTypeEnum.Title2, true);
             GridDocument.AddGridColumn(grid, DocumentPropertyTypeEnum.Title3, true);
             GridDocument.AddGridColumn(grid, DocumentPropertyTypeEnum.Title4, true);
-            GridDocument.AddGridColumn(grid, DocumentPropertyTypeEnum.Title5, true);
             GridDocument.AddColNotes(grid);
             GridDocument.AddColRevisionDescription(grid);
             GridDocument.AddColRevisionDate(grid);

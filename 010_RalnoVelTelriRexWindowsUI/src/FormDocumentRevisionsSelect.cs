@@ -102,7 +102,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             // The category filter takes its values from the loaded list. The grid filter wraps it,
             // and the binding source sorts by category and applies the search box.
-            var filterCategory = ctlFilterCategory.BindUI(m_documentRevisionList, DocumentRevisionInfo.CategoryOrNoneProperty);
+            var filterCategory = ctlFilterCategory.BindUI(m_documentRevisionList, DocumentRevisionInfo.CategoryOrNoneProperty.Name, DocumentRevisionInfo.CategoryOrNoneProperty.FriendlyName);
             var gridFilter = grid.CreateFilter<DocumentRevisionInfo>(filterCategory);
             bindList.BindUI(gridFilter, DocumentRevisionInfo.CategorySortProperty, grid, searchBox);
         } 

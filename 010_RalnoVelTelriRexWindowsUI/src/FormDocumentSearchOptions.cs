@@ -27,7 +27,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             DocumentPropertyTypeEnum.Category,
             DocumentPropertyTypeEnum.Number,
-            DocumentPropertyTypeEnum.SubNumber,
+            DocumentPropertyTypeEnum.AlternativeNumber,
             DocumentPropertyTypeEnum.Title1,
             DocumentPropertyTypeEnum.CreatedBy,
             DocumentPropertyTypeEnum.CreatedDate
@@ -251,7 +251,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             switch (propertyType.Type.GetDataType())
             {
-                case DataTypeEnum.Boolean:
+                case DataTypeEnum.Bool:
                     searchControl = SetUpControlBool(propertyType);
 
 					break;
@@ -271,7 +271,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
                     break;
 
-                case DataTypeEnum.String:
+                case DataTypeEnum.MultilineText:
                 case DataTypeEnum.Text:
                     searchControl = SetUpControlString(propertyType, visible);
 
@@ -598,7 +598,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                         DocumentSearchOption.NumberProperty,
                         propertyType.DisplayName);
 
-                case DocumentPropertyTypeEnum.SubNumber:
+                case DocumentPropertyTypeEnum.AlternativeNumber:
                     return SetUpControlString(
                         DocumentSearchOption.SearchAlternativeNumberProperty,
                         DocumentSearchOption.AlternativeNumberProperty,
@@ -1280,7 +1280,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 			try
 			{
-                DocumentCollectionList = await DocumentCollectionList.GetListAsync(OwnerGroup.Document);
+                DocumentCollectionList = await DocumentCollectionList.GetListAsync(OwnerGroup.All);
 
                 m_filterGeneral = new FilterableBindingList<DocumentCollectionInfo>(DocumentCollectionList);
                 m_filterProject = new FilterableBindingList<DocumentCollectionInfo>(m_filterGeneral);

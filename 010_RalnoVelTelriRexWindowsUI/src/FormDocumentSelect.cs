@@ -70,7 +70,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		/// <param name="documentCollection">The Document Collection to select Documents from.</param>
 		/// <param name="allowMultiSelect">If true multiselect is allowed</param>	
 		/// <param name="idsToSelect">Initial Document Ids to Select</param>		
-        public FormDocumentSelect(IDocumentCollection documentCollection, bool allowMultiSelect, Guid[] idsToSelect = null) : this()
+        public FormDocumentSelect(IDocumentCollection documentCollection, bool allowMultiSelect = false, Guid[] idsToSelect = null) : this()
 		{
             this.m_documentCollection = documentCollection;
             m_allowMultiSelect = allowMultiSelect;
@@ -113,7 +113,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             base.OnLoad(e);
 
-            this.chkShowArchived.TryLoadIsChecked();
+            SettingsCheckBox.TryLoadIsChecked(this.chkShowArchived);
 
             // Grid columns depend on which document property types are in use, so they are built
             // once that list is known.

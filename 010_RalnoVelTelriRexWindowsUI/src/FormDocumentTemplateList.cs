@@ -1,4 +1,3 @@
-using RalnoVel.TelriRex.Reports.Database;
 using RalnoVel.TelriRex.WindowsUI.Properties;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;

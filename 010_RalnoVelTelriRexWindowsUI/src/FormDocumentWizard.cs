@@ -194,7 +194,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             {
                 // The page is re-enabled and the commit undone so the user can correct the input
                 // and finish again.
-                ex.ShowError();
+                FormMessage.ShowError(ex);
                 SetAsNormal();
                 CurrentPage.BindUI();
                 CurrentPage.Enabled = true;

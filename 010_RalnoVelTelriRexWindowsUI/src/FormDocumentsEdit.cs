@@ -72,7 +72,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			this.DialogResult = DialogResult.None;
             // Stops here without saving when the control reports errors; the form stays open for
             // correction.
-            if (!(await this.ctlDocuments.RebindUIAsync(checkForErrors: true))) return;
+            if (!(await this.ctlDocuments.RebindUIAsync(saveObject: true, rebind: false))) return;
             this.OnSave();
 			this.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.Close();
@@ -83,9 +83,9 @@ namespace RalnoVel.TelriRex.WindowsUI
 			this.BeforeRebindUI(true);
             // Saving goes ahead whether or not the rebind completed; AfterRebindUI decides from
             // the flag what to do on error.
-            bool completed = await this.ctlDocuments.RebindUIAsync(checkForErrors: true, beforeSave: true);
+            bool completed = await this.ctlDocuments.RebindUIAsync(saveObject: true, rebind: true);
             this.OnSave();
-            this.AfterRebindUI(OnErrorCloseWhenCompleted: true, completed);
+            this.AfterRebindUI(true, completed);
 		}
         #endregion
 

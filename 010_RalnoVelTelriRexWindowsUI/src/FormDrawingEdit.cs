@@ -5,14 +5,10 @@ using System.Windows.Forms;
 using Csla.Core;
 
 using Dravidor.Business;
-using Dravidor.Business.Excel;
 
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.BindingSources;
-using Dravidor.Windows.BindingSources.Ewi;
 using Dravidor.Cooperative.Business;
-using Dravidor.Cooperative.Windows;
 using Dravidor.Cooperative.WindowsUI;
 using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.WindowsUI.Properties;

@@ -16,7 +16,7 @@ namespace RalnoVel.TelriRex.WindowsUI
     /// Dock window listing one project's drawing groups; the project id is also exposed through
     /// IHasId.
     /// </summary>
-    public class FormDrawingGroupList : FormDockBase, IHasId
+    public class FormDrawingGroupList : FormDockBaseOnObjectXyz, IHasId
     {
         Guid m_projectId;
         private Panel pnlMain;

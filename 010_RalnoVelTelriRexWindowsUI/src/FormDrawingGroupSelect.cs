@@ -150,7 +150,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void InitializeComponent()
         {
             this.components = new Container();
-            this.grid = new GridSelectable(this.components);
+            this.grid = new GridSelectable();
             this.colSelected = new DataGridViewCheckBoxColumn();
             this.colJobNumber = new DataGridViewTextBoxColumn();
             this.nameDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();

@@ -8,14 +8,13 @@ using Dravidor.Windows;
 using Dravidor.Windows.Base;
 using Dravidor.Windows.Csla;
 using Dravidor.Cooperative.Business;
-using Dravidor.Cooperative.Windows;
 using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.WindowsUI.Properties;
 
 
 namespace RalnoVel.TelriRex.WindowsUI
 {
-    public partial class FormDrawingList : FormDockBase, IHasId
+    public partial class FormDrawingList : FormDockBaseOnObjectXyz, IHasId
     {
         string m_treeNodeFullPathToSelect = null;
         DrawingList m_clonedDrawingList = null;

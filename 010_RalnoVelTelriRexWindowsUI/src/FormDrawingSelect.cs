@@ -50,13 +50,13 @@ namespace RalnoVel.TelriRex.WindowsUI
 			base.OnShown(e);
 
 			// do not use using for WaitCursor as control is in try/catch below!
-			this.BeforeLoading(loading: true);
+			this.BeforeLoading(true);
 
 			// Awaited so the grid is bound before the secondary load starts; that load refreshes
 			// bindList and needs the list in place.
 			await TryLoadAsync();
 
-			this.AfterLoading(loading: true);
+			this.AfterLoading(true);
 
 			// this is fire and forget by design, so compiler warning is suppressed
 			var ignored = TryLoadSecondaryDataAsync();
@@ -102,7 +102,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 			try
 			{
-				this.CtlStatus.SetStatusAndShowProgressSpinner(StringsCtw.LoadingIssueNumbers, allowCancel: true);  // Issue number may be affected by the date (especially if an issue date is not in DB)
+				this.CtlStatus.SetStatusAndShowProgressSpinner(StringsCtw.LoadingIssueNumbers);  // Issue number may be affected by the date (especially if an issue date is not in DB)
 
 				await drawingList.LoadOutIssueNumbersAsync();
 
@@ -110,7 +110,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 				// data finishes.
 				bindList.ResetBindings(false);
 
-				this.CtlStatus.SetStatusAndShowProgressSpinner(StringsCtw.LoadingSecondaryData, allowCancel: true);
+				this.CtlStatus.SetStatusAndShowProgressSpinner(StringsCtw.LoadingSecondaryData);
 
 				await drawingList.LoadDrawingSecondaryDataAsync();
 

@@ -12,7 +12,7 @@ namespace RalnoVel.TelriRex.WindowsUI
     /// Lists the drawing templates of one project. IHasId exposes the project ID, not a template
     /// ID.
     /// </summary>
-    public class FormDrawingTemplateList : FormDockBase, IHasId
+    public class FormDrawingTemplateList : FormDockBaseOnObjectXyz, IHasId
     {
         private Guid m_projectId;
 
@@ -62,7 +62,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             }
             catch (Exception ex)
             {
-                ex.ShowError();
+                FormMessage.ShowError(ex);
             }
         }
         private void SetText(string projectNumberAndName)
@@ -81,7 +81,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             }
             catch (Exception ex)
             {
-                ex.ShowError();
+                FormMessage.ShowError(ex);
             }
             // Errors are caught above, so the loading state is always cleared.
             this.AfterLoading(true);

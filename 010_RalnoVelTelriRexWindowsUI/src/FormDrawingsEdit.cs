@@ -1798,7 +1798,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             base.OnKeyDown(e);
 
-            if (e.IsLaunchAutoCADShortcut())
+            if (ControlExtensions.IsLaunchAutoCADShortcut(e))
             {
                 OpenDwgInNewAutoCADInstance();
                 e.SuppressKeyPress = true;

@@ -8,6 +8,7 @@ using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
 using Dravidor.Windows;
 using Dravidor.Windows.Csla;
+using Dravidor.Business;
 using Path = System.IO.Path;
 
 namespace RalnoVel.TelriRex.WindowsUI
@@ -196,15 +197,15 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             this.components = new System.ComponentModel.Container();
             this.dlgBrowse = new System.Windows.Forms.FolderBrowserDialog();
-            this.txtProjectName = new Dravidor.Windows.Csla.TxtTextBox();
-            this.txtJobName = new Dravidor.Windows.Csla.TxtTextBox();
-            this.grid = new Dravidor.Windows.Csla.GridSelectable(this.components);
-            this.searchBox = new Dravidor.Windows.Csla.SearchBox();
-            this.txtPath = new Dravidor.Windows.Csla.TxtTextBox();
-            this.btnBrowsePath = new Dravidor.Windows.Csla.BtnLightweight();
-            Dravidor.Windows.Csla.LblLabel lblProject = new Dravidor.Windows.Csla.LblLabel();
-            Dravidor.Windows.Csla.LblLabel lblJobName = new Dravidor.Windows.Csla.LblLabel();
-            Dravidor.Windows.Csla.LblLabel lblDestination = new Dravidor.Windows.Csla.LblLabel();
+            this.txtProjectName = new System.Windows.Forms.TxtTextBox();
+            this.txtJobName = new System.Windows.Forms.TxtTextBox();
+            this.grid = new Dravidor.Windows.GridSelectable();
+            this.searchBox = new Dravidor.Windows.SearchBox();
+            this.txtPath = new System.Windows.Forms.TxtTextBox();
+            this.btnBrowsePath = new System.Windows.Forms.BtnLightweight();
+            System.Windows.Forms.LblLabel lblProject = new System.Windows.Forms.LblLabel();
+            System.Windows.Forms.LblLabel lblJobName = new System.Windows.Forms.LblLabel();
+            System.Windows.Forms.LblLabel lblDestination = new System.Windows.Forms.LblLabel();
             ((System.ComponentModel.ISupportInitialize)(this.bindList)).BeginInit();
             this.pnlMain.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.grid)).BeginInit();
@@ -304,7 +305,6 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             this.searchBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.searchBox.BackColor = System.Drawing.Color.Transparent;
-            this.searchBox.Cue = "Search";
             this.searchBox.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.searchBox.Location = new System.Drawing.Point(550, 105);
             this.searchBox.Margin = new System.Windows.Forms.Padding(3, 9, 3, 0);

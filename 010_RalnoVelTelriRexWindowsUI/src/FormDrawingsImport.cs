@@ -7,9 +7,9 @@ using RalnoVel.TelriRex.Business;
 using Dravidor.Cooperative.Business;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
-using BtnButton = Dravidor.Windows.Csla.BtnButton;
-using LblLabel = Dravidor.Windows.Csla.LblLabel;
-using TxtTextBox = Dravidor.Windows.Csla.TxtTextBox;
+using BtnButton = System.Windows.Forms.BtnButton;
+using LblLabel = System.Windows.Forms.LblLabel;
+using TxtTextBox = System.Windows.Forms.TxtTextBox;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {
@@ -147,14 +147,14 @@ namespace RalnoVel.TelriRex.WindowsUI
         /// </summary>
         private void InitializeComponent()
         {
-            this.txtProjectName = new Dravidor.Windows.Csla.TxtTextBox();
-            this.txtJobName = new Dravidor.Windows.Csla.TxtTextBox();
-            this.btnAdd = new Dravidor.Windows.Csla.BtnButton();
-            this.btnRemoveAttachments = new Dravidor.Windows.Csla.BtnButton();
+            this.txtProjectName = new System.Windows.Forms.TxtTextBox();
+            this.txtJobName = new System.Windows.Forms.TxtTextBox();
+            this.btnAdd = new System.Windows.Forms.BtnButton();
+            this.btnRemoveAttachments = new System.Windows.Forms.BtnButton();
             this.listBox = new System.Windows.Forms.ListBox();
             this.dlgOpen = new System.Windows.Forms.OpenFileDialog();
-            Dravidor.Windows.Csla.LblLabel lblProject = new Dravidor.Windows.Csla.LblLabel();
-            Dravidor.Windows.Csla.LblLabel lblJobName = new Dravidor.Windows.Csla.LblLabel();
+            System.Windows.Forms.LblLabel lblProject = new System.Windows.Forms.LblLabel();
+            System.Windows.Forms.LblLabel lblJobName = new System.Windows.Forms.LblLabel();
             this.pnlMain.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -67,7 +67,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		{
 			base.OnLoad(e);
 			// try to restore settings
-			this.ctlDrawingsGridSelectable.chkShowRedundant.TryLoadIsChecked();
+			SettingsCheckBox.TryLoadIsChecked(this.ctlDrawingsGridSelectable.chkShowRedundant);
 		}
 		protected override async void OnShown(EventArgs e)
 		{

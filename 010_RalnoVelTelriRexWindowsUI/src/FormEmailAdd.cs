@@ -51,7 +51,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		/// Static, so the last confirmed import mode is offered again the next time this dialog is
 		/// opened in the same process.
 		/// </summary>
-		private static EmailImportMode s_importMode = EmailImportMode.MoveToDestinationFolder;
+		private static EmailImportMode s_importMode = EmailImportMode.MoveToEmailBoxFolder;
 		private string m_fromAddress = null;
 		private string[] m_toAddresses = null;
 		private bool m_importing = false;
@@ -164,7 +164,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		{
 			if (enforceMoveToEmailBoxFolder)
 			{
-				this.ImportMode = EmailImportMode.MoveToDestinationFolder;
+				this.ImportMode = EmailImportMode.MoveToEmailBoxFolder;
 				// The mode is forced to Move and the options are hidden; confirming will also
 				// store Move as the remembered mode.
 				this.pnlImportOptions.Visible = false;
@@ -254,7 +254,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 			try
 			{
-				string[] categories = emailBox.Taxonomy.GetTaxonomyPaths();
+				string[] categories = IHasTaxonomyExtensions.GetTaxonomyPaths(emailBox.Taxonomy);
 				ctlCategory.SetVirtualFolders(categories);
 			}
 			catch (Exception e)
@@ -343,7 +343,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			var emailBoxInfo = ctlEmailBoxList.SelectedEmailBoxInfo;
 			if (emailBoxInfo == null) return;
 
-			string[] x = emailBoxInfo.Taxonomy.GetTaxonomyPaths();
+			string[] x = IHasTaxonomyExtensions.GetTaxonomyPaths(emailBoxInfo.Taxonomy);
 			ctlCategory.SetVirtualFolders(x);
 
 			this.TryLoadTags(emailBoxInfo.Id);
@@ -450,23 +450,23 @@ namespace RalnoVel.TelriRex.WindowsUI
 		{
 			get
 			{
-				if (ctlMoveToDestinationFolder.Checked) return EmailImportMode.MoveToDestinationFolder;
-				else if (ctlCopyToDestinationFolder.Checked) return EmailImportMode.CopyToDestinationFolder;
+				if (ctlMoveToDestinationFolder.Checked) return EmailImportMode.MoveToEmailBoxFolder;
+				else if (ctlCopyToDestinationFolder.Checked) return EmailImportMode.CopyToEmailBoxFolder;
 				// LeaveInFolder is also returned when no option is checked.
-				return EmailImportMode.LeaveInFolder;
+				return EmailImportMode.LeaveInOriginalLocation;
 			}
 			set
 			{
 				// Values outside these three leave the current choice unchanged.
 				switch (value)
 				{
-					case EmailImportMode.LeaveInFolder:
+					case EmailImportMode.LeaveInOriginalLocation:
 						ctlLeaveInFolder.Checked = true;
 						break;
-					case EmailImportMode.MoveToDestinationFolder:
+					case EmailImportMode.MoveToEmailBoxFolder:
 						ctlMoveToDestinationFolder.Checked = true;
 						break;
-					case EmailImportMode.CopyToDestinationFolder:
+					case EmailImportMode.CopyToEmailBoxFolder:
 						ctlCopyToDestinationFolder.Checked = true;
 						break;
 				}
@@ -475,7 +475,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 		public EmailFilerOptions GetEmailFilerOptions()
 		{
-			var x = new EmailFilerOptions(this.Selected, this.Category, this.FolderPath, this.CreateCategorySubfolders, this.Tags, this.Notes, this.DeleteAfterFiling, EmailFilerMode.SingleMailItem, this.ImportMode);
+			var x = new EmailFilerOptions(this.Selected, this.Category, this.FolderPath, this.CreateCategorySubfolders, this.Tags, this.Notes, this.DeleteAfterFiling, EmailFilerMode.Default, this.ImportMode);
 			return x;
 		}
 

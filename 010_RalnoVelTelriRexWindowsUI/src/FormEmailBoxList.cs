@@ -1,6 +1,6 @@
 using RalnoVel.TelriRex.WindowsUI.Properties;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using System;
 using System.Drawing;
 using System.Threading.Tasks;

@@ -121,7 +121,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         /// </summary>
         private void SkipAndKeep(object sender, EventArgs e)
         {
-            FilerMode = EmailFilerMode.SkipAndKeep;
+            FilerMode = EmailFilerMode.SkipAndKeepDuplicates;
 
             DialogResult = DialogResult.OK;
             Close();
@@ -132,7 +132,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         /// </summary>
         private void SkipAndDelete(object sender, EventArgs e)
         {
-            FilerMode = EmailFilerMode.SkipAndDelete;
+            FilerMode = EmailFilerMode.SkipAndDeleteDuplicates;
 
             DialogResult = DialogResult.OK;
             Close();
@@ -143,7 +143,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         /// </summary>
         private void FileAnotherCopy(object sender, EventArgs e)
         {
-            FilerMode = EmailFilerMode.FileAnotherCopy;
+            FilerMode = EmailFilerMode.FileDuplicates;
 
             DialogResult = DialogResult.OK;
             Close();

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {
-    public partial class FormEmailList : FormDockBase, IHasId
+    public partial class FormEmailList : FormDockBaseOnObjectXyz, IHasId
     {
 		/// <summary>
 		/// Each public constructor sets exactly one of these; when a search option is set it
@@ -51,7 +51,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		{
 			base.OnShown(e);
 
-            BeforeLoading(true);
+            this.BeforeLoading(true);
 
             if (m_searchOption is not null)
             {
@@ -63,7 +63,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                 await ctlEmailList.BindUIAsync(m_emailBox.Id);
             }
 
-			AfterLoading(true);
+			this.AfterLoading(true);
 
             ctlEmailList.OnShown();
         }
@@ -84,9 +84,9 @@ namespace RalnoVel.TelriRex.WindowsUI
 			if (ctlEmailList.IsLoading)
 				return;
 
-			BeforeLoading(true);
+			this.BeforeLoading(true);
 			await ctlEmailList.BindUIAsync();
-			AfterLoading(true);
+			this.AfterLoading(true);
 		}
 
 		public override void OnObjectSaved(object obj)

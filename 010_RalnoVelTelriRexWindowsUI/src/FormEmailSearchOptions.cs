@@ -90,13 +90,13 @@ namespace RalnoVel.TelriRex.WindowsUI
 			}
 
 			// Tries to load the saved state of each email box filter button.
-			chkShowGeneralEmailBoxes.TryLoadIsChecked();
-			chkShowProjectEmailBoxes.TryLoadIsChecked();
-			chkShowCompanyEmailBoxes.TryLoadIsChecked();
-			chkShowContactEmailBoxes.TryLoadIsChecked();
-			chkShowArchived.TryLoadIsChecked();
-			chkShowCurrentProjectOnly.TryLoadIsChecked();
-			chkShowRecentOnly.TryLoadIsChecked();
+			SettingsCheckBox.TryLoadIsChecked(chkShowGeneralEmailBoxes);
+			SettingsCheckBox.TryLoadIsChecked(chkShowProjectEmailBoxes);
+			SettingsCheckBox.TryLoadIsChecked(chkShowCompanyEmailBoxes);
+			SettingsCheckBox.TryLoadIsChecked(chkShowContactEmailBoxes);
+			SettingsCheckBox.TryLoadIsChecked(chkShowArchived);
+			SettingsCheckBox.TryLoadIsChecked(chkShowCurrentProjectOnly);
+			SettingsCheckBox.TryLoadIsChecked(chkShowRecentOnly);
 		}
 
 		/// <summary>
@@ -172,7 +172,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 				// If loading the box list fails, the error is shown and the form closes.
 				// AfterLoading is then skipped, because the dialog cannot be used without the
 				// list.
-				EmailBoxList = await Business.EmailBoxList.GetListAsync(Business.OwnerGroup.EmailBox, false, false);
+				EmailBoxList = await Business.EmailBoxList.GetListAsync(Business.OwnerGroup.All, false, false);
 
 				// Set up filters.
 				m_filterGeneral = new FilterableBindingList<Business.EmailBoxInfo>(EmailBoxList);

@@ -231,7 +231,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 					{
 						// SaveAsync returns a new instance, and the form must switch to it. Any
 						// later edit on the old reference would be lost.
-						inIssue = BusinessObject = await inIssue.SaveAsync();
+						inIssue = await inIssue.SaveAsync();
+						BusinessObject = inIssue;
 						ObjectEventHelper.Instance.OnObjectSaved(this, inIssue);
 						operationCompleted = true;
 					}

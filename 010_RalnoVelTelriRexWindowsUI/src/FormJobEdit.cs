@@ -78,8 +78,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         protected FormJobEdit()
         {
             InitializeComponent();
-            cboReportFolderType.DataSource = FolderTypeAPSJExtensions.GetList(FolderTypeAPSJ.None);
-            cboSupersededFolderType.DataSource = FolderTypeAPSJExtensions.GetList(FolderTypeAPSJ.None);
+            cboReportFolderType.DataSource = FolderTypeAPSJExtensions.GetList(FolderTypeAPSJ.Absolute);
+            cboSupersededFolderType.DataSource = FolderTypeAPSJExtensions.GetList(FolderTypeAPSJ.Absolute);
             // The drawings folder type has a single fixed entry, and the combo is disabled in the
             // designer.
             cboDrawingsFolder.Items.Add(FolderTypeAPJExtensions.GetFriendlyName(FolderTypeAPJ.Job));
@@ -90,10 +90,10 @@ namespace RalnoVel.TelriRex.WindowsUI
             ewiProvider.SetIconPadding(ctlSupersededFolder.linkValue, ctlSupersededFolder.btnBrowse.Width);
             // Each text box shares its location with a browser control. Only one of each pair is
             // visible, chosen by whether the folder is absolute.
-            txtReportFolder.TryCreateControl();
-            ctlReportFolder.TryCreateControl();
-            txtSupersededFolder.TryCreateControl();
-            ctlSupersededFolder.TryCreateControl();
+            ControlExtensions.TryCreateControl(txtReportFolder);
+            ControlExtensions.TryCreateControl(ctlReportFolder);
+            ControlExtensions.TryCreateControl(txtSupersededFolder);
+            ControlExtensions.TryCreateControl(ctlSupersededFolder);
 
             // Sets the order in which the next-control navigation moves focus, ending at the OK
             // button.

@@ -11,14 +11,10 @@ using System.Windows.Forms;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
 using Dravidor.Windows.Csla;
-using Dravidor.Windows.WordProcessors;
-using Dravidor.Windows.Docking;
-using Dravidor.Windows.GridView;
-using Dravidor.Windows.SplitButton;
+using WeifenLuo.WinFormsUI.Docking;
 
 using Dravidor.Business;
 using Dravidor.SqlClient.Csla;
-using Dravidor.SqlClient.Csla.Data;
 using Dravidor.SqlClient.WindowsForms;
 
 using Dravidor.Cooperative.Business;

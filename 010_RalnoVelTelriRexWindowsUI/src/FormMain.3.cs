@@ -16,7 +16,7 @@ using Dravidor.Business.Csla;
 using Dravidor.Cooperative.WindowsUI;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {
@@ -57,7 +57,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		/// The add is started and not awaited, so the method returns at once.
 		/// </summary>
 		public void AddDocuments(IDocumentCollection documentCollection, string category,
-			bool isNewSingleDocument, string[] filePaths = null, FileNameMemoryStream[] fileNameMemoryStreams = null)
+			bool isNewSingleDocument = false, string[] filePaths = null, FileNameMemoryStream[] fileNameMemoryStreams = null)
 		{
 			var _ = DocumentHelper.AddDocumentsAsync(documentCollection, category, true,
 				isNewSingleDocument, filePaths, fileNameMemoryStreams);
@@ -472,7 +472,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			{
 				if (template != null)
 				{
-					if (list.ContainsId(template.Id)) return;
+					if (System.Linq.Enumerable.Any(list, t => t.Id == template.Id)) return;
 				}
 			}
 
@@ -661,7 +661,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 					return Properties.Resources.Word16;
 				case ApplicationType.Excel:
 					return Properties.Resources.Excel16;
-				case ApplicationType.Powerpoint:
+				case ApplicationType.PowerPoint:
 					return Properties.Resources.PowerPoint16;
 				default:
 					return Properties.Resources.New16;

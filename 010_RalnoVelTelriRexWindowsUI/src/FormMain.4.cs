@@ -10,7 +10,7 @@ using Csla.Windows;
 using Dravidor.Business;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Dravidor.Cooperative.WindowsUI;
 using Dravidor.Cooperative.Business;
 using RalnoVel.TelriRex.Business;

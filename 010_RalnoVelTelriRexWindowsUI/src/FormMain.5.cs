@@ -5,24 +5,15 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using ApplicationHelpers = System.Windows.Forms.ApplicationHelpers;
-using AttributesControlHelpers = Dravidor.Cooperative.WindowsUI.Helpers.AttributesControlHelpers;
-using GenericDataCollectionUIManager = Dravidor.Cooperative.WindowsUI.Helpers.ListControlHelper.GenericDataCollectionUIManager;
 using RalnoVel.TelriRex;
 using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.Reports;
 using Dravidor.Cooperative.Business;
-using Dravidor.Cooperative.Business.ReportTemplate;
 using Dravidor.Cooperative.WindowsUI;
-using Dravidor.Cooperative.WindowsUI.Helpers;
-using Dravidor.Office.AutoCAD;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.ListBinding;
 
 
-using FormConstants = Dravidor.Windows.FormConstants;
-using PluginTreeNode = Dravidor.Cooperative.WindowsUI.PluginTreeNode;
 
 
 namespace RalnoVel.TelriRex.WindowsUI
@@ -39,7 +30,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			{
 				case MessageHelper.OpenUI.None:
 					return false;
-				case MessageHelper.OpenUI.EmailBox:
+				case MessageHelper.OpenUI.EmailBoxList:
 					ShowEmailBoxList();
 					break;
 			}
@@ -141,7 +132,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 					dictByOwnerId = dictionaryByContactId;
 				else if (msg.OwnerType == OwnerType.Project.ToString())
 					dictByOwnerId = dictionaryByProjectId;
-				else if (msg.OwnerType == OwnerType.NoOwner.ToString())
+				else if (msg.OwnerType == OwnerType.General.ToString())
 					dictByOwnerId = dictionaryByNoOwner;
 				if (dictByOwnerId == null)
 					continue;
@@ -227,7 +218,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 					dictByOwnerId = dictionaryByProjectId;
 					id = msg.OwnerId;
 				}
-				else if (msg.OwnerType == OwnerType.NoOwner.ToString())
+				else if (msg.OwnerType == OwnerType.General.ToString())
 				{
 					dictByOwnerId = dictionaryByNoOwner;
 					// Notices without an owner are keyed by their document collection, so each
@@ -365,7 +356,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 						dictByOwnerId = dictionaryByContactId;
 						id = msg.OwnerId;
 					}
-					else if (msg.OwnerType == OwnerType.NoOwner.ToString())
+					else if (msg.OwnerType == OwnerType.General.ToString())
 					{
 						dictByOwnerId = dictionaryByNoOwner;
 						// Notices without an owner are keyed by the e-mail box's own Id; the keys
@@ -432,7 +423,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 					dictByOwnerId = dictionaryByProjectId;
 					id = msg.OwnerId;
 				}
-				else if (msg.OwnerType == OwnerType.NoOwner.ToString())
+				else if (msg.OwnerType == OwnerType.General.ToString())
 				{
 					dictByOwnerId = dictionaryByNoOwner;
 					// Unowned e-mails are keyed by their e-mail box, so each affected box's e-mail

@@ -7,6 +7,7 @@ using Dravidor.Cooperative.WindowsUI;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
 using Dravidor.Windows.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using System;
 using System.Drawing;
 using System.IO;
@@ -670,7 +671,9 @@ public partial class FormMain : FormDockPanelBase, IGenericDataUI, ICloseById, I
 			if (control is Button button)
 			{
 				button.ForeColor = colors.CommandBarMenuDefault.Text;
-				button.FlatAppearance.MouseOverBackColor = colors.CommandBarToolbarButtonHovered.Background;
+				// DockPanelSuite 3.1.1 gives the hovered toolbar button no background colour, so the
+				// hovered top-level menu header colour stands in for it.
+				button.FlatAppearance.MouseOverBackColor = colors.CommandBarMenuTopLevelHeaderHovered.Background;
 				button.FlatAppearance.MouseDownBackColor = colors.CommandBarToolbarButtonPressed.Background;
 			}
 		}

@@ -162,7 +162,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.statusSeparator0 = new System.Windows.Forms.ToolStripStatusLabel();
             this.lblSite = new System.Windows.Forms.ToolStripStatusLabel();
             this.lnkSite = new System.Windows.Forms.ToolStripStatusLabel();
-            this.dockPanel = new Dravidor.Windows.Docking.DockPanel();
+            this.dockPanel = new WeifenLuo.WinFormsUI.Docking.DockPanel();
             this.vs2015BlueTheme = new Dravidor.Windows.Docking.VS2015BlueTheme();
             this.pnlToolStrip = new System.Windows.Forms.Panel();
             this.pnlToolStripButtons = new System.Windows.Forms.Panel();
@@ -219,7 +219,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.menuConnectTo = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.btnSetUpDatabaseConnections = new System.Windows.Forms.BtnCommandLink();
             this.lblLogo = new System.Windows.Forms.Label();
-            this.vsToolStripExtender = new Dravidor.Windows.Docking.VisualStudioToolStripExtender(this.components);
+            this.vsToolStripExtender = new WeifenLuo.WinFormsUI.Docking.VisualStudioToolStripExtender(this.components);
             this.pnlMenu.SuspendLayout();
             this.pnlMenuRight.SuspendLayout();
             this.menuMain.SuspendLayout();

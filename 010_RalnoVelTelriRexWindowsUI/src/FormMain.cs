@@ -2,8 +2,7 @@ using Microsoft.Win32;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
 using Dravidor.Windows.Docking;
-using Dravidor.Windows.Messaging;
-using Dravidor.Windows.WinSockets;
+using WeifenLuo.WinFormsUI.Docking;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -16,14 +15,9 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using RalnoVel.TelriRex.Business;
-using RalnoVel.TelriRex.Business.DtoBase;
-using RalnoVel.TelriRex.Business.ROs;
-using RalnoVel.TelriRex.Business.SettingsRecentProjectClasses;
 using RalnoVel.TelriRex.WindowsUI.Properties;
 using Dravidor.Cooperative.Business;
 using Dravidor.Cooperative.WindowsUI;
-using Softbiz.Poco.Windows.Bookmark;
-using Csla.Configuration;
 using Csla.Windows;
 
 namespace RalnoVel.TelriRex.WindowsUI
@@ -86,7 +80,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         #endregion Child Form Handling
 
         #region Deserialize DockContent
-        Dravidor.Windows.Docking.DeserializeDockContent m_deserializeDockContent;
+        WeifenLuo.WinFormsUI.Docking.DeserializeDockContent m_deserializeDockContent;
         #endregion Deserialize DockContent
 
         #region Constants and Fields
@@ -125,10 +119,9 @@ namespace RalnoVel.TelriRex.WindowsUI
         #endregion Constants and Fields
 
         #region Controls
-        private IContainer components = null;
-        private Dravidor.Windows.Docking.DockPanel dockPanel;
+        private WeifenLuo.WinFormsUI.Docking.DockPanel dockPanel;
         private Dravidor.Windows.Docking.VS2015BlueTheme vs2015BlueTheme;
-        private Dravidor.Windows.Docking.VisualStudioToolStripExtender vsToolStripExtender;
+        private WeifenLuo.WinFormsUI.Docking.VisualStudioToolStripExtender vsToolStripExtender;
         private BtnCommandLink btnSetUpDatabaseConnections;
         private BtnDropDown btnNewProject;
         private BtnDropDown btnOperator;
@@ -451,8 +444,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             try
             {
-                if (Grid.Manager is not null)
-                    Grid.Manager.Save();
+                if (Grid.Manager is SettingsGrid settingsGrid)
+                    settingsGrid.Save();
             }
             catch (Exception ex)
             {
@@ -557,7 +550,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                 }
             }
         }
-        private void StartAutoCAD()
+        internal void StartAutoCAD()
         {
             StartAutoCAD(null);
         }

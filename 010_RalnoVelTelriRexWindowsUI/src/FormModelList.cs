@@ -13,7 +13,7 @@ namespace RalnoVel.TelriRex.WindowsUI
     /// Dockable tab listing one project's models, titled "&lt;project number&gt; &lt;category or
     /// models&gt;".
     /// </summary>
-    public class FormModelList : FormDockBase, IHasId
+    public class FormModelList : FormDockBaseOnObjectXyz, IHasId
     {
         #region FIELDS
         /// <summary>

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Threading.Tasks;
 using RalnoVel.TelriRex.Business;
 using Dravidor.Business;
-using Softbiz.Poco;
+using Dravidor.Poco;
 using Dravidor.Windows;
 using Dravidor.Windows.Csla;
 

@@ -1,6 +1,5 @@
 using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.WindowsUI.Properties;
-using RalnoVel.TelriRex.WindowsUI.Settings;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -79,7 +78,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             try
             {
-                this.Issue = OutIssue.NewOutIssue(this.Project);
+                this.Issue = RalnoVel.TelriRex.Business.OutIssue.NewOutIssue(this.Project);
             }
             catch (Exception ex)
             {
@@ -89,7 +88,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             }
             try
             {
-                var issueSubjects = CommonStrings.GetValues(CommonStringType.OutIssueSubjects);
+                var issueSubjects = CommonStrings.GetValues(CommonStringType.OutIssueSubject);
                 this.page0Subject.SetIssueSubjects(issueSubjects);
             }
             catch (Exception ex)
@@ -191,7 +190,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             try
             {
                 if (m_outIssueAdviceTemplate == null)
-                    this.m_outIssueAdviceTemplate = OutIssueAdviceTemplate.GetOutIssueAdviceTemplate(outIssueAdviceTemplateId);
+                    this.m_outIssueAdviceTemplate = RalnoVel.TelriRex.Business.OutIssueAdviceTemplate.GetOutIssueAdviceTemplate(outIssueAdviceTemplateId);
             }
             catch (Exception ex)
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using RalnoVel.TelriRex.Business;
 using Dravidor.Windows;
 using Dravidor.Windows.Csla;
@@ -136,9 +137,9 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void InitializeComponent()
         {
             this.pnlBottom = new System.Windows.Forms.Panel();
-            this.chkDwf = new Dravidor.Windows.Csla.ChkCheckBox();
-            this.chkPdf = new Dravidor.Windows.Csla.ChkCheckBox();
-            this.chkDwg = new Dravidor.Windows.Csla.ChkCheckBox();
+            this.chkDwf = new System.Windows.Forms.ChkCheckBox();
+            this.chkPdf = new System.Windows.Forms.ChkCheckBox();
+            this.chkDwg = new System.Windows.Forms.ChkCheckBox();
             this.pnlBottom.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -51,7 +51,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             InitializeComponent();
 
-            cboOutIssueEmailType.DataSource = OutIssueEmailTypeExtensions.GetList(OutIssueEmailType.Normal, false);
+            cboOutIssueEmailType.DataSource = OutIssueEmailTypeExtensions.GetList(OutIssueEmailType.SendNowWithTelriRex, false);
         }
         /// <summary>
         /// Every recipient and transmittal starts ticked, so by default the whole issue is sent.
@@ -111,7 +111,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                         if (transmittal.Selected)
                             await Task.Run(() => transmittal.SendEmail());
 
-                    if (m_issue.EmailType == OutIssueEmailType.Outlook)
+                    if (m_issue.EmailType == OutIssueEmailType.SendWithOutlook)
                         OutlookExtensions.GarbageCollect();
                 }
             }

@@ -109,7 +109,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             minis.BeginEdit();
 
             searchBox.AddSearchOptions(grid);
-            m_filterCategory = ctlFilterCategory.BindUI(minis, OutIssueMini.CategoryOrNoneProperty);
+            m_filterCategory = ctlFilterCategory.BindUI(minis, OutIssueMini.CategoryOrNoneProperty.Name, OutIssueMini.CategoryOrNoneProperty.FriendlyName);
             
             // The sorted search filter wraps the category filter, so search and sort apply only to
             // rows the category filter lets through.

@@ -2,7 +2,6 @@ using Csla;
 using RalnoVel.TelriRex.Business;
 using Dravidor.Business;
 using Dravidor.Cooperative.Business;
-using Dravidor.Cooperative.WindowsUI.Properties;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
 using System;
@@ -112,7 +111,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                 bindJobs.DataSource = m_filterJobs;
                 // The job filter matches by prefix; it is set after binding but before any project
                 // is current, so the first filter applied on a project change uses it.
-                m_filterJobs.FilterMethod = PrefixFilter.Filter;
+                m_filterJobs.FilterMethod = StartsWithFilter.Filter;
                 // Jobs are sorted by number once here; later project filters keep that order.
                 sortedJobs.ApplySort(colJoNumber.DataPropertyName, ListSortDirection.Ascending);
 

@@ -15,32 +15,6 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 	public partial class FormProjectEdit : FormDockBaseEdit
     {
-        protected override async void OnShown(EventArgs e)
-        {
-        	base.OnShown(e);
-            
-		    // The unit list is filled before any project loads, so unit combos have values when
-		    // the project binds.
-		    bindUOM.DataSource = UnitOfMeasure.FromCapabilityString( UnitOfMeasure.DefaultCapabilityForMeasurements );
-            
-            // When m_id is Guid.Empty, the company and template lists are also loaded, in this
-            // order. Otherwise the second panel is collapsed and only the project is loaded.
-            if (m_id == Guid.Empty)
-			{
-				await TryLoadProjectAsync();
-				await TryLoadCompanyListAsync();
-				await TryLoadOutIssueAdviceTemplateListAsync();
-			}
-			else
-			{
-				splitProject.Panel2Collapsed = true;
-				await LoadProjectAsync();
-			}
-			
-			// Binding happens once, after all awaited loads have finished.
-			RebindUI();
-        }
-
         protected override void SetIcon()
         {
         	this.SetIcon( Resources.Project16 );

@@ -8,22 +8,11 @@ using Csla;
 using Csla.Data;
 using Csla.Rules;
 using Keyoti.RapidSpell;
-using Softbiz.Businesses;
-using Softbiz.ClusterPoint;
 using Dravidor.Cooperative.Business;
-using Dravidor.Cooperative.ExtensionMethods;
-using Softbiz.Cryptography;
-using Softbiz.ExtensionMethods;
-using Softbiz.Licensing;
-using Softbiz.OutlookInterop;
 using Dravidor.SqlClient;
 using Dravidor.SqlClient.WindowsForms;
 using Dravidor.Windows;
-using Dravidor.Windows.WindowsUI;
-using Dravidor.Windows.ExtensionMethods;
-using RalnoVel.TelriRex.Business.ConfidentialFolders;
 using System.Security.Cryptography.X509Certificates;
-using RalnoVel.TelriRex.Sharepoint;
 using Dravidor.Cooperative.WindowsUI;
 
 namespace RalnoVel.TelriRex.WindowsUI

@@ -8,12 +8,7 @@ namespace RalnoVel.TelriRex.WindowsUI
   using System.Windows.Forms;
   using RalnoVel.TelriRex.Business;
   using Dravidor.Business;
-  using Dravidor.Business.CommandLog.Dto;
   using Dravidor.Business.Csla;
-  using Dravidor.Csla.Contract.v1;
-  using Dravidor.Csla.Dto;
-  using Dravidor.Csla.Dto.v1;
-  using Dravidor.Csla.Library;
   using Dravidor.Windows;
   using Dravidor.Windows.Csla;
 

@@ -7,14 +7,14 @@ using Dravidor.Cooperative.Business;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
 using Dravidor.Windows.Csla;
-using Dravidor.Windows.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Csla.Core;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
-public partial class FormProjectExplorer : FormDockBase {
+public partial class FormProjectExplorer : FormDockBaseOnObjectXyz {
     public FormProjectExplorer() {
         InitializeComponent();
         DockHandler.HideOnClose = true;
@@ -45,9 +45,9 @@ public partial class FormProjectExplorer : FormDockBase {
         base.OnLoad(e);
         // Restoring saved states can raise CheckedChanged before any list is bound. The null
         // guards in the Apply methods make that harmless.
-        chkShowArchived.TryLoadIsChecked();
-        chkShowRecentOnly.TryLoadIsChecked();
-        chkShowCurrentSiteOnly.TryLoadIsChecked();
+        SettingsCheckBox.TryLoadIsChecked(chkShowArchived);
+        SettingsCheckBox.TryLoadIsChecked(chkShowRecentOnly);
+        SettingsCheckBox.TryLoadIsChecked(chkShowCurrentSiteOnly);
     }
 
     protected override void OnShown(EventArgs e) {
@@ -234,7 +234,7 @@ public partial class FormProjectExplorer : FormDockBase {
         // An item found here has its data updated in place. All three filters are then reapplied,
         // because a save can change IsArchived, IsRecent or IsCurrentSite. A project not found
         // here causes a full reload.
-        ProjectInfo item = m_filterIsArchived.GetItem(project.Id);
+        ProjectInfo item = System.Linq.Enumerable.FirstOrDefault(m_filterIsArchived, i => i.Id == project.Id);
         if (item != null) {
             item.OnObjectSaved(project);
             ApplyIsArchivedFilter();
@@ -269,7 +269,7 @@ public partial class FormProjectExplorer : FormDockBase {
     }
 
     internal void SaveGridSettings() {
-        Dravidor.Windows.Grid.SaveSettings(grid);
+        Dravidor.Windows.Grid.Manager?.SaveSettings(grid);
         SettingsAutoFilterColumn.TrySaveSettings(grid);
     }
 

@@ -22,7 +22,7 @@ namespace RalnoVel.TelriRex.WindowsUI
     /// tabs come from the two list helpers, which may add tab pages at run time, so the tab order
     /// is rebuilt whenever a page is added.
     /// </summary>
-    public class FormProjectStartPage : FormDockBase, IHasId, IHasReportContext, ISortTabPages
+    public class FormProjectStartPage : FormDockBaseOnObjectXyz, IHasId, IHasReportContext, ISortTabPages
     {
         //---- Members
 
@@ -1536,7 +1536,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.ctlEmailBoxList.IsGridFooterVisible = false;
             this.ctlEmailBoxList.Location = new System.Drawing.Point(0, 0);
             this.ctlEmailBoxList.Name = "ctlEmailBoxList";
-            this.ctlEmailBoxList.OwnerGroup = RalnoVel.TelriRex.Business.OwnerGroup.Actor;
+            this.ctlEmailBoxList.OwnerGroup = RalnoVel.TelriRex.Business.OwnerGroup.Project;
             this.ctlEmailBoxList.Padding = new System.Windows.Forms.Padding(0, 6, 6, 12);
             this.ctlEmailBoxList.Size = new System.Drawing.Size(592, 633);
             this.ctlEmailBoxList.TabIndex = 0;
@@ -1567,7 +1567,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.ctlDocumentCollectionList.IsGridFooterVisible = false;
             this.ctlDocumentCollectionList.Location = new System.Drawing.Point(0, 0);
             this.ctlDocumentCollectionList.Name = "ctlDocumentCollectionList";
-            this.ctlDocumentCollectionList.OwnerGroup = RalnoVel.TelriRex.Business.OwnerGroup.Actor;
+            this.ctlDocumentCollectionList.OwnerGroup = RalnoVel.TelriRex.Business.OwnerGroup.Project;
             this.ctlDocumentCollectionList.Padding = new System.Windows.Forms.Padding(0, 12, 6, 12);
             this.ctlDocumentCollectionList.Size = new System.Drawing.Size(592, 633);
             this.ctlDocumentCollectionList.TabIndex = 0;
@@ -1578,7 +1578,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(784, 681);
             this.Controls.Add(this.pnlSplt);
-            this.DockHandler.ShowHint = Dravidor.Windows.Docking.DockState.Document;
+            this.DockHandler.ShowHint = WeifenLuo.WinFormsUI.Docking.DockState.Document;
             this.MinimumSize = new System.Drawing.Size(640, 480);
             this.Name = "FormProjectStartPage";
             this.Text = "Project start page";

@@ -1,5 +1,4 @@
-using Dravidor.Windows.Docking;
-using Dravidor.Windows.Interfaces;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {

@@ -1,6 +1,6 @@
 using RalnoVel.TelriRex.WindowsUI.Properties;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -84,7 +84,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(292, 266);
             this.Controls.Add(this.ctlRecentEmailBoxes);
-            this.DockHandler.ShowHint = Dravidor.Windows.Docking.DockState.DockRightAutoHide;
+            this.DockHandler.ShowHint = WeifenLuo.WinFormsUI.Docking.DockState.DockRightAutoHide;
             this.Name = "FormRecentEmailBoxes";
             this.Text = "Recent email boxes";
             this.ResumeLayout(false);

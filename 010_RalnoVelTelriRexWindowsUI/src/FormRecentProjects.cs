@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using Dravidor.Windows;
-using Dravidor.Windows.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {

@@ -1,3 +1,5 @@
+using Dravidor.Cooperative.WindowsUI;
+
 namespace RalnoVel.TelriRex.WindowsUI
 {
     partial class FormReportContext

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Dravidor.Windows;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
+using Dravidor.Cooperative.WindowsUI;
 using Dravidor.Windows.Base;
 
 namespace RalnoVel.TelriRex.WindowsUI

@@ -28,8 +28,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.chkAddNewTag = new Dravidor.Windows.ChkCheckBox();
-			this.txtTag = new Dravidor.Windows.TxtTextBox();
+			this.chkAddNewTag = new System.Windows.Forms.ChkCheckBox();
+			this.txtTag = new System.Windows.Forms.TxtTextBox();
 			((System.ComponentModel.ISupportInitialize)(this.ewiProvider)).BeginInit();
 			this.tabs.SuspendLayout();
 			this.pnlBelowPlot.SuspendLayout();
@@ -108,8 +108,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 		}
 
-		private Dravidor.Windows.ChkCheckBox chkAddNewTag;
-		private Dravidor.Windows.TxtTextBox txtTag;
+		private System.Windows.Forms.ChkCheckBox chkAddNewTag;
+		private System.Windows.Forms.TxtTextBox txtTag;
 
 		#endregion
 	}

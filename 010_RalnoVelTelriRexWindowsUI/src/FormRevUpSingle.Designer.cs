@@ -34,12 +34,12 @@ namespace RalnoVel.TelriRex.WindowsUI
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.txtRevCodeCurrent = new Dravidor.Windows.TxtTextBox();
-			this.txtRevCodeNext = new Dravidor.Windows.TxtTextBox();
-			this.txtAlternativeRevisionCode = new Dravidor.Windows.TxtTextBox();
-			Dravidor.Windows.LblLabel lblRevisionCode = new Dravidor.Windows.LblLabel();
-			Dravidor.Windows.LblLabel lblNewRevision = new Dravidor.Windows.LblLabel();
-			Dravidor.Windows.LblLabel lblAlternativeRevisionCode = new Dravidor.Windows.LblLabel();
+			this.txtRevCodeCurrent = new System.Windows.Forms.TxtTextBox();
+			this.txtRevCodeNext = new System.Windows.Forms.TxtTextBox();
+			this.txtAlternativeRevisionCode = new System.Windows.Forms.TxtTextBox();
+			System.Windows.Forms.LblLabel lblRevisionCode = new System.Windows.Forms.LblLabel();
+			System.Windows.Forms.LblLabel lblNewRevision = new System.Windows.Forms.LblLabel();
+			System.Windows.Forms.LblLabel lblAlternativeRevisionCode = new System.Windows.Forms.LblLabel();
 			this.pnlBelowRevUpTo.SuspendLayout();
 			this.pnlAboveRevUpTo.SuspendLayout();
 			this.pnlBelowPublicIssue.SuspendLayout();

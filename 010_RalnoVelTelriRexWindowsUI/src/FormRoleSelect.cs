@@ -13,10 +13,6 @@ using Dravidor.Windows;
 using Dravidor.Business.Csla;
 using Dravidor.Windows.Csla;
 using Dravidor.Windows.Base;
-using Dravidor.Windows.Constants;
-using Dravidor.Windows.Helpers;
-using Dravidor.Windows.Interfaces;
-using Dravidor.Windows.ModalForms;
 
 namespace RalnoVel.TelriRex.WindowsUI
 {

@@ -158,7 +158,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		private void SetUpGridVirtualDrivesColumns()
 		{
 			GridSimple gridEx = this.gridVirtualDrives;
-			gridEx.BeginInit();
+			((System.ComponentModel.ISupportInitialize)gridEx).BeginInit();
 
 			this.colTypeImage = gridEx.AddImageColumn(string.Empty, StringsBiz.Type, "colTypeImage");
 
@@ -189,7 +189,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// added above appear.
 			gridEx.AutoGenerateColumns = false;
 			gridEx.DataSource = this.bindVirtualDrives;
-			gridEx.EndInit();
+			((System.ComponentModel.ISupportInitialize)gridEx).EndInit();
 		}
 
 		private void TryLoadShowPageOnStartup()

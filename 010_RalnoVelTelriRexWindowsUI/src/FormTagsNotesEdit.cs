@@ -132,7 +132,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 					try
 					{
-						Object result = await m_instance.SaveAsync();
+						Object result = await ((ISavable)m_instance).SaveAsync(); // every ITagsNotes is a CSLA business object
 						// A CSLA save returns a new object. Both references must move to it, or
 						// later edits would go to the old copy.
 						BusinessObject = (IEditableBusinessObject)(m_instance = (ITagsNotes)result);

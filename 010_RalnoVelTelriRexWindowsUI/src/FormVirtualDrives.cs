@@ -101,7 +101,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             object value = grid[colTypeIndex, rowIndex].Value;
             if (value == null)
                 return;
-            if (value.Equals(VolumeFunctions.MapType.Local))
+            if (value.Equals(VolumeFunctions.MapType.Subst))
                 e.Value = Resources.DriveLocal16;
             else
                 e.Value = Resources.DriveNetwork16;

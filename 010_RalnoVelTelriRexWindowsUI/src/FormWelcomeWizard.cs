@@ -103,7 +103,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                 Project project = Project.NewProject();
                 project.Number = "000";
                 project.Name = StringsCtw.SampleProject.ToUpper();
-                project.Folder.FolderType = FolderTypeAPSJF.AbsolutePath;
+                project.Folder.FolderType = FolderTypeAPSJF.Absolute;
                 project.Folder.Folder = folderPath;
                 // The project must be saved before bookmarks, the email box and the job are
                 // created against it.
@@ -159,7 +159,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                 Job job = Job.NewJob(project);
                 job.Number = "1";
                 job.Name = StringsCtw.SampleJob.ToUpper();
-                job.Folder.FolderType = FolderTypeARF.Projects.ToFolderTypeAPSJF();
+                job.Folder.FolderType = FolderTypeARF.Relative.ToFolderTypeAPSJF(); // relative to its project's folder
                 job = await job.SaveAsync();
                 job.CreateFolder();
 
@@ -229,7 +229,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             DocumentRevisionCodeScheme scheme = document.RevisionCodeScheme;
             scheme.FileNameFormat = fileNameFormat;
             scheme.PdfNameFormat = pdfNameFormat;
-            scheme.RevisionCodeFlags = DocumentRevisionCodeFlags.Default;
+            scheme.RevisionCodeFlags = DocumentRevisionCodeFlags.DefaultInteger;
             scheme.IsMajorMinDigits1 = true;
             scheme.RevisionCodePrefix = "_";
 

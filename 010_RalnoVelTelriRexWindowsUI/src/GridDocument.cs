@@ -1,3 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Csla.Core;
+using Dravidor.Business;
+using Dravidor.Business.Csla;
+using Dravidor.Windows;
+using RalnoVel.TelriRex.Business;
+using RalnoVel.TelriRex.DocumentManagement;
+
 namespace RalnoVel.TelriRex.WindowsUI;
 
 static public class GridDocument
@@ -230,7 +241,7 @@ static public class GridDocument
         // BeginInit and EndInit bracket every column addition, so the grid lays itself out once
         // rather than after each column. An exception before EndInit leaves the grid in its
         // initialising state.
-        grid.BeginInit();
+        ((System.ComponentModel.ISupportInitialize)grid).BeginInit();
         // Only the columns added here should appear. Auto-generation would add one column for
         // every public property of the bound items once DataSource is set.
         grid.AutoGenerateColumns = false;
@@ -303,7 +314,7 @@ static public class GridDocument
         AddColRevisionTags(grid);
         AddColRevisionFileName(grid);
 
-        grid.EndInit();
+        ((System.ComponentModel.ISupportInitialize)grid).EndInit();
     }
 
     /// <summary>
@@ -548,27 +559,27 @@ static public class GridDocument
 
     static public DataGridViewAutoFilterStringColumn AddColOwner(DataGridView grid)
     {
-        return grid.AddAutoFilterStringColumn(CtSelectableCategoryOwnedFolderItemInfoBase<DocumentInfo>.OwnerProperty, displayed: true, readOnly: false);
+        return grid.AddAutoFilterStringColumn(CtSelectableCategoryOwnedFolderItemInfoBase<DocumentInfo>.OwnerProperty, visible: true, readOnly: false);
     }
 
     static public DataGridViewAutoFilterStringColumn AddColDocumentCollectionName(DataGridView grid)
     {
-        return grid.AddAutoFilterStringColumn(DocumentInfo.DocumentCollectionNameProperty, displayed: true, readOnly: false);
+        return grid.AddAutoFilterStringColumn(DocumentInfo.DocumentCollectionNameProperty, visible: true, readOnly: false);
     }
 
     static public DataGridViewAutoFilterStringColumn AddColDocumentClassName(DataGridView grid)
     {
-        return grid.AddAutoFilterStringColumn(DocumentInfo.DocumentClassNameProperty, displayed: true, readOnly: true);
+        return grid.AddAutoFilterStringColumn(DocumentInfo.DocumentClassNameProperty, visible: true, readOnly: true);
     }
 
     static public DataGridViewAutoFilterTagsValueItemColumn AddColTags(DataGridView grid)
     {
-        return grid.AddAutoFilterTagsValueItemColumn(DocumentInfo.TagsProperty, displayed: true);
+        return grid.AddAutoFilterTagsValueItemColumn(DocumentInfo.TagsProperty, visible: true);
     }
 
     static public DataGridViewAutoFilterTagsValueItemColumn AddColTagsValueItem(DataGridView grid)
     {
-        return grid.AddAutoFilterTagsValueItemColumn(Document.TagsValueItemProperty, displayed: true);
+        return grid.AddAutoFilterTagsValueItemColumn(Document.TagsValueItemProperty, visible: true);
     }
 
     static public DataGridViewAutoFilterStringColumn AddColNotes(DataGridView grid)
@@ -631,7 +642,7 @@ static public class GridDocument
     {
         // Rebuilds the header with the shorter received-date text, and keeps the full friendly
         // name as the tooltip.
-        var column = grid.AddAutoFilterNullableDateTimeColumn(DocumentInfo.RevisionDateReceivedProperty, displayed: true, readOnly: true, "d", null);
+        var column = grid.AddAutoFilterNullableDateTimeColumn(DocumentInfo.RevisionDateReceivedProperty, true, true, "d", null);
 
         column.HeaderText = StringsCtb.DateReceived;
         column.ToolTipText = DocumentInfo.RevisionDateReceivedProperty.FriendlyName;
@@ -692,12 +703,12 @@ static public class GridDocument
 
     static public DataGridViewAutoFilterTagsValueItemColumn AddColRevisionTags(DataGridView grid)
     {
-        return grid.AddAutoFilterTagsValueItemColumn(DocumentInfo.RevisionTagsProperty, displayed: true);
+        return grid.AddAutoFilterTagsValueItemColumn(DocumentInfo.RevisionTagsProperty, visible: true);
     }
 
     static public DataGridViewAutoFilterTagsValueItemColumn AddColRevisionTagsValueItem(DataGridView grid)
     {
-        return grid.AddAutoFilterTagsValueItemColumn(Document.RevisionTagsValueItemProperty, displayed: true);
+        return grid.AddAutoFilterTagsValueItemColumn(Document.RevisionTagsValueItemProperty, visible: true);
     }
 
     static public DataGridViewAutoFilterStringColumn AddColRevisionNotes(DataGridView grid)
@@ -755,7 +766,7 @@ static public class GridDocument
 
     static public DataGridViewAutoFilterStringColumn AddColFileExtensionNoDot(DataGridView grid)
     {
-        var column = grid.AddAutoFilterStringColumn(DocumentInfo.FileExtensionNoDotProperty, displayed: true, readOnly: true);
+        var column = grid.AddAutoFilterStringColumn(DocumentInfo.FileExtensionNoDotProperty, visible: true, readOnly: true);
 
         column.HeaderText = StringsBiz.ExtDot;
         column.ToolTipText = DocumentInfo.FileExtensionNoDotProperty.FriendlyName;
@@ -774,23 +785,23 @@ static public class GridDocument
     }
 
     /// <summary>
-    /// Chooses the column kind from the property type's data type. Metadata and None are shown as
+    /// Chooses the column kind from the property type's data type. Multiline text and None are shown as
     /// text. Any other data type adds nothing and returns null.
     /// </summary>
     static public IDataGridViewAutoFilterColumn AddAutoFilterColumn(DataGridView grid, DocumentPropertyTypeEnum type, bool visible = false)
     {
         switch (type.GetDataType())
         {
-            case DataTypeEnum.CheckBox:
+            case DataTypeEnum.Bool:
                 return AddAutoFilterCheckBoxColumn(grid, type, visible);
-            case DataTypeEnum.DateTime:
+            case DataTypeEnum.Date:
                 return AddAutoFilterNullableDateTimeColumn(grid, type, visible);
             case DataTypeEnum.Decimal:
                 return AddAutoFilterDoubleColumn(grid, type, visible);
             case DataTypeEnum.Integer:
                 return AddAutoFilterIntegerColumn(grid, type, visible);
-            case DataTypeEnum.String:
-            case DataTypeEnum.Metadata:
+            case DataTypeEnum.Text:
+            case DataTypeEnum.MultilineText:
             case DataTypeEnum.None:
                 return AddAutoFilterStringColumn(grid, type, visible);
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Csla;
-using Softbiz;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
 using Dravidor.Cooperative.Business;
@@ -75,6 +74,45 @@ namespace RalnoVel.TelriRex.WindowsUI
               , DrawingInfo.IsRedundantProperty
             );
         }
+
+        /// <summary>
+        /// The DrawingLite form of BindAutoFilterColumns (FormDrawingLitesSelect). DrawingLite has
+        /// no tags or revision notes, so those columns get no filter; every other column is found
+        /// by the same property name as for DrawingInfo.
+        /// </summary>
+        public static IList<DrawingLite> BindAutoFilterColumns(DataGridView grid
+          , IList<DrawingLite> list)
+        {
+            return grid.BindAutoFilterColumns(list
+              , DrawingLite.JobNumberProperty
+              , SelectableCategoryReadOnlyBase<DrawingLite>.CategorySortProperty
+              , DrawingLite.NumberProperty
+              , DrawingLite.CurrentRevisionCodeProperty
+              , DrawingLite.AlternativeNumberProperty
+              , DrawingLite.RevisionAlternativeCodeProperty
+              , DrawingLite.CurrentRevisionDateProperty
+              , DrawingLite.RevisionStatusProperty
+              , DrawingLite.RevisionDescriptionProperty
+              , DrawingLite.OutIssueNumbersProperty
+              , DrawingLite.Title1Property
+              , DrawingLite.Title2Property
+              , DrawingLite.Title3Property
+              , DrawingLite.Title4Property
+              , DrawingLite.NotesProperty
+              , DrawingLite.ClassificationProperty
+              , DrawingLite.ClientProperty
+              , DrawingLite.CommentProperty
+              , DrawingLite.DescriptionProperty
+              , DrawingLite.IdentifierProperty
+              , DrawingLite.LabelProperty
+              , DrawingLite.MultilineTextProperty
+              , DrawingLite.RemarkProperty
+              , DrawingLite.SubjectProperty
+              , DrawingLite.WorkflowStatusProperty
+              , DrawingLite.DrawingTypeNameProperty
+              , DrawingLite.IsRedundantProperty
+            );
+        }
       #endregion
 
         /// <summary>
@@ -95,7 +133,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // BeginInit/EndInit bracket the whole batch of column additions so the grid defers
             // layout until all columns exist. An exception between the two calls leaves the grid
             // in its initializing state, because there is no try/finally.
-            grid.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)grid).BeginInit();
 
             // This must be off before DataSource is assigned. Otherwise binding would generate a
             // column for every public property of the bound items, on top of the columns defined
@@ -146,7 +184,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             AddColDrawingTypeName(grid);
             AddColIsRedundant(grid);
 
-            grid.EndInit();
+            ((System.ComponentModel.ISupportInitialize)grid).EndInit();
       }
 
       #region Add columns

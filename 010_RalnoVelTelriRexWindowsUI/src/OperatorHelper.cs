@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using RalnoVel.TelriRex.Business;
-using Dravidor.Windows.ModalForms;
 using Dravidor.Windows;
 
 namespace RalnoVel.TelriRex.WindowsUI

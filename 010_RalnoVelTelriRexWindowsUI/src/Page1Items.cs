@@ -535,6 +535,12 @@ public Page1Items()
 			ApplySelectedDrawingsFilter();
 		}
 
+		/// <summary>
+		/// The page's "show selected items only" menu item is the one of the related files grid; the
+		/// drawings tab toggles its check box instead (ToggleShowSelectedItemsOnly).
+		/// </summary>
+		ToolStripMenuItem IShowSelectedItemsOnly.MenuShowSelectedItemsOnly => gridRelatedFiles.MenuShowSelectedItemsOnly;
+
 		public void ToggleShowSelectedItemsOnly()
 		{
 			if (tabs.SelectedTab == tabDrawings)

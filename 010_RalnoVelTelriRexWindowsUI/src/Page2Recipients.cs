@@ -10,11 +10,9 @@ using Csla;
 using Csla.Core;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Dravidor.Business.Csla.Validation;
 using Dravidor.Poco;
 using Dravidor.Windows;
 using Dravidor.Windows.Csla;
-using Dravidor.Windows.Csla.Validation;
 using RalnoVel.TelriRex.Business;
 namespace RalnoVel.TelriRex.WindowsUI
 {
@@ -162,9 +160,8 @@ namespace RalnoVel.TelriRex.WindowsUI
                 // The handlers come off the old filter lists before the lists are replaced. On a
                 // reload this keeps the handlers from staying attached to lists that are no longer
                 // used.
-                m_filterEmailsSelected.UnsubscribeFilterOrSortChanging(OnEmailsFilterOrSortChanging);
-                m_filterSearchBox.UnsubscribeFilterOrSortChanging(OnEmailsFilterOrSortChanging);
-                m_filters.UnsubscribeFilterOrSortChanging(OnEmailsFilterOrSortChanging);
+                FilterableBindingList.UnsubscribeFilterOrSortChanging(new IFilterable[] { m_filterEmailsSelected, m_filterSearchBox }, OnEmailsFilterOrSortChanging);
+                FilterableBindingList.UnsubscribeFilterOrSortChanging(m_filters, OnEmailsFilterOrSortChanging);
 
                 // Filters are layered. The column auto filters feed the show-selected filter, and
                 // that feeds the search box filter, which is what the binding source and grid see.
@@ -184,9 +181,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 
                 // Every layer commits the pending grid edit before its filter or sort changes, so
                 // a check box clicked just before filtering is not lost.
-                m_filterEmailsSelected.SubscribeFilterOrSortChanging(OnEmailsFilterOrSortChanging);
-                m_filterSearchBox.SubscribeFilterOrSortChanging(OnEmailsFilterOrSortChanging);
-                m_filters.SubscribeFilterOrSortChanging(OnEmailsFilterOrSortChanging);
+                FilterableBindingList.SubscribeFilterOrSortChanging(new IFilterable[] { m_filterEmailsSelected, m_filterSearchBox }, OnEmailsFilterOrSortChanging);
+                FilterableBindingList.SubscribeFilterOrSortChanging(m_filters, OnEmailsFilterOrSortChanging);
 
                 // The new show-selected list starts unfiltered, so the state of the check box has
                 // to be applied to it again.

@@ -37,7 +37,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			InitializeComponent();
 
 			// Display transmitting email type options.
-			cboOutIssueEmailType.DataSource    = OutIssueEmailType.Advice.GetList();
+			cboOutIssueEmailType.DataSource    = OutIssueEmailType.DontSend.GetList();
 
 			this.Prompt = StringsCtw.IssuePageEmailPrompt;
 		}

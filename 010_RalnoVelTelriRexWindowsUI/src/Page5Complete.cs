@@ -89,7 +89,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       this.Wizard.Prompt = allCompleted ? StringsCtw.IssuePageCompleteSuccess : StringsCtw.IssuePageCompleteFailed;
 
       // Runs whether or not every task completed.
-      if (OutIssue.EmailType == OutIssueEmailType.Outlook)
+      if (OutIssue.EmailType == OutIssueEmailType.SendWithOutlook)
         Dravidor.Office.OutlookExtensions.GarbageCollect();
     }
 
@@ -252,7 +252,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       // email issue and transmittal advices
       if (OutIssue.IsEmailTypeDontSend)
         return;
-      if (OutIssue.EmailType == OutIssueEmailType.Cct)
+      if (OutIssue.EmailType == OutIssueEmailType.SendNowWithTelriRex)
       {
         if (!OutIssue.AdviceEmailSent)
         {
@@ -266,7 +266,7 @@ namespace RalnoVel.TelriRex.WindowsUI
           BindUI();
         }
       }
-      else if (OutIssue.EmailType == OutIssueEmailType.Outlook)
+      else if (OutIssue.EmailType == OutIssueEmailType.SendWithOutlook)
       {
         // ReverseIterator with index
         OutTransmittals transmittals = OutIssue.Transmittals;

@@ -34,7 +34,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// other fields are hidden.
 			foreach(var field in reportTemplate.Fields)
 			{
-				var key = field.Field.ToDocumentPropertyTypeEnum();
+				var key = (DocumentPropertyTypeEnum)field.Field; // a report field id is the property type value
 				DocumentClassProperty property;
 				if(propertyDictionary.TryGetValue(key, out property))
 				{

@@ -105,7 +105,7 @@ namespace RalnoVel.TelriRex.WindowsUI
     private void InitializeComponent()
     {
       this.grid = new Grid();
-      this.bindList.BeginInit();
+      ((ISupportInitialize) this.bindList).BeginInit();
       this.pnlMain.SuspendLayout();
       ((ISupportInitialize) this.grid).BeginInit();
       this.SuspendLayout();
@@ -126,7 +126,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       this.Name = "FormJobSelect";
       this.StartPosition = FormStartPosition.CenterParent;
       this.Text = "Select Job";
-      this.bindList.EndInit();
+      ((ISupportInitialize) this.bindList).EndInit();
       this.pnlMain.ResumeLayout(false);
       ((ISupportInitialize) this.grid).EndInit();
       this.ResumeLayout(false);
@@ -159,7 +159,7 @@ namespace RalnoVel.TelriRex.WindowsUI
     {
       this.JobList = jobList;
       // The grid shows a filtered view over the given list, not the list itself.
-      this.bindList.DataSource = (object) ((Grid) this.grid).CreateFilter<JobInfo>((IList<JobInfo>) jobList);
+      this.bindList.DataSource = (object) this.grid.CreateFilter<JobInfo>((IList<JobInfo>) jobList);
     }
 
     public FormJobsSelect(JobList jobList, string optionText, bool isOptionChecked)
@@ -221,7 +221,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       this.chkOption = new ChkCheckBox();
       this.pnlOption = new Panel();
       ((Control) this.pnlMain).SuspendLayout();
-      this.bindList.BeginInit();
+      ((ISupportInitialize) this.bindList).BeginInit();
       ((ISupportInitialize) this.grid).BeginInit();
       ((Control) this.pnlOption).SuspendLayout();
       ((Control) this).SuspendLayout();
@@ -291,7 +291,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       ((Control) this).Controls.SetChildIndex((Control) this.pnlOption, 0);
       ((Control) this).Controls.SetChildIndex((Control) this.pnlMain, 0);
       ((Control) this.pnlMain).ResumeLayout(false);
-      this.bindList.EndInit();
+      ((ISupportInitialize) this.bindList).EndInit();
       ((ISupportInitialize) this.grid).EndInit();
       ((Control) this.pnlOption).ResumeLayout(false);
       ((Control) this.pnlOption).PerformLayout();

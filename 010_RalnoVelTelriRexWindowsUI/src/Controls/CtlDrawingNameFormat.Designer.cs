@@ -10,6 +10,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Controls
         private ErrorProvider errorProvider;
         public System.Windows.Forms.BindingSource bindDrawingNameFormat;
         private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.HelpProvider helpProvider = new System.Windows.Forms.HelpProvider();
         private ContextMenuStrip menu;
         private ToolStripMenuItem menuDrawingNumber;
         private ToolStripMenuItem menuRevisionCode;

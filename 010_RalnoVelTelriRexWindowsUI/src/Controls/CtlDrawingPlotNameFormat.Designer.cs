@@ -10,6 +10,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Controls
         public System.Windows.Forms.BindingSource bindDrawingPlotNameFormat;
         private System.Windows.Forms.ErrorProvider errorProvider;
         private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.HelpProvider helpProvider = new System.Windows.Forms.HelpProvider();
         private System.Windows.Forms.ContextMenuStrip menu;
         private System.Windows.Forms.TxtTextBox txtNameFormat;
         private System.Windows.Forms.LblLabel lblNameFormat;

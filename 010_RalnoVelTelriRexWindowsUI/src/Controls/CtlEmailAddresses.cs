@@ -85,7 +85,7 @@ public class CtlEmailAddresses : UserControlBase
 	{
 		try
 		{
-			var list = await CommonStrings.GetValuesAsync(EditorValuesEmailDescription);
+			var list = await CommonStrings.GetValuesAsync(EmailAddressType);
 			cboEmailDescription.SuspendBindingsAndSetDataSource(list);
 		}
 		catch (Exception ex)

@@ -41,7 +41,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Controls
         {
             try
             {
-                var phoneNumberDescriptions = await CommonStrings.GetValuesAsync(CommonStringType.PhoneNumberTypes);
+                var phoneNumberDescriptions = await CommonStrings.GetValuesAsync(CommonStringType.PhoneNumberType);
                 cboPhoneNumberDescription.SuspendBindingsAndSetDataSource(phoneNumberDescriptions);
             }
             catch (Exception ex)

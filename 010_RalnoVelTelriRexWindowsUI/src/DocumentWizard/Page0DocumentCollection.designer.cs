@@ -1,4 +1,5 @@
 using RalnoVel.TelriRex.Business;
+using System.Windows.Forms;
 
 namespace RalnoVel.TelriRex.WindowsUI.DocumentWizard {
 

@@ -62,7 +62,7 @@ namespace RalnoVel.TelriRex.WindowsUI.DocumentWizard {
         /// <returns></returns>
         public async System.Threading.Tasks.Task TryLoadAsync() {
             if (m_hasBeenLoaded) return;
-            await this.ctlDocumentPropertyValueMultiSelect.TryLoadAsync(this.ExistingDocument, DocumentPropertyTypeEnum.DocumentName);
+            await this.ctlDocumentPropertyValueMultiSelect.TryLoadAsync(this.ExistingDocument, new[] { DocumentPropertyTypeEnum.Number }); // the new document keeps its own number
             m_hasBeenLoaded = true;
             OnShownAndLoaded();
         }

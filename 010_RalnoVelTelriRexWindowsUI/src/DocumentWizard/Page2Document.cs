@@ -368,11 +368,11 @@ namespace RalnoVel.TelriRex.WindowsUI.DocumentWizard
         /// </summary>
         private void SetUpAlternativeNumberButtons()
         {
-            var ctlProperty = GetCtlDocumentProperty(DocumentPropertyTypeEnum.AltNum);
+            var ctlProperty = GetCtlDocumentProperty(DocumentPropertyTypeEnum.AlternativeNumber);
             if (ctlProperty == null) return;
             if (ctlProperty is not CtlDocumentPropertyDropDown ctl) return;
             var property = ctl.Property;
-            if (property.Type == DocumentPropertyTypeEnum.AltNum)
+            if (property.Type == DocumentPropertyTypeEnum.AlternativeNumber)
             {
                 var btnCboCopy = ctl.cboValue;
                 var btnAltSelectDocumentToFollow = new BtnButton();
@@ -485,7 +485,7 @@ namespace RalnoVel.TelriRex.WindowsUI.DocumentWizard
 
         private void SelectAlternativeNumberToFollow(object sender, EventArgs e)
         {
-            SelectValueToFollow(DocumentPropertyTypeEnum.AltNum);
+            SelectValueToFollow(DocumentPropertyTypeEnum.AlternativeNumber);
         }
 
         /// <summary>
@@ -519,7 +519,7 @@ namespace RalnoVel.TelriRex.WindowsUI.DocumentWizard
             }
 
             if (DocumentClass.AutoFollowLastAlternativeNumber)
-                await FollowLastValueAsync(DocumentPropertyTypeEnum.AltNum, false, copyDocumentProperties);
+                await FollowLastValueAsync(DocumentPropertyTypeEnum.AlternativeNumber, false, copyDocumentProperties);
         }
 
         private async void FollowLastNumber(object sender, EventArgs e)
@@ -529,7 +529,7 @@ namespace RalnoVel.TelriRex.WindowsUI.DocumentWizard
 
         private async void FollowLastAlternativeNumber(object sender, EventArgs e)
         {
-            await FollowLastValueAsync(DocumentPropertyTypeEnum.AltNum);
+            await FollowLastValueAsync(DocumentPropertyTypeEnum.AlternativeNumber);
         }
 
         /// <summary>
@@ -1204,7 +1204,7 @@ namespace RalnoVel.TelriRex.WindowsUI.DocumentWizard
             // ctlFileNameFormat
             // 
             this.ctlFileNameFormat.Dock = System.Windows.Forms.DockStyle.Top;
-            this.ctlFileNameFormat.DocumentNameFormatWidth = RalnoVel.TelriRex.WindowsUI.DocumentWizard.DocumentNameFormatWidth.Width400;
+            this.ctlFileNameFormat.DocumentNameFormatWidth = RalnoVel.TelriRex.WindowsUI.DocumentNameFormatWidth.Width400;
             this.ctlFileNameFormat.Location = new System.Drawing.Point(0, 88);
             this.ctlFileNameFormat.Name = "ctlFileNameFormat";
             this.ctlFileNameFormat.Padding = new System.Windows.Forms.Padding(0, 3, 0, 0);

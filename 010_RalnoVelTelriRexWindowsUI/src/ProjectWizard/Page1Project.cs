@@ -38,6 +38,7 @@ namespace RalnoVel.TelriRex.WindowsUI.ProjectWizard
     private BtnLightweight btnSelectNumberToFollow;
     private string m_projectTemplateToolTip = null;
     private System.ComponentModel.IContainer components = null;
+    private System.Windows.Forms.ToolTip toolTip;
 
     public Page1Project()
     {
@@ -110,7 +111,7 @@ namespace RalnoVel.TelriRex.WindowsUI.ProjectWizard
     {
       try
       {
-        CompanyList list = await CompanyList.GetListAsync();
+        CompanyList list = await CompanyList.GetListAsync(false);
         list.InsertCompanyNone();
         cboCompany.SuspendBindingsAndSetDataSource(list);
       }
@@ -246,6 +247,7 @@ namespace RalnoVel.TelriRex.WindowsUI.ProjectWizard
     private void InitializeComponent()
     {
       this.components = new System.ComponentModel.Container();
+      this.toolTip = new System.Windows.Forms.ToolTip(this.components);
       this.txtNumber = new System.Windows.Forms.TxtTextBox();
       this.lblNumber = new System.Windows.Forms.LblLabel();
       this.lblName = new System.Windows.Forms.LblLabel();

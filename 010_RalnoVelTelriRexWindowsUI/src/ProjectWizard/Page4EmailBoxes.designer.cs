@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 namespace RalnoVel.TelriRex.WindowsUI.ProjectWizard {
 
     /// <summary>

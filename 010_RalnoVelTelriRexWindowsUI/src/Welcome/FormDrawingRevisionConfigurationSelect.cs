@@ -58,28 +58,28 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
             // Each Tag is paired with the button whose text shows the same scheme, e.g. "100_A →
             // 100_B .. 100_0 → 100_1". Changing a value here changes what that example picks. Keep
             // the 18 pairs matched across all three delimiter tabs.
-            this.btnUnderscoreConstructionNumeric0.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionOnMinorRevisionOnly;
-            this.btnUnderscoreConstructionNumeric1.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionNumericOne;
-            this.btnUnderscoreConstructionNumeric00.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionNumericZeroZero;
-            this.btnUnderscoreConstructionNumeric01.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionNumericZeroOne;
-            this.btnUnderscoreConstructionLetter0.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionAlphaZero;
-            this.btnUnderscoreConstructionLetter1.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionAlphaOne;
-            this.btnSquareBracketsConstructionNumeric0.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionOnMinorRevisionOnlySquareBrackets;
-            this.btnSquareBracketsConstructionNumeric1.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionNumericOneSquareBrackets;
-            this.btnSquareBracketsConstructionNumeric00.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionNumericZeroZeroSquareBrackets;
-            this.btnSquareBracketsConstructionNumeric01.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionNumericZeroOneSquareBrackets;
-            this.btnSquareBracketsConstructionLetter0.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionAlphaZeroSquareBrackets;
-            this.btnSquareBracketsConstructionLetter1.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionAlphaOneSquareBrackets;
-            this.btnRoundBracketsConstructionNumeric0.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionOnMinorRevisionOnlyRoundBrackets;
-            this.btnRoundBracketsConstructionNumeric1.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionNumericOneRoundBrackets;
-            this.btnRoundBracketsConstructionNumeric00.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionNumericZeroZeroRoundBrackets;
-            this.btnRoundBracketsConstructionNumeric01.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionNumericZeroOneRoundBrackets;
-            this.btnRoundBracketsConstructionLetter0.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionAlphaZeroRoundBrackets;
-            this.btnRoundBracketsConstructionLetter1.Tag = DrawingRevisionConfiguration.AprovalAlphaConstructionAlphaOneRoundBrackets;
+            this.btnUnderscoreConstructionNumeric0.Tag = DrawingRevisionConfiguration.UnderscoreConstructionNumeric0;
+            this.btnUnderscoreConstructionNumeric1.Tag = DrawingRevisionConfiguration.UnderscoreConstructionNumeric1;
+            this.btnUnderscoreConstructionNumeric00.Tag = DrawingRevisionConfiguration.UnderscoreConstructionNumeric00;
+            this.btnUnderscoreConstructionNumeric01.Tag = DrawingRevisionConfiguration.UnderscoreConstructionNumeric01;
+            this.btnUnderscoreConstructionLetter0.Tag = DrawingRevisionConfiguration.UnderscoreConstructionLetter0;
+            this.btnUnderscoreConstructionLetter1.Tag = DrawingRevisionConfiguration.UnderscoreConstructionLetter1;
+            this.btnSquareBracketsConstructionNumeric0.Tag = DrawingRevisionConfiguration.SquareBracketsConstructionNumeric0;
+            this.btnSquareBracketsConstructionNumeric1.Tag = DrawingRevisionConfiguration.SquareBracketsConstructionNumeric1;
+            this.btnSquareBracketsConstructionNumeric00.Tag = DrawingRevisionConfiguration.SquareBracketsConstructionNumeric00;
+            this.btnSquareBracketsConstructionNumeric01.Tag = DrawingRevisionConfiguration.SquareBracketsConstructionNumeric01;
+            this.btnSquareBracketsConstructionLetter0.Tag = DrawingRevisionConfiguration.SquareBracketsConstructionLetter0;
+            this.btnSquareBracketsConstructionLetter1.Tag = DrawingRevisionConfiguration.SquareBracketsConstructionLetter1;
+            this.btnRoundBracketsConstructionNumeric0.Tag = DrawingRevisionConfiguration.RoundBracketsConstructionNumeric0;
+            this.btnRoundBracketsConstructionNumeric1.Tag = DrawingRevisionConfiguration.RoundBracketsConstructionNumeric1;
+            this.btnRoundBracketsConstructionNumeric00.Tag = DrawingRevisionConfiguration.RoundBracketsConstructionNumeric00;
+            this.btnRoundBracketsConstructionNumeric01.Tag = DrawingRevisionConfiguration.RoundBracketsConstructionNumeric01;
+            this.btnRoundBracketsConstructionLetter0.Tag = DrawingRevisionConfiguration.RoundBracketsConstructionLetter0;
+            this.btnRoundBracketsConstructionLetter1.Tag = DrawingRevisionConfiguration.RoundBracketsConstructionLetter1;
         }
 
         /// <summary>
-        /// Gets whether the form should use <see cref="Softbiz.Windows.Base.FormBase.FormTextSuffix"/>.
+        /// Gets whether the form should use <see cref="Dravidor.Windows.Base.FormBase.FormTextSuffix"/>.
         /// </summary>
         public override bool UseFormTextSuffix
         {

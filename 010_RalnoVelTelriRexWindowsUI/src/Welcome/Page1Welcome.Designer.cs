@@ -1,7 +1,7 @@
 using RalnoVel.TelriRex.Business;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Softbiz.Poco;
+using Dravidor.Poco;
 using System.ComponentModel;
 using System.Drawing;
 using System.Data;

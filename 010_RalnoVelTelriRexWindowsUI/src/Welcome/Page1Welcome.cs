@@ -1,6 +1,6 @@
 using RalnoVel.TelriRex.Business;
 using Dravidor.Business.Csla;
-using Softbiz.Poco;
+using Dravidor.Poco;
 using System.Windows.Forms;
 
 namespace RalnoVel.TelriRex.WindowsUI.Welcome

@@ -149,7 +149,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
             // that ran the constructor.
             try
             {
-                m_phoneNumberTypes = await CommonStrings.GetValuesAsync(CommonStringType.PhoneNumberTypes);
+                m_phoneNumberTypes = await CommonStrings.GetValuesAsync(CommonStringType.PhoneNumberType);
             }
             catch
             {

@@ -152,7 +152,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
             // that ran the constructor.
             try
             {
-                m_emailAddressTypes = await CommonStrings.GetValuesAsync(CommonStringType.EmailAddressTypes);
+                m_emailAddressTypes = await CommonStrings.GetValuesAsync(CommonStringType.EmailAddressType);
             }
             catch
             {

@@ -72,7 +72,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
 		{
 			try
 			{
-				this.m_addressTypes = await CommonStrings.GetValuesAsync(CommonStringType.AddressDescription);
+				this.m_addressTypes = await CommonStrings.GetValuesAsync(CommonStringType.AddressType);
 			}
 			catch
 			{

@@ -70,10 +70,10 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
 			Dravidor.Business.DisplayValueItems displayValueItems = new Dravidor.Business.DisplayValueItems();
 			// Guid.Empty is the "not used" entry, so an unset id still matches an item in the
 			// list.
-			displayValueItems.Add<Guid>(Dravidor.Business.StringsBiz.NotUsedBrackets, Guid.Empty);
+			displayValueItems.Add(Dravidor.Business.StringsBiz.NotUsedBrackets, Guid.Empty);
 			foreach (CompanyAddress address in base.Company.Addresses)
 			{
-				displayValueItems.Add<Guid>(address.Description, address.Id);
+				displayValueItems.Add(address.Description, address.Id);
 			}
 			return displayValueItems;
 		}
@@ -81,10 +81,10 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
 		private Dravidor.Business.DisplayValueItems GetCompanyEmailAddresses()
 		{
 			Dravidor.Business.DisplayValueItems displayValueItems = new Dravidor.Business.DisplayValueItems();
-			displayValueItems.Add<Guid>(Dravidor.Business.StringsBiz.NotUsedBrackets, Guid.Empty);
+			displayValueItems.Add(Dravidor.Business.StringsBiz.NotUsedBrackets, Guid.Empty);
 			foreach (CompanyEmailAddress emailAddress in base.Company.EmailAddresses)
 			{
-				displayValueItems.Add<Guid>(emailAddress.Description, emailAddress.Id);
+				displayValueItems.Add(emailAddress.Description, emailAddress.Id);
 			}
 			return displayValueItems;
 		}
@@ -92,10 +92,10 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
 		private Dravidor.Business.DisplayValueItems GetCompanyPhoneNumbers()
 		{
 			Dravidor.Business.DisplayValueItems displayValueItems = new Dravidor.Business.DisplayValueItems();
-			displayValueItems.Add<Guid>(Dravidor.Business.StringsBiz.NotUsedBrackets, Guid.Empty);
+			displayValueItems.Add(Dravidor.Business.StringsBiz.NotUsedBrackets, Guid.Empty);
 			foreach (CompanyPhoneNumber phoneNumber in base.Company.PhoneNumbers)
 			{
-				displayValueItems.Add<Guid>(phoneNumber.Description, phoneNumber.Id);
+				displayValueItems.Add(phoneNumber.Description, phoneNumber.Id);
 			}
 			return displayValueItems;
 		}

@@ -50,6 +50,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
 		private CboComboBox cboForTenderRevisionCodeType;
 		private LblLabel lblForTenderRevisionCodeType;
 		private System.ComponentModel.IContainer components = null;
+		private System.Windows.Forms.HelpProvider helpProvider = new System.Windows.Forms.HelpProvider();
 
 		public Page8DrawingsAndRevisions()
 		{

@@ -1,6 +1,7 @@
 using System;
 using RalnoVel.TelriRex.Business;
 using Csla;
+using Csla.Rules;
 using Csla.Rules.CommonRules;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
