@@ -111,6 +111,16 @@ namespace Dravidor.Windows
             m_form.FormClosing += OnFormClosing;
         }
 
+        /// <summary>
+        /// For a grid that joins its form after the form was shown (e.g. inside a user control
+        /// shown later): hooks the form and applies the saved column layout now.
+        /// </summary>
+        public void InitialiseMenuAndSettings()
+        {
+            SubscribeFormClosing();
+            LoadSettings();
+        }
+
         private void OnFormShown(object sender, EventArgs e) => LoadSettings();
 
         private void OnFormClosing(object sender, FormClosingEventArgs e)

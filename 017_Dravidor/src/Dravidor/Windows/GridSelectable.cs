@@ -29,6 +29,48 @@ namespace Dravidor.Windows
 		public IFilterable Filter { set; get; }
 
 		#endregion
+		#region DisabledColor
+
+		private Color m_disabledColor = Color.Empty;
+		private Color m_enabledBackgroundColor = Color.Empty;
+
+		/// <summary>
+		/// The background the grid shows while it (or its parent) is disabled, e.g. the form's
+		/// colour; empty keeps the normal background.
+		/// </summary>
+		[DefaultValue(typeof(Color), "")]
+		public Color DisabledColor
+		{
+			get => m_disabledColor;
+			set
+			{
+				m_disabledColor = value;
+				SetBackgroundColorForEnabled();
+			}
+		}
+
+		protected override void OnEnabledChanged(EventArgs e)
+		{
+			base.OnEnabledChanged(e);
+			SetBackgroundColorForEnabled();
+		}
+
+		private void SetBackgroundColorForEnabled()
+		{
+			bool useDisabledColor = !Enabled && !m_disabledColor.IsEmpty;
+			if (useDisabledColor)
+			{
+				if (m_enabledBackgroundColor.IsEmpty) m_enabledBackgroundColor = BackgroundColor;
+				BackgroundColor = m_disabledColor;
+			}
+			else if (!m_enabledBackgroundColor.IsEmpty)
+			{
+				BackgroundColor = m_enabledBackgroundColor;
+				m_enabledBackgroundColor = Color.Empty;
+			}
+		}
+
+		#endregion
 		#region fields
 
 		private CheckBox m_chkShowSelectedItemsOnly = null;

@@ -79,6 +79,9 @@ namespace Dravidor.Windows
         /// <summary>Copy {0} to selected items</summary>
         public static string Copy0ToSelectedItems => ResourceManager.GetString("Copy0ToSelectedItems", resourceCulture);
 
+        /// <summary>The {0} could not be created.</summary>
+        public static string CreateFailedX => ResourceManager.GetString("CreateFailedX", resourceCulture);
+
         /// <summary>CSV files (*.csv)|*.csv|All files (*.*)|*.*</summary>
         public static string CsvFilter => ResourceManager.GetString("CsvFilter", resourceCulture);
 

@@ -62,6 +62,9 @@ namespace Dravidor.Windows
         public static void ShowLoadFailedMessage(string what, Exception ex) =>
             FormMessage.ShowError(string.Format(StringsWin.LoadFailedX, what), ex);
 
+        public static void ShowCreateFailedMessage(string what, Exception ex) =>
+            FormMessage.ShowError(string.Format(StringsWin.CreateFailedX, what), ex);
+
         public static void ShowSaveFailedMessage(string what, Exception ex) =>
             FormMessage.ShowError(string.Format(StringsWin.SaveFailedX, what), ex);
 

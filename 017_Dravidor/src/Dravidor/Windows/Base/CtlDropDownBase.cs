@@ -11,7 +11,7 @@ namespace Dravidor.Windows.Base
     /// </summary>
     public class CtlDropDownBase : UserControlBase
     {
-        protected BtnDropDown btnButton;
+        public BtnDropDown btnButton;
         protected ToolTip toolTip;
         private System.ComponentModel.IContainer m_components;
 

@@ -52,6 +52,12 @@ namespace Dravidor.Windows.Base
         public virtual bool UseFormTextSuffix => true;
 
         /// <summary>
+        /// Whether the form takes the program's theme colour; a form that keeps the system
+        /// colours (e.g. a wizard) overrides this with false.
+        /// </summary>
+        protected virtual bool UseThemeColour => true;
+
+        /// <summary>
         /// The text added after the form's own text: " - " and the registered product name.
         /// </summary>
         protected virtual string FormTextSuffix => " - " + RegisteredProductName;
@@ -201,11 +207,20 @@ namespace Dravidor.Windows.Base
             base.OnFormClosed(e);
         }
 
+        private bool m_loadSettingsDisabled;
+
+        /// <summary>
+        /// The form opens where and as large as its caller puts it, not at its saved size and
+        /// place. Call before the form is shown.
+        /// </summary>
+        public void DisableLoadSettings() => m_loadSettingsDisabled = true;
+
         /// <summary>
         /// A sizable top-level form gets back its saved size, place and maximised state.
         /// </summary>
         private void LoadFormSettings()
         {
+            if (m_loadSettingsDisabled) return;
             if (TopLevel == false || FormBorderStyle != FormBorderStyle.Sizable && FormBorderStyle != FormBorderStyle.SizableToolWindow) return;
             var instance = SettingsForm.GetInstance(RegisteredProductName);
             if (instance == null || !instance.HasSettings(FormId)) return;

@@ -17,6 +17,29 @@ namespace Dravidor.Windows.Base
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public FormBaseWizard Wizard { get; set; }
 
+        private string m_prompt;
+
+        /// <summary>
+        /// The prompt the wizard shows above the page while it is current.
+        /// </summary>
+        [Category("Appearance")]
+        [DefaultValue(null)]
+        public string Prompt
+        {
+            get => m_prompt;
+            set
+            {
+                m_prompt = value;
+                if (IsCurrentPage) Wizard.Prompt = value;
+            }
+        }
+
+        /// <summary>
+        /// Whether this is the page the wizard shows now.
+        /// </summary>
+        [Browsable(false)]
+        public bool IsCurrentPage => Wizard != null && Wizard.IsCurrentPage(this);
+
         /// <summary>
         /// Whether Next on this page commits the wizard's work.
         /// </summary>
@@ -64,6 +87,7 @@ namespace Dravidor.Windows.Base
             if (!BeforePageShown()) return false;
             Visible = true;
             BringToFront();
+            if (Wizard != null) Wizard.Prompt = Prompt;
             BindUI();
             return true;
         }

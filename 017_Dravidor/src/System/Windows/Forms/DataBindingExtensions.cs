@@ -152,7 +152,10 @@ public static class DataBindingExtensions
         foreach (var item in collection) bindingSource.Remove(item);
     }
 
-    public static void Unbind(this BindingSource bindingSource, bool apply)
+    /// <summary>
+    /// Unbinds the source and ends (apply, the default) or cancels the edit of its current item.
+    /// </summary>
+    public static void Unbind(this BindingSource bindingSource, bool apply = true)
     {
 
         //We need to unbind so that a possible modified but not saved object does not show up.

@@ -471,6 +471,16 @@ namespace System.Windows.Forms
             grid.SetAutoSizeModeNotSetAndWidthPlusMargin(DataGridViewAutoSizeColumnsMode.AllCells, DataGridViewAutoSizeOption.IncreaseWidthOnly);
         }
 
+        /// <summary>
+        /// Each time focus leaves one of the edit controls, the grid's columns widen to fit what
+        /// was typed (they never narrow).
+        /// </summary>
+        public static void SetAutoSizeModeNotSetAndWidthPlusMarginIncreaseOnlyOnLeave(this DataGridView grid, params Control[] controls)
+        {
+            foreach (Control control in controls)
+                control.Leave += (sender, e) => grid.SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCellsIncreaseOnly();
+        }
+
         public static void SetAutoSizeModeNotSetAndWidthPlusMargin(this DataGridView grid, DataGridViewAutoSizeColumnsMode mode, DataGridViewAutoSizeOption option = DataGridViewAutoSizeOption.Default)
         {
             foreach (DataGridViewColumn column in grid.Columns)
