@@ -70,8 +70,8 @@ namespace RalnoVel.TelriRex.WindowsUI
                     revision.FileName = updatedFilePath;
 
                     // The PDF is moved only when the revision file itself moved, and the return
-                    // value is ignored because the PDF path is not stored on the revision.
-                    if (doc.ApplicationType != ApplicationTypeEnum.Mtm) // Microstation uses same file for DWG and PDF.
+                    // value is ignored because the PDF path is not stored on the revision. (This
+                    // version has no Microstation document type, whose DWG and PDF share a file.)
                     {
                         string pdfFilePath = revision.PdfFilePath;
 

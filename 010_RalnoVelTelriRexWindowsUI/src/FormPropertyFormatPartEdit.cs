@@ -68,8 +68,8 @@ namespace RalnoVel.TelriRex.WindowsUI
             InitializeComponent();
 
             //Ensure binding is setup correctly
-            cboValue.DisplayMember = nameof(Business.PropertyFormatPart.DropDownValuesChild.Display);
-            cboValue.ValueMember = nameof(Business.PropertyFormatPart.DropDownValuesChild.Value);
+            cboValue.DisplayMember = nameof(Dravidor.Business.DisplayValueItem.Display);
+            cboValue.ValueMember = nameof(Dravidor.Business.DisplayValueItem.Value);
             cboValue.DataSource = Business.ProjectManagementPropertyEnumExtensions.GetList();
 
             // SetUpBindings needs cboValue's DataSource already set, so that binding ValueProperty

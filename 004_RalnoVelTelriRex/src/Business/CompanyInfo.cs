@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Csla;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
@@ -65,6 +66,30 @@ namespace RalnoVel.TelriRex.Business
                 return !isArchived.Value;
             var companyInfo = item as CompanyInfo;
             return companyInfo == null || !companyInfo.IsArchived;
+        }
+
+        /// <summary>
+        /// Refreshes this row from a saved company with the same id (the list forwards every
+        /// save): its first e-mail address and phone number are those first in their order.
+        /// </summary>
+        public void OnObjectSaved(Company company)
+        {
+            if (company.Id != Id) return;
+
+            Name = company.Name;
+            IsArchived = company.IsArchived;
+            FolderType = company.FolderType;
+            Folder = company.Folder.SiteFolderNameSLASHFolder;
+            FolderPath = company.FolderPath;
+            ABN = company.ABN;
+            Website = company.Website;
+            var emailAddress = company.EmailAddresses.OrderBy(e => e.SortOrder).FirstOrDefault();
+            EmailAddress = emailAddress == null ? string.Empty : emailAddress.Email;
+            var phoneNumber = company.PhoneNumbers.OrderBy(p => p.SortOrder).FirstOrDefault();
+            PhoneNumber = phoneNumber == null ? string.Empty : phoneNumber.Display;
+            Tags = company.TagsNotes.TagsValueItem;
+            Notes = company.TagsNotes.Notes;
+            SetCategoryProperties(company.Category, Name);
         }
 
         #endregion

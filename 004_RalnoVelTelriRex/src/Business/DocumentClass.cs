@@ -15,7 +15,7 @@ using Dravidor.Data.Ef;
 namespace RalnoVel.TelriRex.Business
 {
 	[Serializable]
-	public class DocumentClass : CtBusinessBase<DocumentClass>, IDocumentClass
+	public class DocumentClass : CtBusinessBase<DocumentClass>, IDocumentClass, IHasTags
 	{
 		#region Constants
 

@@ -24,7 +24,7 @@ namespace RalnoVel.TelriRex.Business
     /// DocumentCollection (editable root object).
     /// </summary>
     [Serializable]
-    public class DocumentCollection : CtOwnedFolderBase<DocumentCollection>, IDocumentCollection
+    public class DocumentCollection : CtOwnedFolderBase<DocumentCollection>, IDocumentCollection, Dravidor.Business.IHasTags
     {
         #region Fields
 

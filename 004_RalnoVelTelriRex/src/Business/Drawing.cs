@@ -29,7 +29,7 @@ namespace RalnoVel.TelriRex.Business
 	/// Drawing.
 	/// </summary>
 	[Serializable]
-    public class Drawing : CtSelectableCategoryBusinessBase<Drawing>, IDrawing, ITagsNotes, ICanRevUp
+    public partial class Drawing : CtSelectableCategoryBusinessBase<Drawing>, IDrawing, ITagsNotes, ICanRevUp
 	{
         public static readonly PropertyInfo<Guid> IdProperty = RP<Guid>(p => p.Id, StringsBiz.Id);
         public static readonly PropertyInfo<Guid> JobIdProperty = RP<Guid>(p => p.JobId, StringsScb.Job);

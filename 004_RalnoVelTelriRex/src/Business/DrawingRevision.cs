@@ -27,7 +27,7 @@ namespace RalnoVel.TelriRex.Business
     /// This class contains one child collection: <see cref="DrawingRevisionRelatedFiles"/> of type <see cref="RalnoVel.TelriRex.Business.DrawingRevisionRelatedFiles"/> (1:M relation to DAL).
     /// </summary>
     [Serializable]
-    public class DrawingRevision : CtBusinessBase<DrawingRevision>, IHasId, IHasTags
+    public partial class DrawingRevision : CtBusinessBase<DrawingRevision>, IHasId, IHasTags
     {
         #region Constructors
 

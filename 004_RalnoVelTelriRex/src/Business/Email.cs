@@ -675,66 +675,72 @@ namespace RalnoVel.TelriRex.Business
         private void DataPortal_Fetch(Guid id)
         {
             using (DbContextManager<RalnoVel.TelriRex.DalEf.EfDbContext> dbContextManager = DbContextManager<RalnoVel.TelriRex.DalEf.EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+                Fetch(GetEmailDto(dbContextManager.DbContext, id));
+        }
+
+        /// <summary>
+        /// The row of the email with its box's owner and folders, recipients, attachments and
+        /// whether the box's grants let it be edited (for Fetch here and for Emails).
+        /// </summary>
+        internal static EmailDto GetEmailDto(RalnoVel.TelriRex.DalEf.EfDbContext ctx, Guid id)
+        {
+            var row = ctx.Emails.Where(e => e.Id == id).Select(e => new
             {
-                RalnoVel.TelriRex.DalEf.EfDbContext ctx = dbContextManager.DbContext;
-                var row = ctx.Emails.Where(e => e.Id == id).Select(e => new
-                {
-                    Email = e,
-                    e.EmailBox.ProjectId,
-                    e.EmailBox.CompanyId,
-                    e.EmailBox.ContactId,
-                    ProjectNumber = e.EmailBox.Project.ProjectBase.Number,
-                    ProjectName = e.EmailBox.Project.ProjectBase.Name,
-                    ProjectInternalName = e.EmailBox.Project.ProjectBase.InternalName,
-                    MapProjectDrive = e.EmailBox.Project != null && e.EmailBox.Project.MapProjectDrive,
-                    ProjectDriveLetter = e.EmailBox.Project.ProjectDriveLetter,
-                    ProjectFolderType = (byte?)e.EmailBox.Project.ProjectBase.FolderType,
-                    ProjectFolder = e.EmailBox.Project.ProjectBase.Folder,
-                    CompanyName = e.EmailBox.Company.Name,
-                    CompanyFolderType = (byte?)e.EmailBox.Company.FolderType,
-                    CompanyFolder = e.EmailBox.Company.Folder,
-                    ContactSurname = e.EmailBox.Contact.Surname,
-                    ContactFirstName = e.EmailBox.Contact.FirstName,
-                    ContactFolderType = (byte?)e.EmailBox.Contact.FolderType,
-                    ContactFolder = e.EmailBox.Contact.Folder,
-                    ParentFolderType = e.EmailBox.FolderType,
-                    ParentFolder = e.EmailBox.Folder,
-                }).Single();
+                Email = e,
+                e.EmailBox.ProjectId,
+                e.EmailBox.CompanyId,
+                e.EmailBox.ContactId,
+                ProjectNumber = e.EmailBox.Project.ProjectBase.Number,
+                ProjectName = e.EmailBox.Project.ProjectBase.Name,
+                ProjectInternalName = e.EmailBox.Project.ProjectBase.InternalName,
+                MapProjectDrive = e.EmailBox.Project != null && e.EmailBox.Project.MapProjectDrive,
+                ProjectDriveLetter = e.EmailBox.Project.ProjectDriveLetter,
+                ProjectFolderType = (byte?)e.EmailBox.Project.ProjectBase.FolderType,
+                ProjectFolder = e.EmailBox.Project.ProjectBase.Folder,
+                CompanyName = e.EmailBox.Company.Name,
+                CompanyFolderType = (byte?)e.EmailBox.Company.FolderType,
+                CompanyFolder = e.EmailBox.Company.Folder,
+                ContactSurname = e.EmailBox.Contact.Surname,
+                ContactFirstName = e.EmailBox.Contact.FirstName,
+                ContactFolderType = (byte?)e.EmailBox.Contact.FolderType,
+                ContactFolder = e.EmailBox.Contact.Folder,
+                ParentFolderType = e.EmailBox.FolderType,
+                ParentFolder = e.EmailBox.Folder,
+            }).Single();
 
-                var data = new EmailDto
-                {
-                    Email = row.Email,
-                    ProjectId = row.ProjectId,
-                    CompanyId = row.CompanyId,
-                    ContactId = row.ContactId,
-                    ProjectNumber = row.ProjectNumber ?? string.Empty,
-                    ProjectName = row.ProjectName ?? string.Empty,
-                    ProjectInternalName = row.ProjectInternalName ?? string.Empty,
-                    CompanyName = row.CompanyName ?? string.Empty,
-                    ContactSurname = row.ContactSurname,
-                    ContactFirstName = row.ContactFirstName,
-                    MapProjectDrive = row.MapProjectDrive,
-                    ProjectDriveLetter = row.ProjectDriveLetter,
-                    ProjectFolderType = (FolderTypeAF)(row.ProjectFolderType ?? 0),
-                    ProjectFolder = row.ProjectFolder ?? string.Empty,
-                    CompanyFolderType = (FolderTypeAF)(row.CompanyFolderType ?? 0),
-                    CompanyFolder = row.CompanyFolder ?? string.Empty,
-                    ContactFolderType = (FolderTypeAF)(row.ContactFolderType ?? 0),
-                    ContactFolder = row.ContactFolder ?? string.Empty,
-                    ParentFolderType = (FolderTypeARF)row.ParentFolderType,
-                    ParentFolder = row.ParentFolder,
-                };
-                data.Recipients.AddRange(ctx.EmailRecipients.Where(r => r.EmailId == id).OrderBy(r => r.ToCcBcc).ToArray());
-                data.Attachments.AddRange(ctx.EmailAttachments.Where(a => a.EmailId == id).OrderBy(a => a.FileName).ToArray());
+            var data = new EmailDto
+            {
+                Email = row.Email,
+                ProjectId = row.ProjectId,
+                CompanyId = row.CompanyId,
+                ContactId = row.ContactId,
+                ProjectNumber = row.ProjectNumber ?? string.Empty,
+                ProjectName = row.ProjectName ?? string.Empty,
+                ProjectInternalName = row.ProjectInternalName ?? string.Empty,
+                CompanyName = row.CompanyName ?? string.Empty,
+                ContactSurname = row.ContactSurname,
+                ContactFirstName = row.ContactFirstName,
+                MapProjectDrive = row.MapProjectDrive,
+                ProjectDriveLetter = row.ProjectDriveLetter,
+                ProjectFolderType = (FolderTypeAF)(row.ProjectFolderType ?? 0),
+                ProjectFolder = row.ProjectFolder ?? string.Empty,
+                CompanyFolderType = (FolderTypeAF)(row.CompanyFolderType ?? 0),
+                CompanyFolder = row.CompanyFolder ?? string.Empty,
+                ContactFolderType = (FolderTypeAF)(row.ContactFolderType ?? 0),
+                ContactFolder = row.ContactFolder ?? string.Empty,
+                ParentFolderType = (FolderTypeARF)row.ParentFolderType,
+                ParentFolder = row.ParentFolder,
+            };
+            data.Recipients.AddRange(ctx.EmailRecipients.Where(r => r.EmailId == id).OrderBy(r => r.ToCcBcc).ToArray());
+            data.Attachments.AddRange(ctx.EmailAttachments.Where(a => a.EmailId == id).OrderBy(a => a.FileName).ToArray());
 
-                Guid emailBoxId = row.Email.EmailBoxId;
-                var authorisations = ctx.EmailBoxAuthorisations.Where(a => a.EmailBoxId == emailBoxId)
-                    .Select(a => new DalEfEmailBoxAuthorisation { EmailBoxAuthorisation = a, Authorisation = a.Authorisation, RoleName = a.Authorisation.Role.Name })
-                    .ToArray();
-                data.CanEdit = EmailBoxAuthorisations.GetEmailBoxAuthorisations(authorisations).CanEdit;
+            Guid emailBoxId = row.Email.EmailBoxId;
+            var authorisations = ctx.EmailBoxAuthorisations.Where(a => a.EmailBoxId == emailBoxId)
+                .Select(a => new DalEfEmailBoxAuthorisation { EmailBoxAuthorisation = a, Authorisation = a.Authorisation, RoleName = a.Authorisation.Role.Name })
+                .ToArray();
+            data.CanEdit = EmailBoxAuthorisations.GetEmailBoxAuthorisations(authorisations).CanEdit;
 
-                Fetch(data);
-            }
+            return data;
         }
 
         private void Child_Fetch(EmailDto data)

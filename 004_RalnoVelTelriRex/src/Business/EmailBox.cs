@@ -22,7 +22,7 @@ namespace RalnoVel.TelriRex.Business
    /// taxonomy and role-based authorisations. The name must be unique per owner.
    /// </summary>
    [Serializable]
-   public class EmailBox : CtOwnedFolderBase<EmailBox>, IEmailBox
+   public class EmailBox : CtOwnedFolderBase<EmailBox>, IEmailBox, IHasTaxonomy
    {
       #region Business Properties
 

@@ -41,14 +41,14 @@ namespace RalnoVel.TelriRex.Business
 
         private EmailManager()
         {
-            Outbox = new BindingList<EmailToSend>();
-            SentMail = new BindingList<EmailToSend>();
-            FailedMail = new BindingList<EmailToSend>();
+            Outbox = new EmailsToSend();
+            SentMail = new EmailsToSend();
+            FailedMail = new EmailsToSend();
         }
 
-        public BindingList<EmailToSend> Outbox { get; private set; }
-        public BindingList<EmailToSend> SentMail { get; private set; }
-        public BindingList<EmailToSend> FailedMail { get; private set; }
+        public EmailsToSend Outbox { get; private set; }
+        public EmailsToSend SentMail { get; private set; }
+        public EmailsToSend FailedMail { get; private set; }
 
         /// <summary>The message being sent now, or null.</summary>
         public EmailToSend MailNowSending { get; private set; }

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
 using System.Net.Mail;
 
@@ -72,5 +73,12 @@ namespace RalnoVel.TelriRex.Business
         {
             return Subject;
         }
+    }
+
+    /// <summary>
+    /// The EmailManager's outbox, sent and failed mail (what the email manager screen shows).
+    /// </summary>
+    public class EmailsToSend : BindingList<EmailToSend>
+    {
     }
 }

@@ -265,6 +265,17 @@ namespace RalnoVel.TelriRex.Business
 			Folder.Folder = projectTemplateJob.Folder;
 		}
 
+		/// <summary>
+		/// Takes the project's folders again (the project wizard, where they may have changed since
+		/// the job was made), so that the job's folder paths follow them.
+		/// </summary>
+		public void LoadProjectAndJobsFolderPaths(FolderTypeAF projectFolderType, string projectFolder, string jobsFolder)
+		{
+			m_projectFolderType = projectFolderType;
+			m_projectFolder = projectFolder ?? string.Empty;
+			m_projectJobsFolder = jobsFolder ?? string.Empty;
+		}
+
 		#region Save
 
 		protected override async Task<Job> SaveAsync(bool forceUpdate, object? userState, bool isSync)

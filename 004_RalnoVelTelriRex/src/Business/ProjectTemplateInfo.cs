@@ -9,7 +9,7 @@ namespace RalnoVel.TelriRex.Business
     /// Read-only summary of a project template, as listed by ProjectTemplateList.
     /// </summary>
     [Serializable]
-    public class ProjectTemplateInfo : CoreReadOnlyBase<ProjectTemplateInfo>
+    public class ProjectTemplateInfo : CoreReadOnlyBase<ProjectTemplateInfo>, IHasId
     {
         public Guid Id { get; private set; }
 
@@ -30,6 +30,16 @@ namespace RalnoVel.TelriRex.Business
         internal static ProjectTemplateInfo NewProjectTemplateInfoNone()
         {
             return new ProjectTemplateInfo { Id = Guid.Empty, Name = StringsBiz.NoneBrackets, Description = string.Empty };
+        }
+
+        /// <summary>
+        /// Refreshes this row from a saved template with the same id.
+        /// </summary>
+        public void OnProjectTemplateSaved(ProjectTemplate projectTemplate)
+        {
+            if (projectTemplate.Id != Id) return;
+            Name = projectTemplate.Name;
+            Description = projectTemplate.Description;
         }
 
         private void Child_Fetch(ProjectTemplateInfoDto dto)

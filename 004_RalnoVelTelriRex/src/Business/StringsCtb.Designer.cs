@@ -360,6 +360,7 @@ namespace RalnoVel.TelriRex.Business
         public static string Identifier => ResourceManager.GetString("Identifier", Culture);
         public static string ImportDocumentExcludeFolders => ResourceManager.GetString("ImportDocumentExcludeFolders", Culture);
         public static string ImportDocumentIncludeFileTypes => ResourceManager.GetString("ImportDocumentIncludeFileTypes", Culture);
+        public static string ImportExistingFiles => ResourceManager.GetString("ImportExistingFiles", Culture);
         public static string Importance => ResourceManager.GetString("Importance", Culture);
         public static string InIssue => ResourceManager.GetString("InIssue", Culture);
         public static string InIssues => ResourceManager.GetString("InIssues", Culture);
@@ -674,6 +675,7 @@ namespace RalnoVel.TelriRex.Business
         public static string ScaleFactor => ResourceManager.GetString("ScaleFactor", Culture);
         public static string ScaleToFit => ResourceManager.GetString("ScaleToFit", Culture);
         public static string ScaleType => ResourceManager.GetString("ScaleType", Culture);
+        public static string Scales => ResourceManager.GetString("Scales", Culture);
         public static string Schedule => ResourceManager.GetString("Schedule", Culture);
         public static string Screenwriter => ResourceManager.GetString("Screenwriter", Culture);
         public static string Search => ResourceManager.GetString("Search", Culture);

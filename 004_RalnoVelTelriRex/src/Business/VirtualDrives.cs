@@ -19,6 +19,13 @@ namespace RalnoVel.TelriRex.Business
             private set { LoadProperty(DriveLetterProperty, value); }
         }
 
+        /// <summary>The root of the drive, as X:\, which the start page opens.</summary>
+        public static readonly PropertyInfo<string> DriveLetterColonSlashProperty = RegisterProperty<string>(p => p.DriveLetterColonSlash, StringsCtb.DriveLetter);
+        public string DriveLetterColonSlash
+        {
+            get { return DriveLetter + "\\"; }
+        }
+
         public static readonly PropertyInfo<string> PathProperty = RegisterProperty<string>(p => p.Path, Dravidor.Business.StringsBiz.Folder);
         public string Path
         {
