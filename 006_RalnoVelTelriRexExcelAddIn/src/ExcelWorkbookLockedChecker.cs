@@ -16,6 +16,25 @@ namespace RalnoVel.TelriRex.ExcelAddIn
         /// </summary>
         public Application Application { get; private set; }
 
+        /// <summary>
+        /// Checks each workbook the application opens from now on, and releases its lock when it closes.
+        /// </summary>
+        public ExcelWorkbookLockedChecker(Application application)
+        {
+            Application = application;
+            Application.WorkbookOpen += OnWorkbookOpen;
+            Application.WorkbookBeforeClose += OnWorkbookBeforeClose;
+        }
+
+        /// <summary>
+        /// Stops checking; locks already written stay until their workbooks close.
+        /// </summary>
+        public void Stop()
+        {
+            Application.WorkbookOpen -= OnWorkbookOpen;
+            Application.WorkbookBeforeClose -= OnWorkbookBeforeClose;
+        }
+
 #region	Private Methods
 		
 		//-----------------------------------------------------------------------------------------------------------------
@@ -164,7 +183,7 @@ namespace RalnoVel.TelriRex.ExcelAddIn
                             StringsCto.Workbook, workbook.Name, officeFileLock.UserName, officeFileLock.MachineName);
             // The date the lock was taken lets the user tell an active session from a stale lock
             // left by a crash.
-            formMessage.MessageText = string.Format(StringsCto.FileLockMessage, officeFileLock.DateAcquired.ToFriendlyDateTime(true));
+            formMessage.MessageText = string.Format(StringsCto.FileLockMessage, officeFileLock.MachineName, officeFileLock.UserName, officeFileLock.DateAcquired.ToFriendlyDateTime(true));
             formMessage.Icon = System.Drawing.SystemIcons.Exclamation;
             formMessage.IsOKVisible = true;
             formMessage.IsYesVisible = true;

@@ -36,6 +36,15 @@ namespace RalnoVel.TelriRex.ExcelAddIn
         }
 
         /// <summary>
+        /// Keeps the ribbon shown by Excel and follows the active workbook from then on.
+        /// </summary>
+        private void Ribbon_Load(object sender, Microsoft.Office.Tools.Ribbon.RibbonUIEventArgs e)
+        {
+            Current = e.RibbonUI;
+            Globals.ThisAddIn.Application.WorkbookActivate += OnWorkbookActivate;
+        }
+
+        /// <summary>
         /// The PDF checkboxes show settings stored in each workbook, so they are reloaded whenever
         /// another workbook becomes active.
         /// </summary>
@@ -149,7 +158,7 @@ namespace RalnoVel.TelriRex.ExcelAddIn
             if (!OperatorHelper.LogIn(true))
                 return;
 
-            FormDocumentTemplateSelect form = new FormDocumentTemplateSelect(RalnoVel.TelriRex.Business.ApplicationType.Excel);
+            FormDocumentTemplateSelect form = new FormDocumentTemplateSelect((int)RalnoVel.TelriRex.Business.ApplicationType.Excel);
 
             if (form.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 return;
@@ -202,6 +211,57 @@ namespace RalnoVel.TelriRex.ExcelAddIn
         #endregion  //  Document
 
         #region Fields
+
+        /// <summary>
+        /// Makes the active cell a field: a defined name of the field (a further one of the same field
+        /// gets an instance suffix, e.g. "Title1.2"), holding the document's value, which Update all
+        /// fields refreshes. A workbook that is not filed gets an empty field of the type picked.
+        /// </summary>
+        private void InsertField(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            try
+            {
+                Workbook workbook = Ribbon.GetActiveWorkbook();
+                if (workbook == null)
+                    return;
+
+                ExcelDocumentApplication officeApplication = OfficeDocumentApplications.GetExcelDocumentApplication();
+                RalnoVel.TelriRex.Business.DocumentRevision documentRevision = officeApplication.GetDocumentRevision(workbook);
+
+                RalnoVel.TelriRex.DocumentManagement.DocumentFieldType fieldType;
+                object value = null;
+                if (documentRevision == null)
+                {
+                    FormDocumentFieldTypeSelect form = new FormDocumentFieldTypeSelect();
+                    if (form.ShowDialog() != System.Windows.Forms.DialogResult.OK || form.Selected == null)
+                        return;
+                    fieldType = form.Selected.Type;
+                }
+                else
+                {
+                    DocumentProperties documentProperties = documentRevision.Document;
+                    if (!OfficeDocumentFiler.CanUpdateFields(officeApplication, workbook, documentProperties))
+                        return;
+
+                    FormDocumentPropertyValueSelect form = new FormDocumentPropertyValueSelect(documentProperties);
+                    if (form.ShowDialog() != System.Windows.Forms.DialogResult.OK || form.Selected == null)
+                        return;
+                    fieldType = form.Selected.Type;
+                    value = form.Selected.Value;
+                }
+
+                ExcelFieldsDictionary excelFields = new ExcelFieldsDictionary();
+                excelFields.BuildAll(workbook);
+                ExcelField excelField = excelFields.AddNewField(fieldType, null, ExcelStorageType.Name, value);
+                Range cell = workbook.Application.ActiveCell;
+                Name name = workbook.Names.Add(excelField.RangeName, cell);
+                ExcelFieldsDictionary.StoreFieldName(name, excelField);
+            }
+            catch (Exception ex)
+            {
+                Dravidor.Windows.FormMessage.ShowError(ex);
+            }
+        }
 
         private void UpdateAllFields(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {

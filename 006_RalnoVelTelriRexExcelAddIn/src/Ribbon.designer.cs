@@ -287,6 +287,17 @@ namespace RalnoVel.TelriRex.ExcelAddIn
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup grpDatabase;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup grpFields;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup grpTemplates;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnFileDocument;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnFileRevision;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnRevUp;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnEdit;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnRenumber;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnInsertField;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnUpdateFields;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnSavePdf;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnConnectToDatabase;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnNewDocumentFromTemplate;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnSaveAsTemplate;
     }
 
     [System.Diagnostics.DebuggerNonUserCode]

@@ -13,6 +13,25 @@ namespace RalnoVel.TelriRex.PowerPointAddIn
         public Microsoft.Office.Interop.PowerPoint.Application Application { get; private set; }
 
         /// <summary>
+        /// Checks each presentation the application opens from now on, and releases its lock when it closes.
+        /// </summary>
+        public PowerPointPresentationLockedChecker(Microsoft.Office.Interop.PowerPoint.Application application)
+        {
+            Application = application;
+            Application.AfterPresentationOpen += OnAfterPresentationOpen;
+            Application.PresentationBeforeClose += OnPresentationBeforeClose;
+        }
+
+        /// <summary>
+        /// Stops checking; locks already written stay until their presentations close.
+        /// </summary>
+        public void Stop()
+        {
+            Application.AfterPresentationOpen -= OnAfterPresentationOpen;
+            Application.PresentationBeforeClose -= OnPresentationBeforeClose;
+        }
+
+        /// <summary>
         /// Read-only opens are skipped, so a presentation reopened read-only never writes or checks
         /// a lock.
         /// </summary>
@@ -113,7 +132,7 @@ namespace RalnoVel.TelriRex.PowerPointAddIn
 
             form.Caption = StringsCto.FileLockCaption;
             form.InstructionText = string.Format(StringsCto.FileLockInstruction, StringsCto.Presentation, presentation.Name, officeFileLock.UserName, officeFileLock.MachineName);
-            form.MessageText = string.Format(StringsCto.FileLockMessage, officeFileLock.DateAcquired.ToFriendlyDateTime(true));
+            form.MessageText = string.Format(StringsCto.FileLockMessage, officeFileLock.MachineName, officeFileLock.UserName, officeFileLock.DateAcquired.ToFriendlyDateTime(true));
             form.Icon = SystemIcons.Exclamation;
             form.IsOKVisible = true;
             form.IsYesVisible = true;

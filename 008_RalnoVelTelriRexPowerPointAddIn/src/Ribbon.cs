@@ -45,6 +45,17 @@ namespace RalnoVel.TelriRex.PowerPointAddIn
          return null;
       }
 
+      /// <summary>
+      /// Keeps the ribbon shown by PowerPoint and follows the presentation in front from then on.
+      /// </summary>
+      private void Ribbon_Load(object sender, RibbonUIEventArgs e)
+      {
+         Current = e.RibbonUI;
+         var application = Globals.ThisAddIn.Application;
+         application.AfterPresentationOpen += OnAfterPresentationOpen;
+         application.WindowActivate += OnWindowActivate;
+      }
+
       private void OnAfterPresentationOpen(Presentation presentation)
       {
          RefreshPdfOptions(presentation);
@@ -182,7 +193,7 @@ namespace RalnoVel.TelriRex.PowerPointAddIn
          if (!OperatorHelper.LogIn(true))
             return;
 
-         var frmTpltSel = new FormDocumentTemplateSelect(ApplicationType.PowerPoint);
+         var frmTpltSel = new FormDocumentTemplateSelect((int)ApplicationType.PowerPoint);
 
          if (frmTpltSel.ShowDialog() != DialogResult.OK)
             return;
@@ -219,7 +230,7 @@ namespace RalnoVel.TelriRex.PowerPointAddIn
             {
                // Tracking properties are cleared before saving so presentations created from the
                // template do not inherit this document's identity.
-               presentation.ClearAllPresentationProperties();
+               OfficeField.ClearAllPresentationProperties(presentation);
                presentation.SaveAs(template.FilePath, PpSaveAsFileType.ppSaveAsOpenXMLTemplate);
             }
          }
@@ -336,7 +347,7 @@ namespace RalnoVel.TelriRex.PowerPointAddIn
 
       private void ConnectToDatabase(object sender, RibbonControlEventArgs e)
       {
-         CtUIHelper.SelectConnectionStringAndConnectToDatabase(suggestOpenDatabase: true);
+         CtUIHelper.SelectConnectionStringAndConnectToDatabase(false, true);
       }
    }
 }

@@ -1301,7 +1301,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                     no.Show();
                     break;
                 case ProgrammeUpdateTypeEnum.Install:
-                    FormNewVersionInstall yes = new FormNewVersionInstall(updateInfo);
+                    FormNewVersionDownloaded yes = new FormNewVersionDownloaded(updateInfo);
 
                     if (yes.ShowDialog() != DialogResult.OK)
                         return;

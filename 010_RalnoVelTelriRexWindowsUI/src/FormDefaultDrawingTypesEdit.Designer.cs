@@ -40,7 +40,9 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// bindObject
 			// 
 			this.bindObject.AllowNew = true;
-			this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.DefaultDrawingTypes);
+			// The item type, not the list type: Mono's BindingSource takes a list type given here as its
+			// item type, and the site plot settings source below looks its DataMember up on the item.
+			this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingType);
 			// 
 			// pnlButtons1
 			// 

@@ -146,7 +146,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // on an object that is still bound can leave the edit level out of step with the
             // binding.
             bindObject.RaiseListChangedEvents = false;
-            bindObject.Unbind(untypedEvent: true);
+            bindObject.Unbind(true);
 
             RevUpManager.ApplyEdit();
 

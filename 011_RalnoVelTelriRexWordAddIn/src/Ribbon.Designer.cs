@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using Microsoft.VisualStudio.Tools.Applications.Runtime;
 using Dravidor.Office;
 
 namespace RalnoVel.TelriRex.WordAddIn
@@ -331,6 +330,15 @@ namespace RalnoVel.TelriRex.WordAddIn
             return null;
         }
         
+        /// <summary>
+        /// Keeps the ribbon shown by Word and follows the active document from then on.
+        /// </summary>
+        private void Ribbon_Load(object sender, Microsoft.Office.Tools.Ribbon.RibbonUIEventArgs e)
+        {
+            Current = e.RibbonUI;
+            Globals.ThisAddIn.Application.DocumentChange += OnDocumentChange;
+        }
+
         private void OnDocumentChange()
         {
 	        RefreshPdfOptions();
@@ -405,7 +413,7 @@ namespace RalnoVel.TelriRex.WordAddIn
             if (!WindowsUI.OperatorHelper.LogIn(true)) return;
 
             // Show the form to select which template the new document will be based on
-            var form = new WindowsUI.FormDocumentTemplateSelect(Business.ApplicationType.WordDocument);
+            var form = new WindowsUI.FormDocumentTemplateSelect((int)Business.ApplicationType.Word);
             if (form.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
             var template = form.Selected;
             if (template == null) return;
@@ -421,7 +429,7 @@ namespace RalnoVel.TelriRex.WordAddIn
             if (!WindowsUI.OperatorHelper.LogIn(true)) return;
 
             // Show the form to create the new template
-            var form = new WindowsUI.FormDocumentTemplateEdit(Business.ApplicationType.WordDocument);
+            var form = new WindowsUI.FormDocumentTemplateEdit(Business.ApplicationType.Word);
             if (form.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
             var template = form.DocumentTemplate;
 

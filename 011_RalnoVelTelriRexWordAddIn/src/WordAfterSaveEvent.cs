@@ -1,4 +1,3 @@
-using RalnoVel.TelriRex.DomainModel;
 using System;
 using System.ComponentModel;
 using System.Threading;

@@ -16,6 +16,25 @@ namespace RalnoVel.TelriRex.WordAddIn
         public Microsoft.Office.Interop.Word.Application Application { get; private set; }
 
         /// <summary>
+        /// Checks each document the application opens from now on, and releases its lock when it closes.
+        /// </summary>
+        public WordDocumentLockedChecker(Microsoft.Office.Interop.Word.Application application)
+        {
+            Application = application;
+            Application.DocumentOpen += OnDocumentOpen;
+            Application.DocumentBeforeClose += OnDocumentBeforeClose;
+        }
+
+        /// <summary>
+        /// Stops checking; locks already written stay until their documents close.
+        /// </summary>
+        public void Stop()
+        {
+            Application.DocumentOpen -= OnDocumentOpen;
+            Application.DocumentBeforeClose -= OnDocumentBeforeClose;
+        }
+
+        /// <summary>
         /// Read-only documents never read or write a lock file.
         /// </summary>
         private void OnDocumentOpen(Microsoft.Office.Interop.Word.Document document)
@@ -46,8 +65,8 @@ namespace RalnoVel.TelriRex.WordAddIn
 
                             switch (result)
                             {
+                                // Take ownership: falls through to overwrite the other machine's lock.
                                 case DialogResult.OK:
-                                    // Automatic acceptance of Read-Only
                                     break;
                                 // Discards changes and reopens read-only; the return skips writing
                                 // this machine's lock.
@@ -85,7 +104,7 @@ namespace RalnoVel.TelriRex.WordAddIn
             // => We write the information about the current users
             try
             {
-                // Reached with no lock, this machine's lock, or read-only accepted (OK); the file
+                // Reached with no lock, this machine's lock, or ownership taken (OK); the file
                 // is overwritten with current values.
                 officeFileLock.SetDefaultValues();
                 officeFileLock.WriteFile();
@@ -129,7 +148,7 @@ namespace RalnoVel.TelriRex.WordAddIn
         }
 
         /// <summary>
-        /// Yes is take ownership, OK is read-only and Cancel is close; OK is the accept button, so
+        /// OK is take ownership, Yes is read-only and Cancel is close; Yes is the accept button, so
         /// Enter picks read-only.
         /// </summary>
         private DialogResult ShowWarningForm(Microsoft.Office.Interop.Word.Document document, OfficeFileLock officeFileLock)
@@ -137,15 +156,15 @@ namespace RalnoVel.TelriRex.WordAddIn
             FormMessage formMessage = new FormMessage();
             formMessage.Caption = StringsCto.FileLockCaption;
             formMessage.InstructionText = string.Format(StringsCto.FileLockInstruction, StringsCto.Document, document.Name, officeFileLock.UserName, officeFileLock.MachineName);
-            formMessage.MessageText = string.Format(StringsCto.FileLockMessage, officeFileLock.DateAcquired.ToFriendlyDateTime(true));
+            formMessage.MessageText = string.Format(StringsCto.FileLockMessage, officeFileLock.MachineName, officeFileLock.UserName, officeFileLock.DateAcquired.ToFriendlyDateTime(true));
             formMessage.Icon = SystemIcons.Exclamation;
             formMessage.IsOKVisible = true;
             formMessage.IsYesVisible = true;
             formMessage.IsCancelVisible = true;
-            formMessage.SetButtonText(FormMessageStandardButton.Yes, StringsCto.FileLockTakeOwnership);
-            formMessage.SetButtonText(FormMessageStandardButton.OK, StringsCto.FileLockReadOnly);
+            formMessage.SetButtonText(FormMessageStandardButton.OK, StringsCto.FileLockTakeOwnership);
+            formMessage.SetButtonText(FormMessageStandardButton.Yes, StringsCto.FileLockReadOnly);
             formMessage.SetButtonText(FormMessageStandardButton.Cancel, StringsCto.FileLockCloseDocument);
-            formMessage.SetAcceptButton(FormMessageStandardButton.OK);
+            formMessage.SetAcceptButton(FormMessageStandardButton.Yes);
             return formMessage.ShowDialog();
         }
 

@@ -37,6 +37,10 @@ namespace Microsoft.Office.Interop.Excel
 
 		public bool DisplayAlerts { get; set; } = true;
 
+		/// <summary>The active cell of the active sheet of the active workbook (the sheet's selection, else A1).</summary>
+		public Range ActiveCell =>
+			(ActiveWorkbook ?? throw new COMException("No workbook is open.")).ActiveCell;
+
 		public void Quit() => Workbooks.Close();
 
 		internal void OnOpened(Workbook workbook)
@@ -185,6 +189,18 @@ namespace Microsoft.Office.Interop.Excel
 			if (Type != XlFixedFormatType.xlTypePDF)
 				throw new NotSupportedException("The Office stand-in exports PDF only, not " + Type + ".");
 			File.ExportPdf(Filename as string ?? Path.ChangeExtension(FullName, ".pdf"));
+		}
+
+		internal Range ActiveCell
+		{
+			get
+			{
+				var sheet = (Worksheet)Sheets[ActiveSheetNumber];
+				string reference = sheet.Part.Worksheet.GetFirstChild<S.SheetViews>()?.GetFirstChild<S.SheetView>()
+					?.GetFirstChild<S.Selection>()?.ActiveCell?.Value ?? "A1";
+				SheetCells.ParseReference(reference, out int row, out int column);
+				return new Range(this, sheet.Part, row, column, row, column);
+			}
 		}
 
 		/// <summary>The 1-based number of the active sheet among all sheets.</summary>

@@ -33,6 +33,25 @@ namespace Microsoft.Office.Interop.Excel
 			return name ?? throw new COMException("The name " + Index + " is not defined in the workbook.");
 		}
 
+		/// <summary>Defines the name for RefersTo: a Range, or a formula such as "=Sheet1!$B$2".</summary>
+		public Name Add(string Name, object RefersTo)
+		{
+			if (Items.Any(n => string.Equals(n.Name, Name, StringComparison.OrdinalIgnoreCase)))
+				throw new COMException("The name that you entered already exists: " + Name + ".");
+			string text = RefersTo is Range range ? range.Reference : Convert.ToString(RefersTo, CultureInfo.InvariantCulture).TrimStart('=');
+			var workbook = m_workbook.WorkbookPart.Workbook;
+			var definedNames = workbook.DefinedNames;
+			if (definedNames == null)
+			{
+				// definedNames follows the sheets (and their externalReferences) in the workbook part.
+				definedNames = new S.DefinedNames();
+				workbook.InsertAfter(definedNames, (OpenXmlElement)workbook.GetFirstChild<S.ExternalReferences>() ?? workbook.Sheets);
+			}
+			var definedName = new S.DefinedName(text) { Name = Name };
+			definedNames.Append(definedName);
+			return new DefinedName(m_workbook, definedName);
+		}
+
 		public IEnumerator GetEnumerator() => Items.ToArray().GetEnumerator();
 
 		private IEnumerable<Name> Items =>
@@ -109,6 +128,19 @@ namespace Microsoft.Office.Interop.Excel
 		}
 
 		private bool IsOneCell => m_row1 == m_row2 && m_column1 == m_column2;
+
+		/// <summary>The range as a formula reference, e.g. "'Sheet 1'!$B$2" or "Sheet1!$A$1:$C$4".</summary>
+		internal string Reference
+		{
+			get
+			{
+				var workbookPart = m_workbook.WorkbookPart;
+				string id = workbookPart.GetIdOfPart(m_part);
+				string sheet = workbookPart.Workbook.Sheets.Elements<S.Sheet>().First(s => s.Id == id).Name.Value;
+				string reference = "'" + sheet.Replace("'", "''") + "'!" + SheetCells.Address(m_row1, m_column1);
+				return IsOneCell ? reference : reference + ":" + SheetCells.Address(m_row2, m_column2);
+			}
+		}
 
 		/// <summary>The value of a single cell (string, double, bool, DateTime or null); a block gives object[,] from 1.</summary>
 		public object Value
@@ -238,6 +270,17 @@ namespace Microsoft.Office.Interop.Excel
 			foreach (char c in letters.ToUpperInvariant())
 				number = number * 26 + (c - 'A' + 1);
 			return number;
+		}
+
+		/// <summary>The absolute address of a cell, e.g. "$B$2".</summary>
+		public static string Address(int row, int column) => "$" + ColumnLetters(column) + "$" + row;
+
+		/// <summary>The 1-based row and column of a cell reference such as "B2".</summary>
+		public static void ParseReference(string reference, out int row, out int column)
+		{
+			string letters = new string(reference.TakeWhile(char.IsLetter).ToArray());
+			column = ColumnNumber(letters);
+			row = int.Parse(reference.Substring(letters.Length), Invariant);
 		}
 
 		private static string ColumnLetters(int number)

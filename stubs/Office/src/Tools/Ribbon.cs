@@ -228,6 +228,12 @@ namespace Microsoft.Office.Tools.Ribbon
 				?? throw new ArgumentException("The ribbon " + Name + " has no control named " + controlName + ".", nameof(controlName));
 			control.OnClick();
 		}
+
+		internal bool HasControl(string controlName) => Tabs.SelectMany(t => t.Controls).Any(c => c.Name == controlName);
+
+		/// <summary>"name (label)" of each button and check box.</summary>
+		internal IEnumerable<string> ControlNames =>
+			Tabs.SelectMany(t => t.Controls).Where(c => c is RibbonButton || c is RibbonCheckBox).Select(c => c.Name + " (" + c.Label + ")");
 	}
 
 	/// <summary>The add-in's ribbons, made with the factory.</summary>

@@ -59,6 +59,9 @@ namespace Microsoft.Office.Interop.Word
 			DocumentOpen?.Invoke(document);
 		}
 
+		/// <summary>A new document is made active; as in Word, it raises no DocumentOpen.</summary>
+		internal void OnNew(Document document) => Activate(document);
+
 		internal bool OnBeforeClose(Document document)
 		{
 			bool cancel = false;
@@ -129,7 +132,7 @@ namespace Microsoft.Office.Interop.Word
 			string template = Template as string;
 			var document = new Document(m_application, changed => OfficeFile.New(OfficeApp.Word, template, changed), false, "Document" + ++m_newCount);
 			m_items.Add(document);
-			m_application.OnOpened(document);
+			m_application.OnNew(document);
 			return document;
 		}
 

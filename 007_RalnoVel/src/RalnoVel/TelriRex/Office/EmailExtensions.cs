@@ -1,5 +1,4 @@
 using RalnoVel.TelriRex.Business;
-using RalnoVel.TelriRex.Base;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using Dravidor.Business;
 using System;
@@ -77,8 +76,8 @@ namespace RalnoVel.TelriRex.Office
                 switch (recipient.Type)
                 {
                     case (int)Outlook.OlMailRecipientType.olTo: emailRecip.ToCcBcc = EmailToCcBcc.To; break;
-                    case (int)Outlook.OlMailRecipientType.olCC: emailRecip.ToCcBcc = EmailToCcBcc.CC; break;
-                    case (int)Outlook.OlMailRecipientType.olBCC: emailRecip.ToCcBcc = EmailToCcBcc.BCC; break;
+                    case (int)Outlook.OlMailRecipientType.olCC: emailRecip.ToCcBcc = EmailToCcBcc.Cc; break;
+                    case (int)Outlook.OlMailRecipientType.olBCC: emailRecip.ToCcBcc = EmailToCcBcc.Bcc; break;
                 }
             }
 

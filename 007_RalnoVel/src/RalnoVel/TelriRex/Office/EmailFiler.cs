@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
-using RalnoVel.TelriRex.Base;
 using System.Linq;
 
 namespace RalnoVel.TelriRex.Office
@@ -55,22 +54,19 @@ namespace RalnoVel.TelriRex.Office
                         case EmailFilerMode.Cancel:
                             return;
 
-                        // Delete mode files nothing and removes the mail from Outlook only if
+                        // This mode files nothing and removes the mail from Outlook only if
                         // DeleteAfterFiling is set.
-                        case EmailFilerMode.Delete:
+                        case EmailFilerMode.SkipAndDeleteDuplicates:
                             if (mailItemFiler.EmailToFile.DeleteAfterFiling)
                                 mailItem.Delete();
                             continue;
 
-                        case EmailFilerMode.Skip:
+                        case EmailFilerMode.Default:
+                        case EmailFilerMode.SkipAndKeepDuplicates:
                             continue;
 
-                        case EmailFilerMode.Overwrite:
-                            break;
-
-                        // Both rename modes take a non-clashing name here.
-                        case EmailFilerMode.RenameMaintainingBothCopies:
-                        case EmailFilerMode.RenameMaintainingLatestCopy:
+                        // Filing a duplicate takes a non-clashing name here.
+                        case EmailFilerMode.FileDuplicates:
                             fileName = EmailHelper.AvoidFileNameClash(fileName);
                             break;
                     }

@@ -177,7 +177,7 @@ namespace RalnoVel.TelriRex.Office
 		{
 			// This overload reads each value with a null revision, and the GetAllValues result is
 			// never used.
-			var documentValues = document.GetAllValues(null);
+			var documentValues = document.GetAllValues((DocumentRevision)null);
 
 			foreach (var kvp1 in this)
 			{
@@ -250,24 +250,25 @@ namespace RalnoVel.TelriRex.Office
 
 		/// <summary>
 		/// Maps a data type to an Excel number format: dates use the current culture's short date
-		/// pattern, text-like types use "@", yes/no and boolean use "#", and everything else uses
+		/// pattern, text-like types use "@", booleans use "#", and everything else uses
 		/// "General".
 		/// </summary>
 		public static string NumberCellFormat(DataTypeEnum dataType)
 		{
 			switch (dataType)
 			{
-				case DataTypeEnum.DateTime:
+				case DataTypeEnum.Date:
 					return System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
-				case DataTypeEnum.String:
-				case DataTypeEnum.Enum:
-				case DataTypeEnum.ByteArray:
-				case DataTypeEnum.StringList:
-				case DataTypeEnum.FileList:
-				case DataTypeEnum.Any:
+				case DataTypeEnum.Text:
+				case DataTypeEnum.MultilineText:
+				case DataTypeEnum.Url:
+				case DataTypeEnum.ImageUrl:
+				case DataTypeEnum.Guid:
+				case DataTypeEnum.Categorical:
 					return "@";
-				case DataTypeEnum.Yesno:
-				case DataTypeEnum.Boolean:
+				case DataTypeEnum.BoolYesNo:
+				case DataTypeEnum.BoolOnOff:
+				case DataTypeEnum.Bool:
 					return "#";
 				default:
 					return "General";

@@ -47,7 +47,7 @@ namespace RalnoVel.TelriRex.Office
 		{
 			// The cast returns null if no handler is registered for that type or if one of another
 			// class is.
-			return RalnoVel.TelriRex.Business.DocumentApplications.GetDocumentApplication((int)DocumentApplications.DocumentApplicationType.Word) as WordDocumentApplication;
+			return RalnoVel.TelriRex.Business.DocumentApplications.GetDocumentApplication((int)ApplicationType.Word) as WordDocumentApplication;
 		}
 
 		public static void RegisterExcelDocumentApplication(Excel.Application excelApplication)
@@ -57,7 +57,7 @@ namespace RalnoVel.TelriRex.Office
 
 		public static ExcelDocumentApplication GetExcelDocumentApplication()
 		{
-			return RalnoVel.TelriRex.Business.DocumentApplications.GetDocumentApplication((int)DocumentApplications.DocumentApplicationType.Excel) as ExcelDocumentApplication;
+			return RalnoVel.TelriRex.Business.DocumentApplications.GetDocumentApplication((int)ApplicationType.Excel) as ExcelDocumentApplication;
 		}
 
 		public static void RegisterPowerPointDocumentApplication(PowerPoint.Application powerPointApplication)
@@ -67,7 +67,7 @@ namespace RalnoVel.TelriRex.Office
 
 		public static PowerPointDocumentApplication GetPowerPointDocumentApplication()
 		{
-			return RalnoVel.TelriRex.Business.DocumentApplications.GetDocumentApplication((int)DocumentApplications.DocumentApplicationType.PowerPoint) as PowerPointDocumentApplication;
+			return RalnoVel.TelriRex.Business.DocumentApplications.GetDocumentApplication((int)ApplicationType.PowerPoint) as PowerPointDocumentApplication;
 		}
 	}
 }

@@ -8,6 +8,7 @@ using Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Interop.PowerPoint;
 using Dravidor.Business;
 using Dravidor.Office;
+using Document = Microsoft.Office.Interop.Word.Document;
 
 namespace RalnoVel.TelriRex.Office
 {
@@ -28,15 +29,15 @@ namespace RalnoVel.TelriRex.Office
 			
 			switch(propertyType)
 			{
-				case DocumentPropertyTypeEnum.Text:
-				case DocumentPropertyTypeEnum.TextArea:
-				case DocumentPropertyTypeEnum.Number:
-				case DocumentPropertyTypeEnum.Date:
+				case DocumentPropertyTypeEnum.Author:
+				case DocumentPropertyTypeEnum.Category:
+				case DocumentPropertyTypeEnum.Subject:
 					return OfficePropertyLocation.BuiltIn;
 				default:
 					// Any other property type goes to Word document variables when
 					// IsMaxLengthGT255 is true for its type, and to custom properties otherwise;
-					// the four types listed above always map to built-in properties.
+					// the types listed above, named as Office's own document properties, always
+					// map to built-in properties.
 					if (propertyType.IsMaxLengthGT255())
 						return OfficePropertyLocation.Variables;
 					else
@@ -337,15 +338,15 @@ namespace RalnoVel.TelriRex.Office
 			var dataType = fieldType.GetDataType();
 			switch(dataType)
 			{
-				case Dravidor.Business.DataTypeEnum.Boolean: 
-				case Dravidor.Business.DataTypeEnum.ReadOnlyBoolean: 
-				case Dravidor.Business.DataTypeEnum.SortBoolean: 
+				case Dravidor.Business.DataTypeEnum.Bool: 
+				case Dravidor.Business.DataTypeEnum.BoolYesNo: 
+				case Dravidor.Business.DataTypeEnum.BoolOnOff: 
 					return MSO.MsoDocProperties.msoPropertyTypeBoolean;
 				case Dravidor.Business.DataTypeEnum.Date: 
 					return MSO.MsoDocProperties.msoPropertyTypeDate;
 				case Dravidor.Business.DataTypeEnum.Integer: 
 					return MSO.MsoDocProperties.msoPropertyTypeNumber;
-				case Dravidor.Business.DataTypeEnum.Double: 
+				case Dravidor.Business.DataTypeEnum.Decimal: 
 					return MSO.MsoDocProperties.msoPropertyTypeFloat;
 			}
 			// Any data type not listed, including text, is stored as a string property.

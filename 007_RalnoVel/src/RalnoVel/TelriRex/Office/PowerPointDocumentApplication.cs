@@ -1,4 +1,3 @@
-using RalnoVel.TelriRex.Base;
 using RalnoVel.TelriRex.Business;
 using RalnoVel.TelriRex.DocumentManagement;
 using Dravidor.Business;
@@ -22,7 +21,7 @@ namespace RalnoVel.TelriRex.Office
             Application = application;
         }
 
-        public int ApplicationType { get { return (int)DocumentApplicationType.PowerPoint; } }
+        public int ApplicationType { get { return (int)RalnoVel.TelriRex.Business.ApplicationType.PowerPoint; } }
 
         public string DefaultExtension { get { return ".pptx"; } }
 
@@ -64,7 +63,7 @@ namespace RalnoVel.TelriRex.Office
                         isReadWrite = true;
                 }
             }
-            return true;
+            return isReadWrite;
         }
 
         public static bool UpdateBuiltinProperties(o.PowerPoint.Presentation presentation, DocumentFieldTypeValueDictionary values)

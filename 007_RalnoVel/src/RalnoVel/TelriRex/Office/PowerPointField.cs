@@ -17,7 +17,7 @@ namespace RalnoVel.TelriRex.Office
         public MsPowerPoint.Shape Shape { get; private set; }
         public object Value { get; set; }
 
-        public string ValueDisplay { get { return Value.GetValueDisplay(); } }
+        public string ValueDisplay { get { return DocumentFieldTypeValueInfo.GetValueDisplay(Value); } }
 
         /// <summary>
         /// With instance 2 the shape name is "FieldName.2"; with none it is just the field name.

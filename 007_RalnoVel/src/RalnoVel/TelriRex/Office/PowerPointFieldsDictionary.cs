@@ -54,7 +54,7 @@ namespace RalnoVel.TelriRex.Office
 
         public void UpdateValues(Document document)
         {
-            DocumentFieldTypeValueDictionary values = document.GetAllValues(null);
+            DocumentFieldTypeValueDictionary values = document.GetAllValues((DocumentRevision)null);
             foreach (KeyValuePair<DocumentFieldType, PowerPointFieldList> kvp in this)
             {
                 DocumentFieldType fieldType = kvp.Key;
