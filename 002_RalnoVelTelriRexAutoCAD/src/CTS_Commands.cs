@@ -24,7 +24,6 @@ using Csla.Serialization;
 using Csla.Serialization.Mobile;
 
 using Cta = RalnoVel.TelriRex.AutoCAD;
-using Exception = System.Exception;
 using System.Diagnostics.CodeAnalysis;
 using Dravidor.Business;
 
@@ -205,8 +204,8 @@ namespace RalnoVel.TelriRex.AutoCAD
 			try
 			{
 				// Grid and splitter state is saved before the reactors are taken down.
-				if (Dravidor.Windows.Grid.Manager != null)
-					Dravidor.Windows.Grid.Manager.Save(); // for good measure
+				if (Dravidor.Windows.Grid.Manager is SettingsGrid settingsGrid)
+					settingsGrid.Save(); // for good measure
 				SettingsPreviewHandler.SaveInstances();
 				SettingsSplitContainer.SaveInstances();
 
@@ -384,7 +383,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 					| PaletteSetStyles.ShowCloseButton
 					| PaletteSetStyles.ShowPropertiesMenu;
 				paletteSet.MinimumSize = new System.Drawing.Size(200, 200);
-				paletteSet.Icon = System.Drawing.Icon.FromHandle(ResourcesWin.Console16.GetHicon());
+				paletteSet.Icon = System.Drawing.Icon.FromHandle(Dravidor.Windows.Properties.Resources.Console16.GetHicon());
 				paletteSet.Add(name, control);
 			}
 			paletteSet.Visible = true;
@@ -417,7 +416,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 			try
 			{
 				// Further update checks are skipped when this returns null.
-				var pu_info = new CtUpdateChecker().CheckForProgrammeUpdates(0, 4000);
+				var pu_info = new CtUpdateChecker().CheckForProgrammeUpdates(4000);
 				if (pu_info is null) {
 					return;
 				}
@@ -431,7 +430,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 						break;
 
 					case ProgrammeUpdateTypeEnum.NewVersionDownloaded:
-						FormNewVersionInstall form_install = new FormNewVersionInstall(pu_info);
+						FormNewVersionDownloaded form_install = new FormNewVersionDownloaded(pu_info);
 						// Cancelling the install dialog leaves AutoCAD running.
 						if (AutoCADUtilities.ShowDialog(form_install) != DialogResult.OK)
 							return;
@@ -445,7 +444,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 			}
 			catch (Exception)
 			{
-				FormMessage.ShowMessage($"Error in main CheckForProgrammeUpdates");
+				FormMessage.Show($"Error in main CheckForProgrammeUpdates");
 			}
 		}
 
@@ -1166,17 +1165,17 @@ namespace RalnoVel.TelriRex.AutoCAD
 		{
 			try
 			{
-				Guid projectId = Guid.Empty;
 				Guid jobId = Guid.Empty;
+				Guid drawingTemplateId = Guid.Empty;
 				string drawingNumber = string.Empty;
-				string revisionCode = string.Empty;
-				string plotSettingName = string.Empty;
-				bool plot = false;
-				// Attributes arrive in pairs: a code 6 value sets the key and the next code 7
+				string category = string.Empty;
+				string folder = string.Empty;
+				bool refreshFromTemplate = false;
+				// Title replacements arrive in pairs: a code 6 value sets the key and the next code 7
 				// value is stored under it. A code 7 with no 6 before it uses the empty key, and a
 				// repeated key throws from Dictionary.Add, which ends the whole call.
-				System.Collections.Generic.Dictionary<string, string> customAttributes = new Dictionary<string, string>();
-				string customAttributeKey = string.Empty;
+				System.Collections.Generic.Dictionary<string, string> titleKeyValuePairs = new Dictionary<string, string>();
+				string titleKey = string.Empty;
 
 				if (input != null)
 				{
@@ -1185,31 +1184,31 @@ namespace RalnoVel.TelriRex.AutoCAD
 						switch (tv.TypeCode)
 						{
 							// A Guid that fails to parse leaves the id as Guid.Empty, so the
-							// manager receives an empty project or job rather than an error.
+							// manager receives an empty job or template rather than an error.
 							case 2:
-								Guid.TryParse(tv.Value.ToString(), out projectId);
+								Guid.TryParse(tv.Value.ToString(), out jobId);
 								break;
 							case 3:
-								Guid.TryParse(tv.Value.ToString(), out jobId);
+								Guid.TryParse(tv.Value.ToString(), out drawingTemplateId);
 								break;
 							case 4:
 								drawingNumber = tv.Value.ToString();
 								break;
-							// Code 70 is the 16-bit integer group; any non-zero value means plot.
+							// Code 70 is the 16-bit integer group; any non-zero value refreshes the drawing from the template.
 							case 70:
-								plot = Convert.ToBoolean(tv.Value);
+								refreshFromTemplate = Convert.ToBoolean(tv.Value);
 								break;
 							case 6:
-								customAttributeKey = tv.Value.ToString();
+								titleKey = tv.Value.ToString();
 								break;
 							case 7:
-								customAttributes.Add(customAttributeKey, tv.Value.ToString());
+								titleKeyValuePairs.Add(titleKey, tv.Value.ToString());
 								break;
 							case 8:
-								revisionCode = tv.Value.ToString();
+								category = tv.Value.ToString();
 								break;
 							case 9:
-								plotSettingName = tv.Value.ToString();
+								folder = tv.Value.ToString();
 								break;
 							// Code 5 falls through to the default on purpose and is ignored along
 							// with any other code.
@@ -1221,7 +1220,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 					}
 				}
 
-				Drawing drawing = Manager.AddNewOrRefreshBorder(projectId, jobId, drawingNumber, revisionCode, plotSettingName, plot, customAttributes);
+				Drawing drawing = Manager.AddNewOrRefreshBorder(jobId, drawingTemplateId, drawingNumber, category, folder, refreshFromTemplate, titleKeyValuePairs);
 				if (drawing == null)
 					return null;
 				ResultBuffer result = new ResultBuffer();
@@ -1483,7 +1482,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 				RevUpManagerOptional revUpOption1RevUpManager = revUpOption1.RevUpManager.Clone();
 				// Phase 2 forces a Revision type on the clone and keeps the stored plot settings
 				// and flags.
-				revUpOption1RevUpManager.NewRevisionType = Business.RevUpType.Revision;
+				revUpOption1RevUpManager.NewRevisionType = Business.RevUpType.ForConstruction;
 				RevUpOption revUpOption2 = RevUpOption.NewRevUpOption(revUpOption1RevUpManager, revUpOption1.ProjectId, revUpOption1.JobId, revUpOption1.NewTag
 					, revUpOption1.PurgeItems, revUpOption1.DeleteExistingMaterialLists, revUpOption1.ScanForMaterialLists);
 				Manager.TryRevUpTo(revUpOption2);
@@ -1778,13 +1777,13 @@ namespace RalnoVel.TelriRex.AutoCAD
 		public static void EditComponent()
 		{
 			ComponentXData componentXData;
-			Business.IComponent component = ComponentAcad.PickEditComponent(Business.ComponentType.Steel, out componentXData);
+			Business.IComponent component = ComponentAcad.PickEditComponent(Business.ComponentType.All, out componentXData);
 		}
 		
 		[CommandMethod("RalnoVel.TelriRex", REDRAW_COMPONENTS, CommandFlags.Session | CommandFlags.UsePickSet)]
 		public static void RedrawComponents()
 		{
-			List<ComponentXData> components = ComponentAcad.PickRedrawComponents(Business.ComponentType.Steel);
+			List<ComponentXData> components = ComponentAcad.PickRedrawComponents(Business.ComponentType.All);
 		}
 		#endregion
 

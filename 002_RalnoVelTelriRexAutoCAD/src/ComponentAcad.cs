@@ -4,13 +4,13 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using RalnoVel.TelriRex.Business;
 using Dravidor.AutoCAD;
+using ProgressBar = Dravidor.AutoCAD.ProgressBar;
 using Dravidor.Geometry;
 using Dravidor.Windows;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using DataTable = Dravidor.Cooperative.Business.DataTable;
 using Document = Autodesk.AutoCAD.ApplicationServices.Document;
 
 namespace RalnoVel.TelriRex.AutoCAD
@@ -129,7 +129,7 @@ namespace RalnoVel.TelriRex.AutoCAD
     /// model, when the xdata has no id or coordinates, or when the component does not handle entity
     /// changes.
     /// </summary>
-    public static ComponentChangeInfo RefreshPosition(IComponent component, ComponentXData xdata)
+    public static ComponentChangeInfo RefreshPosition(this IComponent component, ComponentXData xdata)
     {
       Model model = null;
 

@@ -8,9 +8,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Colors;
 
-using Dravidor.Enums;
 using Dravidor.AutoCAD;
-using Dravidor.Common;
 
 namespace RalnoVel.TelriRex.AutoCAD
 {
@@ -208,7 +206,7 @@ namespace RalnoVel.TelriRex.AutoCAD
         {
             // Invalid is both the fallback here and the value that makes MakeComponentTypePacket
             // write nothing.
-            m_componentType = RalnoVel.TelriRex.Business.ComponentType.Invalid;
+            m_componentType = RalnoVel.TelriRex.Business.ComponentType.None;
 
             ResultBuffer resultBuffer = dbObject.XData;
             if (resultBuffer != null)
@@ -322,7 +320,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 
         protected List<TypedValue> MakeComponentTypePacket()
         {
-            if (m_componentType == RalnoVel.TelriRex.Business.ComponentType.Invalid)
+            if (m_componentType == RalnoVel.TelriRex.Business.ComponentType.None)
                 return null;
             List<TypedValue> typedValues = new List<TypedValue>();
             typedValues.Add(new TypedValue((Int32)DxfCode.ExtendedDataControlString, "{"));

@@ -10,7 +10,6 @@ using Autodesk.AutoCAD.EditorInput;
 using Dravidor.AutoCAD;
 using Autodesk.AutoCAD.ApplicationServices.Core;
 using RalnoVel.TelriRex.Business;
-using Softbiz.CompilerServices;
 using Dravidor.Cooperative.AutoCAD;
 using Dravidor.Cooperative.Business;
 
@@ -94,7 +93,7 @@ namespace RalnoVel.TelriRex.AutoCAD
         public Binding Bind(BindingSource bindingSource, IPropertyInfo propertyInfo)
         {
             // The control is created before binding so the binding attaches to a live handle.
-            this.TryCreateControl();
+            ControlExtensions.TryCreateControl(this);
             PropertyInfo = propertyInfo;
             // Binds TagValue through the TAG name; TAG must match the property name or the binding
             // and change notification will not line up.

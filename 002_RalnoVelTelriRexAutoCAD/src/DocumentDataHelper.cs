@@ -7,12 +7,11 @@ using RalnoVel.TelriRex.Business;
 using Dravidor.Cooperative.AutoCAD;
 using Dravidor.Cooperative.Business;
 using Dravidor.Cooperative.WindowsUI;
-using Softbiz.Poco;
+using Dravidor.Poco;
 using Dravidor.Windows.Csla;
 using RalnoVel.TelriRex.WindowsUI;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.Internal;
-using Autodesk.AutoCAD.Internal.Windows;
 using ApplicationService = Autodesk.AutoCAD.ApplicationServices.Application;
 
 namespace RalnoVel.TelriRex.AutoCAD;

@@ -266,6 +266,11 @@ namespace RalnoVel.TelriRex.AutoCAD
 
         #region Private fields
 
+        /// <summary>
+        /// The open windows, one a border drawing, keyed by the lower-cased file path.
+        /// </summary>
+        private static readonly Dictionary<string, FormBorderEdit> s_dictionary = new Dictionary<string, FormBorderEdit>();
+
         private Border m_border = null;
 
         private AttributeList m_attributeList = null;

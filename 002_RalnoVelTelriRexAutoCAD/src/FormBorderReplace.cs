@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Dravidor.Windows;
 using Dravidor.Windows.Base;
 using RalnoVel.TelriRex;
-using RalnoVel.TelriRex.Windows;
+using RalnoVel.TelriRex.WindowsUI;
 using RalnoVel.TelriRex.AutoCAD.Properties;
 using System.ComponentModel.DataAnnotations;
 

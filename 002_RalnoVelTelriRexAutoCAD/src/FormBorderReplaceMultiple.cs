@@ -86,7 +86,7 @@ namespace RalnoVel.TelriRex.AutoCAD
         {
             base.OnLoad(e);
 
-            ctlDrawingsGridSelectable.chkShowRedundant.TryLoadIsChecked();
+            SettingsCheckBox.TryLoadIsChecked(ctlDrawingsGridSelectable.chkShowRedundant);
 
             // Not awaited, so the dialog keeps loading. Failures are only dumped, leaving the
             // project box empty.

@@ -238,7 +238,7 @@ public class FormDrawingAdd : FormBaseDialog
         CtUIHelper.TryLoadCustomPropertyDisplayNames(
             lblClassification, lblClient, lblComment, lblDescription, lblIdentifier, lblLabel,
             lblMultilineText, lblRemark, lblSubject, lblWorkflowStatus,
-            showColon: true);
+            appendColon: true);
 
         // The force-scale toggle is hidden by default and offered only for paper space drawings.
         if (m_drawing.IsPaperSpace)

@@ -8,7 +8,6 @@ using Dravidor.Cooperative.AutoCAD;
 using Dravidor.Windows;
 using Dravidor.Windows.Csla;
 using Dravidor.Windows.Base;
-using Dravidor.Business.SoftbizException;
 using System.Threading.Tasks;
 
 namespace RalnoVel.TelriRex.AutoCAD
@@ -22,7 +21,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 		private ErrorWarningInformationProvider ewiProvider;
 		private BindingSource bindDrawing;
         private TxtTextBox txtNumber;
-        private Controls.CtlDrawingNameFormat ctlNameFormat;
+        private RalnoVel.TelriRex.WindowsUI.Controls.CtlDrawingNameFormat ctlNameFormat;
         private TxtTextBox txtCurrentName;
         private TxtTextBox txtNewName;
         private BtnLightweight btnSelectDrawingToFollow;

@@ -29,15 +29,15 @@ namespace RalnoVel.TelriRex.AutoCAD
 		private void InitializeComponent()
 		{
 			components = new System.ComponentModel.Container();
-			this.chkDefault = new Dravidor.Windows.ChkCheckBox();
-			this.chkPdf = new Dravidor.Windows.ChkCheckBox();
-			this.chkDwf = new Dravidor.Windows.ChkCheckBox();
-			this.lblPlotSettings = new Dravidor.Windows.LblLabel();
-			this.chkCustom = new Dravidor.Windows.ChkCheckBox();
+			this.chkDefault = new System.Windows.Forms.ChkCheckBox();
+			this.chkPdf = new System.Windows.Forms.ChkCheckBox();
+			this.chkDwf = new System.Windows.Forms.ChkCheckBox();
+			this.lblPlotSettings = new System.Windows.Forms.LblLabel();
+			this.chkCustom = new System.Windows.Forms.ChkCheckBox();
 			this.bindPlotSettings = new System.Windows.Forms.BindingSource(this.components);
 			this.pnlBottom = new System.Windows.Forms.Panel();
-			this.btnEditCustomPlotSettings = new Dravidor.Windows.BtnLightweight();
-			this.txtCustomPlotSettings = new Dravidor.Windows.TxtTextBox();
+			this.btnEditCustomPlotSettings = new System.Windows.Forms.BtnLightweight();
+			this.txtCustomPlotSettings = new System.Windows.Forms.TxtTextBox();
 			this.toolTip = new System.Windows.Forms.ToolTip(this.components);
 			this.ctlDrawingsGridSelectable = new RalnoVel.TelriRex.WindowsUI.CtlDrawingsGridSelectable();
 			((System.ComponentModel.ISupportInitialize)(this.bindList)).BeginInit();
@@ -190,15 +190,15 @@ namespace RalnoVel.TelriRex.AutoCAD
 		}
 
 		#endregion
-		private Dravidor.Windows.ChkCheckBox chkDwf;
-		private Dravidor.Windows.ChkCheckBox chkPdf;
-		private Dravidor.Windows.ChkCheckBox chkDefault;
-		private Dravidor.Windows.LblLabel lblPlotSettings;
+		private System.Windows.Forms.ChkCheckBox chkDwf;
+		private System.Windows.Forms.ChkCheckBox chkPdf;
+		private System.Windows.Forms.ChkCheckBox chkDefault;
+		private System.Windows.Forms.LblLabel lblPlotSettings;
 		private System.Windows.Forms.BindingSource bindPlotSettings;
-		private Dravidor.Windows.ChkCheckBox chkCustom;
+		private System.Windows.Forms.ChkCheckBox chkCustom;
 		private System.Windows.Forms.Panel pnlBottom;
-		private Dravidor.Windows.BtnLightweight btnEditCustomPlotSettings;
-		private Dravidor.Windows.TxtTextBox txtCustomPlotSettings;
+		private System.Windows.Forms.BtnLightweight btnEditCustomPlotSettings;
+		private System.Windows.Forms.TxtTextBox txtCustomPlotSettings;
 		private System.Windows.Forms.ToolTip toolTip;
 		private WindowsUI.CtlDrawingsGridSelectable ctlDrawingsGridSelectable;
 	}

@@ -43,10 +43,10 @@ namespace RalnoVel.TelriRex.AutoCAD
 		{
 			InitializeComponent();
 			var rotations = new DisplayValueItems();
-			rotations.Add("0", PlotSetting.PlotRotation.None);
-			rotations.Add("90", PlotSetting.PlotRotation.Rad90);
-			rotations.Add("180", PlotSetting.PlotRotation.Rad180);
-			rotations.Add("270", PlotSetting.PlotRotation.Rad270);
+			rotations.Add("0", PlotSetting.PlotRotation.Degrees000);
+			rotations.Add("90", PlotSetting.PlotRotation.Degrees090);
+			rotations.Add("180", PlotSetting.PlotRotation.Degrees180);
+			rotations.Add("270", PlotSetting.PlotRotation.Degrees270);
 			cboRotation.DataSource = rotations;
 		}
 
@@ -56,7 +56,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 		public FormPlotSettingEdit(PlotSetting plotSetting)
 			: this()
 		{
-			bindScaleType.DataSource = ScaleTypeExtensions.GetList(ScaleType.Custom);
+			bindScaleType.DataSource = ScaleTypeExtensions.GetList(ScaleType.ScaleToFit);
 			// Setting these data sources can raise the selection handlers before m_plotSetting is
 			// assigned two lines later. That is why the handlers return early on null.
 			cboDevice.DataSource = Manager.GetDeviceNames();
@@ -160,16 +160,16 @@ namespace RalnoVel.TelriRex.AutoCAD
 			// image unchanged.
 			switch (m_plotSetting.Rotation)
 			{
-				case PlotSetting.PlotRotation.None:
+				case PlotSetting.PlotRotation.Degrees000:
 					lblImage.Image = m_isMediaTall ? Properties.Resources.PlotOrientationTallPortrait : Properties.Resources.PlotOrientationWideLandscape;
 					break;
-				case PlotSetting.PlotRotation.Rad90:
+				case PlotSetting.PlotRotation.Degrees090:
 					lblImage.Image = m_isMediaTall ? Properties.Resources.PlotOrientationTallLandscape : Properties.Resources.PlotOrientationWidePortrait;
 					break;
-				case PlotSetting.PlotRotation.Rad180:
+				case PlotSetting.PlotRotation.Degrees180:
 					lblImage.Image = m_isMediaTall ? Properties.Resources.PlotOrientationTallPortraitUpsideDown : Properties.Resources.PlotOrientationWideLandscapeUpsideDown;
 					break;
-				case PlotSetting.PlotRotation.Rad270:
+				case PlotSetting.PlotRotation.Degrees270:
 					lblImage.Image = m_isMediaTall ? Properties.Resources.PlotOrientationTallLandscapeUpsideDown : Properties.Resources.PlotOrientationWidePortraitUpsideDown;
 					break;
 			}

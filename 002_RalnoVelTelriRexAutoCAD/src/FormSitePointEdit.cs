@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using Csla;
 using Csla.Windows;
+using Dravidor.Business;
 using Dravidor.Windows;
 using Dravidor.Windows.Csla;
 

@@ -301,29 +301,29 @@ namespace RalnoVel.TelriRex.AutoCAD
                                         case DataTypeEnum.Date:
                                             value = property.DateTimeValue.ToString(drawingDateFormat);
                                             break;
-                                        case DataTypeEnum.String:
-                                        case DataTypeEnum.FilePath:
+                                        case DataTypeEnum.Text:
+                                        case DataTypeEnum.Url:
                                             value = property.StringValue;
                                             break;
-                                        case DataTypeEnum.MultilineString:
+                                        case DataTypeEnum.MultilineText:
                                             value = CtUtility.ReplaceNewLinesWithAutoCADNewLines(property.StringValue);
                                             break;
                                         // An image property places a picture at the attribute. The
                                         // value stays empty, so the attribute's text is cleared
                                         // once the switch ends.
-                                        case DataTypeEnum.Image:
+                                        case DataTypeEnum.ImageUrl:
                                             // Attach Extended Data Image
                                             AttachImage(transaction, document, database, attributes, borderExtendedDataProperty.Attribute, property.StringValue, cgpId.ToString(), borderBlockReference.ScaleFactors);
                                             break;
                                         case DataTypeEnum.Bool:
-                                        case DataTypeEnum.TrueIsYes:
-                                        case DataTypeEnum.TrueIsPresent:
+                                        case DataTypeEnum.BoolYesNo:
+                                        case DataTypeEnum.BoolOnOff:
                                             value = property.BoolValueDisplay;
                                             break;
                                         case DataTypeEnum.Integer:
                                             value = property.IntegerValue.ToString();
                                             break;
-                                        case DataTypeEnum.Category:
+                                        case DataTypeEnum.Categorical:
                                             // Category values are stored as integers and converted
                                             // to their display text through the categorical data
                                             // type.

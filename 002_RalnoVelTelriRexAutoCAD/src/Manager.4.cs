@@ -92,7 +92,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 
             bool revUp = false;
 
-            if (revUpManager.NewRevisionType != RevisionType.None)
+            if (revUpManager.NewRevisionType != RevUpType.None)
             {
                 revUp = drawing.RevUpTo(revUpManager.NewRevisionType, alternativeCode, revUpManager.Status, revUpManager.IssueDescription, revUpManager.IssueDrawnBy,
                     revUpManager.IssueCheckedBy, revUpManager.IssueApprovedBy, revUpManager.IssueVerifiedBy, revUpManager.Notes);
@@ -108,9 +108,9 @@ namespace RalnoVel.TelriRex.AutoCAD
                 // DWG may not be saved here, since doNotSaveIfHasModelId can skip SaveAs.
                 if (drawing.HasModelId)
                 {
-                    SupersedeFile(origDrawing, DrawingExtension.DWG, false);
-                    SupersedeFile(origDrawing, DrawingExtension.DWF, false);
-                    SupersedeFile(origDrawing, DrawingExtension.PDF, false);
+                    SupersedeFile(origDrawing, DrawingExtension.Dwg, false);
+                    SupersedeFile(origDrawing, DrawingExtension.Dwf, false);
+                    SupersedeFile(origDrawing, DrawingExtension.Pdf, false);
                 }
             }
 
@@ -151,9 +151,9 @@ namespace RalnoVel.TelriRex.AutoCAD
                 // fails, the old files are never marked superseded.
                 if (!drawing.HasModelId)
                 {
-                    SupersedeFile(origDrawing, DrawingExtension.DWG, false);
-                    SupersedeFile(origDrawing, DrawingExtension.DWF, false);
-                    SupersedeFile(origDrawing, DrawingExtension.PDF, false);
+                    SupersedeFile(origDrawing, DrawingExtension.Dwg, false);
+                    SupersedeFile(origDrawing, DrawingExtension.Dwf, false);
+                    SupersedeFile(origDrawing, DrawingExtension.Pdf, false);
                 }
             }
 

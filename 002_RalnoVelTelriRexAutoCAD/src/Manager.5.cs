@@ -4,28 +4,19 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.PlottingServices;
-using Autodesk.AutoCAD.Publishing;
 using Autodesk.AutoCAD.Runtime;
 
 using RalnoVel.TelriRex.Business;
-using RalnoVel.TelriRex.Watermark;
 using RalnoVel.TelriRex.WindowsUI;
 
 using Dravidor.AutoCAD;
 using Dravidor.Business;
 using Dravidor.Business.Csla;
-using Dravidor.Business.Characters;
-using Dravidor.Business.CoordinateDisplayers;
-using Dravidor.Business.Dictionaries;
-using Dravidor.Business.IO;
-using Dravidor.Business.Measurements;
 using Dravidor.Cooperative.AutoCAD;
 using Dravidor.Cooperative.Business;
 using Dravidor.Geometry;
 using Dravidor.Windows;
 using Dravidor.Windows.Csla;
-using Dravidor.Windows.DataGrid;
-using Dravidor.Windows.Measurements;
 
 using System;
 using System.Collections.Generic;
@@ -333,7 +324,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 				// saved.
 				if (!previousDrawingTrueFilePath.Equals(newDrawingTrueFilePath, StringComparison.CurrentCultureIgnoreCase))
 				{
-                    SupersedeFile(previousRevision, DrawingExtension.Wor, false);
+                    SupersedeFile(previousRevision, DrawingExtension.Dwf, false);
 					SupersedeFile(previousRevision, DrawingExtension.Dwg, false);
 					SupersedeFile(previousRevision, DrawingExtension.Pdf, false);
                 }

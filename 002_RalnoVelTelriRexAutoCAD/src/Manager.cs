@@ -423,7 +423,7 @@ public partial class Manager
             if (plotSetting == null)
                 plotSetting = drawingType.DwfPlotSetting;
             if (plotSetting != null)
-                SetPaperSize(drawing, plotSetting.Device, plotSetting.PaperSize, plotSetting.StyleSheet, plotSetting.Rotation, plotSetting.ScaleType);
+                SetPaperSize(drawing, plotSetting.Device, plotSetting.PaperSize, plotSetting.StyleSheet, (PlotRotation)plotSetting.Rotation, plotSetting.ScaleType);
         }
         catch (Exception ex)
         {
@@ -452,7 +452,7 @@ public partial class Manager
                     plotSettingsValidator.SetCurrentStyleSheet(layout, styleSheet);
                 plotSettingsValidator.SetPlotType(layout, PlotType.Extents);
                 plotSettingsValidator.SetUseStandardScale(layout, true);
-                plotSettingsValidator.SetStdScaleType(layout, scaleType);
+                plotSettingsValidator.SetStdScaleType(layout, (StdScaleType)scaleType);
                 plotSettingsValidator.SetPlotCentered(layout, true);
                 // The device and media are set after the scale and plot type calls, and rotation
                 // comes last.

@@ -211,8 +211,8 @@ namespace RalnoVel.TelriRex.AutoCAD
                     objectId = xd.ObjectId;
 
                 // A point with no XData gets a null id, which the drawer treats as a new entity.
-                // allowDuplicates false keeps one drawer per point.
-                drawerList.AddDrawer(sitePoint, objectId, flags: ComponentDrawerFlags.None, allowDuplicates: false);
+                // AddDrawer keeps one drawer per point.
+                drawerList.AddDrawer(sitePoint, objectId, flags: ComponentDrawerFlags.None);
             }
 
             // DrawList draws all the points in a single batch after the list is built.
@@ -272,7 +272,7 @@ namespace RalnoVel.TelriRex.AutoCAD
                         continue;
 
                     SiteDatumExporter exporter = new SiteDatumExporter(siteDatum,
-                        SiteDatumExportUnitEnum.Standard, fullySelectedSet);
+                        SiteDatumExportUnitEnum.Millimetres, fullySelectedSet);
 
                     if (!exporter.GenerateExportData())
                         // Done with this site point index

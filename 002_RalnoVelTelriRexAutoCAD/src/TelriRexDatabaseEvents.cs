@@ -134,7 +134,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 				ComponentXData data = new ComponentXData(obj);
 				// Only objects whose component data carries an id are tracked.
 				if (data.HasId)
-					this.Owner.AddToQueue(this.DeepCloneCount > 0 ? TelriRexEventItem.Type.Copied : TelriRexEventItem.Type.New, data);
+					this.Owner.AddToQueue(this.DeepCloneCount > 0 ? TelriRexEventItem.Type.Cloned : TelriRexEventItem.Type.Appended, data);
 			}
 			catch (Exception x)
 			{

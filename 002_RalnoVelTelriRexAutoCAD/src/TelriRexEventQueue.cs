@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.DatabaseServices.Filters;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
@@ -21,7 +20,7 @@ namespace RalnoVel.TelriRex.AutoCAD
         /// <summary>
         /// Only a change to location or symbol causes a modified component to be redrawn.
         /// </summary>
-        public const WhatChanged WHAT_CHANGED_REDRAW = (WhatChanged.Location | WhatChanged.Symbol);
+        public const WhatChanged WHAT_CHANGED_REDRAW = (WhatChanged.Insertion | WhatChanged.Shape);
         protected ComponentDrawerList m_drawList;
         protected ComponentCopyList m_copyList;
 

@@ -61,3 +61,7 @@ EXPORT int32_t RegisterWindowMessageW(const WCHAR *s) { return RegisterWindowMes
 EXPORT int32_t BroadcastSystemMessage(int32_t flags, int32_t *recipients, int32_t msg, intptr_t wParam, intptr_t lParam) { return 1; }
 EXPORT int32_t BroadcastSystemMessageA(int32_t flags, int32_t *recipients, int32_t msg, intptr_t wParam, intptr_t lParam) { return 1; }
 EXPORT int32_t BroadcastSystemMessageW(int32_t flags, int32_t *recipients, int32_t msg, intptr_t wParam, intptr_t lParam) { return 1; }
+
+/* SetFocus: Mono's windows are not Win32 windows; the focus stays where it is and there is no
+ * previous Win32 window to report (NULL). */
+EXPORT void *SetFocus(void *hWnd) { return NULL; }

@@ -1,5 +1,5 @@
 /* Stand-in for the Windows DLL entry points (user32, shell32, gdi32, kernel32, mpr, ntdll and the
- * AutoCAD native .arx) that the project's P/Invoke lines call. Built with gcc into libwin32stub.so;
+ * AutoCAD .arx and accore exports) that the project's P/Invoke lines call. Built with gcc into libwin32stub.so;
  * Mono's <dllmap> (Win32.dllmap.config, copied next to each assembly as <assembly>.config) sends
  * those DLL names here. Shared helpers. */
 #ifndef WIN32STUB_H

@@ -19,7 +19,8 @@ namespace AcadStandIn
   --dwg <file.dwg>           open a drawing of the stand-in's format
   --select <handle,...>      set the selection made before the next command (hex handles)
   --command <NAME>           run a command; the answers that follow are its prompt answers
-  --lisp <NAME> [<arg>...]   call a LISP function with the arguments (until the next option)
+  --lisp <NAME> [<arg>...]   call a LISP function with the arguments (until the next option);
+                             ""(code . value)"" is a dotted pair (a value with its DXF group code)
   --answer <text>, -a <text> answer the next prompt of the command before it (""dialog:..."" drives a dialog)
   --save [<file.dwg>]        save the current drawing (under its name, or the file given)
   --list                     list the registered commands and LISP functions

@@ -23,7 +23,7 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
             { "MENUNAME", "ACAD" }, { "LISPSYS", (short)1 }, { "UNDOCTL", (short)1 }, { "NOMUTT", (short)0 },
             { "BACKGROUNDPLOT", (short)0 }, { "PUBLISHCOLLATE", (short)1 }, { "TEXTEVAL", (short)0 }, { "VISRETAIN", (short)1 },
             { "XREFNOTIFY", (short)2 }, { "DEMANDLOAD", (short)3 }, { "INSUNITS", (short)4 }, { "MEASUREMENT", (short)1 },
-            { "BLOCKEDITLOCK", (short)0 },
+            { "BLOCKEDITLOCK", (short)0 }, { "REFEDITNAME", "" },
         };
 
         /// <summary>Folders searched for support files (the stand-in's support path).</summary>

@@ -82,7 +82,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
             _transactionManager = new ApplicationServices.TransactionManager(this);
             if (buildDefaultDrawing)
                 BuildDefaultDrawing();
+            DatabaseConstructed?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>Raised by every new database (before a file is read into it).</summary>
+        public static event EventHandler DatabaseConstructed;
 
         // ---- object table ----
 

@@ -470,9 +470,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             var db = Db;
             var dict = Layouts(db);
-            if (dict.Contains(newName))
-                throw new Runtime.Exception(ErrorStatus.DuplicateKey, newName);
             var layout = db.Get<Layout>(dict.GetAt(oldName));
+            // A layout keeps its own name (its case may change); another layout's name is taken.
+            if (dict.Contains(newName) && dict.GetAt(newName) != layout.ObjectId)
+                throw new Runtime.Exception(ErrorStatus.DuplicateKey, newName);
             dict._entries.Remove(oldName);
             dict._entries.Set(newName, layout.ObjectId);
             if (string.Equals(db._header.CurrentLayout, layout._layoutName, StringComparison.OrdinalIgnoreCase))

@@ -28,6 +28,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         Color = 62,
         Int16 = 70,
         Int32 = 90,
+        BinaryChunk = 310,
         SoftPointerId = 330,
         HardPointerId = 340,
         SoftOwnershipId = 350,

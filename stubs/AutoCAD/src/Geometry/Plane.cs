@@ -1,4 +1,5 @@
-// Stand-in for AutoCAD: Autodesk.AutoCAD.Geometry planes, coordinate systems, extents and scales.
+// Stand-in for AutoCAD: Autodesk.AutoCAD.Geometry planes, coordinate systems and scales, and the
+// DatabaseServices extents.
 using System;
 
 namespace Autodesk.AutoCAD.Geometry
@@ -131,6 +132,13 @@ namespace Autodesk.AutoCAD.Geometry
         public override string ToString() => $"({_origin},{_x},{_y},{_z})";
     }
 
+}
+
+// Extents are in DatabaseServices, as in AutoCAD.
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    using Autodesk.AutoCAD.Geometry;
+
     public struct Extents3d : IEquatable<Extents3d>
     {
         private Point3d _min, _max;
@@ -219,7 +227,10 @@ namespace Autodesk.AutoCAD.Geometry
         public override int GetHashCode() => _min.GetHashCode() ^ (_max.GetHashCode() * 31);
         public override string ToString() => $"({_min},{_max})";
     }
+}
 
+namespace Autodesk.AutoCAD.Geometry
+{
     public struct Scale3d : IEquatable<Scale3d>
     {
         private readonly double _x, _y, _z;
