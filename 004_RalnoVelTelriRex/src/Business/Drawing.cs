@@ -1302,7 +1302,7 @@ namespace RalnoVel.TelriRex.Business
                 if (project.RevisionCodeSuffix != string.Empty)
                 {
                     int iSuffixIndex = fileName.LastIndexOf(project.RevisionCodeSuffix);
-                    ext = ext.Substring(0, iSuffixIndex + 1);
+                    ext = ext.Substring(0, iSuffixIndex - index + 1);
                 }
             }
             if (ext == string.Empty)

@@ -17,6 +17,8 @@ namespace System.Windows.Forms
         {
             // Gan header cell type.
             base.DefaultHeaderCellType = typeof(DataGridViewAutoFilterColumnHeaderCell<T>);
+            // Mono makes the header cell in the base constructor, before the type above is set.
+            base.HeaderCell = new DataGridViewAutoFilterColumnHeaderCell<T>();
 
             // Gan sort mode.
             base.SortMode = DataGridViewColumnSortMode.Programmatic;

@@ -16,6 +16,8 @@ namespace System.Windows.Forms
         {
             // Gan header cell type.
             base.DefaultHeaderCellType = typeof(DataGridViewAutoFilterColumnHeaderCell<string>);
+            // Mono makes the header cell in the base constructor, before the type above is set.
+            base.HeaderCell = new DataGridViewAutoFilterColumnHeaderCell<string>();
 
             // Gan sort mode.
             base.SortMode = DataGridViewColumnSortMode.Programmatic;
