@@ -47,6 +47,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         public static string AutomaticSignaturesEnabledMessage => ResourceManager.GetString("AutomaticSignaturesEnabledMessage", Culture);
         public static string ChangeCurrentSite => ResourceManager.GetString("ChangeCurrentSite", Culture);
         public static string CheckForUpdatesUpToDate => ResourceManager.GetString("CheckForUpdatesUpToDate", Culture);
+        public static string Console => ResourceManager.GetString("Console", Culture);
         public static string CheckingLicense => ResourceManager.GetString("CheckingLicense", Culture);
         public static string CheckingSelectedFiles => ResourceManager.GetString("CheckingSelectedFiles", Culture);
         public static string ClearDrawingsIfNotInSelectedJobs => ResourceManager.GetString("ClearDrawingsIfNotInSelectedJobs", Culture);
@@ -177,6 +178,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         public static string MultipleEmailsEditorToolTipText => ResourceManager.GetString("MultipleEmailsEditorToolTipText", Culture);
         public static string NewMultipleDocumentsToolTipText => ResourceManager.GetString("NewMultipleDocumentsToolTipText", Culture);
         public static string NewSingleDocumentToolTipText => ResourceManager.GetString("NewSingleDocumentToolTipText", Culture);
+        public static string NoCurrentJobError => ResourceManager.GetString("NoCurrentJobError", Culture);
+        public static string NoDate => ResourceManager.GetString("NoDate", Culture);
         public static string Next0Caption => ResourceManager.GetString("Next0Caption", Culture);
         public static string Next0ErrorInstruction => ResourceManager.GetString("Next0ErrorInstruction", Culture);
         public static string Next0ErrorMessage => ResourceManager.GetString("Next0ErrorMessage", Culture);
