@@ -1,6 +1,9 @@
 #!/usr/bin/env bash
 # Builds if needed and starts the desktop program, RalnoVel.TelriRex.exe (folder 001), under Mono.
-# Xvfb is used when there is no display.
+# Xvfb is used when there is no display. Arguments are handed on to the program.
+# Settings it prepares (each can be set beforehand to point elsewhere):
+#   TELRIREX_DATA        folder of the stand-in databases, one <name>.db per database name
+#   MONO_REGISTRY_PATH   Mono's machine registry, where InstallPath (the exe's folder) is written
 set -euo pipefail
 cd "$(dirname "$0")"
 exe=001_RalnoVelTelriRex/bin/Debug/net48/RalnoVel.TelriRex.exe
@@ -11,8 +14,15 @@ if [ ! -f "$exe" ]; then
   echo "run.sh: 001's Program.cs does not compile yet, so there is no RalnoVel.TelriRex.exe to start." >&2
   exit 1
 fi
+install=$(cd "$(dirname "$exe")" && pwd)
+share="${XDG_DATA_HOME:-$HOME/.local/share}/TelriRex"
+export TELRIREX_DATA="${TELRIREX_DATA:-$share/Data}"
+export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$share/registry}"
 export MONO_IOMAP=all
+key="$MONO_REGISTRY_PATH/LocalMachine/software/teldalin software/telrirex"
+mkdir -p "$key" "$TELRIREX_DATA"
+printf '<values>\n<value name="InstallPath"\ntype="string">%s</value>\n</values>\n' "$install" > "$key/values.xml"
 if [ -z "${DISPLAY:-}" ]; then
-  exec xvfb-run -a mono "$exe" "$@"
+  exec xvfb-run -a -s "-screen 0 1600x1000x24" mono "$exe" "$@"
 fi
 exec mono "$exe" "$@"
