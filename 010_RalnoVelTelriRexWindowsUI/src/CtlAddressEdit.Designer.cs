@@ -62,7 +62,7 @@ public partial class CtlAddressEdit
         // bindLocality
         // 
         this.bindLocality.AllowNew = false;
-        this.bindLocality.DataSource = typeof(Dravidor.Business.Csla.LocalityList);
+        this.bindLocality.DataSource = typeof(Dravidor.Business.Csla.LocalityInfo);
         // 
         // bindAddress
         // 

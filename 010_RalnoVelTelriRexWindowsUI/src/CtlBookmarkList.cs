@@ -1283,7 +1283,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindList
 			// 
-			this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.BookmarkList);
+			this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.BookmarkInfo);
 			// 
 			// CtlBookmarkList
 			// 

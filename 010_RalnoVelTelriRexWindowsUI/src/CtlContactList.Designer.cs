@@ -375,7 +375,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.ContactList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.ContactInfo);
             // 
             // pnlMain
             // 

@@ -226,7 +226,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindProperties
 			// 
-			this.bindProperties.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentClassProperties);
+			this.bindProperties.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentClassProperty);
 			// 
 			// lblDisplayName
 			// 

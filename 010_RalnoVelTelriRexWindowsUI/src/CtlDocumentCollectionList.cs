@@ -1454,7 +1454,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentCollectionList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentCollectionInfo);
             // 
             // CtlDocumentCollectionList
             // 

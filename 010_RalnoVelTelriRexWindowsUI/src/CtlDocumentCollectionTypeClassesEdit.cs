@@ -382,7 +382,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindClasses
 			// 
-			this.bindClasses.DataSource = typeof(DocumentCollectionTypeClasses);
+			this.bindClasses.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentCollectionTypeClass);
 			// 
 			// CtlDocumentCollectionTypeClassesEdit
 			// 

@@ -534,7 +534,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             }
             else
             {
-                bindInTransmittals.DataSource = typeof(DocumentRevisionInTransmittalList);
+                bindInTransmittals.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevisionInTransmittalInfo);
                 bindInTransmittals.DataMember = null;
             }
         }
@@ -548,7 +548,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             }
             else
             {
-                bindOutIssueHistory.DataSource = typeof(OutIssueHistoryList);
+                bindOutIssueHistory.DataSource = typeof(RalnoVel.TelriRex.Business.OutIssueHistoryItem);
                 bindOutIssueHistory.DataMember = null;
             }
         }

@@ -850,7 +850,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             if(currentDocument!=null)
                 bindRevisions.DataSource = currentDocument.SortedRevisions;
             else
-                bindRevisions.DataSource = typeof(Business.DocumentRevisions);
+                bindRevisions.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevision);
         }
         #endregion Event Handlers
     }

@@ -852,7 +852,7 @@ namespace RalnoVel.TelriRex.WindowsUI {
 			// bindRelatedFiles
 			// 
 			this.bindRelatedFiles.AllowNew = true;
-			this.bindRelatedFiles.DataSource = typeof(RalnoVel.TelriRex.DocumentManagement.DocumentRelatedFiles);
+			this.bindRelatedFiles.DataSource = typeof(RalnoVel.TelriRex.DocumentManagement.DocumentRelatedFile);
 			// 
 			// chkIsReviewRequired
 			// 
@@ -1988,11 +1988,11 @@ namespace RalnoVel.TelriRex.WindowsUI {
 			// bindRevisions
 			// 
 			this.bindRevisions.AllowNew = true;
-			this.bindRevisions.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevisions);
+			this.bindRevisions.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevision);
 			// 
 			// bindObject
 			// 
-			this.bindObject.DataSource = typeof(RalnoVel.TelriRex.DocumentManagement.Documents);
+			this.bindObject.DataSource = typeof(RalnoVel.TelriRex.DocumentManagement.Document);
 			// 
 			// dlgOpen
 			// 
@@ -2221,11 +2221,11 @@ namespace RalnoVel.TelriRex.WindowsUI {
 			// 
 			// bindInTransmittals
 			// 
-			this.bindInTransmittals.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevisionInTransmittalList);
+			this.bindInTransmittals.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevisionInTransmittalInfo);
 			// 
 			// bindOutIssueHistory
 			// 
-			this.bindOutIssueHistory.DataSource = typeof(RalnoVel.TelriRex.Business.OutIssueHistoryList);
+			this.bindOutIssueHistory.DataSource = typeof(RalnoVel.TelriRex.Business.OutIssueHistoryItem);
 			// 
 			// CtlDocumentEdit
 			// 

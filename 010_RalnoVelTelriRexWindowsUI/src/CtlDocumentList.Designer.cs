@@ -701,7 +701,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(RalnoVel.TelriRex.DocumentManagement.DocumentList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.DocumentManagement.DocumentInfo);
             // 
             // splitTree
             // 

@@ -321,7 +321,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       // 
       // bindObject
       // 
-      this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentPropertyTypes);
+      this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentPropertyType);
       // 
       // errorProvider
       // 

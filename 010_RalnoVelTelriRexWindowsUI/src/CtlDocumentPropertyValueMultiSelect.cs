@@ -189,7 +189,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            bindList.DataSource = typeof(Business.DocumentFieldTypeValueList);
+            bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentFieldTypeValueInfo);
             // 
             // CtlDocumentPropertyValueMultiSelect
             // 

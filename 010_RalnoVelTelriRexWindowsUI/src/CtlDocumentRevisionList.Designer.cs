@@ -403,7 +403,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevisionList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevisionInfo);
             // 
             // splitTree
             // 

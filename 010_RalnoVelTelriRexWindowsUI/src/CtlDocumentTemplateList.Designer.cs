@@ -285,7 +285,7 @@ namespace RalnoVel.TelriRex.WindowsUI {
 			// 
 			// bindList
 			// 
-			this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentTemplateList);
+			this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentTemplateInfo);
 			// 
 			// CtlDocumentTemplateList
 			// 

@@ -275,19 +275,19 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindOutIssueHistory
             // 
-            bindOutIssueHistory.DataSource = typeof(OutIssueHistoryList);
+            bindOutIssueHistory.DataSource = typeof(RalnoVel.TelriRex.Business.OutIssueHistoryItem);
             // 
             // bindRelatedFileOutIssueHistory
             // 
-            bindRelatedFileOutIssueHistory.DataSource = typeof(DrawingRevisionRelatedFileOutIssueHistoryList);
+            bindRelatedFileOutIssueHistory.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingRevisionRelatedFileOutIssueHistoryItem);
             // 
             // bindRelatedFiles
             // 
-            bindRelatedFiles.DataSource = typeof(DrawingRevisionRelatedFiles);
+            bindRelatedFiles.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingRevisionRelatedFile);
             // 
             // bindRevisions
             // 
-            bindRevisions.DataSource = typeof(DrawingRevisions);
+            bindRevisions.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingRevision);
             // 
             // btnAddRelatedFile
             // 
@@ -1007,17 +1007,13 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // colOutIssueIssueNumber
             // 
-            colOutIssueIssueNumber.ActiveLinkColor = System.Drawing.SystemColors.HighlightText;
             colOutIssueIssueNumber.DataPropertyName = "IssueNumber";
             colOutIssueIssueNumber.HeaderText = "Issue";
-            colOutIssueIssueNumber.LinkBehavior = System.Windows.Forms.LinkBehavior.AlwaysUnderline;
-            colOutIssueIssueNumber.LinkColor = System.Drawing.SystemColors.WindowText;
             colOutIssueIssueNumber.Name = "colOutIssueIssueNumber";
             colOutIssueIssueNumber.ReadOnly = true;
             colOutIssueIssueNumber.Resizable = DataGridViewTriState.True;
             colOutIssueIssueNumber.SortMode = DataGridViewColumnSortMode.Automatic;
             colOutIssueIssueNumber.ToolTipText = "Issue number";
-            colOutIssueIssueNumber.TrackVisitedState = false;
             // 
             // colOutIssueItemFileName
             // 
@@ -1093,16 +1089,12 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // colRelatedFileIssueNumber
             // 
-            colRelatedFileIssueNumber.ActiveLinkColor = System.Drawing.SystemColors.HighlightText;
             colRelatedFileIssueNumber.DataPropertyName = "IssueNumber";
             colRelatedFileIssueNumber.HeaderText = "Issue";
-            colRelatedFileIssueNumber.LinkBehavior = System.Windows.Forms.LinkBehavior.AlwaysUnderline;
-            colRelatedFileIssueNumber.LinkColor = System.Drawing.SystemColors.WindowText;
             colRelatedFileIssueNumber.Name = "colRelatedFileIssueNumber";
             colRelatedFileIssueNumber.ReadOnly = true;
             colRelatedFileIssueNumber.Resizable = DataGridViewTriState.True;
             colRelatedFileIssueNumber.SortMode = DataGridViewColumnSortMode.Automatic;
-            colRelatedFileIssueNumber.TrackVisitedState = false;
             // 
             // colRelatedFileIssueSubject
             // 
@@ -1215,6 +1207,10 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             gridOutIssueHistory.AutoGenerateColumns = false;
             gridOutIssueHistory.Columns.AddRange(new DataGridViewColumn[] { colOutIssueRevisionCode, colOutIssueIssueNumber, colOutIssueDate, colOutIssueSubject, colOutIssueRecipients, colOutIssueReceiptsConfirmed, colOutIssueReceiptsOutstanding, colOutIssueTransmittalNumber, colOutIssueItemFileName });
+            colOutIssueIssueNumber.ActiveLinkColor = System.Drawing.SystemColors.HighlightText;
+            colOutIssueIssueNumber.LinkBehavior = System.Windows.Forms.LinkBehavior.AlwaysUnderline;
+            colOutIssueIssueNumber.LinkColor = System.Drawing.SystemColors.WindowText;
+            colOutIssueIssueNumber.TrackVisitedState = false;
             gridOutIssueHistory.DataSource = bindOutIssueHistory;
             gridOutIssueHistory.Dock = DockStyle.Fill;
             gridOutIssueHistory.Location = new System.Drawing.Point(6, 6);
@@ -1228,6 +1224,10 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             gridRelatedFileOutIssueHistory.AutoGenerateColumns = false;
             gridRelatedFileOutIssueHistory.Columns.AddRange(new DataGridViewColumn[] { colRelatedFileIssueNumber, colRelatedFileDate, colRelatedFileIssueSubject, colRelatedFileRecipients, colRelatedFileReceiptsConfirmed, colRelatedFileReceiptsOutstanding, colRelatedFileTransmittalNumber });
+            colRelatedFileIssueNumber.ActiveLinkColor = System.Drawing.SystemColors.HighlightText;
+            colRelatedFileIssueNumber.LinkBehavior = System.Windows.Forms.LinkBehavior.AlwaysUnderline;
+            colRelatedFileIssueNumber.LinkColor = System.Drawing.SystemColors.WindowText;
+            colRelatedFileIssueNumber.TrackVisitedState = false;
             gridRelatedFileOutIssueHistory.DataSource = bindRelatedFileOutIssueHistory;
             gridRelatedFileOutIssueHistory.Dock = DockStyle.Fill;
             gridRelatedFileOutIssueHistory.Location = new System.Drawing.Point(6, 0);

@@ -56,7 +56,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingGroupList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingGroupInfo);
             // 
             // pnlTop
             // 

@@ -1490,7 +1490,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindList
 			// 
-			this.bindList.DataSource = typeof(DrawingList);
+			this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingInfo);
 			// 
 			// pnlTop
 			// 

@@ -645,7 +645,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindDrawnBy
             // 
-            this.bindDrawnBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+            this.bindDrawnBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
             // 
             // btnBrowseDrawnSignature
             // 
@@ -995,7 +995,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindAuthorisedBy
             // 
-            this.bindAuthorisedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+            this.bindAuthorisedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
             // 
             // lblAuthorisedByName
             // 
@@ -1389,7 +1389,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindDirectedBy
             // 
-            this.bindDirectedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+            this.bindDirectedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
             // 
             // lblDirectedByName
             // 
@@ -1495,7 +1495,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindVerifiedBy
             // 
-            this.bindVerifiedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+            this.bindVerifiedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
             // 
             // lblVerifiedByName
             // 
@@ -1601,7 +1601,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindDesignedBy
             // 
-            this.bindDesignedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+            this.bindDesignedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
             // 
             // lblDesignedByName
             // 
@@ -1707,7 +1707,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindApprovedBy
             // 
-            this.bindApprovedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+            this.bindApprovedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
             // 
             // lblApprovedByName
             // 
@@ -1820,7 +1820,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindCheckedBy
             // 
-            this.bindCheckedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+            this.bindCheckedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
             // 
             // lblCheckedByName
             // 

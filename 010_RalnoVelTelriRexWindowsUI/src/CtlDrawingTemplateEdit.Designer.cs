@@ -235,7 +235,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       // 
       // bindDrawnByOperator
       // 
-      this.bindDrawnByOperator.DataSource = typeof(Business.OperatorList);
+      this.bindDrawnByOperator.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
       // 
       // cboDrawnByOperator
       // 

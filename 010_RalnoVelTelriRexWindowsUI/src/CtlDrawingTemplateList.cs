@@ -417,7 +417,7 @@ namespace RalnoVel.TelriRex.WindowsUI
          // 
          // bindList
          // 
-         this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingTemplateList);
+         this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingTemplateInfo);
          // 
          // CtlDrawingTemplateList
          // 

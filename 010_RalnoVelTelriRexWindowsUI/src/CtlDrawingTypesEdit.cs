@@ -594,11 +594,11 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindSitePlotSettings
             // 
-            this.bindSitePlotSettings.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingTypeSitePlotSettings);
+            this.bindSitePlotSettings.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingTypeSitePlotSetting);
             // 
             // bindColSitePlotSetting
             // 
-            this.bindColSitePlotSetting.DataSource = typeof(RalnoVel.TelriRex.Business.PlotSettingList);
+            this.bindColSitePlotSetting.DataSource = typeof(RalnoVel.TelriRex.Business.PlotSettingInfo);
             // 
             // lnkCopyStandardDrawingTypes
             // 
@@ -621,15 +621,15 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindColPdfPlotSetting
             // 
-            this.bindColPdfPlotSetting.DataSource = typeof(RalnoVel.TelriRex.Business.PlotSettingList);
+            this.bindColPdfPlotSetting.DataSource = typeof(RalnoVel.TelriRex.Business.PlotSettingInfo);
             // 
             // bindColDwfPlotSetting
             // 
-            this.bindColDwfPlotSetting.DataSource = typeof(RalnoVel.TelriRex.Business.PlotSettingList);
+            this.bindColDwfPlotSetting.DataSource = typeof(RalnoVel.TelriRex.Business.PlotSettingInfo);
             // 
             // bindColDefaultPlotSetting
             // 
-            this.bindColDefaultPlotSetting.DataSource = typeof(RalnoVel.TelriRex.Business.PlotSettingList);
+            this.bindColDefaultPlotSetting.DataSource = typeof(RalnoVel.TelriRex.Business.PlotSettingInfo);
             // 
             // CtlDrawingTypesEdit
             // 

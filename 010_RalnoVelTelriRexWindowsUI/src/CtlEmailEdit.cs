@@ -2211,11 +2211,11 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindRecipients
             // 
-            bindRecipients.DataSource = typeof(EmailRecipients);
+            bindRecipients.DataSource = typeof(RalnoVel.TelriRex.Business.EmailRecipient);
             // 
             // bindAttachments
             // 
-            bindAttachments.DataSource = typeof(EmailAttachments);
+            bindAttachments.DataSource = typeof(RalnoVel.TelriRex.Business.EmailAttachment);
             // 
             // btnCopyRelativeEmailBoxFolderToCategory
             // 

@@ -221,7 +221,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(TelriRex.Business.EmailList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.EmailInfo);
             // 
             // pnlTop
             // 

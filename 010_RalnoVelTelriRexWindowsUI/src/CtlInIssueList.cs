@@ -445,7 +445,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            bindList.DataSource = typeof(InIssueList);
+            bindList.DataSource = typeof(RalnoVel.TelriRex.Business.InIssueInfo);
             // 
             // btnOpenAdvice
             // 

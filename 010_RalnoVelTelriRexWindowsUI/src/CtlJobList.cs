@@ -317,7 +317,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindList
 			// 
-			bindList.DataSource = typeof(JobList);
+			bindList.DataSource = typeof(Dravidor.Cooperative.Business.JobInfo);
 			// 
 			// pnlTop
 			// 

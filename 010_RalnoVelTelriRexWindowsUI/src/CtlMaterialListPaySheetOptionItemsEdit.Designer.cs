@@ -350,7 +350,7 @@ namespace RalnoVel.TelriRex.WindowsUI {
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Reports.MaterialListPaySheetOptionItems);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Reports.MaterialListPaySheetOptionItem);
             // 
             // chkLengthInRemark
             // 

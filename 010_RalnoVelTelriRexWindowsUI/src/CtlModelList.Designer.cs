@@ -284,7 +284,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindList
 			// 
-			this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.ModelList);
+			this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.ModelInfo);
 			// 
 			// pnlTop
 			// 

@@ -58,7 +58,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
             // 
             // pnlTop
             // 

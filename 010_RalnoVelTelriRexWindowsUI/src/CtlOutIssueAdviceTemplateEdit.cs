@@ -134,7 +134,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			if (m_instance == null)
 			{
 				bindObject.DataSource = typeof(OutIssueAdviceTemplate);
-				bindColumns.DataSource = typeof(OutIssueAdviceTemplateColumns);
+				bindColumns.DataSource = typeof(RalnoVel.TelriRex.Business.OutIssueAdviceTemplateColumn);
 			}
 			else
 			{
@@ -415,7 +415,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			//
 			// bindColumns
 			//
-			bindColumns.DataSource = typeof(OutIssueAdviceTemplateColumns);
+			bindColumns.DataSource = typeof(RalnoVel.TelriRex.Business.OutIssueAdviceTemplateColumn);
 			bindColumns.CurrentChanged += OnBindColumnsCurrentChanged;
 			//
 			// lblColumns

@@ -422,7 +422,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindDocuments
             // 
-            this.bindDocuments.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevisionList);
+            this.bindDocuments.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevisionInfo);
             // 
             // CtlOutIssueDocumentList
             // 

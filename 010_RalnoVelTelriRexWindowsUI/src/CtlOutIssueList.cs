@@ -850,7 +850,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.OutIssueList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.OutIssueInfo);
             // 
             // CtlOutIssueList
             // 

@@ -325,7 +325,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            bindList.DataSource = typeof(Business.ProjectTemplateList);
+            bindList.DataSource = typeof(RalnoVel.TelriRex.Business.ProjectTemplateInfo);
             // 
             // CtlProjectTemplateList
             // 

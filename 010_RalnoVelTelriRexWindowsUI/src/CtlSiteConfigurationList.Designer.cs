@@ -134,7 +134,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             searchBox.Name = "searchBox";
             searchBox.Size = new System.Drawing.Size(230, 23);
             searchBox.TabIndex = 10;
-            bindList.DataSource = typeof(Dravidor.Cooperative.Business.SiteConfigurationList);
+            bindList.DataSource = typeof(Dravidor.Cooperative.Business.SiteConfigurationInfo);
             AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             Controls.Add(pnlMain);

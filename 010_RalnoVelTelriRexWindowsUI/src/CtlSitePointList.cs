@@ -434,7 +434,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindList
 			// 
-			this.bindList.DataSource = typeof(SitePointList);
+			this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.SitePointInfo);
 			// 
 			// btnExport
 			// 

@@ -156,7 +156,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindObject
 			// 
-			this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.CommonStrings);
+			this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.CommonString);
 			// 
 			// pnlMain
 			// 

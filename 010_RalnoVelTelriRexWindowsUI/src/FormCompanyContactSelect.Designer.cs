@@ -75,7 +75,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindList
 			// 
-			bindList.DataSource = typeof(RalnoVel.TelriRex.Business.ContactList);
+			bindList.DataSource = typeof(RalnoVel.TelriRex.Business.ContactInfo);
 			// 
 			// pnlTop
 			// 

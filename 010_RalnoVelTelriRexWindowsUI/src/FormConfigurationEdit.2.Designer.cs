@@ -431,7 +431,7 @@ namespace RalnoVel.TelriRex.WindowsUI {
             this.cboVerifiedByOperator.Size = new System.Drawing.Size(230, 23);
             this.cboVerifiedByOperator.TabIndex = 23;
             this.cboVerifiedByOperator.ValueMember = "Id";
-            this.bindVerifiedByOperator.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+            this.bindVerifiedByOperator.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
             this.lblCheckedByUser.AutoSize = true;
             this.lblCheckedByUser.Location = new System.Drawing.Point(3, 299);
             this.lblCheckedByUser.Margin = new System.Windows.Forms.Padding(3, 12, 3, 0);
@@ -455,7 +455,7 @@ namespace RalnoVel.TelriRex.WindowsUI {
             this.cboDrawnByOperator.Size = new System.Drawing.Size(230, 23);
             this.cboDrawnByOperator.TabIndex = 17;
             this.cboDrawnByOperator.ValueMember = "Id";
-            this.bindDrawnByOperator.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+            this.bindDrawnByOperator.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
             this.lblAuthorisedByAlias.AutoSize = true;
             this.lblAuthorisedByAlias.Location = new System.Drawing.Point(3, 205);
             this.lblAuthorisedByAlias.Name = "lblAuthorisedByAlias";
@@ -473,7 +473,7 @@ namespace RalnoVel.TelriRex.WindowsUI {
             this.cboCheckedByOperator.Size = new System.Drawing.Size(230, 23);
             this.cboCheckedByOperator.TabIndex = 19;
             this.cboCheckedByOperator.ValueMember = "Id";
-            this.bindCheckedByOperator.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+            this.bindCheckedByOperator.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
             this.txtDirectedByAlias.Location = new System.Drawing.Point(150, 173);
             this.txtDirectedByAlias.MaxLength = 50;
             this.txtDirectedByAlias.Name = "txtDirectedByAlias";
@@ -490,7 +490,7 @@ namespace RalnoVel.TelriRex.WindowsUI {
             this.cboApprovedByOperator.Size = new System.Drawing.Size(230, 23);
             this.cboApprovedByOperator.TabIndex = 21;
             this.cboApprovedByOperator.ValueMember = "Id";
-            this.bindApprovedByOperator.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+            this.bindApprovedByOperator.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
             this.lblDirectedByAlias.AutoSize = true;
             this.lblDirectedByAlias.Location = new System.Drawing.Point(3, 176);
             this.lblDirectedByAlias.Name = "lblDirectedByAlias";

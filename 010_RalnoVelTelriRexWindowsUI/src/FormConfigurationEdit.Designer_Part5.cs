@@ -114,10 +114,10 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.toolTip.SetToolTip(this.chkEnableDwfOptions, resources.GetString("chkEnableDwfOptions.ToolTip"));
             this.chkEnableDwfOptions.UseVisualStyleBackColor = true;
 
-            this.bindEmail.DataSource = typeof(Dravidor.Business.DisplayValueItems);
-            this.bindPhone.DataSource = typeof(Dravidor.Business.DisplayValueItems);
-            this.bindFax.DataSource = typeof(Dravidor.Business.DisplayValueItems);
-            this.bindAddress.DataSource = typeof(Dravidor.Business.DisplayValueItems);
+            this.bindEmail.DataSource = typeof(Dravidor.Business.DisplayValueItem);
+            this.bindPhone.DataSource = typeof(Dravidor.Business.DisplayValueItem);
+            this.bindFax.DataSource = typeof(Dravidor.Business.DisplayValueItem);
+            this.bindAddress.DataSource = typeof(Dravidor.Business.DisplayValueItem);
 
             // toolTip
             this.toolTip.AutoPopDelay = 7000;

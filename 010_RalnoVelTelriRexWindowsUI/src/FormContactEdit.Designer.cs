@@ -673,7 +673,7 @@ partial class FormContactEdit
         // 
         // bindRoles
         // 
-        this.bindRoles.DataSource = typeof(Business.OperatorRoles);
+        this.bindRoles.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorRole);
         // 
         // FormContactEdit
         // 

@@ -360,7 +360,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(ContactList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.ContactInfo);
             // 
             // pnlTop
             // 

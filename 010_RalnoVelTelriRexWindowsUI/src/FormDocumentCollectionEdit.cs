@@ -118,7 +118,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                 // With no object loaded, the sources are bound to types so the controls keep their
                 // bindings while empty.
                 bindObject.DataSource = typeof(DocumentCollection);
-                bindAuthorisations.DataSource = typeof(DocumentCollectionAuthorisations);
+                bindAuthorisations.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentCollectionAuthorisation);
             }
             else
             {

@@ -257,7 +257,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentCollectionTypeList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentCollectionTypeInfo);
             // 
             // pnlTop
             // 

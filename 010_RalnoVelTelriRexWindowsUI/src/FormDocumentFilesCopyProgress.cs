@@ -439,7 +439,7 @@ namespace RalnoVel.TelriRex.WindowsUI {
 			// 
 			// bindFilesToMove
 			// 
-			this.bindFilesToMove.DataSource = typeof(RalnoVel.TelriRex.DocumentManagement.DocumentFilesToMove);
+			this.bindFilesToMove.DataSource = typeof(RalnoVel.TelriRex.DocumentManagement.DocumentFileToMove);
 			// 
 			// pnlProgressBarFilesToSuperseded
 			// 

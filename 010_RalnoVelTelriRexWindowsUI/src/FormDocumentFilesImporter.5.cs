@@ -1611,7 +1611,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindFiles
             // 
-            bindFiles.DataSource = typeof(DocumentFilesToImport);
+            bindFiles.DataSource = typeof(RalnoVel.TelriRex.DocumentManagement.DocumentFileToImport);
             // 
             // bindObject
             // 

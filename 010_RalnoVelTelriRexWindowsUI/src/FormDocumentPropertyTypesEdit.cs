@@ -91,7 +91,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             // With nothing loaded, binding to the type still gives the grids their columns.
             if (item == null)
-                bindObject.DataSource = typeof(DocumentPropertyTypes);
+                bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentPropertyType);
             else
             {
                 // This edit level is closed by ApplyEdit or CancelEdit in RebindUIAsync.
@@ -240,7 +240,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.SuspendLayout();
 
             bindObject.AllowNew = false;
-            bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentPropertyTypes);
+            bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentPropertyType);
 
             pnlMain.Controls.Add(this.tabs);
             pnlMain.Padding = new System.Windows.Forms.Padding(12, 12, 10, 5);

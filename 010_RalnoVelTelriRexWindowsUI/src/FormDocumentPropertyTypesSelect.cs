@@ -283,7 +283,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindProperties
             // 
-            bindProperties.DataSource = typeof(DocumentPropertyTypeList);
+            bindProperties.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentPropertyTypeInfo);
             // 
             // pnlTop
             // 

@@ -392,7 +392,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindObject
             // 
-            this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevisionAuditItems);
+            this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevisionAuditItem);
             // 
             // pnlTop
             // 

@@ -1967,7 +1967,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(DocumentCollectionList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentCollectionInfo);
             // 
             // splt
             // 

@@ -213,7 +213,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(DrawingGroupList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingGroupInfo);
             // 
             // FormDrawingGroupSelect
             // 

@@ -81,7 +81,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(DrawingLiteList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingLite);
             // 
             // pnlMain
             // 

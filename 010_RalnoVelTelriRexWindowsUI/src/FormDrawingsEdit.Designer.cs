@@ -68,7 +68,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindObject
             // 
-            this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.Drawings);
+            this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.Drawing);
             // 
             // ewiProvider
             // 

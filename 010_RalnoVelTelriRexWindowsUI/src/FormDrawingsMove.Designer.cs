@@ -45,7 +45,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingInfo);
             // 
             // pnlMain
             // 

@@ -141,7 +141,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         // With no object, the sources bind to the types, so the controls still get property
         // metadata.
         bindObject.DataSource = typeof(EmailBox);
-        bindAuthorisations.DataSource = typeof(EmailBoxAuthorisations);
+        bindAuthorisations.DataSource = typeof(RalnoVel.TelriRex.Business.EmailBoxAuthorisation);
 
         return;
       }

@@ -341,7 +341,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindOutbox
             // 
-            this.bindOutbox.DataSource = typeof(RalnoVel.TelriRex.Business.EmailsToSend);
+            this.bindOutbox.DataSource = typeof(RalnoVel.TelriRex.Business.EmailToSend);
             // 
             // gridOutbox
             // 
@@ -575,7 +575,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindSentMail
             // 
-            this.bindSentMail.DataSource = typeof(RalnoVel.TelriRex.Business.EmailsToSend);
+            this.bindSentMail.DataSource = typeof(RalnoVel.TelriRex.Business.EmailToSend);
             // 
             // tabFailedMail
             // 
@@ -700,7 +700,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindFailedMail
             // 
-            this.bindFailedMail.DataSource = typeof(RalnoVel.TelriRex.Business.EmailsToSend);
+            this.bindFailedMail.DataSource = typeof(RalnoVel.TelriRex.Business.EmailToSend);
             // 
             // pnlFailedMailTop
             // 

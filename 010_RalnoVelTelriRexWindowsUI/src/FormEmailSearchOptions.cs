@@ -1191,7 +1191,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindList
 			// 
-			this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.EmailBoxList);
+			this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.EmailBoxInfo);
 			// 
 			// pnlSearch
 			// 

@@ -1805,7 +1805,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindTransmittals
 			// 
-			this.bindTransmittals.DataSource = typeof(RalnoVel.TelriRex.Business.InTransmittals);
+			this.bindTransmittals.DataSource = typeof(RalnoVel.TelriRex.Business.InTransmittal);
 			// 
 			// epTransmittals
 			// 
@@ -1815,11 +1815,11 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindRevisions
 			// 
-			this.bindRevisions.DataSource = typeof(RalnoVel.TelriRex.DocumentManagement.InTransmittalDocumentRevisions);
+			this.bindRevisions.DataSource = typeof(RalnoVel.TelriRex.DocumentManagement.InTransmittalDocumentRevision);
 			// 
 			// bindItems
 			// 
-			this.bindItems.DataSource = typeof(RalnoVel.TelriRex.Business.InTransmittalItems);
+			this.bindItems.DataSource = typeof(RalnoVel.TelriRex.Business.InTransmittalItem);
 			// 
 			// FormInIssueEdit
 			// 

@@ -730,7 +730,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindObject
             // 
-            bindObject.DataSource = typeof(Models);
+            bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.Model);
             // 
             // pnlButtons1
             // 

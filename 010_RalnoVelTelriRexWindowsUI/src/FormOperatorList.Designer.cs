@@ -78,7 +78,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindList
             // 
-            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.CompanyList);
+            this.bindList.DataSource = typeof(RalnoVel.TelriRex.Business.CompanyInfo);
             // 
             // ctlOperatorList
             // 

@@ -481,7 +481,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // bindDocumentFileFilters
             // 
             this.bindDocumentFileFilters.AllowNew = true;
-            this.bindDocumentFileFilters.DataSource = typeof(DocumentFileFilters);
+            this.bindDocumentFileFilters.DataSource = typeof(RalnoVel.TelriRex.WindowsUI.DocumentFileFilter);
             // 
             // lblTabsAndWindows
             // 

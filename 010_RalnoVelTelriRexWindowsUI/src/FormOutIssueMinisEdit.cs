@@ -463,7 +463,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindObject
             // 
-            this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.OutIssueMinis);
+            this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.OutIssueMini);
             this.bindObject.CurrentChanged += new System.EventHandler(this.OnBindObjectCurrentChanged);
             // 
             // pnlButtons1

@@ -353,7 +353,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindProjects
             // 
-            this.bindProjects.DataSource = typeof(Dravidor.Cooperative.Business.CoProjectList);
+            this.bindProjects.DataSource = typeof(Dravidor.Cooperative.Business.CoProjectInfo);
             this.bindProjects.CurrentChanged += new System.EventHandler(this.OnBindProjectsCurrentChanged);
             // 
             // pnlProjectTop
@@ -501,7 +501,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindJobs
             // 
-            this.bindJobs.DataSource = typeof(Dravidor.Cooperative.Business.JobList);
+            this.bindJobs.DataSource = typeof(Dravidor.Cooperative.Business.JobInfo);
             // 
             // pnlProjectGrid
             // 

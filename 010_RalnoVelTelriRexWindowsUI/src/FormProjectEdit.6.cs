@@ -436,19 +436,19 @@ namespace RalnoVel.TelriRex.WindowsUI
 			//
 			// bindRelatedCompanies
 			//
-			this.bindRelatedCompanies.DataSource = typeof(RalnoVel.TelriRex.Business.RelatedCompanies);
+			this.bindRelatedCompanies.DataSource = typeof(RalnoVel.TelriRex.Business.RelatedCompany);
 			//
 			// bindDrawingTitles3
 			//
-			this.bindDrawingTitles3.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingTitles);
+			this.bindDrawingTitles3.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingTitle);
 			//
 			// bindDrawingTitles4
 			//
-			this.bindDrawingTitles4.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingTitles);
+			this.bindDrawingTitles4.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingTitle);
 			//
 			// bindDrawingTypes
 			//
-			this.bindDrawingTypes.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingTypes);
+			this.bindDrawingTypes.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingType);
 			//
 			// pnlLeft
 			//

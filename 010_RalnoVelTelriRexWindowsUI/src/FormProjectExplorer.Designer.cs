@@ -247,7 +247,7 @@ partial class FormProjectExplorer {
         //
         // bindList
         //
-        bindList.DataSource = typeof(ProjectList);
+        bindList.DataSource = typeof(RalnoVel.TelriRex.Business.ProjectInfo);
         //
         // FormProjectExplorer
         //

@@ -165,9 +165,9 @@ namespace RalnoVel.TelriRex.WindowsUI
         if (obj == null)
         {
           bindObject.DataSource = typeof(ProjectTemplate);
-          bindJobs.DataSource = typeof(ProjectTemplateJobs);
-          bindDocumentCollections.DataSource = typeof(ProjectTemplateDocumentCollections);
-          bindEmailBoxes.DataSource = typeof(ProjectTemplateEmailBoxes);
+          bindJobs.DataSource = typeof(RalnoVel.TelriRex.Business.ProjectTemplateJob);
+          bindDocumentCollections.DataSource = typeof(RalnoVel.TelriRex.Business.ProjectTemplateDocumentCollection);
+          bindEmailBoxes.DataSource = typeof(RalnoVel.TelriRex.Business.ProjectTemplateEmailBox);
         }
         else
         {

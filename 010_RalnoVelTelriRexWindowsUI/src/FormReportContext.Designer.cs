@@ -95,7 +95,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             //
             // bindReportContexts
             //
-            this.bindReportContexts.DataSource = typeof(Dravidor.Cooperative.Business.ReportContexts);
+            this.bindReportContexts.DataSource = typeof(Dravidor.Cooperative.Business.ReportContext);
             this.bindReportContexts.CurrentChanged += new System.EventHandler(this.OnBindReportContextsCurrentChanged);
             //
             // bindItems

@@ -482,7 +482,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindIssueVerifiedBy
 			// 
-			this.bindIssueVerifiedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+			this.bindIssueVerifiedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
 			// 
 			// cboDescription
 			// 
@@ -511,7 +511,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindIssueCheckedBy
 			// 
-			this.bindIssueCheckedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+			this.bindIssueCheckedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
 			// 
 			// cboIssueDrawnBy
 			// 
@@ -529,7 +529,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindIssueDrawnBy
 			// 
-			this.bindIssueDrawnBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+			this.bindIssueDrawnBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
 			// 
 			// cboIssueApprovedBy
 			// 
@@ -547,7 +547,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindIssueApprovedBy
 			// 
-			this.bindIssueApprovedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+			this.bindIssueApprovedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
 			// 
 			// cboStatus
 			// 
@@ -562,7 +562,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindCheckedBy
 			// 
-			this.bindCheckedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorList);
+			this.bindCheckedBy.DataSource = typeof(RalnoVel.TelriRex.Business.OperatorInfo);
 			// 
 			// bindPlotSettings
 			// 
@@ -608,7 +608,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindRevUpType
 			// 
-			this.bindRevUpType.DataSource = typeof(Dravidor.Business.DisplayValueItems);
+			this.bindRevUpType.DataSource = typeof(Dravidor.Business.DisplayValueItem);
 			// 
 			// tabs
 			// 

@@ -206,7 +206,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindObject
             // 
-            this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.Roles);
+            this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.Role);
             // 
             // pnlButtons1
             // 

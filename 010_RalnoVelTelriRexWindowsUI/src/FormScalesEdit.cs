@@ -108,7 +108,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindObject
 			// 
-			this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.DefaultScales);
+			this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.DefaultScale);
 			// 
 			// pnlMain
 			// 

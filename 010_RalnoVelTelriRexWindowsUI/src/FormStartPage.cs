@@ -343,7 +343,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindVirtualDrives
 			// 
-			this.bindVirtualDrives.DataSource = typeof(RalnoVel.TelriRex.Business.VirtualDrives);
+			this.bindVirtualDrives.DataSource = typeof(RalnoVel.TelriRex.Business.VirtualDrive);
 			// 
 			// pnlVirtualDrives
 			// 

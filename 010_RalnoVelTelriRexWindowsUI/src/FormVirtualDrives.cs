@@ -228,7 +228,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindObject
             // 
-            this.bindObject.DataSource = typeof(VirtualDrives);
+            this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.VirtualDrive);
             // 
             // pnlGrid
             // 

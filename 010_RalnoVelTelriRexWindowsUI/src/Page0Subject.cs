@@ -460,7 +460,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindAdviceTemplates
             // 
-            bindAdviceTemplates.DataSource = typeof(OutIssueAdviceTemplateList);
+            bindAdviceTemplates.DataSource = typeof(RalnoVel.TelriRex.Business.OutIssueAdviceTemplateInfo);
             // 
             // lblIssueAdviceTemplate
             // 

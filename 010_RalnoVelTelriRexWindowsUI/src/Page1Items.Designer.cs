@@ -772,7 +772,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindOtherAttachments
 			// 
-			this.bindOtherAttachments.DataSource = typeof(RalnoVel.TelriRex.Business.OtherAttachments);
+			this.bindOtherAttachments.DataSource = typeof(RalnoVel.TelriRex.Business.OtherAttachment);
 			// 
 			// ctlPreviewHandlerOtherAttachments
 			// 
@@ -837,7 +837,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindDrawings
 			// 
-			this.bindDrawings.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingList);
+			this.bindDrawings.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingInfo);
 			this.bindDrawings.CurrentItemChanged += new System.EventHandler(this.OnBindDrawingsCurrentItemChanged);
 			// 
 			// dlgOpen
@@ -847,7 +847,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// bindRelatedFiles
 			// 
-			this.bindRelatedFiles.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingRevisionRelatedFileList);
+			this.bindRelatedFiles.DataSource = typeof(RalnoVel.TelriRex.Business.DrawingRevisionRelatedFileInfo);
 			this.bindRelatedFiles.CurrentItemChanged += new System.EventHandler(this.OnBindRelatedFilesCurrentItemChanged);
 			// 
 			// chkShowRedundant

@@ -1292,7 +1292,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindRecipientsEmail
             // 
-            bindRecipientsEmail.DataSource = typeof(RecipientsEmail);
+            bindRecipientsEmail.DataSource = typeof(RalnoVel.TelriRex.Business.RecipientEmail);
             bindRecipientsEmail.CurrentItemChanged += OnBindRecipientsEmailCurrentItemChanged;
             // 
             // Page2Recipients

@@ -175,7 +175,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // 
             // bindProperties
             // 
-            this.bindProperties.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentCollectionTypeProperties);
+            this.bindProperties.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentCollectionTypeProperty);
             // 
             // CtlDocumentCollectionTypePropertiesEdit
             // 

@@ -44,6 +44,11 @@ namespace RalnoVel.TelriRex.Business
 
 		#region Job
 
+		/// <summary>
+		/// "Number - Name", as a border's job number - name attribute shows it.
+		/// </summary>
+		public string JobNumberDashName => JobBase.GetNumberAndName(false, Number, Name, null);
+
 		#region Alternative Number
 
 		public static readonly PropertyInfo<string> AlternativeNumberProperty = RP<string>(p => p.AlternativeNumber, StringsCtb.AlternativeNumber);

@@ -862,7 +862,7 @@ namespace RalnoVel.TelriRex.WindowsUI.DocumentWizard
             // 
             // bindRevision
             // 
-            this.bindRevision.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevisions);
+            this.bindRevision.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevision);
             // 
             // epRevision
             // 

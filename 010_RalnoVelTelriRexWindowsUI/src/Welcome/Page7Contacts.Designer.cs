@@ -36,7 +36,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
       // 
       // bindObject
       // 
-      this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.ContactList);
+      this.bindObject.DataSource = typeof(RalnoVel.TelriRex.Business.ContactInfo);
       // 
       // pnlContent
       // 

@@ -46,7 +46,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
       
       // With no list, binding to the type still gives the grid its columns but no rows.
       if (list == null)
-        bindOperators.DataSource = typeof(ContactList);
+        bindOperators.DataSource = typeof(RalnoVel.TelriRex.Business.ContactInfo);
       else
         bindOperators.DataSource = list;
 

@@ -21,7 +21,8 @@ namespace AcadStandIn
   --command <NAME>           run a command; the answers that follow are its prompt answers
   --lisp <NAME> [<arg>...]   call a LISP function with the arguments (until the next option);
                              ""(code . value)"" is a dotted pair (a value with its DXF group code)
-  --answer <text>, -a <text> answer the next prompt of the command before it (""dialog:..."" drives a dialog)
+  --answer <text>, -a <text> answer the next prompt of the command, LISP function or plug-in load
+                             before it (""dialog:..."" drives a dialog, ""msgbox:Button"" answers a message box)
   --save [<file.dwg>]        save the current drawing (under its name, or the file given)
   --list                     list the registered commands and LISP functions
 Exit code: 0, or 1 when a command, LISP function or plug-in failed.";
@@ -85,8 +86,8 @@ Exit code: 0, or 1 when a command, LISP function or plug-in failed.";
                 {
                     case "--answer":
                     case "-a":
-                        if (last == null || (last.Option != "--command" && last.Option != "--lisp"))
-                            throw new ArgumentException("--answer follows a --command or --lisp.");
+                        if (last == null || (last.Option != "--command" && last.Option != "--lisp" && last.Option != "--load"))
+                            throw new ArgumentException("--answer follows a --load, --command or --lisp.");
                         last.Answers.Add(Next());
                         break;
                     case "--load":
