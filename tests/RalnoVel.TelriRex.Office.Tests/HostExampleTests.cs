@@ -72,6 +72,35 @@ namespace RalnoVel.TelriRex.Office.Tests
         }
 
         /// <summary>
+        /// File document on a Word document not filed yet: after the log-in, the wizard takes the collection (its
+        /// type's one class skips the class page) and the values, and Finish saves the new Document, which the
+        /// licence check refuses: the error is shown, the wizard comes back for another try (cancelled here),
+        /// no Document row is written and the document keeps its name.
+        /// </summary>
+        [Fact]
+        public void WordFileDocumentStopsAtTheLicenceCheck()
+        {
+            using (new TestDatabase())
+            {
+                string folder = TestDatabase.GetFolder("Reports");
+                Directory.CreateDirectory(folder);
+                Register.NewDocument(ApplicationType.Word, folder, "R-001", "Pump station upgrade");
+                string draft = NewDraft(ApplicationType.Word, folder);
+
+                var run = RunHost("WordHost", "--answer", "Log in", "--answer", "Next >", "--answer", "Finish", "--open", draft, "--click", "btnFileDocument");
+
+                Assert.Equal(0, run.ExitCode);
+                var dialogs = run.Output.Split('\n').Where(l => l.StartsWith("Dialog:")).ToList();
+                int error = dialogs.FindIndex(l => l.StartsWith("Dialog: Error"));
+                Assert.True(error > 0 && dialogs[error].Contains("not licensed"), run.Output);
+                Assert.StartsWith("Dialog: File Document", dialogs[error + 1]);
+                using (var context = new RalnoVel.TelriRex.DalEf.EfDbContext(Dravidor.Cooperative.Business.ConnectionStringHelper.ConnectionString))
+                    Assert.Empty(context.Documents);
+                Assert.Equal(new[] { draft }, Directory.GetFiles(folder, "*.docx"));
+            }
+        }
+
+        /// <summary>
         /// Insert field on a filed Excel workbook makes the active cell a field: a defined name of the property
         /// picked (the first one offered), which Update all fields refreshes.
         /// </summary>
@@ -240,9 +269,14 @@ namespace RalnoVel.TelriRex.Office.Tests
             using (var process = Process.Start(startInfo))
             {
                 var error = process.StandardError.ReadToEndAsync();
-                string output = process.StandardOutput.ReadToEnd();
-                Assert.True(process.WaitForExit(300000), host + " did not end.");
-                return new HostRun { ExitCode = process.ExitCode, Output = output + error.Result };
+                var output = process.StandardOutput.ReadToEndAsync();
+                if (!process.WaitForExit(300000))
+                {
+                    process.Kill();
+                    process.WaitForExit();
+                    Assert.True(false, host + " did not end:\n" + output.Result + error.Result);
+                }
+                return new HostRun { ExitCode = process.ExitCode, Output = output.Result + error.Result };
             }
         }
 

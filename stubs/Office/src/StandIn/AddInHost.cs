@@ -71,6 +71,7 @@ namespace OfficeStandIn
 		private Form m_waiting;
 		private DateTime m_waitingSince;
 		private string[] m_lastTexts;
+		private bool m_clickPending;
 
 		public DialogAnswerer(TextWriter log, IEnumerable<string> answers)
 		{
@@ -89,7 +90,7 @@ namespace OfficeStandIn
 		{
 			// The dialog on top, unless it is closing already.
 			var form = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-			if (form == null || form.DialogResult != DialogResult.None)
+			if (form == null || form.DialogResult != DialogResult.None || m_clickPending)
 				return;
 			if (form != m_waiting)
 			{
@@ -114,7 +115,9 @@ namespace OfficeStandIn
 			{
 				m_answers.Dequeue();
 				m_log?.WriteLine("  answered: " + answer);
-				button.PerformClick();
+				// Pressed after this tick, so a dialog the button shows is answered in turn.
+				m_clickPending = true;
+				form.BeginInvoke(new Action(() => { m_clickPending = false; button.PerformClick(); }));
 			}
 			else
 			{
