@@ -9,6 +9,7 @@ using Csla;
 using Dravidor.Cooperative.Business;
 using Dravidor.SqlClient.Csla;
 using RalnoVel.TelriRex.Business;
+using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
 namespace RalnoVel.TelriRex.WindowsUI.Tests
@@ -17,9 +18,10 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 	/// The program started as 001's Program.Main starts it (LoadHelper, RapidSpell, Office
 	/// handlers, settings conversion, FormMain), connected to a stand-in database of its own and
 	/// logged in as the seeded administrator (empty password). The database is made by the
-	/// program's updater and holds a project (saved through the data portal's update path: saves
-	/// are behind the licence), two default scales and a drawing taxonomy. The licence stand-in
-	/// refuses, so the licence forms of the start are closed as a user closes them.
+	/// program's updater and holds a project, the current one (saved through the data portal's
+	/// update path: saves are behind the licence), two default scales, a drawing taxonomy, an
+	/// email box and a document collection. The licence stand-in refuses, so the licence forms of
+	/// the start are closed as a user closes them.
 	/// </summary>
 	public sealed class LoggedInProgram : IDisposable
 	{
@@ -27,6 +29,10 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 
 		public readonly FormMain Main;
 		public readonly List<string> Errors = new List<string>();
+		/// <summary>While a screen is opened: the forms visible before; the new ones seen, with their data rows.</summary>
+		public HashSet<Form> Before;
+		public readonly Dictionary<Form, DateTime> Seen = new Dictionary<Form, DateTime>();
+		public readonly Dictionary<Form, int> Rows = new Dictionary<Form, int>();
 		readonly System.Threading.Timer m_answerer;
 
 		public LoggedInProgram()
@@ -50,6 +56,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 			project.Number = "P100";
 			project.Name = "Bridge";
 			DataPortal.Update(project);
+			FormMain.SaveProjectAndJob(project.Id, Guid.Empty);
 			using (var context = new DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
 			{
 				context.DefaultScales.Add(new DalEf.DefaultScale { Id = Guid.NewGuid(), Factor = 100 });
@@ -57,6 +64,15 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 				context.Taxonomies.Add(new DalEf.Taxonomy { Type = (int)TaxonomyType.Drawing, Value = "Structural\\Steel" + Environment.NewLine + "Civil" });
 				context.SaveChanges();
 			}
+			EmailBox emailBox = EmailBox.NewGeneralEmailBox();
+			emailBox.Name = "Letters";
+			DataPortal.Update(emailBox);
+			DocumentCollectionType collectionType = DocumentCollectionType.NewDocumentCollectionType();
+			collectionType.Name = "Specifications";
+			DataPortal.Update(collectionType);
+			DocumentCollection collection = DocumentCollection.NewGeneralDocumentCollection(DocumentCollectionTypeList.GetList().Single());
+			collection.Name = "Steel";
+			DataPortal.Update(collection);
 
 			LoadHelper.Initialise();
 			LoadHelper.RegisterRapidSpell(false);
@@ -64,6 +80,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 			if (DataBase.TryConvertConnectionStringSettings() == true)
 				CtSettings.Default.Save();
 			Main = FormMain.CreateInstance(new string[0]);
+			Application.ThreadException += (sender, e) => Errors.Add(e.Exception.ToString());
 
 			// Mono's message loop can wait in poll() while a timer is due: a thread posts the
 			// answers to the main window, whose nested (modal) loops run them too.
@@ -92,21 +109,45 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 		static IEnumerable<Control> All(Control control)
 			=> new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
 
+		public static int RowsOf(Form form) => All(form).OfType<DataGridView>().Sum(g => g.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow))
+			+ All(form).OfType<TreeView>().Sum(t => t.Nodes.Count) + All(form).OfType<ListView>().Sum(l => l.Items.Count);
+
 		/// <summary>
-		/// As a user answers them: the licence forms are closed, the log-in form is sent once its
-		/// operators have loaded; a message box (an error) is recorded and closed.
+		/// As a user answers them: the licence forms are closed once loaded, the log-in form is sent
+		/// once its operators have loaded; a message box (an error) is recorded and closed; while a
+		/// screen is opened (Before set), a new modal one is closed once it has shown its data.
 		/// </summary>
 		void AnswerDialogs()
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
 			{
+				if (form.Visible && !Seen.ContainsKey(form))
+					Seen[form] = DateTime.Now;
+				bool loaded = form.Visible && DateTime.Now - Seen[form] > TimeSpan.FromSeconds(1.5);
 				if (form is Dravidor.Windows.FormMessage)
 				{
 					Errors.Add(string.Join(" ", All(form).Select(c => c.Text).Where(t => t.Length > 0)));
 					form.Close();
 				}
-				else if ((form is FormLicense || form is FormLicenseFirstTime) && form.Visible)
+				else if ((form is FormLicense || form is FormLicenseFirstTime) && loaded && Before == null)
 					form.Close();
+				else if (Before != null && !Before.Contains(form) && form.Modal && loaded)
+				{
+					// The welcome wizard's second page shows the company the database holds.
+					Control companyPage = form is FormWelcomeWizard ? Field<Control>(form, "page2Company") : null;
+					if (companyPage != null && !companyPage.Visible)
+					{
+						Field<Button>(form, "btnNext").PerformClick();
+						Seen[form] = DateTime.Now;
+						continue;
+					}
+					Rows[form] = RowsOf(form) + (companyPage != null && Field<Control>(companyPage, "txtName").Text.Length > 0 ? 1 : 0);
+					// One that will not close (a refused close) is disposed, so the click returns.
+					if (DateTime.Now - Seen[form] > TimeSpan.FromSeconds(10))
+						form.Dispose();
+					else
+						form.Close();
+				}
 				else if (form is FormLogIn && form.Tag == null)
 				{
 					var logIn = Field<Button>(form, "btnLogIn");
@@ -119,7 +160,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 			}
 		}
 
-		public static void PumpUntil(Func<bool> done, int seconds)
+		public static void PumpUntil(Func<bool> done, double seconds)
 		{
 			DateTime end = DateTime.Now.AddSeconds(seconds);
 			while (!done() && DateTime.Now < end)
@@ -155,10 +196,12 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 	public class StartUpTests : IClassFixture<LoggedInProgram>
 	{
 		readonly LoggedInProgram m_program;
+		readonly Xunit.Abstractions.ITestOutputHelper m_output;
 
-		public StartUpTests(LoggedInProgram program)
+		public StartUpTests(LoggedInProgram program, Xunit.Abstractions.ITestOutputHelper output)
 		{
 			m_program = program;
+			m_output = output;
 		}
 
 		/// <summary>
@@ -173,6 +216,86 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 			DataGridView grid = m_program.ProjectExplorerGrid;
 			Assert.NotNull(grid);
 			Assert.Equal(new[] { "P100" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["colNumber"].FormattedValue?.ToString()).ToArray());
+		}
+
+		/// <summary>
+		/// Every menu item, tool button and link of the main window that opens a screen opens it
+		/// without an error; the explorers and the welcome wizard show the database's rows.
+		/// Skipped: what leaves the program or the database, or starts another program.
+		/// </summary>
+		[Fact]
+		public void EveryScreenOfTheMainWindowOpens()
+		{
+			var skip = new Dictionary<string, string>
+			{
+				["menuExit"] = "leaves the program",
+				["menuDisconnect"] = "leaves the database the screens read",
+				["btnConnectTo"] = "connects again: the start test covers it", ["menuConnectTo"] = "connects again",
+				["btnShowHelp"] = "help file", ["menuViewHelp"] = "help file",
+				["menuCheckForUpdates"] = "asks the web site", ["menuViewChangeLog"] = "opens a text file in another program",
+				["btnStartApp"] = "starts another program", ["menuStartWord"] = "starts Word", ["menuStartExcel"] = "starts Excel",
+				["menuStartPowerPoint"] = "starts PowerPoint", ["menuStartOneNote"] = "starts OneNote",
+				["menuStartOutlook"] = "starts Outlook", ["menuStartAutoCAD"] = "starts AutoCAD",
+				["menuStartBakTracker"] = "starts BakTracker", ["menuStartConsimilo"] = "starts Consimilo",
+				["btnNewDocumentFromTemplate"] = "shows its templates, each opened in another program",
+				["btnMapProjectDrives"] = "maps drives, opens no screen", ["btnToggleToolStrip"] = "hides the tool strip",
+			};
+			var withRows = new[] { "menuCompanyExplorer", "menuContactExplorer", "menuProjectExplorer",
+				"menuDocumentCollections", "menuEmailBoxes", "menuWelcomeWizard" };
+			PropertyInfo events = typeof(System.ComponentModel.Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);
+			Func<Type, string, object> key = (type, name) => (type.GetField(name + "Event", BindingFlags.NonPublic | BindingFlags.Static)
+				?? type.GetField("Event" + name, BindingFlags.NonPublic | BindingFlags.Static)).GetValue(null);
+			var clicks = new (Type Type, string Event, Action<object> Raise)[]
+			{
+				(typeof(ToolStripItem), "Click", c => ((ToolStripItem)c).PerformClick()),
+				(typeof(LinkLabel), "LinkClicked", c => typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(c, new object[] { new LinkLabelLinkClickedEventArgs(((LinkLabel)c).Links[0]) })),
+				(typeof(Control), "Click", c => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty })),
+			};
+			Func<Form, bool> isShown = f => f.Visible || f is IDockContent d && !d.DockHandler.IsHidden && d.DockHandler.DockPanel != null;
+			var failures = new List<string>();
+			var opened = new List<string>();
+			// The fields of the main window, and the items its drop-down menus add in code.
+			var fields = typeof(FormMain).GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+				.Select(f => (Name: f.Name, Component: f.GetValue(m_program.Main) as System.ComponentModel.Component)).ToList();
+			foreach (var (name, component) in fields.Concat(fields.Where(f => f.Component is ContextMenuStrip)
+				.SelectMany(f => ((ContextMenuStrip)f.Component).Items.Cast<ToolStripItem>().Where(i => !fields.Any(g => g.Component == i))
+					.Select(i => (Name: f.Name + ": " + i.Text, Component: (System.ComponentModel.Component)i)))).ToArray())
+			{
+				var click = clicks.FirstOrDefault(c => c.Type.IsInstanceOfType(component)
+					&& ((System.ComponentModel.EventHandlerList)events.GetValue(component))[key(c.Type, c.Event)] != null);
+				if (click.Raise == null || skip.ContainsKey(name.Split(':')[0]))
+					continue;
+				// Each screen is opened on its own: the docked ones open before are closed.
+				foreach (Form form in Application.OpenForms.OfType<IDockContent>().ToArray())
+					form.Close();
+				LoggedInProgram.PumpUntil(() => false, 0.2);
+				m_program.Before = new HashSet<Form>(Application.OpenForms.Cast<Form>().Where(isShown));
+				m_program.Rows.Clear();
+				int errors = m_program.Errors.Count;
+				click.Raise(component);
+				Func<Form[]> shown = () => Application.OpenForms.Cast<Form>().Where(f => isShown(f) && !m_program.Before.Contains(f)).ToArray();
+				LoggedInProgram.PumpUntil(() => shown().Length > 0 || m_program.Rows.Count > 0, 5);
+				LoggedInProgram.PumpUntil(() => false, 1);
+				foreach (Form form in shown())
+				{
+					m_program.Rows[form] = LoggedInProgram.RowsOf(form);
+					form.Close();
+				}
+				m_program.Before = null;
+				LoggedInProgram.PumpUntil(() => false, 0.2);
+				string screens = string.Join(", ", m_program.Rows.Select(p => p.Key.GetType().Name + " (" + p.Value + " rows)"));
+				opened.Add(name + ": " + screens);
+				if (m_program.Rows.Count == 0)
+					failures.Add(name + ": opened no screen");
+				else if (withRows.Contains(name) && m_program.Rows.Values.Sum() == 0)
+					failures.Add(name + ": " + screens + " shows no rows");
+				failures.AddRange(m_program.Errors.Skip(errors).Select(e => name + ": " + e));
+				m_program.Errors.RemoveRange(errors, m_program.Errors.Count - errors);
+			}
+			m_program.Main.ShowProjectExplorer();
+			m_output.WriteLine(string.Join(Environment.NewLine, opened));
+			Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
 		}
 
 		/// <summary>

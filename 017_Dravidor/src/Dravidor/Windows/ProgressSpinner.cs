@@ -89,8 +89,13 @@ namespace Dravidor.Windows
             return spinner;
         }
 
+        /// <summary>
+        /// Re-centres the control's spinners; a control not made yet (null: CtlPreviewHandler
+        /// resizes in its constructor before its panels exist) has none.
+        /// </summary>
         public static void CentreAllInControl(Control control)
         {
+            if (control == null) return;
             foreach (var spinner in control.Controls.OfType<ProgressSpinner>())
                 Centre(spinner, control);
         }
