@@ -91,7 +91,16 @@ namespace RalnoVel.TelriRex.Business
         internal static async Task<OperatorIdentity> GetOperatorIdentityAsync(string userName, string password, bool isPasswordHashed)
         {
             var cmd = new CommandGetOperatorIdentity(userName, password, isPasswordHashed);
-            cmd = await DataPortal.ExecuteAsync(cmd);
+            try
+            {
+                cmd = await DataPortal.ExecuteAsync(cmd);
+            }
+            catch (DataPortalException ex) when (ex.InnerException is AuthenticationException)
+            {
+                // The data portal wraps what DataPortal_Execute throws; the log-in form tells a
+                // wrong user name from a wrong password by these two exceptions.
+                throw ex.InnerException;
+            }
             return cmd.Result;
         }
 
