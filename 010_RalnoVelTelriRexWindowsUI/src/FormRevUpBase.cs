@@ -776,7 +776,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// chkDwf
 			// 
 			this.chkDwf.AutoSize = true;
-			this.chkDwf.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindRevUpManager, "PlotDwf", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.chkDwf.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindRevUpManager, "PlotDwf", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.chkDwf.Location = new System.Drawing.Point(6, 3);
 			this.chkDwf.Name = "chkDwf";
 			this.chkDwf.Size = new System.Drawing.Size(51, 19);
@@ -808,7 +808,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// chkDefault
 			// 
 			this.chkDefault.AutoSize = true;
-			this.chkDefault.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindRevUpManager, "PlotDefault", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.chkDefault.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindRevUpManager, "PlotDefault", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.chkDefault.Location = new System.Drawing.Point(6, 29);
 			this.chkDefault.Name = "chkDefault";
 			this.chkDefault.Size = new System.Drawing.Size(129, 19);
@@ -819,7 +819,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// chkPdf
 			// 
 			this.chkPdf.AutoSize = true;
-			this.chkPdf.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindRevUpManager, "PlotPdf", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.chkPdf.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindRevUpManager, "PlotPdf", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.chkPdf.Location = new System.Drawing.Point(6, 54);
 			this.chkPdf.Name = "chkPdf";
 			this.chkPdf.Size = new System.Drawing.Size(47, 19);

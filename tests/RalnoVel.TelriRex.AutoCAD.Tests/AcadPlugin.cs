@@ -37,6 +37,9 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
             Host.Start();
             Host.LoadPlugin(typeof(CTS_Commands).Assembly.Location);
             Assert.Empty(Host.Errors);
+            // The operator the commands ask for logs in: the seed's administrator.
+            Host.Answers.Enqueue("dialog:cboUserName=Administrator;!btnLogIn");
+            Assert.True(RalnoVel.TelriRex.WindowsUI.OperatorHelper.LogIn());
         }
 
         public void Dispose()
@@ -147,8 +150,7 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
 
         /// <summary>
         /// A new drawing of the job (its first revision a work-in-progress one), written as the
-        /// program's saves write it, its name format with the number filled in and .dwg added (the
-        /// data portal's update path of a Drawing does not save it yet).
+        /// program's saves write it, its name format with the number filled in and .dwg added.
         /// </summary>
         public Drawing NewDrawing(string number, string title)
         {

@@ -6,6 +6,7 @@ using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.PlottingServices;
 using Dravidor.Cooperative.AutoCAD;
+using Dravidor.Windows;
 using RalnoVel.TelriRex.Business;
 using Xunit;
 using CoreApplication = Autodesk.AutoCAD.ApplicationServices.Core.Application;
@@ -20,6 +21,7 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
             Host.Answers.Clear();
             Host.Output.Clear();
             Host.Errors.Clear();
+            Host.Dialogs.Clear();
         }
 
         public void Dispose()
@@ -59,6 +61,16 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
                 var attributes = border.AttributeCollection.Cast<ObjectId>().Select(id => (AttributeReference)transaction.GetObject(id, OpenMode.ForRead)).ToList();
                 return tags.Select(tag => attributes.Single(a => a.Tag == tag).TextString).ToArray();
             }
+        }
+
+        /// <summary>
+        /// The message the plug-in shows when the licence refuses a save.
+        /// </summary>
+        static FormMessage RefusedSave()
+        {
+            var message = Assert.IsType<FormMessage>(Host.Dialogs.Last());
+            Assert.StartsWith(string.Format(StringsCtb.ProductNameIsNotLicensed, TelriRexLicense.CTS_PRODUCT_NAME), message.DetailsText);
+            return message;
         }
 
         [Fact]
@@ -131,8 +143,10 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
             Host.Answers.Enqueue(drawing.DwgFileName);
             Host.RunCommand("SAVEAS");
             Host.Answers.Enqueue("dialog:gridProjects=P-AID;gridJobs=J1;!accept");
-            // The drawing editor that follows is closed.
+            // The drawing editor that follows is closed, and the border refresh after it reports
+            // that this drawing has no border.
             Host.Answers.Enqueue("dialog:!cancel");
+            Host.Answers.Enqueue("dialog:!accept");
 
             Host.RunCommand("CTRK_AddIdentityData");
 
@@ -140,6 +154,53 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
             Assert.True(result != null, Host.Output.ToString());
             Assert.Equal(new[] { drawing.ProjectId.ToString(), drawing.JobId.ToString(), Guid.Empty.ToString(), drawing.Id.ToString() },
                 ((ResultBuffer)result).AsArray().Select(v => (string)v.Value));
+        }
+
+        [Fact]
+        public void AddBorderSavesTheFileInsertsTheBorderAndStopsAtTheRefusedSaveOfTheDrawing()
+        {
+            var bench = new Bench("P-ADD");
+            var document = Host.NewDrawing();
+            Host.Answers.Enqueue("dialog:gridProjects=P-ADD;gridJobs=J1;!accept");
+            Host.Answers.Enqueue("dialog:txtNumber=S-601;!btnSelectDrawingType;!accept");
+            Host.Answers.Enqueue("dialog:grid=General;!accept");
+            Host.Answers.Enqueue("dialog:!accept");
+
+            Host.RunCommand("CTRK_AddBorder");
+
+            Assert.True(Host.Errors.Count == 0, Host.Output.ToString());
+            RefusedSave();
+            // Before the save: the drawing saved as its file, the border inserted with the
+            // attributes of its definitions (filled by the refresh that follows the save).
+            var drawing = Host.Dialogs.OfType<FormDrawingAdd>().Single().Drawing;
+            Assert.Equal(drawing.DwgFileName, document.Name);
+            Assert.True(File.Exists(document.Name));
+            Assert.Equal(new[] { "", "", "" }, BorderAttributes(document, "DWGNO", "TITLE1", "REV"));
+            Assert.True(drawing.IsNew);
+            // Behind the licence check the drawing the command made is saved as it is.
+            drawing = Bench.Save(drawing);
+            Assert.Equal("S-601", Drawing.GetDrawing(drawing.Id).Number);
+        }
+
+        [Fact]
+        public void RevUpRaisesTheRevisionAndStopsAtTheRefusedSaveLeavingTheOldFile()
+        {
+            var bench = new Bench("P-REV");
+            var drawing = bench.NewDrawing("S-701", "Roof");
+            var document = OpenDrawingDocument(drawing);
+            // The form's default: the next work-in-progress revision; then the refused save (one
+            // answer more, so that an error shown on the way does not wait for a user).
+            foreach (var _ in Enumerable.Range(0, 3)) Host.Answers.Enqueue("dialog:!accept");
+
+            Host.RunCommand("CTRK_RevUp");
+
+            Assert.True(Host.Errors.Count == 0 && !Host.Output.ToString().Contains("Exception"), Host.Output.ToString());
+            Assert.Contains("[w1].dwg", RefusedSave().Caption);
+            // Nothing after the refused save ran: one revision in the database, the old file kept,
+            // nothing superseded.
+            Assert.Equal(new[] { "w0" }, Drawing.GetDrawing(drawing.Id).Revisions.Select(r => r.Code));
+            Assert.True(File.Exists(drawing.DwgFileName));
+            Assert.False(Directory.Exists(bench.Job.SupersededFolderPath));
         }
     }
 }
