@@ -352,6 +352,18 @@ namespace Csla
             // itself; as CSLA does, it is then tried as one argument.
             if (args.GetType() != typeof(object[]))
                 return FindMethod(type, name, new object[] { args }, out callArgs);
+            // As CSLA does, a method then found by its name alone gets the leading arguments it takes
+            // (a list's Child_Update(ids) saves a new child by its Child_Insert()).
+            for (Type t = type; t != null; t = t.BaseType)
+            {
+                var byName = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .Where(m => m.Name == name && m.GetParameters().Length < args.Length).ToArray();
+                if (byName.Length == 1 && byName[0].GetParameters().Select((p, i) => Distance(p.ParameterType, args[i])).All(d => d >= 0))
+                {
+                    callArgs = args.Take(byName[0].GetParameters().Length).ToArray();
+                    return byName[0];
+                }
+            }
             return null;
         }
 

@@ -16,8 +16,9 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 	/// <summary>
 	/// The settings of a start of its own: the user's application-data folder and the stand-in
 	/// databases in a temporary folder, a database "Behaviour" made by the program's updater and
-	/// holding a general document collection (saved through the data portal's update path: saves
-	/// are behind the licence). Program.Main's start-up calls are made once.
+	/// holding a general document collection whose type has one document class (saved through the
+	/// data portal's update path: saves are behind the licence). Program.Main's start-up calls are
+	/// made once.
 	/// </summary>
 	public sealed class StartBehaviourSettings : IDisposable
 	{
@@ -29,8 +30,12 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 			Environment.SetEnvironmentVariable("TELRIREX_DATA", Path.Combine(Root, "Data"));
 			UseDatabase("Behaviour");
 			DatabaseUpdater.NewDatabaseUpdater("TelriRex").Update();
+			DocumentClass documentClass = DocumentClass.NewDocumentClass();
+			documentClass.Name = "Specification";
+			documentClass = DataPortal.Update(documentClass);
 			DocumentCollectionType type = DocumentCollectionType.NewDocumentCollectionType();
 			type.Name = "Specifications";
+			type.Classes.AddNew(documentClass);
 			DataPortal.Update(type);
 			DocumentCollection collection = DocumentCollection.NewGeneralDocumentCollection(DocumentCollectionTypeList.GetList().Single());
 			collection.Name = "Steel";
@@ -186,7 +191,8 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 		/// <summary>
 		/// "SendTo=a|b" on the command line (what RalnoVel.TelriRex.Shell.exe /SendTo a b starts):
 		/// after log-in the program asks for a document collection and opens the import of both
-		/// files into it.
+		/// files into it; its OK and the "Add documents" OK save both as documents of the collection
+		/// type's class (a document list's save has no licence check).
 		/// </summary>
 		[Fact]
 		public void SendToAsksForACollectionAndImportsBothFiles()
@@ -233,6 +239,32 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 				Assert.NotNull(importer);
 				Assert.Contains("Steel", importer.Text);
 				Assert.Equal(new[] { "a.pdf", "b.docx" }, importer.GetSelectedItems().Select(f => Path.GetFileName(f.FileName)).OrderBy(n => n).ToArray());
+
+				// The importer's OK parses the files; the new documents (of the collection type's
+				// class) open in "Add documents", whose OK saves them.
+				FormDocumentsAdd add = null;
+				RunAnswering(() =>
+				{
+					LoggedInProgram.Field<Button>(importer, "btnOK").PerformClick();
+					LoggedInProgram.PumpUntil(() => (add != null && add.IsDisposed) || m_errors.Count > 0, 60);
+				}, form =>
+				{
+					if (!seen.ContainsKey(form))
+						seen[form] = DateTime.Now;
+					if (form is FormDocumentsAdd addForm && add == null && DateTime.Now - seen[form] > TimeSpan.FromSeconds(1.5))
+					{
+						// Pressed after this tick, so the answerer can close a box the save opens.
+						add = addForm;
+						form.BeginInvoke((Action)LoggedInProgram.Field<Button>(form, "btnOK").PerformClick);
+					}
+				});
+				Assert.True(m_errors.Count == 0, string.Join(Environment.NewLine, m_errors));
+				Assert.NotNull(add);
+				Assert.True(add.IsDisposed);
+				IDocumentCollection steel = DocumentCollectionList.GetList().Single();
+				Documents saved = Documents.GetDocuments(steel, null);
+				Assert.Equal(new[] { "a", "b" }, saved.Select(d => d.Number).OrderBy(n => n).ToArray());
+				Assert.All(saved, d => Assert.Equal(DocumentClassList.GetList().Single().Id, d.DocumentClassId));
 			}
 			finally
 			{

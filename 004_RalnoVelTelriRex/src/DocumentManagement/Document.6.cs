@@ -569,10 +569,10 @@ namespace RalnoVel.TelriRex.DocumentManagement
 
 			try
 			{
-				// The revision code scheme is looked up using the collection type id and copied
+				// The revision code scheme is looked up using the document class id and copied
 				// into this document. If the lookup fails, the error is dumped and creation
 				// continues with the scheme as it was.
-				var revisionCodeSchemeData = DocumentClass.GetRevisionCodeSchemeData(this.DocumentCollectionTypeId);
+				var revisionCodeSchemeData = DocumentClass.GetRevisionCodeSchemeData(this.DocumentClassId);
 				this.RevisionCodeScheme.CopyFrom(revisionCodeSchemeData);
 			}
 			catch (Exception x)

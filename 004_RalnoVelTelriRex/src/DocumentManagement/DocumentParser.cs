@@ -95,6 +95,10 @@ namespace RalnoVel.TelriRex.DocumentManagement
                 PathDataProject pathDataProject = null;
                 if (m_documentCollection.OwnerType == OwnerType.Project)
                     pathDataProject = PathDataProject.GetPathDataProject(m_documentCollection.OwnerId);
+                // A new document takes the first class of its collection type's list (the classes
+                // the document wizard offers); the user can change it before the documents are saved.
+                Guid documentClassId = DocumentCollectionType.GetDocumentCollectionType(m_documentCollection.DocumentCollectionTypeId)
+                    .Classes.OrderBy(c => c.SortOrder).Select(c => c.DocumentClassId).FirstOrDefault();
 
                 for (int f = 0; f < DocumentFilesToImport.Count; f++)
                 {
@@ -155,6 +159,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
                             // A later file with the same number and extension becomes a revision
                             // of this new document, because it is added to the lookup at once.
                             document = NewDocuments.AddNew();
+                            document.DocumentClassId = documentClassId;
                             document.Category = m_category;
                             document.Number = documentNumber;
                             revision = document.Revision;
