@@ -113,6 +113,11 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
             bench.EditDrawing(drawing.Id, d => d.Title1 = "Plan at level 2");
             Host.RunCommand("CTRK_RefreshBorder");
             Assert.Equal("Plan at level 2", BorderAttributes(document, "TITLE1")[0]);
+            // Made in FormDrawingEdit, an edit's save is refused by the licence; the form stays open.
+            Host.Answers.Enqueue("dialog:txtTitle1=Plan at level 3;!accept;!cancel");
+            Host.RunCommand("CTRK_EditDrawing");
+            Assert.Contains(string.Format(StringsCtb.ProductNameIsNotLicensed, TelriRexLicense.CTS_PRODUCT_NAME), Host.Output.ToString());
+            Assert.Equal("Plan at level 2", Drawing.GetDrawing(drawing.Id).Title1);
         }
 
         [Fact]
