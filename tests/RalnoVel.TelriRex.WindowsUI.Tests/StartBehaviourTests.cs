@@ -28,7 +28,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 		{
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "AppData"));
 			Environment.SetEnvironmentVariable("TELRIREX_DATA", Path.Combine(Root, "Data"));
-			UseDatabase("Behaviour");
+			LoggedInProgram.UseDatabase("Behaviour");
 			DatabaseUpdater.NewDatabaseUpdater("TelriRex").Update();
 			DocumentClass documentClass = DocumentClass.NewDocumentClass();
 			documentClass.Name = "Specification";
@@ -43,33 +43,6 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 			LoadHelper.Initialise();
 			LoadHelper.RegisterRapidSpell(false);
 			Office.OfficeDocumentApplications.RegisterOfficeDocumentApplications();
-		}
-
-		/// <summary>
-		/// Makes the saved connection to the database name the current one (saved first if new), as
-		/// the connection list does.
-		/// </summary>
-		public static void UseDatabase(string databaseName)
-		{
-			// The current connection is kept from its first use, with the folder seen then.
-			ConnectionStringHelper.InvalidateCurrentConnectionStringInstance();
-			ConnectionStringList list = ConnectionStringHelper.GetConnectionStringList();
-			ConnectionStringInfo saved = list.FirstOrDefault(c => c.Name == databaseName);
-			ConnectionString connectionString;
-			if (saved != null)
-				connectionString = ConnectionString.GetConnectionString(saved.FileName);
-			else
-			{
-				connectionString = ConnectionString.NewConnectionString(list.Folder);
-				connectionString.Name = databaseName;
-				connectionString.MachineName = ".";
-				connectionString.InstanceName = "RalnoVel";
-				connectionString.DatabaseName = databaseName;
-				connectionString.IntegratedSecurity = true;
-				connectionString = connectionString.Save();
-			}
-			ConnectionStringHelper.CurrentConnectionStringInstance.SaveCurrentConnectionString(connectionString);
-			ConnectionStringHelper.InvalidateCurrentConnectionStringInstance();
 		}
 
 		/// <summary>
@@ -95,12 +68,9 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 		public StartBehaviourTests(StartBehaviourSettings settings)
 		{
 			m_settings = settings;
-			StartBehaviourSettings.UseDatabase("Behaviour");
+			LoggedInProgram.UseDatabase("Behaviour");
 			OperatorPrincipal.LogOut();
 		}
-
-		static IEnumerable<Control> All(Control control)
-			=> new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
 
 		/// <summary>
 		/// Runs the action while a timer answers the dialogs that open (a message box is recorded
@@ -115,7 +85,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 				{
 					if (form is Dravidor.Windows.FormMessage)
 					{
-						m_errors.Add(string.Join(" ", All(form).Select(c => c.Text).Where(t => t.Length > 0)));
+						m_errors.Add(string.Join(" ", LoggedInProgram.All(form).Select(c => c.Text).Where(t => t.Length > 0)));
 						form.Close();
 					}
 					else if (form.Visible)
@@ -166,7 +136,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 		[Fact]
 		public void MissingDatabaseOffersTheUpdate()
 		{
-			StartBehaviourSettings.UseDatabase("Missing");
+			LoggedInProgram.UseDatabase("Missing");
 			var offered = new List<string>();
 			RunAnswering(() => CtUIHelper.ConnectToDatabase(false), form =>
 			{

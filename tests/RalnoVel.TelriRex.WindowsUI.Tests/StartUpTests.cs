@@ -41,16 +41,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(s_root, "AppData"));
 			Environment.SetEnvironmentVariable("TELRIREX_DATA", Path.Combine(s_root, "Data"));
 
-			ConnectionStringList list = ConnectionStringHelper.GetConnectionStringList();
-			ConnectionString connectionString = ConnectionString.NewConnectionString(list.Folder);
-			connectionString.Name = "Test";
-			connectionString.MachineName = ".";
-			connectionString.InstanceName = "RalnoVel";
-			connectionString.DatabaseName = "StartUp";
-			connectionString.IntegratedSecurity = true;
-			connectionString = connectionString.Save();
-			ConnectionStringHelper.CurrentConnectionStringInstance.SaveCurrentConnectionString(connectionString);
-			ConnectionStringHelper.InvalidateCurrentConnectionStringInstance();
+			UseDatabase("StartUp");
 			DatabaseUpdater.NewDatabaseUpdater("TelriRex").Update();
 			Project project = Project.NewProject();
 			project.Number = "P100";
@@ -106,7 +97,34 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 			return null;
 		}
 
-		static IEnumerable<Control> All(Control control)
+		/// <summary>
+		/// Makes the saved connection to the database name the current one (saved first if new), as
+		/// the connection list does.
+		/// </summary>
+		public static void UseDatabase(string databaseName)
+		{
+			// The current connection is kept from its first use, with the folder seen then.
+			ConnectionStringHelper.InvalidateCurrentConnectionStringInstance();
+			ConnectionStringList list = ConnectionStringHelper.GetConnectionStringList();
+			ConnectionStringInfo saved = list.FirstOrDefault(c => c.Name == databaseName);
+			ConnectionString connectionString;
+			if (saved != null)
+				connectionString = ConnectionString.GetConnectionString(saved.FileName);
+			else
+			{
+				connectionString = ConnectionString.NewConnectionString(list.Folder);
+				connectionString.Name = databaseName;
+				connectionString.MachineName = ".";
+				connectionString.InstanceName = "RalnoVel";
+				connectionString.DatabaseName = databaseName;
+				connectionString.IntegratedSecurity = true;
+				connectionString = connectionString.Save();
+			}
+			ConnectionStringHelper.CurrentConnectionStringInstance.SaveCurrentConnectionString(connectionString);
+			ConnectionStringHelper.InvalidateCurrentConnectionStringInstance();
+		}
+
+		public static IEnumerable<Control> All(Control control)
 			=> new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
 
 		public static int RowsOf(Form form) => All(form).OfType<DataGridView>().Sum(g => g.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow))
