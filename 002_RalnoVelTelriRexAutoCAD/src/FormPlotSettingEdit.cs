@@ -418,7 +418,7 @@ namespace RalnoVel.TelriRex.AutoCAD
             // chkPlotToFile
             // 
             this.chkPlotToFile.AutoSize = true;
-			this.chkPlotToFile.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindObject, "PlotToFile", true));
+			this.chkPlotToFile.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindObject, "PlotToFile", true));
             this.chkPlotToFile.Location = new System.Drawing.Point(12, 128);
             this.chkPlotToFile.Name = "chkPlotToFile";
             this.chkPlotToFile.Size = new System.Drawing.Size(80, 19);

@@ -857,7 +857,7 @@ namespace RalnoVel.TelriRex.WindowsUI {
 			// chkIsReviewRequired
 			// 
 			this.chkIsReviewRequired.AutoSize = true;
-			this.chkIsReviewRequired.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindRelatedFiles, "IsReviewRequired", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.chkIsReviewRequired.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindRelatedFiles, "IsReviewRequired", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.chkIsReviewRequired.Location = new System.Drawing.Point(6, 74);
 			this.chkIsReviewRequired.Name = "chkIsReviewRequired";
 			this.chkIsReviewRequired.Size = new System.Drawing.Size(110, 19);

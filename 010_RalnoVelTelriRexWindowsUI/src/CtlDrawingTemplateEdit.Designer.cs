@@ -165,7 +165,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       // chkTitle1
       // 
       this.chkTitle1.AutoSize = true;
-      this.chkTitle1.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindObject, "OverrideTitle1", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+      this.chkTitle1.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindObject, "OverrideTitle1", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
       this.chkTitle1.Location = new System.Drawing.Point(6, 158);
       this.chkTitle1.Name = "chkTitle1";
       this.chkTitle1.Size = new System.Drawing.Size(61, 19);
@@ -177,7 +177,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       // chkTitle2
       // 
       this.chkTitle2.AutoSize = true;
-      this.chkTitle2.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindObject, "OverrideTitle2", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+      this.chkTitle2.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindObject, "OverrideTitle2", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
       this.chkTitle2.Location = new System.Drawing.Point(6, 187);
       this.chkTitle2.Name = "chkTitle2";
       this.chkTitle2.Size = new System.Drawing.Size(61, 19);

@@ -507,7 +507,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// chkShowLineNumber
 			//
 			chkShowLineNumber.AutoSize = true;
-			chkShowLineNumber.DataBindings.Add(new Binding("CheckState", bindObject, "ShowLineNumber", true, DataSourceUpdateMode.OnPropertyChanged));
+			chkShowLineNumber.DataBindings.Add(new Binding("Checked", bindObject, "ShowLineNumber", true, DataSourceUpdateMode.OnPropertyChanged));
 			chkShowLineNumber.Location = new Point(6, 35);
 			chkShowLineNumber.Name = "chkShowLineNumber";
 			chkShowLineNumber.Size = new Size(122, 19);
@@ -557,7 +557,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// chkShowType
 			//
 			chkShowType.AutoSize = true;
-			chkShowType.DataBindings.Add(new Binding("CheckState", bindObject, "ShowType", true, DataSourceUpdateMode.OnPropertyChanged));
+			chkShowType.DataBindings.Add(new Binding("Checked", bindObject, "ShowType", true, DataSourceUpdateMode.OnPropertyChanged));
 			chkShowType.Location = new Point(6, 60);
 			chkShowType.Name = "chkShowType";
 			chkShowType.Size = new Size(81, 19);
@@ -580,7 +580,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// chkShowFileName
 			//
 			chkShowFileName.AutoSize = true;
-			chkShowFileName.DataBindings.Add(new Binding("CheckState", bindObject, "ShowFileName", true, DataSourceUpdateMode.OnPropertyChanged));
+			chkShowFileName.DataBindings.Add(new Binding("Checked", bindObject, "ShowFileName", true, DataSourceUpdateMode.OnPropertyChanged));
 			chkShowFileName.Location = new Point(6, 85);
 			chkShowFileName.Name = "chkShowFileName";
 			chkShowFileName.Size = new Size(107, 19);
@@ -603,7 +603,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// chkShowTitle1
 			//
 			chkShowTitle1.AutoSize = true;
-			chkShowTitle1.DataBindings.Add(new Binding("CheckState", bindObject, "ShowTitle1", true, DataSourceUpdateMode.OnPropertyChanged));
+			chkShowTitle1.DataBindings.Add(new Binding("Checked", bindObject, "ShowTitle1", true, DataSourceUpdateMode.OnPropertyChanged));
 			chkShowTitle1.Location = new Point(6, 110);
 			chkShowTitle1.Name = "chkShowTitle1";
 			chkShowTitle1.Size = new Size(87, 19);
@@ -614,7 +614,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// chkShowTitle4
 			//
 			chkShowTitle4.AutoSize = true;
-			chkShowTitle4.DataBindings.Add(new Binding("CheckState", bindObject, "ShowTitle4", true, DataSourceUpdateMode.OnPropertyChanged));
+			chkShowTitle4.DataBindings.Add(new Binding("Checked", bindObject, "ShowTitle4", true, DataSourceUpdateMode.OnPropertyChanged));
 			chkShowTitle4.Location = new Point(6, 185);
 			chkShowTitle4.Name = "chkShowTitle4";
 			chkShowTitle4.Size = new Size(87, 19);
@@ -625,7 +625,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// chkShowTitle2
 			//
 			chkShowTitle2.AutoSize = true;
-			chkShowTitle2.DataBindings.Add(new Binding("CheckState", bindObject, "ShowTitle2", true, DataSourceUpdateMode.OnPropertyChanged));
+			chkShowTitle2.DataBindings.Add(new Binding("Checked", bindObject, "ShowTitle2", true, DataSourceUpdateMode.OnPropertyChanged));
 			chkShowTitle2.Location = new Point(6, 135);
 			chkShowTitle2.Name = "chkShowTitle2";
 			chkShowTitle2.Size = new Size(87, 19);
@@ -636,7 +636,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// chkShowTitle3
 			//
 			chkShowTitle3.AutoSize = true;
-			chkShowTitle3.DataBindings.Add(new Binding("CheckState", bindObject, "ShowTitle3", true, DataSourceUpdateMode.OnPropertyChanged));
+			chkShowTitle3.DataBindings.Add(new Binding("Checked", bindObject, "ShowTitle3", true, DataSourceUpdateMode.OnPropertyChanged));
 			chkShowTitle3.Location = new Point(6, 160);
 			chkShowTitle3.Name = "chkShowTitle3";
 			chkShowTitle3.Size = new Size(87, 19);
@@ -674,7 +674,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// chkHasLeftBorder
 			//
 			chkHasLeftBorder.AutoSize = true;
-			chkHasLeftBorder.DataBindings.Add(new Binding("CheckState", bindColumns, "HasLeftBorder", true, DataSourceUpdateMode.OnPropertyChanged));
+			chkHasLeftBorder.DataBindings.Add(new Binding("Checked", bindColumns, "HasLeftBorder", true, DataSourceUpdateMode.OnPropertyChanged));
 			chkHasLeftBorder.Location = new Point(6, 64);
 			chkHasLeftBorder.Name = "chkHasLeftBorder";
 			chkHasLeftBorder.Size = new Size(84, 19);

@@ -328,7 +328,7 @@ namespace RalnoVel.TelriRex.WindowsUI {
             this.cboJobDriveLetter.TabIndex = 29;
             this.cboJobDriveLetter.ValueMember = "Value";
             this.chkMapJobDrive.AutoSize = true;
-            this.chkMapJobDrive.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindObject, "MapJobDrive", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkMapJobDrive.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindObject, "MapJobDrive", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkMapJobDrive.Location = new System.Drawing.Point(6, 713);
             this.chkMapJobDrive.Name = "chkMapJobDrive";
             this.chkMapJobDrive.Size = new System.Drawing.Size(82, 19);
@@ -351,7 +351,7 @@ namespace RalnoVel.TelriRex.WindowsUI {
             this.cboStandardsDriveLetter.TabIndex = 24;
             this.cboStandardsDriveLetter.ValueMember = "Value";
             this.chkMapStandardsDrive.AutoSize = true;
-            this.chkMapStandardsDrive.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindObject, "MapStandardsDrive", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkMapStandardsDrive.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindObject, "MapStandardsDrive", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkMapStandardsDrive.Location = new System.Drawing.Point(6, 575);
             this.chkMapStandardsDrive.Name = "chkMapStandardsDrive";
             this.chkMapStandardsDrive.Size = new System.Drawing.Size(82, 19);

@@ -574,7 +574,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // chkMapServerDrive
             // 
             chkMapServerDrive.AutoSize = true;
-            chkMapServerDrive.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", bindObject, "MapServerDrive", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            chkMapServerDrive.DataBindings.Add(new System.Windows.Forms.Binding("Checked", bindObject, "MapServerDrive", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             helpProvider.SetHelpKeyword(chkMapServerDrive, "");
             helpProvider.SetHelpString(chkMapServerDrive, "");
             chkMapServerDrive.Location = new System.Drawing.Point(6, 361);
@@ -623,7 +623,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // chkMapProjectDrive
             // 
             chkMapProjectDrive.AutoSize = true;
-            chkMapProjectDrive.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", bindObject, "MapProjectDrive", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            chkMapProjectDrive.DataBindings.Add(new System.Windows.Forms.Binding("Checked", bindObject, "MapProjectDrive", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             helpProvider.SetHelpKeyword(chkMapProjectDrive, "");
             helpProvider.SetHelpString(chkMapProjectDrive, "");
             chkMapProjectDrive.Location = new System.Drawing.Point(6, 103);

@@ -81,7 +81,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 // chkCategory
 // 
       this.chkCategory.AutoSize = true;
-      this.chkCategory.DataBindings.Add( new System.Windows.Forms.Binding( "CheckState", this.bindObject, "UseCategorySubfolder", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+      this.chkCategory.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.bindObject, "UseCategorySubfolder", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
       this.chkCategory.Location = new System.Drawing.Point( 12, 171);
       this.chkCategory.Margin = new System.Windows.Forms.Padding( 3, 15, 3, 3);
       this.chkCategory.Name = "chkCategory";
@@ -93,7 +93,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 // chkAppendRevisionCode
 // 
       this.chkAppendRevisionCode.AutoSize = true;
-      this.chkAppendRevisionCode.DataBindings.Add( new System.Windows.Forms.Binding( "CheckState", this.bindObject, "AppendRevisionCode", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+      this.chkAppendRevisionCode.DataBindings.Add( new System.Windows.Forms.Binding( "Checked", this.bindObject, "AppendRevisionCode", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
       this.chkAppendRevisionCode.Location = new System.Drawing.Point( 12, 0);
       this.chkAppendRevisionCode.Margin = new System.Windows.Forms.Padding( 3, 15, 3, 3);
       this.chkAppendRevisionCode.Name = "chkAppendRevisionCode";

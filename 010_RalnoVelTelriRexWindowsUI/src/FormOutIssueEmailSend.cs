@@ -476,7 +476,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // chkIncludeCsvDataFile
             // 
             this.chkIncludeCsvDataFile.AutoSize = true;
-            this.chkIncludeCsvDataFile.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindIssue, "IncludeCsvDataFile", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkIncludeCsvDataFile.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindIssue, "IncludeCsvDataFile", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkIncludeCsvDataFile.Location = new System.Drawing.Point(27, 33);
             this.chkIncludeCsvDataFile.Name = "chkIncludeCsvDataFile";
             this.chkIncludeCsvDataFile.Size = new System.Drawing.Size(134, 19);

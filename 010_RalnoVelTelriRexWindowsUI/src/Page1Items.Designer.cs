@@ -488,7 +488,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// chkUseDrawingAlternativeNumbers
 			// 
 			this.chkUseDrawingAlternativeNumbers.AutoSize = true;
-			this.chkUseDrawingAlternativeNumbers.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindIssue, "UseDrawingAlternativeNumbers", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.chkUseDrawingAlternativeNumbers.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindIssue, "UseDrawingAlternativeNumbers", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.chkUseDrawingAlternativeNumbers.Location = new System.Drawing.Point(35, 9);
 			this.chkUseDrawingAlternativeNumbers.Name = "chkUseDrawingAlternativeNumbers";
 			this.chkUseDrawingAlternativeNumbers.Size = new System.Drawing.Size(252, 19);

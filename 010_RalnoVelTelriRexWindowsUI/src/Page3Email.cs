@@ -128,7 +128,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// chkIncludeCsvDataFile
 			// 
 			this.chkIncludeCsvDataFile.AutoSize = true;
-			this.chkIncludeCsvDataFile.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindIssue, "IncludeCsvDataFile", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.chkIncludeCsvDataFile.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindIssue, "IncludeCsvDataFile", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.chkIncludeCsvDataFile.Location = new System.Drawing.Point(12, 73);
 			this.chkIncludeCsvDataFile.Margin = new System.Windows.Forms.Padding(3, 15, 3, 3);
 			this.chkIncludeCsvDataFile.Name = "chkIncludeCsvDataFile";

@@ -337,6 +337,32 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 		}
 
 		/// <summary>
+		/// Tools ▸ Configuration shows the configuration's drive flags in its check boxes, and a
+		/// check box that is ticked sets its flag on the configuration being edited.
+		/// </summary>
+		[Fact]
+		public void ConfigurationCheckBoxesShowAndSetTheFlags()
+		{
+			FormConfigurationEdit form = m_program.OpenFromMenu<FormConfigurationEdit>("menuConfiguration");
+			try
+			{
+				var configuration = (Configuration)LoggedInProgram.Field<BindingSource>(form, "bindObject").DataSource;
+				// As a user does: the Folders tab is shown before its check box is ticked.
+				LoggedInProgram.Field<TabControl>(form, "tabs").SelectedTab = LoggedInProgram.Field<TabPage>(form, "tabFolders");
+				LoggedInProgram.PumpUntil(() => false, 0.5);
+				CheckBox mapServerDrive = LoggedInProgram.Field<CheckBox>(form, "chkMapServerDrive");
+				Assert.Equal(configuration.MapServerDrive, mapServerDrive.Checked);
+				mapServerDrive.Checked = !mapServerDrive.Checked;
+				Assert.Equal(mapServerDrive.Checked, configuration.MapServerDrive);
+				Assert.True(m_program.Errors.Count == 0, string.Join(Environment.NewLine, m_program.Errors));
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
+		/// <summary>
 		/// Tools ▸ Drawing ▸ Taxonomy shows the stored drawing categories as a tree.
 		/// </summary>
 		[Fact]

@@ -72,7 +72,7 @@ namespace Dravidor.Windows.Csla {
 			// 
 			// chkValue
 			// 
-			this.chkValue.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bindCell, "BoolValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			this.chkValue.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bindCell, "BoolValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			this.chkValue.Location = new System.Drawing.Point(170, 3);
 			this.chkValue.Margin = new System.Windows.Forms.Padding(3, 3, 0, 3);
 			this.chkValue.Name = "chkValue";
