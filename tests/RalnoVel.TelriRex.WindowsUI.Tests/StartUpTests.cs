@@ -337,8 +337,10 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 		}
 
 		/// <summary>
-		/// Tools ▸ Configuration shows the configuration's drive flags in its check boxes, and a
-		/// check box that is ticked sets its flag on the configuration being edited.
+		/// Tools ▸ Configuration shows the configuration's flags (both set in a new database) in its
+		/// check boxes, bound in the designer (MapServerDrive) and through the Bind extension
+		/// (ConstructionRevsDisplayPreliminary), and a check box that is clicked sets its flag on the
+		/// configuration being edited.
 		/// </summary>
 		[Fact]
 		public void ConfigurationCheckBoxesShowAndSetTheFlags()
@@ -347,13 +349,26 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 			try
 			{
 				var configuration = (Configuration)LoggedInProgram.Field<BindingSource>(form, "bindObject").DataSource;
-				// As a user does: the Folders tab is shown before its check box is ticked.
-				LoggedInProgram.Field<TabControl>(form, "tabs").SelectedTab = LoggedInProgram.Field<TabPage>(form, "tabFolders");
-				LoggedInProgram.PumpUntil(() => false, 0.5);
-				CheckBox mapServerDrive = LoggedInProgram.Field<CheckBox>(form, "chkMapServerDrive");
-				Assert.Equal(configuration.MapServerDrive, mapServerDrive.Checked);
-				mapServerDrive.Checked = !mapServerDrive.Checked;
-				Assert.Equal(mapServerDrive.Checked, configuration.MapServerDrive);
+				var flags = new (string CheckBox, Func<bool> Flag)[]
+				{
+					("chkMapServerDrive", () => configuration.MapServerDrive),
+					("chkConstructionRevsDisplayPreliminary", () => configuration.ConstructionRevsDisplayPreliminary),
+				};
+				foreach (var (name, flag) in flags)
+				{
+					CheckBox checkBox = LoggedInProgram.Field<CheckBox>(form, name);
+					// As a user does: the check box's tab is shown, then the box is clicked.
+					Control page = checkBox;
+					while (!(page is TabPage))
+						page = page.Parent;
+					LoggedInProgram.Field<TabControl>(form, "tabs").SelectedTab = (TabPage)page;
+					LoggedInProgram.PumpUntil(() => false, 0.5);
+					Assert.Equal(flag(), checkBox.Checked);
+					bool before = checkBox.Checked;
+					typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(checkBox, new object[] { EventArgs.Empty });
+					Assert.NotEqual(before, checkBox.Checked);
+					Assert.Equal(checkBox.Checked, flag());
+				}
 				Assert.True(m_program.Errors.Count == 0, string.Join(Environment.NewLine, m_program.Errors));
 			}
 			finally

@@ -36,7 +36,21 @@ public static class DataBindingExtensions
 
     public static Binding BindCheckState(this CheckBox chk, BindingSource bindingSource, string objPropertyName)
     {
-        return chk.BindProperty(nameof(CheckBox.CheckState), bindingSource, objPropertyName);
+        // A bool (null: indeterminate) is formatted to a CheckState and parsed back here, as Windows'
+        // binding does itself; Mono's binding cannot convert a bool to a CheckState.
+        var binding = new Binding(nameof(CheckBox.CheckState), bindingSource, objPropertyName, true, DataSourceUpdateMode.OnPropertyChanged);
+        binding.Format += (sender, e) =>
+        {
+            if (e.Value is bool value) e.Value = value ? CheckState.Checked : CheckState.Unchecked;
+            else if (e.Value == null || e.Value == DBNull.Value) e.Value = CheckState.Indeterminate;
+        };
+        binding.Parse += (sender, e) =>
+        {
+            if (e.Value is CheckState state && (e.DesiredType == typeof(bool) || e.DesiredType == typeof(bool?)))
+                e.Value = state == CheckState.Indeterminate ? null : (object)(state == CheckState.Checked);
+        };
+        chk.DataBindings.Add(binding);
+        return binding;
     }
 
     public static Binding BindEditable(this TxtTextBox txt, BindingSource bindingSource, string objPropertyName)
