@@ -178,6 +178,10 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 			}
 		}
 
+		/// <summary>A click on a control, as the mouse gives it (its OnClick, which a check box overrides).</summary>
+		public static void Click(Control control)
+			=> typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+
 		public static void PumpUntil(Func<bool> done, double seconds)
 		{
 			DateTime end = DateTime.Now.AddSeconds(seconds);
@@ -268,7 +272,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 				(typeof(ToolStripItem), "Click", c => ((ToolStripItem)c).PerformClick()),
 				(typeof(LinkLabel), "LinkClicked", c => typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
 					.Invoke(c, new object[] { new LinkLabelLinkClickedEventArgs(((LinkLabel)c).Links[0]) })),
-				(typeof(Control), "Click", c => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty })),
+				(typeof(Control), "Click", c => LoggedInProgram.Click((Control)c)),
 			};
 			Func<Form, bool> isShown = f => f.Visible || f is IDockContent d && !d.DockHandler.IsHidden && d.DockHandler.DockPanel != null;
 			var failures = new List<string>();
@@ -365,7 +369,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 					LoggedInProgram.PumpUntil(() => false, 0.5);
 					Assert.Equal(flag(), checkBox.Checked);
 					bool before = checkBox.Checked;
-					typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(checkBox, new object[] { EventArgs.Empty });
+					LoggedInProgram.Click(checkBox);
 					Assert.NotEqual(before, checkBox.Checked);
 					Assert.Equal(checkBox.Checked, flag());
 				}
