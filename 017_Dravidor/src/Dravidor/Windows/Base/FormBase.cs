@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
@@ -38,6 +39,13 @@ namespace Dravidor.Windows.Base
             }
             set => m_registeredProductName = value;
         }
+
+        /// <summary>
+        /// The company of the form's assembly, as Windows Forms gives it (settings folders are named
+        /// by it); Mono's Control.CompanyName is always "Mono Project, Novell, Inc.".
+        /// </summary>
+        [Browsable(false)]
+        public new string CompanyName => GetType().Assembly.GetCompany();
 
         /// <summary>
         /// Key of the form's saved settings (size and place).
