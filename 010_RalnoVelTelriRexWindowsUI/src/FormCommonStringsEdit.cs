@@ -123,7 +123,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		{
 			grid.BeginInit();
 
-			colValue = grid.AddTextBoxColumn(CommonString.ValueProperty);
+			colValue = grid.AddTextBoxColumn(CommonString.ValueProperty, false);
 			colValue.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 
 			// Turned off so the grid shows only the Value column.
