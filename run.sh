@@ -19,6 +19,8 @@ share="${XDG_DATA_HOME:-$HOME/.local/share}/TelriRex"
 export TELRIREX_DATA="${TELRIREX_DATA:-$share/Data}"
 export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$share/registry}"
 export MONO_IOMAP=all
+# Windows finds a program beside the exe (7za.exe); Mono's Process.Start looks in the current folder and PATH.
+export PATH="$install:$PATH"
 key="$MONO_REGISTRY_PATH/LocalMachine/software/teldalin software/telrirex"
 mkdir -p "$key" "$TELRIREX_DATA"
 printf '<values>\n<value name="InstallPath"\ntype="string">%s</value>\n</values>\n' "$install" > "$key/values.xml"

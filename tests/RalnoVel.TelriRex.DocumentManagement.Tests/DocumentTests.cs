@@ -52,6 +52,34 @@ namespace RalnoVel.TelriRex.DocumentManagement.Tests
             return DataPortal.Update(document);
         }
 
+        /// <summary>
+        /// Extract archive of the document files import: 7-Zip's command line (7za.exe beside the
+        /// program, stubs/SevenZip) extracts a .zip of two files, whose row gives way to a row for
+        /// each file.
+        /// </summary>
+        [Fact]
+        public void ArchiveOfTwoFilesIsExtractedForImport()
+        {
+            using (new TestDatabase())
+            {
+                var collection = NewCollection("Archives");
+                string source = Path.Combine(Path.GetTempPath(), "telrirex-zip-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(source);
+                File.WriteAllText(Path.Combine(source, "A-100.txt"), "a");
+                File.WriteAllText(Path.Combine(source, "B-200.txt"), "b");
+                System.IO.Compression.ZipFile.CreateFromDirectory(source, source + ".zip");
+                var importer = DocumentFilesImporter.NewDocumentFilesImporter(collection);
+
+                var files = importer.ExtractArchive(importer.Files.AddNew(source + ".zip", false, collection.FolderPath));
+
+                Assert.Equal(new[] { "A-100.txt", "B-200.txt" }, importer.Files.Select(f => Path.GetFileName(f.FileName)).OrderBy(n => n).ToArray());
+                Assert.Equal(2, files.Length);
+                importer.DeleteTempFiles();
+                Directory.Delete(source, true);
+                File.Delete(source + ".zip");
+            }
+        }
+
         [Fact]
         public async Task CollectionsAndDocumentsAreReadBackAndListed()
         {
