@@ -341,6 +341,30 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 		}
 
 		/// <summary>
+		/// Tools ▸ Document ▸ Collection types: New and Edit open the collection type, its icon
+		/// picker listing the icons by name.
+		/// </summary>
+		[Fact]
+		public void DocumentCollectionTypeNewAndEditOpen()
+		{
+			m_program.Main.NewDocumentCollectionType();
+			m_program.Main.EditDocumentCollectionType(DocumentCollectionTypeList.GetList().Single().Id);
+			FormDocumentCollectionTypeEdit[] forms = Application.OpenForms.OfType<FormDocumentCollectionTypeEdit>().ToArray();
+			try
+			{
+				Assert.Equal(2, forms.Length);
+				string[] icons = LoggedInProgram.Field<ComboBox>(forms[0], "cboIcon").Items.Cast<object>().Select(i => i.ToString()).ToArray();
+				Assert.Equal(icons.OrderBy(i => i, StringComparer.CurrentCulture), icons);
+				Assert.True(m_program.Errors.Count == 0, string.Join(Environment.NewLine, m_program.Errors));
+			}
+			finally
+			{
+				foreach (Form form in forms)
+					form.Close();
+			}
+		}
+
+		/// <summary>
 		/// Tools ▸ Configuration shows the configuration's flags (both set in a new database) in its
 		/// check boxes, bound in the designer (MapServerDrive) and through the Bind extension
 		/// (ConstructionRevsDisplayPreliminary), and a check box that is clicked sets its flag on the

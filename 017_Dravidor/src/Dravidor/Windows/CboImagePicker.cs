@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -10,7 +11,10 @@ namespace Dravidor.Windows
     [ToolboxBitmap(typeof(ComboBox))]
     public class CboImagePicker : ComboBox
     {
-        public class ImageInfo
+        /// <summary>
+        /// An image and its name; items sort by their name.
+        /// </summary>
+        public class ImageInfo : IComparable<ImageInfo>
         {
             public ImageInfo(Image image, string display, object value)
             {
@@ -26,6 +30,8 @@ namespace Dravidor.Windows
             public object Value { get; }
 
             public override string ToString() => Display;
+
+            public int CompareTo(ImageInfo other) => string.Compare(Display, other?.Display, StringComparison.CurrentCulture);
         }
 
         public CboImagePicker()
