@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,6 +35,31 @@ namespace Dravidor.Windows.Tests
                 Application.DoEvents();
                 Assert.False(form.Visible);
             }
+        }
+
+        /// <summary>
+        /// A failed part of a background work that the worker reports as its progress (as
+        /// DocumentMover reports a refused move) is shown in an error box when the work ends.
+        /// </summary>
+        [Fact]
+        public void BackgroundWorkerShowsTheExceptionItsWorkerReports()
+        {
+            var worker = new BackgroundWorker();
+            worker.DoWork += (s, e) => worker.ReportProgress(100, new InvalidOperationException("The move was refused. No licence."));
+            string shown = null;
+            using (var timer = new Timer { Interval = 100 })
+            using (var form = new FormBackgroundWorker(worker, "Moving documents"))
+            {
+                timer.Tick += (s, e) =>
+                {
+                    FormMessage box = Application.OpenForms.OfType<FormMessage>().FirstOrDefault(f => f.Visible);
+                    shown = box?.InstructionText ?? shown;
+                    box?.Close();
+                };
+                timer.Start();
+                form.ShowDialog();
+            }
+            Assert.Equal("The move was refused", shown);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -7,9 +8,10 @@ namespace Dravidor.Windows
 {
     /// <summary>
     /// Runs a BackgroundWorker while showing its progress (the worker's ReportProgress
-    /// percentage and, as text, its user state), with Cancel when the worker supports it. It
-    /// closes with OK when the work succeeded (after showing successMessage, if any), Cancel when
-    /// it was cancelled, and Abort after showing the error.
+    /// percentage and, as text, its user state), with Cancel when the worker supports it. An
+    /// exception the worker reports as its user state (a part of the work that failed) is shown
+    /// when the work ends. It closes with OK when the work succeeded (after showing
+    /// successMessage, if any), Cancel when it was cancelled, and Abort after showing the error.
     /// </summary>
     public class FormBackgroundWorker : FormProgressBar
     {
@@ -20,6 +22,7 @@ namespace Dravidor.Windows
         private readonly string m_errorCaption;
         private readonly BtnButton btnCancel;
         private bool m_isStarted;
+        private readonly List<Exception> m_reportedErrors = new List<Exception>();
 
         public FormBackgroundWorker(BackgroundWorker worker, string text, object argument = null, string successMessage = null, string errorText = null, string errorCaption = null)
             : base(text, ProgressBarStyle.Marquee)
@@ -55,12 +58,16 @@ namespace Dravidor.Windows
         {
             if (e.ProgressPercentage > 0) SetPercentCompleted(e.ProgressPercentage);
             if (e.UserState is string text) Message = text;
+            else if (e.UserState is Exception error) m_reportedErrors.Add(error);
         }
 
         private void OnRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             m_worker.ProgressChanged -= OnProgressChanged;
             m_worker.RunWorkerCompleted -= OnRunWorkerCompleted;
+            if (m_reportedErrors.Count > 0) Hide();
+            foreach (var reportedError in m_reportedErrors)
+                FormMessage.ShowError(m_errorText, m_errorCaption, reportedError);
             if (e.Error != null)
             {
                 Error = e.Error;
