@@ -79,8 +79,8 @@ namespace RalnoVel.TelriRex.Business
         #region Fetch
 
         /// <summary>
-        /// The "none" row, when requested, has an empty Guid id so callers can tell it apart from
-        /// real classes.
+        /// The "none" row, when requested, has the id DocumentClass.ID_NONE so callers can tell it
+        /// apart from real classes.
         /// </summary>
         public static DocumentClassList GetList(bool includeNone = false, string nameForNone = null)
         {
@@ -118,7 +118,7 @@ namespace RalnoVel.TelriRex.Business
                     var name = StringsBiz.NoneBrackets;
                     if (!string.IsNullOrEmpty(criteria.NameForNone)) name = criteria.NameForNone;
 
-                    var dto = new DocumentClassDto { Name = name, Description = string.Empty };
+                    var dto = new DocumentClassDto { Id = DocumentClass.ID_NONE, Name = name, Description = string.Empty };
                     var info = DataPortal.FetchChild<DocumentClassInfo>(dto);
                     // The "none" row is added before the ordered rows, so it is always first.
                     Add(info);
