@@ -275,6 +275,24 @@ BEGIN
 END
 GO
 
+-- TelriRex's extension of ProjectDelete (run before it): the project's rows that keep the project
+-- by their foreign keys, its issues first, as their transmittal items keep the drawing and document
+-- revisions they issued. The rest of the project's rows go with it (cascade).
+CREATE PROCEDURE dbo.CTS_ProjectDelete
+	@Id uniqueidentifier
+AS
+BEGIN
+	SET NOCOUNT ON;
+	DELETE FROM dbo.OutIssue WHERE ProjectId = @Id;
+	DELETE FROM dbo.Bookmark WHERE ProjectId = @Id;
+	DELETE FROM dbo.DocumentCollection WHERE ProjectId = @Id;
+	DELETE FROM dbo.EmailBox WHERE ProjectId = @Id;
+	DELETE FROM dbo.DrawingTemplate WHERE ProjectId = @Id;
+	DELETE FROM dbo.DrawingTitle WHERE ProjectId = @Id;
+	DELETE FROM dbo.DrawingType WHERE ProjectId = @Id;
+END
+GO
+
 -- The object, the objects under it at any depth, and their properties.
 CREATE PROCEDURE dbo.GenericObjectDelete
 	@Id uniqueidentifier

@@ -94,5 +94,46 @@ namespace RalnoVel.TelriRex.Business.Tests
                 Assert.Equal("R", Configuration.Instance.RevisionCodePrefix);
             }
         }
+
+        /// <summary>
+        /// The project explorer's delete (Project.DeleteProjectAsync) deletes a project with its
+        /// drawing type, job and drawing: the drawing type keeps the project by its foreign key
+        /// until TelriRex's extension of ProjectDelete deletes it.
+        /// </summary>
+        [Fact]
+        public async Task ProjectWithADrawingTypeJobAndDrawingIsDeleted()
+        {
+            using (new TestDatabase())
+            {
+                var project = Project.NewProject();
+                project.Number = "P1";
+                project.Name = "Bridge";
+                var drawingType = project.DrawingTypes.AddNew();
+                drawingType.Name = "General";
+                drawingType.BorderFileName.FolderType = Dravidor.Cooperative.Business.FolderTypeAPSJF.Project;
+                drawingType.BorderFileName.FileName = "A3.dwg";
+                project = PortalUpdate(project);
+                var job = Job.NewJob(project);
+                job.Number = "J1";
+                job.Name = "Job one";
+                job.ReportFolder = "Reports";
+                job.SupersededFolder = "Superseded";
+                job = PortalUpdate(job);
+                var drawingId = Guid.NewGuid();
+                using (var ctx = new RalnoVel.TelriRex.DalEf.EfDbContext(Dravidor.Cooperative.Business.ConnectionStringHelper.ConnectionString))
+                {
+                    ctx.DrawingBases.Add(new Dravidor.Cooperative.DalEf.DrawingBase { Id = drawingId, JobId = job.Id, Number = "S-101" });
+                    ctx.Drawings.Add(new RalnoVel.TelriRex.DalEf.Drawing { Id = drawingId, Category = "", Title1 = "Plan", Title2 = "", Title3 = "", Title4 = "",
+                        DrawingTypeId = project.DrawingTypes[0].Id, ScaleDisplay = "", DrawnBy = "", Folder = "", NameFormat = "", BorderPath = "" });
+                    ctx.SaveChanges();
+                }
+
+                await Project.DeleteProjectAsync(project.Id);
+
+                Assert.False(await Project.ExistsAsync(project.Id));
+                using (var ctx = new RalnoVel.TelriRex.DalEf.EfDbContext(Dravidor.Cooperative.Business.ConnectionStringHelper.ConnectionString))
+                    Assert.Equal((0, 0, 0), (ctx.DrawingTypes.Count(), ctx.JobBases.Count(), ctx.DrawingBases.Count()));
+            }
+        }
     }
 }
