@@ -7,8 +7,8 @@ namespace RalnoVel.TelriRex.AutoCAD
 {
     /// <summary>
     /// Loads the model of each drawing that belongs to one, for the drawings open at Create and each
-    /// one opened later, and opens its edit level: the document data's SaveModel applies that
-    /// level when the drawing is saved and opens the next one.
+    /// one opened later. ModelCache.GetModel opens the model's edit level as it enters the cache: the
+    /// document data's SaveModel applies that level when the drawing is saved and opens the next one.
     /// </summary>
     public static class ModelLoader
     {
@@ -56,9 +56,7 @@ namespace RalnoVel.TelriRex.AutoCAD
             TelriRexDocumentData data = TelriRexDocumentData.GetData(document);
             if (data == null || data.IsModelLoaded)
                 return;
-            var model = data.Model;
-            if (model != null)
-                model.BeginEdit();
+            _ = data.Model;
         }
     }
 }

@@ -187,6 +187,39 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
             Assert.Equal("S-601", Drawing.GetDrawing(drawing.Id).Number);
         }
 
+        /// <summary>
+        /// CTRK_SiteDatum on a model's drawing (its model loaded from the database as the drawing opens):
+        /// the datum picked (its origin; Enter for the X axis) and named in FormSiteDatumEdit, with a datum
+        /// block (the border drawing beside the model's), is drawn as that block; the drawing's save writes the
+        /// block's component XData and saves the model with the datum (a Model has no licence check).
+        /// </summary>
+        [Fact]
+        public void SiteDatumDrawsTheBlockAndTheDrawingsSaveSavesTheModelWithIt()
+        {
+            var bench = new Bench("P-SD");
+            var model = new ModelFactory().NewModel(bench.Project.Id, bench.Job.Id);
+            model.FileName = Path.Combine(bench.Root, "Site.dwg");
+            model = ModelCache.SaveModel(model);
+            ModelCache.InvalidateCache(model.Id);
+            var document = Host.NewDrawing();
+            using (document.LockDocument())
+                Assert.Null(DocumentData.Current.AddNewIdentityData(model.ProjectId, model.JobId, model.Id));
+            document.Database.SaveAs(model.FilePath, true, DwgVersion.Current, document.Database.SecurityParameters);
+            document.CloseAndDiscard();
+            Host.OpenDrawing(model.FilePath);
+            Host.Answers.Enqueue("10,20");
+            Host.Answers.Enqueue("");
+            Host.Answers.Enqueue("dialog:txtName=North datum;txtNumber=1;cboDatumBlock=A3 Border;!accept");
+
+            Host.RunCommand("CTRK_SiteDatum");
+            Host.RunCommand("QSAVE");
+
+            Assert.True(Host.Errors.Count == 0, Host.Output.ToString());
+            Assert.Contains("A3 Border", File.ReadAllText(model.FilePath));
+            var datum = Model.GetModel(model.Id).SiteDatums.Cast<SiteDatum>().Single();
+            Assert.Equal(("North datum", "A3 Border"), (datum.Name, datum.DatumBlock));
+        }
+
         [Fact]
         public void RevUpRaisesTheRevisionAndStopsAtTheRefusedSaveLeavingTheOldFile()
         {

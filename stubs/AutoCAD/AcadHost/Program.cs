@@ -19,6 +19,8 @@ namespace AcadStandIn
   --dwg <file.dwg>           open a drawing of the stand-in's format
   --select <handle,...>      set the selection made before the next command (hex handles)
   --command <NAME>           run a command; the answers that follow are its prompt answers
+  --click <name>             click a button or menu item (by name) of a palette shown: what it queues runs;
+                             the answers that follow are its prompt answers
   --lisp <NAME> [<arg>...]   call a LISP function with the arguments (until the next option);
                              ""(code . value)"" is a dotted pair (a value with its DXF group code)
   --answer <text>, -a <text> answer the next prompt of the command, LISP function or plug-in load
@@ -86,8 +88,8 @@ Exit code: 0, or 1 when a command, LISP function or plug-in failed.";
                 {
                     case "--answer":
                     case "-a":
-                        if (last == null || (last.Option != "--command" && last.Option != "--lisp" && last.Option != "--load"))
-                            throw new ArgumentException("--answer follows a --load, --command or --lisp.");
+                        if (last == null || (last.Option != "--command" && last.Option != "--lisp" && last.Option != "--load" && last.Option != "--click"))
+                            throw new ArgumentException("--answer follows a --load, --command, --click or --lisp.");
                         last.Answers.Add(Next());
                         break;
                     case "--load":
@@ -95,6 +97,7 @@ Exit code: 0, or 1 when a command, LISP function or plug-in failed.";
                     case "--dwg":
                     case "--select":
                     case "--command":
+                    case "--click":
                         steps.Add(last = new Step { Option = option, Value = Next() });
                         break;
                     case "--lisp":
@@ -146,6 +149,9 @@ Exit code: 0, or 1 when a command, LISP function or plug-in failed.";
                         break;
                     case "--command":
                         Host.RunCommand(step.Value);
+                        break;
+                    case "--click":
+                        Host.Click(step.Value);
                         break;
                     case "--lisp":
                         var result = Host.InvokeLisp(step.Value, step.Args.ToArray());

@@ -215,8 +215,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     e.Add(new XAttribute("c", tv.TypeCode));
                     if (tv.Value != null)
                     {
-                        e.Add(new XAttribute("t", TypeTag(tv.Value)));
-                        WriteValue(e, tv.Value);
+                        // An enum (put into an integer group code) is stored as its number, as AutoCAD does.
+                        var value = tv.Value is Enum ? Convert.ChangeType(tv.Value, Enum.GetUnderlyingType(tv.Value.GetType()), Inv) : tv.Value;
+                        e.Add(new XAttribute("t", TypeTag(value)));
+                        WriteValue(e, value);
                     }
                     return;
             }
