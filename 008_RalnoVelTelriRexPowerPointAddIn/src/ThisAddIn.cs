@@ -1,4 +1,5 @@
 using System;
+using Dravidor.Office;
 using RalnoVel.TelriRex.Office;
 using RalnoVel.TelriRex.WindowsUI;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
@@ -8,7 +9,8 @@ namespace RalnoVel.TelriRex.PowerPointAddIn
     /// <summary>
     /// The PowerPoint add-in. PowerPoint makes it with the add-in runtime's factory and hands it its
     /// Application; on startup it registers the PowerPoint document application, through which the ribbon's
-    /// commands reach the presentations, and starts checking the lock files of the presentations opened.
+    /// commands reach the presentations, starts checking the lock files of the presentations opened, and
+    /// writes the PDF of a presentation whose PDF on save or PDF on close is set when it is saved or closed.
     /// </summary>
     public sealed partial class ThisAddIn : Microsoft.Office.Tools.AddInBase
     {
@@ -37,6 +39,21 @@ namespace RalnoVel.TelriRex.PowerPointAddIn
             OfficeUIHelper.Initialise();
             OfficeDocumentApplications.RegisterPowerPointDocumentApplication(Application);
             m_presentationLockedChecker = new PowerPointPresentationLockedChecker(Application);
+            Application.PresentationSave += OnPresentationSave;
+            Application.PresentationBeforeClose += OnPresentationBeforeClose;
+        }
+
+        /// <summary>PowerPoint tells of a save before it: the PDF is made of what is saved.</summary>
+        private void OnPresentationSave(PowerPoint.Presentation presentation)
+        {
+            if (presentation.GetCustomBoolProperty(OfficeField.CT_PDF_ON_SAVE) == true)
+                OfficeDocumentFiler.SavePdf(OfficeDocumentApplications.GetPowerPointDocumentApplication(), presentation);
+        }
+
+        private void OnPresentationBeforeClose(PowerPoint.Presentation presentation, ref bool cancel)
+        {
+            if (presentation.GetCustomBoolProperty(OfficeField.CT_PDF_ON_CLOSE) == true)
+                OfficeDocumentFiler.SavePdf(OfficeDocumentApplications.GetPowerPointDocumentApplication(), presentation);
         }
 
         private void ThisAddIn_Shutdown(object sender, EventArgs e)

@@ -67,6 +67,17 @@ namespace RalnoVel.TelriRex.WordAddIn
 		private Microsoft.Office.Interop.Word.Application m_application;
 		private WindowsFormsSynchronizationContext m_context;
 
+		/// <summary>
+		/// Follows the application's saves from now on. Made on Word's main thread, on which the events are
+		/// raised.
+		/// </summary>
+		public WordAfterSaveEvent(Microsoft.Office.Interop.Word.Application application)
+		{
+			m_application = application;
+			m_context = new WindowsFormsSynchronizationContext();
+			m_application.DocumentBeforeSave += OnDocumentBeforeSave;
+		}
+
 		private void OnDocumentBeforeSave(Microsoft.Office.Interop.Word.Document document, ref bool saveAsUI, ref bool cancel)
 		{
 			// Set explicitly the Main Thread context to use SynchronizationContext later

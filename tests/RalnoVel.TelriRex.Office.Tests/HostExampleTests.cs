@@ -40,6 +40,30 @@ namespace RalnoVel.TelriRex.Office.Tests
         }
 
         /// <summary>
+        /// With PDF on save ticked (a setting the document keeps), a save of the document writes its PDF beside
+        /// it, as Save as PDF does: Word's after its save (the add-in's WordAfterSaveEvent), Excel's after its save,
+        /// PowerPoint's as it saves.
+        /// </summary>
+        [Theory]
+        [InlineData(ApplicationType.Word)]
+        [InlineData(ApplicationType.Excel)]
+        [InlineData(ApplicationType.PowerPoint)]
+        public void PdfOnSaveWritesThePdfAtTheSave(ApplicationType applicationType)
+        {
+            using (new TestDatabase())
+            {
+                string folder = TestDatabase.GetFolder("Drafts");
+                Directory.CreateDirectory(folder);
+                string draft = NewDraft(applicationType, folder);
+
+                var run = RunHost(applicationType + "Host", "--open", draft, "--click", "chkPdfOnSave", "--save");
+
+                Assert.Equal(0, run.ExitCode);
+                Assert.True(File.Exists(Path.ChangeExtension(draft, ".pdf")), run.Output);
+            }
+        }
+
+        /// <summary>
         /// A filed document (filed as the document wizard does, its register row written through the data
         /// portal's update path as the licence check refuses saves: see Register.File) carries its document id
         /// in its properties and has a Document row; after the document's title changes, Update all fields
@@ -101,6 +125,28 @@ namespace RalnoVel.TelriRex.Office.Tests
         }
 
         /// <summary>
+        /// File revision on a Word document: after the log-in, the collection and then its document are picked
+        /// (each answer waits for its dialog's list to load), and the rev up's save of the new revision is
+        /// refused by the licence check.
+        /// </summary>
+        [Fact]
+        public void WordFileRevisionStopsAtTheLicenceCheck()
+        {
+            using (new TestDatabase())
+            {
+                string folder = TestDatabase.GetFolder("Reports");
+                Directory.CreateDirectory(folder);
+                FileNewDocument(ApplicationType.Word, folder);
+                string draft = NewDraft(ApplicationType.Word, folder);
+
+                var run = RunHost("WordHost", "--answer", "Log in", "--answer", "OK", "--answer", "OK", "--answer", "OK", "--open", draft, "--click", "btnFileRevision");
+
+                Assert.Equal(0, run.ExitCode);
+                Assert.Contains(run.Output.Split('\n'), l => l.StartsWith("Dialog: Error") && l.Contains("not licensed"));
+            }
+        }
+
+        /// <summary>
         /// Insert field on a filed Excel workbook makes the active cell a field: a defined name of the property
         /// picked (the first one offered), which Update all fields refreshes.
         /// </summary>
@@ -123,6 +169,32 @@ namespace RalnoVel.TelriRex.Office.Tests
                 var inserted = names.Single(n => n.Name != "Title1");
                 Assert.Equal("='Sheet1'!$A$1", inserted.Value);
                 Assert.NotNull(DocumentFieldType.ToDocumentFieldType(inserted.Name, out int? instance));
+            }
+        }
+
+        /// <summary>
+        /// Insert field on a filed presentation, in the text of the shape selected, makes the shape the field of
+        /// the property picked (the first one offered, Category) and writes the property's value into it.
+        /// </summary>
+        [Fact]
+        public void PowerPointInsertFieldWritesTheValueIntoTheSelectedShape()
+        {
+            using (new TestDatabase())
+            {
+                string folder = TestDatabase.GetFolder("Reports");
+                Directory.CreateDirectory(folder);
+                var document = Document.GetDocument(FileNewDocument(ApplicationType.PowerPoint, folder).Id);
+                document.Category = "Civil";
+                Register.PortalUpdate(document);
+
+                var run = RunHost("PowerPointHost", "--answer", "OK", "--open", document.RevisionFilePath, "--select", "Title1", "--click", "btnInsertField", "--save");
+
+                Assert.Equal(0, run.ExitCode);
+                var presentation = new PowerPoint.Application().Presentations.Open(document.RevisionFilePath, Microsoft.Office.Core.MsoTriState.msoTrue);
+                var shape = presentation.Slides.Cast<PowerPoint.Slide>().Single().Shapes.Cast<PowerPoint.Shape>().Single();
+                var field = (shape.Name, shape.TextEffect.Text);
+                presentation.Close();
+                Assert.Equal(("Category", "Civil"), field);
             }
         }
 

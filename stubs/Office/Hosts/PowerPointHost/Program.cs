@@ -1,7 +1,8 @@
 // Stand-in for PowerPoint: PowerPointHost, a short example host. PowerPoint starts with the TelriRex add-in
-// loaded (ThisAddIn starts, its ribbon loads), then the options open presentations, click ribbon buttons by
-// name and save (see OfficeStandIn.HostProgram).
+// loaded (ThisAddIn starts, its ribbon loads), then the options open presentations, select a shape's text,
+// click ribbon buttons by name and save (see OfficeStandIn.HostProgram).
 using System;
+using System.Linq;
 using Microsoft.Office.Tools;
 using RalnoVel.TelriRex.PowerPointAddIn;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
@@ -24,6 +25,8 @@ namespace OfficeStandIn
                     foreach (PowerPoint.Presentation presentation in application.Presentations)
                         presentation.Close();
                 },
+                Select = shape => (application.ActivePresentation.Slides.Cast<PowerPoint.Slide>().SelectMany(s => s.Shapes.Cast<PowerPoint.Shape>())
+                    .FirstOrDefault(s => s.Name == shape) ?? throw new ArgumentException("No shape named " + shape + ".")).TextFrame.TextRange.Select(),
             });
         }
     }

@@ -18,6 +18,7 @@ namespace Microsoft.Office.Interop.Excel
 	public delegate void AppEvents_WorkbookOpenEventHandler(Workbook Wb);
 	public delegate void AppEvents_WorkbookBeforeCloseEventHandler(Workbook Wb, ref bool Cancel);
 	public delegate void AppEvents_WorkbookActivateEventHandler(Workbook Wb);
+	public delegate void AppEvents_WorkbookAfterSaveEventHandler(Workbook Wb, bool Success);
 
 	public class Application
 	{
@@ -29,6 +30,7 @@ namespace Microsoft.Office.Interop.Excel
 		public event AppEvents_WorkbookOpenEventHandler WorkbookOpen;
 		public event AppEvents_WorkbookBeforeCloseEventHandler WorkbookBeforeClose;
 		public event AppEvents_WorkbookActivateEventHandler WorkbookActivate;
+		public event AppEvents_WorkbookAfterSaveEventHandler WorkbookAfterSave;
 
 		public Workbooks Workbooks { get; }
 
@@ -55,6 +57,8 @@ namespace Microsoft.Office.Interop.Excel
 			WorkbookBeforeClose?.Invoke(workbook, ref cancel);
 			return !cancel;
 		}
+
+		internal void OnAfterSave(Workbook workbook) => WorkbookAfterSave?.Invoke(workbook, true);
 
 		internal void OnClosed(Workbook workbook)
 		{
@@ -157,6 +161,7 @@ namespace Microsoft.Office.Interop.Excel
 			if (FileFormat == null || FileFormat is Missing)
 			{
 				File.SaveAs(path, null);
+				Application.OnAfterSave(this);
 				return;
 			}
 			switch ((XlFileFormat)Convert.ToInt32(FileFormat))
@@ -167,6 +172,7 @@ namespace Microsoft.Office.Interop.Excel
 				case XlFileFormat.xlCSVWindows: File.ExportCsv(path, ActiveSheetNumber); break;
 				default: throw new NotSupportedException("The Office stand-in does not save Excel format " + FileFormat + ".");
 			}
+			Application.OnAfterSave(this);
 		}
 
 		/// <summary>Without SaveChanges true a changed workbook is closed without saving.</summary>
@@ -175,7 +181,7 @@ namespace Microsoft.Office.Interop.Excel
 			if (!Application.OnBeforeClose(this))
 				return;
 			if (true.Equals(SaveChanges))
-				File.SaveAs(Filename as string ?? FullName, null);
+				SaveAs(Filename as string ?? FullName);
 			Application.Workbooks.Remove(this);
 			File.Dispose();
 			Application.OnClosed(this);

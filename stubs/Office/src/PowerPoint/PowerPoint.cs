@@ -1,6 +1,7 @@
 // Stand-in for Office: Microsoft.Office.Interop.PowerPoint, the members the project calls. A PowerPoint
 // "process" is an Application object; its presentations are files (OfficeStandIn.OfficeFile), PDF export
-// hands on to LibreOffice, and each open presentation has one window whose selection is empty.
+// hands on to LibreOffice, and each open presentation has one window, whose selection is empty or the text
+// of a shape (TextRange.Select, as a click into the shape's text).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,6 +18,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	public delegate void EApplication_AfterPresentationOpenEventHandler(Presentation Pres);
 	public delegate void EApplication_PresentationBeforeCloseEventHandler(Presentation Pres, ref bool Cancel);
 	public delegate void EApplication_WindowActivateEventHandler(Presentation Pres, DocumentWindow Wn);
+	public delegate void EApplication_PresentationSaveEventHandler(Presentation Pres);
 
 	public class Application
 	{
@@ -30,6 +32,8 @@ namespace Microsoft.Office.Interop.PowerPoint
 		public event EApplication_AfterPresentationOpenEventHandler AfterPresentationOpen;
 		public event EApplication_PresentationBeforeCloseEventHandler PresentationBeforeClose;
 		public event EApplication_WindowActivateEventHandler WindowActivate;
+		/// <summary>Raised before a presentation is saved.</summary>
+		public event EApplication_PresentationSaveEventHandler PresentationSave;
 
 		public Presentations Presentations { get; }
 
@@ -50,6 +54,8 @@ namespace Microsoft.Office.Interop.PowerPoint
 			PresentationBeforeClose?.Invoke(presentation, ref cancel);
 			return !cancel;
 		}
+
+		internal void OnSave(Presentation presentation) => PresentationSave?.Invoke(presentation);
 
 		internal void OnClosed(Presentation presentation)
 		{
@@ -121,11 +127,12 @@ namespace Microsoft.Office.Interop.PowerPoint
 
 		public DocumentProperties BuiltInDocumentProperties => File.BuiltInProperties;
 
-		public Slides Slides => new Slides((File.Package as PresentationDocument)?.PresentationPart);
+		public Slides Slides => new Slides((File.Package as PresentationDocument)?.PresentationPart, Window);
 
 		/// <summary>ppSaveAsOpenXMLTemplate saves a template, ppSaveAsOpenXMLPresentation a presentation, ppSaveAsDefault keeps the format.</summary>
 		public void SaveAs(string FileName, PpSaveAsFileType FileFormat = PpSaveAsFileType.ppSaveAsDefault, MsoTriState EmbedTrueTypeFonts = MsoTriState.msoTriStateMixed)
 		{
+			Application.OnSave(this);
 			switch (FileFormat)
 			{
 				case PpSaveAsFileType.ppSaveAsDefault: File.SaveAs(FileName, null); break;
@@ -157,8 +164,13 @@ namespace Microsoft.Office.Interop.PowerPoint
 	public class Slides : IEnumerable
 	{
 		private readonly PresentationPart m_part;
+		private readonly DocumentWindow m_window;
 
-		internal Slides(PresentationPart part) => m_part = part;
+		internal Slides(PresentationPart part, DocumentWindow window)
+		{
+			m_part = part;
+			m_window = window;
+		}
 
 		public int Count => Items.Count();
 
@@ -171,7 +183,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 				var slideIds = m_part?.Presentation.SlideIdList?.Elements<DocumentFormat.OpenXml.Presentation.SlideId>();
 				if (slideIds == null)
 					return Enumerable.Empty<Slide>();
-				return slideIds.Select(id => m_part.GetPartById(id.RelationshipId)).OfType<SlidePart>().Select(p => new Slide(p));
+				return slideIds.Select(id => m_part.GetPartById(id.RelationshipId)).OfType<SlidePart>().Select(p => new Slide(p, m_window));
 			}
 		}
 	}
@@ -179,34 +191,45 @@ namespace Microsoft.Office.Interop.PowerPoint
 	public class Slide
 	{
 		private readonly SlidePart m_part;
+		private readonly DocumentWindow m_window;
 
-		internal Slide(SlidePart part) => m_part = part;
+		internal Slide(SlidePart part, DocumentWindow window)
+		{
+			m_part = part;
+			m_window = window;
+		}
 
-		public Shapes Shapes => new Shapes(m_part.Slide.CommonSlideData?.ShapeTree);
+		public Shapes Shapes => new Shapes(m_part.Slide.CommonSlideData?.ShapeTree, m_window);
 	}
 
 	public class Shapes : IEnumerable
 	{
 		private readonly OpenXmlElement m_tree;
+		private readonly DocumentWindow m_window;
 
-		internal Shapes(OpenXmlElement tree) => m_tree = tree;
+		internal Shapes(OpenXmlElement tree, DocumentWindow window)
+		{
+			m_tree = tree;
+			m_window = window;
+		}
 
 		public int Count => Items.Count();
 
 		public IEnumerator GetEnumerator() => Items.ToArray().GetEnumerator();
 
 		private IEnumerable<Shape> Items =>
-			m_tree == null ? Enumerable.Empty<Shape>() : DrawingShape.ShapesIn(m_tree.ChildElements).Select(e => new Shape(e));
+			m_tree == null ? Enumerable.Empty<Shape>() : DrawingShape.ShapesIn(m_tree.ChildElements).Select(e => new Shape(e, m_window));
 	}
 
 	public class Shape
 	{
 		private readonly OpenXmlElement m_element;
 
-		internal Shape(OpenXmlElement element)
+		internal Shape(OpenXmlElement element, DocumentWindow window)
 		{
 			m_element = element;
 			TextEffect = new TextEffectFormat(element);
+			TextFrame = new TextFrame(element, window);
 		}
 
 		public string Name
@@ -216,6 +239,31 @@ namespace Microsoft.Office.Interop.PowerPoint
 		}
 
 		public TextEffectFormat TextEffect { get; }
+
+		public TextFrame TextFrame { get; }
+	}
+
+	public class TextFrame
+	{
+		internal TextFrame(OpenXmlElement shape, DocumentWindow window) => TextRange = new TextRange(shape, window);
+
+		public TextRange TextRange { get; }
+	}
+
+	/// <summary>The text of a shape.</summary>
+	public class TextRange
+	{
+		private readonly OpenXmlElement m_shape;
+		private readonly DocumentWindow m_window;
+
+		internal TextRange(OpenXmlElement shape, DocumentWindow window)
+		{
+			m_shape = shape;
+			m_window = window;
+		}
+
+		/// <summary>Makes the text the window's selection, as a click into it does.</summary>
+		public void Select() => m_window.Selection.Shape = m_shape;
 	}
 
 	public class TextEffectFormat
@@ -231,34 +279,36 @@ namespace Microsoft.Office.Interop.PowerPoint
 		}
 	}
 
-	/// <summary>The window of a presentation; nothing is selected in it.</summary>
+	/// <summary>The window of a presentation.</summary>
 	public class DocumentWindow
 	{
-		internal DocumentWindow()
-		{
-		}
+		internal DocumentWindow() => Selection = new Selection(this);
 
-		public Selection Selection { get; } = new Selection();
+		public Selection Selection { get; }
 	}
 
+	/// <summary>Nothing, or the text of a shape (its ShapeRange is that shape).</summary>
 	public class Selection
 	{
-		internal Selection()
-		{
-		}
+		private readonly DocumentWindow m_window;
 
-		public PpSelectionType Type => PpSelectionType.ppSelectionNone;
+		internal Selection(DocumentWindow window) => m_window = window;
 
-		public ShapeRange ShapeRange => new ShapeRange();
+		/// <summary>The shape whose text is selected, or null.</summary>
+		internal OpenXmlElement Shape { get; set; }
+
+		public PpSelectionType Type => Shape == null ? PpSelectionType.ppSelectionNone : PpSelectionType.ppSelectionText;
+
+		public ShapeRange ShapeRange => new ShapeRange(Shape == null ? new Shape[0] : new[] { new Shape(Shape, m_window) });
 	}
 
 	public class ShapeRange : IEnumerable
 	{
-		internal ShapeRange()
-		{
-		}
+		private readonly Shape[] m_shapes;
 
-		public IEnumerator GetEnumerator() => new Shape[0].GetEnumerator();
+		internal ShapeRange(Shape[] shapes) => m_shapes = shapes;
+
+		public IEnumerator GetEnumerator() => m_shapes.GetEnumerator();
 	}
 
 	public enum PpSelectionType

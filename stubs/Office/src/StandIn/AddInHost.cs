@@ -58,9 +58,10 @@ namespace OfficeStandIn
 	/// <summary>
 	/// While it lives, the modal dialogs shown on this thread are answered: when one waits for the user, its
 	/// title and texts are written to the log and the button whose text (without '&amp;') is the next answer
-	/// is pressed, once it is enabled (a dialog that stays open, such as a wizard, takes the answers after it
-	/// in turn). A dialog with no such button, or when no answer is left, is closed as Cancel after it has
-	/// waited a few seconds (a progress dialog closes itself before).
+	/// is pressed, once it is enabled and the dialog has loaded its list (a grid shown empty gets the few seconds
+	/// below to fill; a dialog that stays open, such as a wizard, takes the answers after it in turn). A dialog
+	/// with no such button, or when no answer is left, is closed as Cancel after it has waited a few seconds (a
+	/// progress dialog closes itself before).
 	/// </summary>
 	public sealed class DialogAnswerer : IDisposable
 	{
@@ -100,7 +101,8 @@ namespace OfficeStandIn
 			string answer = m_answers.Count > 0 ? m_answers.Peek() : null;
 			var button = answer == null ? null : Buttons(form).FirstOrDefault(b =>
 				string.Equals(b.Text.Replace("&", string.Empty), answer, StringComparison.OrdinalIgnoreCase));
-			if (button == null ? DateTime.Now - m_waitingSince < CancelAfter : !button.Enabled)
+			if (button == null ? DateTime.Now - m_waitingSince < CancelAfter
+				: !button.Enabled || (IsLoading(form) && DateTime.Now - m_waitingSince < CancelAfter))
 				return;
 
 			var texts = new[] { form.Text }.Concat(Texts(form)).Where(t => !string.IsNullOrWhiteSpace(t)).ToArray();
@@ -125,6 +127,10 @@ namespace OfficeStandIn
 				form.DialogResult = DialogResult.Cancel;
 			}
 		}
+
+		/// <summary>A dialog still loading its list: a grid shown with no rows yet.</summary>
+		private static bool IsLoading(Control parent) =>
+			parent.Controls.Cast<Control>().Any(c => c.Visible && ((c is DataGridView grid && grid.Rows.Count == 0) || IsLoading(c)));
 
 		private static IEnumerable<string> Texts(Control parent)
 		{

@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Threading;
 using DocumentFormat.OpenXml.Packaging;
 using Microsoft.Office.Core;
 using OfficeStandIn;
@@ -22,7 +23,11 @@ namespace Microsoft.Office.Interop.Word
 
 	public class Application
 	{
+		private readonly Thread m_thread = Thread.CurrentThread;
 		private Document m_activeDocument;
+
+		/// <summary>True from a save's DocumentBeforeSave until its file is written.</summary>
+		internal volatile bool IsSaving;
 
 		public Application()
 		{
@@ -43,8 +48,10 @@ namespace Microsoft.Office.Interop.Word
 		/// <summary>Saving is done when SaveAs returns, so no background save is ever pending.</summary>
 		public int BackgroundSavingStatus => 0;
 
+		/// <summary>Called from another thread while Word saves, it is rejected, as Word's COM server rejects it.</summary>
 		public Document ActiveDocument =>
-			m_activeDocument ?? throw new COMException("This command is not available because no document is open.");
+			IsSaving && Thread.CurrentThread != m_thread ? throw new COMException("The application is busy.", unchecked((int)0x80010001))
+			: m_activeDocument ?? throw new COMException("This command is not available because no document is open.");
 
 		public Window ActiveWindow => ActiveDocument.Window;
 
@@ -219,10 +226,18 @@ namespace Microsoft.Office.Interop.Word
 			}
 			string path = FileName as string ?? File.FullName
 				?? throw new COMException("The document " + m_newName + " has no file name to save to.");
-			if (!Application.OnBeforeSave(this))
-				return;
-			File.SaveAs(path, template);
-			Saved = true;
+			Application.IsSaving = true;
+			try
+			{
+				if (!Application.OnBeforeSave(this))
+					return;
+				File.SaveAs(path, template);
+				Saved = true;
+			}
+			finally
+			{
+				Application.IsSaving = false;
+			}
 		}
 
 		public void Close([Optional] object SaveChanges, [Optional] object OriginalFormat, [Optional] object RouteDocument)
