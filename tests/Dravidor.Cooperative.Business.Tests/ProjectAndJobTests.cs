@@ -1,12 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using Csla;
+using RalnoVel.TelriRex.Business;
 using Xunit;
 
 namespace Dravidor.Cooperative.Business.Tests
 {
     /// <summary>
-    /// Projects and jobs saved through their bases and read back as the program reads them.
+    /// 004's projects, jobs and site configurations saved and read back as the program does, through
+    /// the bases of the Cooperative library.
     /// </summary>
     public sealed class ProjectAndJobTests : IDisposable
     {
@@ -17,9 +20,9 @@ namespace Dravidor.Cooperative.Business.Tests
             m_database.Dispose();
         }
 
-        static TestProject SaveProject(string number, string name, string folder)
+        static Project SaveProject(string number, string name, string folder)
         {
-            var project = TestProject.NewTestProject();
+            var project = Project.NewProject();
             project.Number = number;
             project.Name = name;
             project.Folder.Folder = folder;
@@ -27,18 +30,14 @@ namespace Dravidor.Cooperative.Business.Tests
             return project.Save();
         }
 
-        static TestJob SaveJob(TestProject project, string number, string name, string folder)
+        static Job SaveJob(Project project, string number, string name, string folder)
         {
-            var job = TestJob.NewTestJob(new CoProjectFoldersDto
-            {
-                Id = project.Id,
-                ProjectFolderType = project.FolderType,
-                ProjectFolder = project.Folder.SiteFolderNameSLASHFolder,
-                JobsFolder = project.JobsFolder,
-            });
+            var job = Job.NewJob(project);
             job.Number = number;
             job.Name = name;
             job.Folder.Folder = folder;
+            job.ReportFolder = "Reports";
+            job.SupersededFolder = "Superseded";
             return job.Save();
         }
 
@@ -48,7 +47,7 @@ namespace Dravidor.Cooperative.Business.Tests
             string folder = TestDatabase.GetFolder("P100");
             var saved = SaveProject("P100", "Bridge", folder);
 
-            var fetched = TestProject.GetTestProject(saved.Id);
+            var fetched = Project.GetProject(saved.Id);
             Assert.Equal("P100", fetched.Number);
             Assert.Equal("Bridge", fetched.Name);
             Assert.Equal(FolderTypeAF.Absolute, fetched.FolderType);
@@ -56,11 +55,29 @@ namespace Dravidor.Cooperative.Business.Tests
             Assert.Equal("Jobs", fetched.JobsFolder);
             Assert.False(fetched.IsDirty);
 
-            // The update is checked against the row's LastChanged as it was read.
+            // The update is checked against the row's LastChanged as it was read. A saved project keeps a
+            // drawing type whose border is set up (the border written behind the licence check).
             fetched.Name = "Bridge upgrade";
+            var border = Border.NewBorder();
+            border.Name = "A1";
+            DataPortal.Update(border);
+            var drawingType = fetched.DrawingTypes.AddNew();
+            drawingType.Name = "General";
+            drawingType.BorderFileName.FolderType = FolderTypeAPSJF.Project;
+            drawingType.BorderFileName.FileName = "A1.dwg";
             fetched.Save();
-            Assert.Equal("Bridge upgrade", TestProject.GetTestProject(saved.Id).Name);
+            Assert.Equal("Bridge upgrade", Project.GetProject(saved.Id).Name);
             Assert.Equal("P100 - Bridge upgrade", ProjectBase.GetNumberAndName(saved.Id));
+
+            // A save that fails part way (its drawing type was changed meanwhile) writes nothing.
+            var stale = Project.GetProject(saved.Id);
+            var current = Project.GetProject(saved.Id);
+            current.DrawingTypes[0].Name = "Steel";
+            current.Save();
+            stale.Name = "Bridge 2";
+            stale.DrawingTypes[0].Name = "Concrete";
+            Assert.ThrowsAny<Exception>(() => stale.Save());
+            Assert.Equal("Bridge upgrade", Project.GetProject(saved.Id).Name);
         }
 
         [Fact]
@@ -79,7 +96,7 @@ namespace Dravidor.Cooperative.Business.Tests
             Assert.Equal(Path.Combine(projectFolder, "Jobs", "Piers"), jobList[0].FolderPath);
             Assert.Equal(project.Id, jobList.GetJobInfo(jobList[1].Id).ProjectId);
 
-            ProjectBase.DeleteProject(project.Id);
+            Project.DeleteProject(project.Id);
 
             Assert.False(ProjectBase.Exists(project.Id));
             Assert.Empty(JobList.GetList(project.Id));
@@ -90,13 +107,13 @@ namespace Dravidor.Cooperative.Business.Tests
         public void SiteRelativeProjectFolder_IsKeptBelowTheSiteFolderOfTheCurrentSite()
         {
             string projectsFolder = TestDatabase.GetFolder("Server", "Projects");
-            var site = TestSite.NewTestSite();
+            var site = SiteConfiguration.NewSiteConfiguration();
             site.Name = "Head office";
             site.SiteConfigurationFolders.AddNew("Projects", projectsFolder);
             site.Save();
             CurrentSiteConfiguration.Instance.SaveCurrentSiteConfiguration(site.Name);
 
-            var project = TestProject.NewTestProject();
+            var project = Project.NewProject();
             project.Number = "P300";
             project.Name = "Wharf";
             project.Folder.FolderType = FolderTypeAPSJF.SiteFolderRelative;
@@ -104,7 +121,7 @@ namespace Dravidor.Cooperative.Business.Tests
             project.Folder.Folder = "P300";
             project = project.Save();
 
-            var fetched = TestProject.GetTestProject(project.Id);
+            var fetched = Project.GetProject(project.Id);
             Assert.Equal(FolderTypeAF.SiteFolderRelative, fetched.FolderType);
             Assert.Equal("Projects/P300", fetched.Folder.SiteFolderNameSLASHFolder);
             Assert.Equal(Path.Combine(projectsFolder, "P300"), fetched.FolderPath);

@@ -1,14 +1,12 @@
 using System;
 using System.IO;
-using Dravidor.Data.Ef;
 using Dravidor.SqlClient.Csla;
-using Xunit;
 
 namespace Dravidor.Cooperative.Business.Tests
 {
     /// <summary>
-    /// A new database made by the scripts that ship with RalnoVel.TelriRex.DalEf, made the current
-    /// connection of the program (ConnectionStringHelper), in folders of the test run.
+    /// A new database made the current connection of the program (ConnectionStringHelper) and set up
+    /// by the program's DatabaseUpdater, in folders of the test run.
     /// </summary>
     public sealed class TestDatabase : IDisposable
     {
@@ -34,11 +32,7 @@ namespace Dravidor.Cooperative.Business.Tests
             ConnectionStringHelper.CurrentConnectionStringInstance.SaveCurrentConnectionString(connectionString);
             ConnectionStringHelper.InvalidateCurrentConnectionStringInstance();
 
-            using (var context = new RalnoVel.TelriRex.DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
-            {
-                foreach (var script in new[] { "Schema", "Procedures", "Seed" })
-                    Assert.Empty(DatabaseScriptRunnerBase.RunScript(context, ReadScript(script), false));
-            }
+            DatabaseUpdater.NewDatabaseUpdater("TelriRex").Update();
             CurrentSiteConfiguration.InvalidateInstance();
             SiteConfigurationFolderList.InvalidateInstance();
         }
@@ -51,13 +45,6 @@ namespace Dravidor.Cooperative.Business.Tests
             string folder = Path.Combine(s_root, "Files");
             foreach (var name in names) folder = Path.Combine(folder, name);
             return folder;
-        }
-
-        static string ReadScript(string name)
-        {
-            using (var stream = typeof(RalnoVel.TelriRex.DalEf.EfDbContext).Assembly.GetManifestResourceStream("RalnoVel.TelriRex.DalEf.Scripts." + name + ".sql"))
-            using (var reader = new StreamReader(stream))
-                return reader.ReadToEnd();
         }
 
         public void Dispose()
