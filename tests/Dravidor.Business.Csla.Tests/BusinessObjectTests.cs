@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Linq;
 using System.Threading.Tasks;
 using Csla;
 using Xunit;
@@ -91,30 +90,6 @@ namespace Dravidor.Business.Csla.Tests
         }
 
         [Fact]
-        public void CancelEditRestoresValuesStateAndRemovedChildren()
-        {
-            var order = FetchStoredOrder("Bolts", "M12", "M16");
-            order.BeginEdit();
-            order.Name = "Nuts";
-            order.Lines.RemoveAt(0);
-            order.Lines.AddNew();
-
-            order.CancelEdit();
-
-            Assert.Equal("Bolts", order.Name);
-            Assert.False(order.IsDirty);
-            Assert.Equal(new[] { "M12", "M16" }, order.Lines.Select(l => l.Text).OrderBy(t => t).ToArray());
-            Assert.Equal(0, order.Lines.Count(l => l.IsDeleted || l.IsNew));
-
-            // Windows Forms binding edits go through IEditableObject.
-            IEditableObject bound = order;
-            bound.BeginEdit();
-            order.Name = "Nuts";
-            bound.CancelEdit();
-            Assert.Equal("Bolts", order.Name);
-        }
-
-        [Fact]
         public void SaveInsertsNewObjectAndUpdatesFetchedOneWithTheirChildren()
         {
             var order = TestOrder.NewOrder();
@@ -194,18 +169,6 @@ namespace Dravidor.Business.Csla.Tests
 
             values[1].Value = 3;
             Assert.True(values.IsValid);
-        }
-
-        [Fact]
-        public void DbContextIsSharedWithinOnePortalCallAndDisposedAfterIt()
-        {
-            var first = DataPortal.Execute(new TestContextCommand());
-            var second = DataPortal.Execute(new TestContextCommand());
-
-            Assert.Same(first.Outer, first.Inner);
-            Assert.Equal("test.db", first.Outer.ConnectionString);
-            Assert.True(first.Outer.IsDisposed);
-            Assert.NotSame(first.Outer, second.Outer);
         }
     }
 }

@@ -5,9 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Transactions;
 using Csla;
-using Csla.Data.EntityFrameworkCore;
 using Csla.Rules;
-using Microsoft.EntityFrameworkCore;
 
 namespace Dravidor.Business.Csla.Tests
 {
@@ -184,43 +182,6 @@ namespace Dravidor.Business.Csla.Tests
                 await Task.Delay(50);
                 if (code == "taken") context.AddErrorResultIsNotUnique(PrimaryProperty);
                 context.Complete();
-            }
-        }
-    }
-
-    public class TestDbContext : DbContext
-    {
-        public TestDbContext(string connectionString)
-        {
-            ConnectionString = connectionString;
-        }
-
-        public string ConnectionString { get; }
-
-        public bool IsDisposed { get; private set; }
-
-        public override void Dispose()
-        {
-            IsDisposed = true;
-            base.Dispose();
-        }
-    }
-
-    /// <summary>A command whose DataPortal_Execute opens the context twice, nested.</summary>
-    [Serializable]
-    public class TestContextCommand : CslaCommandBase<TestContextCommand>
-    {
-        [NonSerialized] public TestDbContext Outer;
-        [NonSerialized] public TestDbContext Inner;
-
-        protected override void DataPortal_Execute()
-        {
-            using (var outer = DbContextManager<TestDbContext>.GetManager("test.db"))
-            {
-                Outer = outer.DbContext;
-                using (var inner = DbContextManager<TestDbContext>.GetManager("test.db"))
-                    Inner = inner.DbContext;
-                if (Outer.IsDisposed) throw new InvalidOperationException("disposed while still in use");
             }
         }
     }

@@ -135,5 +135,23 @@ namespace RalnoVel.TelriRex.Business.Tests
                     Assert.Equal((0, 0, 0), (ctx.DrawingTypes.Count(), ctx.JobBases.Count(), ctx.DrawingBases.Count()));
             }
         }
+
+        /// <summary>
+        /// Reset password (the operator list's menu) empties the operator's stored password.
+        /// </summary>
+        [Fact]
+        public void ResetPasswordEmptiesTheStoredPassword()
+        {
+            using (new TestDatabase())
+            {
+                var administrator = Operator.GetOperator(new Guid("00000000-0000-0000-0000-000000000001"));
+                administrator.PasswordHash = "hash";
+                PortalUpdate(administrator);
+
+                Operator.ResetPassword(administrator.Id);
+
+                Assert.Equal(string.Empty, Operator.GetOperator(administrator.Id).PasswordHash);
+            }
+        }
     }
 }

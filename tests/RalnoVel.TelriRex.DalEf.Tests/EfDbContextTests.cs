@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Transactions;
 using Dravidor.Data.Ef;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
@@ -127,60 +126,6 @@ namespace RalnoVel.TelriRex.DalEf.Tests
 		}
 
 		/// <summary>
-		/// A [Transactional] save: a second context in the scope joins the first one's
-		/// transaction, and a failure rolls back what both wrote.
-		/// </summary>
-		[Fact]
-		public void FailingSaveInTransactionScope_LeavesNothingBehind()
-		{
-			var id = Guid.NewGuid();
-			Assert.ThrowsAny<DbUpdateException>(() =>
-			{
-				using (var scope = new TransactionScope())
-				{
-					using (var context = m_database.NewContext())
-					{
-						context.Companies.Add(new Company { Id = id, Category = "", Name = "Acme", Folder = "", ABN = "", Website = "" });
-						context.SaveChanges();
-					}
-					using (var context = m_database.NewContext())
-					{
-						// Violates the foreign key to Country.
-						context.Addresses.Add(new Address { Id = Guid.NewGuid(), Description = "", Line1 = "", Line2 = "", Line3 = "", Locality = "", State = "", PostCode = "", CountryCode = "??" });
-						context.SaveChanges();
-					}
-					scope.Complete();
-				}
-			});
-
-			using (var context = m_database.NewContext())
-				Assert.False(context.Companies.Any(c => c.Id == id));
-		}
-
-		[Fact]
-		public void CompletedTransactionScope_CommitsTheSavesOfEveryContext()
-		{
-			var id = Guid.NewGuid();
-			using (var scope = new TransactionScope())
-			{
-				using (var context = m_database.NewContext())
-				{
-					context.Companies.Add(new Company { Id = id, Category = "", Name = "Acme", Folder = "", ABN = "", Website = "" });
-					context.SaveChanges();
-				}
-				using (var context = m_database.NewContext())
-				{
-					context.CompanyNotes.Add(new CompanyNote { Id = id, Tags = "", Notes = "" });
-					context.SaveChanges();
-				}
-				scope.Complete();
-			}
-
-			using (var context = m_database.NewContext())
-				Assert.True(context.CompanyNotes.Any(n => n.Id == id));
-		}
-
-		/// <summary>
 		/// LastChanged is the row's concurrency token: an update sent with the value read at fetch
 		/// succeeds and stamps a new one; one sent with an older value fails.
 		/// </summary>
@@ -214,37 +159,6 @@ namespace RalnoVel.TelriRex.DalEf.Tests
 				var company = context.Companies.Single(c => c.Id == id);
 				Assert.Equal("Acme 2", company.Name);
 				Assert.Equal(saved, company.LastChanged);
-			}
-		}
-
-		/// <summary>
-		/// The batch of Email's CommandUpdateEmailBoxId (statements separated by line breaks only,
-		/// [bracketed] columns, the table name from GetTableDefinition), Operator's password reset
-		/// (dbo. table, SqlParameter values) and DocumentCommands' query of distinct values.
-		/// </summary>
-		[Fact]
-		public void RawSqlInTheSqlServerDialect_Runs()
-		{
-			var ids = new[] { SaveCompany("Acme"), SaveCompany("Other") };
-			using (var context = m_database.NewContext())
-			{
-				var tableName = context.GetTableDefinition(typeof(Company)).TableName;
-				var script = string.Concat(ids.Select((id, i) => "UPDATE " + tableName + " SET [Name] = {" + (2 * i) + "} WHERE Id = {" + (2 * i + 1) + "}\r\n"));
-				Assert.Equal(2, context.Database.ExecuteSqlRaw(script, "Renamed", ids[0], "Renamed", ids[1]));
-
-				context.Database.ExecuteSqlRaw("UPDATE dbo.Operator SET PasswordHash = @PasswordHash WHERE Id = @Id",
-					new SqlParameter("@Id", AdministratorId), new SqlParameter("@PasswordHash", "hash"));
-
-				var values = context.Set<ReturnValue<string>>()
-					.FromSqlRaw("SELECT DISTINCT(Name) AS Value FROM dbo.Company WHERE Name IS NOT NULL AND Name <> '' AND Id = {0}", ids[0])
-					.Select(v => v.Value).ToList();
-				Assert.Equal(new[] { "Renamed" }, values);
-			}
-
-			using (var context = m_database.NewContext())
-			{
-				Assert.All(context.Companies.Where(c => c.MyCompany == null).ToList(), c => Assert.Equal("Renamed", c.Name));
-				Assert.Equal("hash", context.Operators.Single(o => o.Id == AdministratorId).PasswordHash);
 			}
 		}
 

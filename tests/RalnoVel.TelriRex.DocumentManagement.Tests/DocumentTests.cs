@@ -135,6 +135,7 @@ namespace RalnoVel.TelriRex.DocumentManagement.Tests
                 Assert.Equal(new[] { "D-001 A.docx", "D-001 B.docx" },
                     (await DocumentRevisionFileList.GetListAsync(collection.Id)).Select(f => f.FileName).ToArray());
                 Assert.Equal(new[] { "Site plan" }, DocumentUsedStringValues.GetUsedStringValues(collection.Id, DocumentPropertyTypeEnum.Title1));
+                Assert.Equal(new[] { "Site plan" }, Document.GetStringValues(collection.Id, DocumentPropertyTypeEnum.Title1));
 
                 var renumberer = DocumentRenumberer.GetDocumentRenumberer(saved.Id);
                 Assert.Equal("D-001", renumberer.OldNumber);

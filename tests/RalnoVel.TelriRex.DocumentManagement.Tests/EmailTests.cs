@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Csla;
@@ -10,7 +11,7 @@ namespace RalnoVel.TelriRex.DocumentManagement.Tests
     /// <summary>
     /// Boxes and e-mails are written through the data portal's update path (DataPortal.Update),
     /// behind the licence check that refuses their SaveAsync, and read back through the factories
-    /// the e-mail screens call.
+    /// the e-mail screens call; moved to another box as the e-mail mover moves them.
     /// </summary>
     public class EmailTests
     {
@@ -86,6 +87,14 @@ namespace RalnoVel.TelriRex.DocumentManagement.Tests
                 search.SearchSelectedEmailBoxesOnly = true;
                 search.SelectedEmailBoxIds = new[] { Guid.NewGuid() };
                 Assert.Empty(EmailList.GetList(search));
+
+                // Moving e-mails into another box (EmailMover) writes their boxes and file names in one batch.
+                var archive = EmailBox.NewCompanyEmailBox(company);
+                archive.Name = "Acme archive";
+                archive = DataPortal.Update(archive);
+                Email.UpdateEmailBoxId(archive.Id, new Dictionary<Guid, string> { { email.Id, "2024/tender.msg" }, { archived.Id, null } });
+                Assert.Equal(new[] { "", "2024/tender.msg" }, EmailList.GetList(archive.Id, true).Select(e => e.FileName).OrderBy(f => f));
+                Assert.Empty(EmailList.GetList(box.Id, true));
             }
         }
     }

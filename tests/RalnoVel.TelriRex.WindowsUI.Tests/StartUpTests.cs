@@ -368,7 +368,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 		/// Tools ▸ Configuration shows the configuration's flags (both set in a new database) in its
 		/// check boxes, bound in the designer (MapServerDrive) and through the Bind extension
 		/// (ConstructionRevsDisplayPreliminary), and a check box that is clicked sets its flag on the
-		/// configuration being edited.
+		/// configuration being edited, until the form is closed without OK.
 		/// </summary>
 		[Fact]
 		public void ConfigurationCheckBoxesShowAndSetTheFlags()
@@ -398,6 +398,9 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 					Assert.Equal(checkBox.Checked, flag());
 				}
 				Assert.True(m_program.Errors.Count == 0, string.Join(Environment.NewLine, m_program.Errors));
+				// Closed without OK, the form cancels the edit: the configuration has its flags back.
+				form.Close();
+				Assert.All(flags, f => Assert.True(f.Flag()));
 			}
 			finally
 			{
