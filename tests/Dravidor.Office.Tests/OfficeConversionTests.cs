@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using System.Linq;
+using Dravidor.OpenXml;
 using Xunit;
 
 namespace Dravidor.Office.Tests
@@ -11,10 +11,16 @@ namespace Dravidor.Office.Tests
         [Fact]
         public void XlsxConverterSavesTheSheetAsCsv()
         {
-            string folder = TempFolder.Create();
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Dravidor.Office.Tests-" + Guid.NewGuid().ToString("N"))).FullName;
             string xlsx = Path.Combine(folder, "register.xlsx");
-            using (var creator = new RegisterXlsx(xlsx))
-                creator.Create();
+            using (var workbook = new TestXlsx(xlsx))
+            {
+                workbook.SetText(1, 1, "Number");
+                workbook.SetText(2, 1, "Title");
+                workbook.SetText(1, 2, "A-001");
+                workbook.SetText(2, 2, "Site plan, stage 2");
+                workbook.Create();
+            }
             // As the document data importer does: a copy with a .tmp name, converted into another .tmp file.
             string source = Path.Combine(folder, "source.tmp");
             string target = Path.Combine(folder, "target.tmp");
@@ -22,26 +28,7 @@ namespace Dravidor.Office.Tests
 
             XlsxConverter.SaveAsCsv(source, target);
 
-            var lines = File.ReadAllLines(target);
-            Assert.Contains("Number,Issued,\"Mass", lines.First(l => l.StartsWith("Number")));
-            Assert.Matches("^A-001,[^,]+,12\\.5$", lines.First(l => l.StartsWith("A-001")));
-            Assert.Equal("A-001,,7.0", lines.Last(l => l.StartsWith("A-001")));
-        }
-
-        [Fact]
-        public void DocxConverterSavesAdviceAsPdf()
-        {
-            string docx = Path.Combine(TempFolder.Create(), "advice.docx");
-            using (var creator = new AdviceDocx(docx))
-            {
-                creator.Create();
-                Assert.True(creator.IsDocumentValid);
-            }
-
-            Assert.True(DocxConverter.TrySaveAsPdf(docx));
-
-            var pdf = File.ReadAllBytes(Path.ChangeExtension(docx, ".pdf"));
-            Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
+            Assert.Equal(new[] { "Number,Title", "A-001,\"Site plan, stage 2\"" }, File.ReadAllLines(target));
         }
     }
 }

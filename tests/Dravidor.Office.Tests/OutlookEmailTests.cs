@@ -12,7 +12,7 @@ namespace Dravidor.Office.Tests
         [Fact]
         public void SendMailSendsTheFilledInMail()
         {
-            string folder = TempFolder.Create();
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Dravidor.Office.Tests-" + Guid.NewGuid().ToString("N"))).FullName;
             Environment.SetEnvironmentVariable("OFFICE_STANDIN_MAILSTORE", Path.Combine(folder, "Outlook"));
             string advice = Path.Combine(folder, "advice.pdf");
             File.WriteAllText(advice, "%PDF-1.4");
