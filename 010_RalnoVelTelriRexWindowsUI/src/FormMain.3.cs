@@ -757,6 +757,10 @@ namespace RalnoVel.TelriRex.WindowsUI
 				dockPanel.ResumeLayout();
 				this.ResumeDrawing();
 			}
+			// The dock panel keeps its full-size auto-hide strip above the dock windows, clipped to
+			// its tabs by its Region, which Mono does not apply to a child window: behind them, the
+			// strip no longer hides the project explorer and the other docked windows.
+			dockPanel.Controls.OfType<AutoHideStripBase>().Single().SendToBack();
 		}
 
 		/// <summary>

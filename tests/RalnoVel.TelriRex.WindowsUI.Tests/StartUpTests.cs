@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -151,7 +152,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 					form.Close();
 				else if (Before != null && !Before.Contains(form) && form.Modal && loaded)
 				{
-					// The welcome wizard's second page shows the company the database holds.
+					// The welcome wizard's second page shows the company the database holds, in a name box that can be seen.
 					Control companyPage = form is FormWelcomeWizard ? Field<Control>(form, "page2Company") : null;
 					if (companyPage != null && !companyPage.Visible)
 					{
@@ -159,7 +160,8 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 						Seen[form] = DateTime.Now;
 						continue;
 					}
-					Rows[form] = RowsOf(form) + (companyPage != null && Field<Control>(companyPage, "txtName").Text.Length > 0 ? 1 : 0);
+					Control companyName = companyPage != null ? Field<Control>(companyPage, "txtName") : null;
+					Rows[form] = RowsOf(form) + (companyName != null && CanBeSeen(companyName) && companyName.Text.Length > 0 ? 1 : 0);
 					// One that will not close (a refused close) is disposed, so the click returns.
 					if (DateTime.Now - Seen[form] > TimeSpan.FromSeconds(10))
 						form.Dispose();
@@ -176,6 +178,20 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// Whether the control can be seen: the topmost visible window at its middle, down from its
+		/// top-level form, is the control. Mono stacks sibling windows by their order in Controls and
+		/// paints each over the ones below it, whatever its Region.
+		/// </summary>
+		public static bool CanBeSeen(Control control)
+		{
+			Point middle = control.PointToScreen(new Point(control.Width / 2, control.Height / 2));
+			Control top = control.TopLevelControl;
+			for (Control child; (child = top.GetChildAtPoint(top.PointToClient(middle), GetChildAtPointSkip.Invisible)) != null;)
+				top = child;
+			return top == control;
 		}
 
 		/// <summary>A click on a control, as the mouse gives it (its OnClick, which a check box overrides).</summary>
@@ -228,7 +244,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 
 		/// <summary>
 		/// The start ends logged in, without an error: the operator's name is shown and the
-		/// project explorer lists the database's project.
+		/// project explorer lists the database's project where it can be seen.
 		/// </summary>
 		[Fact]
 		public void StartLogsInAndListsTheProjects()
@@ -238,6 +254,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 			DataGridView grid = m_program.ProjectExplorerGrid;
 			Assert.NotNull(grid);
 			Assert.Equal(new[] { "P100" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["colNumber"].FormattedValue?.ToString()).ToArray());
+			Assert.True(LoggedInProgram.CanBeSeen(grid), "The project explorer is covered.");
 		}
 
 		/// <summary>

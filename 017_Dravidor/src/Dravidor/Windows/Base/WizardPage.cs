@@ -1,15 +1,22 @@
 using System.ComponentModel;
+using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 
 namespace Dravidor.Windows.Base
 {
     /// <summary>
-    /// A page of a FormBaseWizard. The wizard shows it (ShowPage: BeforePageShown, then the page
-    /// comes to the front and binds its UI), asks whether to skip it, whether it commits, and
-    /// unbinds it when it moves on.
+    /// A page of a FormBaseWizard, filling the wizard's page area. The wizard shows it (ShowPage:
+    /// BeforePageShown, then the page becomes the only one visible and binds its UI), asks whether
+    /// to skip it, whether it commits, and unbinds it when it moves on.
     /// </summary>
     public class WizardPage : UserControlBase
     {
+        public WizardPage()
+        {
+            Dock = DockStyle.Fill;
+        }
+
         /// <summary>
         /// The wizard the page was added to.
         /// </summary>
@@ -79,14 +86,13 @@ namespace Dravidor.Windows.Base
         public virtual bool BeforePageLeave() => true;
 
         /// <summary>
-        /// Shows the page in front of the others and binds it; false when BeforePageShown
+        /// Shows the page, hides the wizard's other pages and binds it; false when BeforePageShown
         /// refuses.
         /// </summary>
         public bool ShowPage()
         {
             if (!BeforePageShown()) return false;
-            Visible = true;
-            BringToFront();
+            foreach (var page in Parent.Controls.OfType<WizardPage>()) page.Visible = page == this;
             if (Wizard != null) Wizard.Prompt = Prompt;
             BindUI();
             return true;
