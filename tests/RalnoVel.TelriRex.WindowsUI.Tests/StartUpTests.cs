@@ -382,6 +382,26 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 		}
 
 		/// <summary>
+		/// Tools ▸ Document ▸ Collection types shows the database's collection type by name: the
+		/// grid's columns, bound before the list came, show the list's values.
+		/// </summary>
+		[Fact]
+		public void CollectionTypesShowTheirNames()
+		{
+			FormDocumentCollectionTypeList form = m_program.OpenFromMenu<FormDocumentCollectionTypeList>("menuDocumentCollectionTypes");
+			try
+			{
+				var grid = (DataGridView)form.Controls.Find("grid", true).Single();
+				Assert.Equal(new[] { "Specifications" }, grid.Rows.Cast<DataGridViewRow>()
+					.Select(r => r.Cells["colNameSort"].FormattedValue?.ToString()).ToArray());
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
+		/// <summary>
 		/// Tools ▸ Configuration shows the configuration's flags (both set in a new database) in its
 		/// check boxes, bound in the designer (MapServerDrive) and through the Bind extension
 		/// (ConstructionRevsDisplayPreliminary), and a check box that is clicked sets its flag on the

@@ -16,6 +16,7 @@ namespace Dravidor.Windows
     {
         private Form m_form;
         private bool m_settingsLoaded;
+        private BindingSource m_bindingSource;
 
         /// <summary>
         /// Loads and saves the column layouts of all grids (set by InitialiseHelper).
@@ -170,6 +171,26 @@ namespace Dravidor.Windows
         {
             button.PerformClick();
             return true;
+        }
+
+        /// <summary>
+        /// Mono's DataGridView finds the item property of each column's DataPropertyName only when it
+        /// binds, not when the binding source it is bound to takes a list of other items (Windows'
+        /// does), so a grid bound before its data came showed every cell blank, or another
+        /// property's value: it binds again when the binding source says its item properties changed.
+        /// </summary>
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            base.OnDataSourceChanged(e);
+            if (m_bindingSource != null) m_bindingSource.ListChanged -= OnBindingSourceListChanged;
+            m_bindingSource = DataSource as BindingSource;
+            if (m_bindingSource != null) m_bindingSource.ListChanged += OnBindingSourceListChanged;
+        }
+
+        // A DataGridView binds again when its binding context changes.
+        private void OnBindingSourceListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.PropertyDescriptorChanged) OnBindingContextChanged(EventArgs.Empty);
         }
 
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
