@@ -196,7 +196,8 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 						form.Tag = "sent";
 						LoggedInProgram.Field<Button>(form, "btnLogIn").PerformClick();
 					}
-					else if (form is FormDocumentCollectionSelect selectForm && loaded && select == null)
+					else if (form is FormDocumentCollectionSelect selectForm && loaded && select == null
+						&& LoggedInProgram.Field<Button>(form, "btnOK").Enabled)
 					{
 						select = selectForm;
 						LoggedInProgram.Field<Button>(form, "btnOK").PerformClick();
