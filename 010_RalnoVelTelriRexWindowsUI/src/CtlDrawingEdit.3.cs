@@ -30,6 +30,17 @@ namespace RalnoVel.TelriRex.WindowsUI
             bindOutIssueHistory  .RaiseListChangedEvents = value;
         }
 
+        /// <summary>
+        /// Mono's chained sources read their parent's Current while its new list's position is still
+        /// -1 (IndexOutOfRangeException "list position"), so they wait (BeginInit) while the drawing
+        /// is bound, and follow it again at EndInit.
+        /// </summary>
+        public void SetInitializing( bool value )
+        {
+            foreach ( System.ComponentModel.ISupportInitialize source in new[] { bindRevisions, bindRelatedFiles, bindRelatedFileOutIssueHistory, bindOutIssueHistory } )
+                if ( value ) source.BeginInit(); else source.EndInit();
+        }
+
         public void UnbindBindingSources( bool saveObject )
         {
             bindRevisions        .Unbind( saveObject );

@@ -167,7 +167,11 @@ namespace RalnoVel.TelriRex.WindowsUI
         public SortableBindingList<DrawingType> BindUI<T>(DrawingTypesBase<T> drawingTypes)
             where T : DrawingTypesBase<T>
         {
+            // Mono's site list reads the current drawing type while the new list's position is
+            // still -1 (IndexOutOfRangeException "list position"), so it waits for the bind.
+            ((System.ComponentModel.ISupportInitialize)bindSitePlotSettings).BeginInit();
             SortableBindingList<DrawingType> drawingTypeList = BindUISortOrderList<T, DrawingType>(drawingTypes);
+            ((System.ComponentModel.ISupportInitialize)bindSitePlotSettings).EndInit();
             return drawingTypeList;
         }
 

@@ -104,7 +104,9 @@ namespace RalnoVel.TelriRex.WindowsUI
                     // BeginEdit takes the CSLA undo snapshot that CancelEdit returns to and
                     // ApplyEdit commits in RebindUIAsync.
                     drawing.BeginEdit();
+                    ctlDrawingEdit.SetInitializing(true);
                     bindObject.DataSource = drawing;
+                    ctlDrawingEdit.SetInitializing(false);
                     ctlDrawingEdit.ctlTagsNotesEdit.BindUI(drawing, false, bindObject);
                     ctlDrawingEdit.SetDataMembers();
                 }

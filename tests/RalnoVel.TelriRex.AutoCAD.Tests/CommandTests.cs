@@ -113,10 +113,13 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
             bench.EditDrawing(drawing.Id, d => d.Title1 = "Plan at level 2");
             Host.RunCommand("CTRK_RefreshBorder");
             Assert.Equal("Plan at level 2", BorderAttributes(document, "TITLE1")[0]);
-            // Made in FormDrawingEdit, an edit's save is refused by the licence; the form stays open.
+            // Made in FormDrawingEdit, an edit's save is refused by the licence; the form stays open,
+            // bound again to the drawing without another error.
             Host.Answers.Enqueue("dialog:txtTitle1=Plan at level 3;!accept;!cancel");
+            int before = Host.Output.Length;
             Host.RunCommand("CTRK_EditDrawing");
             Assert.Contains(string.Format(StringsCtb.ProductNameIsNotLicensed, TelriRexLicense.CTS_PRODUCT_NAME), Host.Output.ToString());
+            Assert.DoesNotContain("list position", Host.Output.ToString(before, Host.Output.Length - before));
             Assert.Equal("Plan at level 2", Drawing.GetDrawing(drawing.Id).Title1);
         }
 
