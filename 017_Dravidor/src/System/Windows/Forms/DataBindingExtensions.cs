@@ -301,7 +301,10 @@ public static class DataBindingExtensions
         else if (!string.IsNullOrEmpty(sortPropertyName)) filter.ApplySort(sortPropertyName, ListSortDirection.Ascending);
 
         // The data source is set after sorting and filtering, so the grid binds once to the final
-        // view.
+        // view. Mono's grid lays out the new rows at the old current position before that follows
+        // the list (DataGridView.MoveCurrentCell: ArgumentOutOfRangeException), so it is first moved
+        // within a shorter list.
+        if (bindList.Position >= filter.Count) bindList.Position = filter.Count - 1;
         bindList.DataSource = filter;
 
         // Handlers are attached last, so the setup above raises none of these events.
