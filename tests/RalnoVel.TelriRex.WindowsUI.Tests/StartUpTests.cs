@@ -20,8 +20,8 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 	/// handlers, settings conversion, FormMain), connected to a stand-in database of its own and
 	/// logged in as the seeded administrator (empty password). The database is made by the
 	/// program's updater and holds a project, the current one (saved through the data portal's
-	/// update path: saves are behind the licence), two default scales, a drawing taxonomy, an
-	/// email box and a document collection. The licence stand-in refuses, so the licence forms of
+	/// update path: saves are behind the licence), two default scales, two default drawing types,
+	/// a drawing taxonomy, an email box and a document collection. The licence stand-in refuses, so the licence forms of
 	/// the start are closed as a user closes them.
 	/// </summary>
 	public sealed class LoggedInProgram : IDisposable
@@ -53,6 +53,8 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 			{
 				context.DefaultScales.Add(new DalEf.DefaultScale { Id = Guid.NewGuid(), Factor = 100 });
 				context.DefaultScales.Add(new DalEf.DefaultScale { Id = Guid.NewGuid(), Factor = 0.5m });
+				context.DrawingTypes.Add(new DalEf.DrawingType { Id = Guid.NewGuid(), Name = "General", SortOrder = 0, BorderFileName = "A1.dwg" });
+				context.DrawingTypes.Add(new DalEf.DrawingType { Id = Guid.NewGuid(), Name = "Sketch", SortOrder = 1, BorderFileName = "A3.dwg" });
 				context.Taxonomies.Add(new DalEf.Taxonomy { Type = (int)TaxonomyType.Drawing, Value = "Structural\\Steel" + Environment.NewLine + "Civil" });
 				context.SaveChanges();
 			}
@@ -398,6 +400,42 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 			finally
 			{
 				form.Close();
+			}
+		}
+
+		/// <summary>
+		/// Add new makes the added item the current one, as Windows' binding does: Tools ▸ Scales
+		/// edits the new row, Tools ▸ Drawing ▸ Types (its stored types listed) binds its fields to the
+		/// new type, and the pay sheet options' fields open for a first item.
+		/// </summary>
+		[Fact]
+		public void AddNewMakesTheNewItemCurrent()
+		{
+			Func<Control, DataGridView> grid = c => (DataGridView)c.Controls.Find("grid", true).Single();
+			var forms = new List<Form>();
+			try
+			{
+				forms.Add(m_program.OpenFromMenu<FormScalesEdit>("menuScales"));
+				grid(forms[0]).ContextMenuStrip.Items[0].PerformClick();
+				Assert.Equal(2, grid(forms[0]).CurrentCell.RowIndex);
+
+				forms.Add(m_program.OpenFromMenu<FormDefaultDrawingTypesEdit>("menuDrawingTypes"));
+				var types = LoggedInProgram.Field<CtlDrawingTypesEdit>(forms[1], "ctlDrawingTypesEdit");
+				Assert.Equal(2, grid(types).Rows.Count);
+				grid(types).ContextMenuStrip.Items[0].PerformClick();
+				Assert.Equal(2, types.bindList.Position);
+
+				forms.Add(new FormMaterialListPaySheetOptionEdit());
+				forms[2].Show();
+				LoggedInProgram.PumpUntil(() => false, 1);
+				var items = LoggedInProgram.Field<CtlMaterialListPaySheetOptionItemsEdit>(forms[2], "ctlItemsEdit");
+				grid(items).ContextMenuStrip.Items[0].PerformClick();
+				Assert.True(LoggedInProgram.Field<Control>(items, "txtNumber").Enabled);
+				Assert.True(m_program.Errors.Count == 0, string.Join(Environment.NewLine, m_program.Errors));
+			}
+			finally
+			{
+				forms.ForEach(f => f.Close());
 			}
 		}
 

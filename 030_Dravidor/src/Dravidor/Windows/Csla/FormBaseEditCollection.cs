@@ -114,7 +114,9 @@ namespace Dravidor.Windows.Csla
             // Adding is refused while the current edit fails validation.
             if (!Validate())
                 return;
-            bindObject.AddNew();
+            // Mono's AddNew leaves the current row where it was (Windows' moves to the new item),
+            // so the grid would edit that row.
+            bindObject.Position = bindObject.IndexOf(bindObject.AddNew());
             m_grid.BeginEdit(false);
             // The new row's cell may not be editable, which leaves no editing control to focus.
             if (m_grid.EditingControl != null)
