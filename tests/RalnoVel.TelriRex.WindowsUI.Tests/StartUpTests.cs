@@ -21,8 +21,8 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 	/// logged in as the seeded administrator (empty password). The database is made by the
 	/// program's updater and holds a project, the current one (saved through the data portal's
 	/// update path: saves are behind the licence), two default scales, two default drawing types,
-	/// a drawing taxonomy, an email box and a document collection. The licence stand-in refuses, so the licence forms of
-	/// the start are closed as a user closes them.
+	/// a drawing taxonomy, an email box and a document collection. The licence stand-in refuses, so
+	/// the licence forms of the start are closed as a user closes them.
 	/// </summary>
 	public sealed class LoggedInProgram : IDisposable
 	{
@@ -360,46 +360,30 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 		}
 
 		/// <summary>
-		/// Tools ▸ Document ▸ Collection types: New and Edit open the collection type, its icon
-		/// picker listing the icons by name.
+		/// Tools ▸ Document ▸ Collection types lists the database's collection type by name (the
+		/// grid's columns, bound before the list came, show the list's values); New and Edit open the
+		/// collection type, its icon picker listing the icons by name.
 		/// </summary>
 		[Fact]
-		public void DocumentCollectionTypeNewAndEditOpen()
+		public void CollectionTypesShowTheirNamesAndNewAndEditOpen()
 		{
-			m_program.Main.NewDocumentCollectionType();
-			m_program.Main.EditDocumentCollectionType(DocumentCollectionTypeList.GetList().Single().Id);
-			FormDocumentCollectionTypeEdit[] forms = Application.OpenForms.OfType<FormDocumentCollectionTypeEdit>().ToArray();
+			var forms = new List<Form> { m_program.OpenFromMenu<FormDocumentCollectionTypeList>("menuDocumentCollectionTypes") };
 			try
 			{
-				Assert.Equal(2, forms.Length);
-				string[] icons = LoggedInProgram.Field<ComboBox>(forms[0], "cboIcon").Items.Cast<object>().Select(i => i.ToString()).ToArray();
+				var grid = (DataGridView)forms[0].Controls.Find("grid", true).Single();
+				Assert.Equal(new[] { "Specifications" }, grid.Rows.Cast<DataGridViewRow>()
+					.Select(r => r.Cells["colNameSort"].FormattedValue?.ToString()).ToArray());
+				m_program.Main.NewDocumentCollectionType();
+				m_program.Main.EditDocumentCollectionType(DocumentCollectionTypeList.GetList().Single().Id);
+				forms.AddRange(Application.OpenForms.OfType<FormDocumentCollectionTypeEdit>());
+				Assert.Equal(3, forms.Count);
+				string[] icons = LoggedInProgram.Field<ComboBox>(forms[1], "cboIcon").Items.Cast<object>().Select(i => i.ToString()).ToArray();
 				Assert.Equal(icons.OrderBy(i => i, StringComparer.CurrentCulture), icons);
 				Assert.True(m_program.Errors.Count == 0, string.Join(Environment.NewLine, m_program.Errors));
 			}
 			finally
 			{
-				foreach (Form form in forms)
-					form.Close();
-			}
-		}
-
-		/// <summary>
-		/// Tools ▸ Document ▸ Collection types shows the database's collection type by name: the
-		/// grid's columns, bound before the list came, show the list's values.
-		/// </summary>
-		[Fact]
-		public void CollectionTypesShowTheirNames()
-		{
-			FormDocumentCollectionTypeList form = m_program.OpenFromMenu<FormDocumentCollectionTypeList>("menuDocumentCollectionTypes");
-			try
-			{
-				var grid = (DataGridView)form.Controls.Find("grid", true).Single();
-				Assert.Equal(new[] { "Specifications" }, grid.Rows.Cast<DataGridViewRow>()
-					.Select(r => r.Cells["colNameSort"].FormattedValue?.ToString()).ToArray());
-			}
-			finally
-			{
-				form.Close();
+				forms.ForEach(f => f.Close());
 			}
 		}
 
