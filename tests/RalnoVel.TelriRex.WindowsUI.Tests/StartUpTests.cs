@@ -468,6 +468,30 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 		}
 
 		/// <summary>
+		/// A grid's combo box column shows the name of the item its value stands for, and a name
+		/// picked gives that item's value: Tools ▸ Drawing ▸ Types shows "(None)" for the stored
+		/// drawing types' PDF plot setting (an empty id), not the id.
+		/// </summary>
+		[Fact]
+		public void ComboBoxColumnsShowAndTakeTheItemsNames()
+		{
+			var form = m_program.OpenFromMenu<FormDefaultDrawingTypesEdit>("menuDrawingTypes");
+			try
+			{
+				var types = LoggedInProgram.Field<CtlDrawingTypesEdit>(form, "ctlDrawingTypesEdit");
+				var cells = ((DataGridView)types.Controls.Find("grid", true).Single()).Rows.Cast<DataGridViewRow>()
+					.Select(r => r.Cells["colPdfPlotSettingId"]).ToArray();
+				Assert.Equal(new[] { "(None)", "(None)" }, cells.Select(c => c.FormattedValue).ToArray());
+				Assert.Equal(Guid.Empty, cells[0].ParseFormattedValue("(None)", cells[0].InheritedStyle, null, null));
+				Assert.True(m_program.Errors.Count == 0, string.Join(Environment.NewLine, m_program.Errors));
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
+		/// <summary>
 		/// Tools ▸ Drawing ▸ Taxonomy shows the stored drawing categories as a tree.
 		/// </summary>
 		[Fact]

@@ -343,6 +343,7 @@ namespace System.Windows.Forms
         {
             // The header comes from dataProperty's friendly name.
             var col = grid.AddColumn<DataGridViewComboBoxColumn>(dataProperty, readOnly);
+            col.CellTemplate = new DataGridViewComboBoxLookupCell();
             // DataSource is set before ValueMember and DisplayMember so those members can be
             // resolved against it.
             col.DataSource = dataSource;
