@@ -84,7 +84,14 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.lblOtherItemsCount.Text = numberOthers.ToString();
 
             bindRecipient.DataSource = recipients;
+            // Mono's BindingSource dropped the items' DataMember when the designer chained it to the
+            // transmittals source, whose items had no Items yet, and then listed the transmittals:
+            // it is set again once they have; the items wait (BeginInit) while the transmittals are
+            // bound, as Mono reads their Current while the new list's position is still -1.
+            ((System.ComponentModel.ISupportInitialize)bindItems).BeginInit();
             bindTransmittals.DataSource = OutIssue.Transmittals;
+            bindItems.DataMember = "Items";
+            ((System.ComponentModel.ISupportInitialize)bindItems).EndInit();
         }
 
         public override void UnbindUI()
