@@ -492,6 +492,30 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 		}
 
 		/// <summary>
+		/// The quick project wizard's jobs page adds a job that is valid as it comes, its report and
+		/// superseded folders taken from a new database's configuration, so Next is enabled. (Its
+		/// Add is clicked while the project page is shown: the start fixture's default drawing types
+		/// have no borders set up, so that page's Next stays disabled.)
+		/// </summary>
+		[Fact]
+		public void ProjectWizardAddsAValidJob()
+		{
+			m_program.Main.NewProjectWizard();
+			LoggedInProgram.PumpUntil(() => false, 2);
+			var wizard = Application.OpenForms.OfType<FormProjectWizard>().Single();
+			try
+			{
+				LoggedInProgram.Click(LoggedInProgram.Field<Button>(LoggedInProgram.Field<Control>(wizard, "page2Jobs"), "btnAdd"));
+				Assert.True(LoggedInProgram.Field<Button>(wizard, "btnNext").Enabled);
+				Assert.True(m_program.Errors.Count == 0, string.Join(Environment.NewLine, m_program.Errors));
+			}
+			finally
+			{
+				wizard.Close();
+			}
+		}
+
+		/// <summary>
 		/// Tools ▸ Drawing ▸ Taxonomy shows the stored drawing categories as a tree.
 		/// </summary>
 		[Fact]

@@ -1609,6 +1609,8 @@ namespace RalnoVel.TelriRex.Business
 			m_revisionLettersToOmit = FormatRevisionLettersToOmit("IO", m_workInProgressChar);
 			m_jobsFolder = "Jobs";
 			m_jobDrawingsFolder = "Drawings";
+			m_jobReportFolder = "Reports";
+			m_supersededFolder = "Superseded";
 			m_workInProgressStatus = StringsCtb.WorkInProgress;
 			m_preliminaryStatus = StringsCtb.Preliminary;
 			m_forApprovalStatus = StringsCtb.ForApproval;
