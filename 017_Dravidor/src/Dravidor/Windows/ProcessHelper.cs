@@ -253,6 +253,11 @@ public static class ProcessHelper
                 info.CreateNoWindow = false;
             process.Start();
         }
+        catch (System.ComponentModel.Win32Exception) when (verb == OPEN && Environment.OSVersion.Platform == PlatformID.Unix)
+        {
+            // Mono (6) no longer hands a file that is not a program on to the desktop's opener.
+            TryStartApplication("xdg-open", "\"" + fileName + "\"");
+        }
         catch (Exception ex)
         {
             FormMessage.ShowError(ex);
