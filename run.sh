@@ -7,7 +7,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 exe=001_RalnoVelTelriRex/bin/Debug/net48/RalnoVel.TelriRex.exe
-if [ ! -f "$exe" ] || [ -n "$(find . -name '*.cs' -newer "$exe" -not -path './tests/*' -print -quit 2>/dev/null)" ]; then
+if [ ! -f "$exe" ] || [ -n "$(find . -name '*.cs' -newer "$exe" -not -path './tests/*' -not -path '*/obj/*' -not -path '*/bin/*' -print -quit 2>/dev/null)" ]; then
   dotnet build TelriRex.sln -nologo -v:q -clp:NoSummary
 fi
 if [ ! -f "$exe" ]; then

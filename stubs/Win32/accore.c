@@ -3,6 +3,7 @@
  * not an AutoCAD export), so a queued LISP expression and a command run from native code reach
  * it. Without a host the calls fail with RTERROR, as AutoCAD's do outside a document context. */
 #include "win32stub.h"
+#include <dlfcn.h>
 #include <stdio.h>
 #include <stdlib.h>
 
@@ -19,6 +20,16 @@ EXPORT void acStandInSetHost(queue_expr_fn queue_expr, command_fn command)
 {
     host_queue_expr = queue_expr;
     host_command = command;
+}
+
+/* A plug-in's P/Invoke lines go to the copy of this library in the plug-in's own folder, which
+ * Mono loads apart from the host's copy: the host hands its callbacks on to that copy too. */
+EXPORT void acStandInShareHost(const char *library)
+{
+    void *copy = dlopen(library, RTLD_LAZY);
+    void (*set_host)(queue_expr_fn, command_fn) = copy ? (void (*)(queue_expr_fn, command_fn))dlsym(copy, "acStandInSetHost") : NULL;
+    if (set_host)
+        set_host(host_queue_expr, host_command);
 }
 
 /* ads_queueexpr: the expression runs when the current command has ended. */

@@ -18,7 +18,7 @@ namespace RalnoVel.TelriRex.Office.Tests
     /// the add-in loaded, in a process of its own as in Office, opening a document the test made and clicking
     /// a ribbon button by name. The database is the test's (the host inherits its settings folders).
     /// </summary>
-    public class HostExampleTests
+    public partial class HostExampleTests
     {
         /// <summary>Save as PDF on a Word document that is not filed writes the PDF beside it.</summary>
         [Fact]

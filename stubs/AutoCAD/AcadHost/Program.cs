@@ -13,7 +13,8 @@ namespace AcadStandIn
     {
         private const string Usage =
 @"AcadHost (stand-in for AutoCAD) - options, done in order:
-  --load <plugin.dll>        load a plug-in (NETLOAD): Initialize runs, its commands are registered
+  --load <plugin.dll>        load a plug-in (NETLOAD): Initialize runs, its commands are registered,
+                             then what it queued runs
   --support <folder>         add a folder to the support path (file searches)
   --new                      start a new drawing
   --dwg <file.dwg>           open a drawing of the stand-in's format
@@ -131,6 +132,7 @@ Exit code: 0, or 1 when a command, LISP function or plug-in failed.";
                 {
                     case "--load":
                         Host.LoadPlugin(step.Value);
+                        Host.RunQueuedInput();
                         break;
                     case "--support":
                         Application.SupportPath.Add(System.IO.Path.GetFullPath(step.Value));

@@ -109,7 +109,7 @@ public static class ProcessHelper
                 info.Arguments = $@"/select,""{path}""";
             info.CreateNoWindow = false;
 
-            process.Start();
+            Start(info, Directory.Exists(path) ? path : Path.GetDirectoryName(path));
         }
         catch (Exception ex)
         {
@@ -251,16 +251,27 @@ public static class ProcessHelper
             }
             else
                 info.CreateNoWindow = false;
-            process.Start();
-        }
-        catch (System.ComponentModel.Win32Exception) when (verb == OPEN && Environment.OSVersion.Platform == PlatformID.Unix)
-        {
-            // Mono (6) no longer hands a file that is not a program on to the desktop's opener.
-            TryStartApplication("xdg-open", "\"" + fileName + "\"");
+            Start(info, verb == OPEN ? fileName : null);
         }
         catch (Exception ex)
         {
             FormMessage.ShowError(ex);
+        }
+    }
+
+    /// <summary>
+    /// Mono (6) no longer hands a file that is not a program, a folder or a link on to the
+    /// desktop's opener (Win32Exception): the target, if given, then goes to xdg-open (xdg-utils).
+    /// </summary>
+    private static void Start(ProcessStartInfo info, string target)
+    {
+        try
+        {
+            Process.Start(info);
+        }
+        catch (System.ComponentModel.Win32Exception) when (target is not null && Environment.OSVersion.Platform == PlatformID.Unix)
+        {
+            TryStartApplication("xdg-open", "\"" + target + "\"");
         }
     }
 
@@ -289,7 +300,7 @@ public static class ProcessHelper
     {
         try
         {
-            Process.Start(fileName);
+            Start(new ProcessStartInfo(fileName), fileName);
         }
         catch (Exception ex)
         {
@@ -334,7 +345,7 @@ public static class ProcessHelper
             {
                 url = "http://" + url;
             }
-            Process.Start(url);
+            Start(new ProcessStartInfo(url), url);
         }
         catch (Exception ex)
         {
@@ -346,7 +357,7 @@ public static class ProcessHelper
     {
         try
         {
-            Process.Start("mailto:" + emailAddress);
+            Start(new ProcessStartInfo("mailto:" + emailAddress), "mailto:" + emailAddress);
         }
         catch (Exception ex)
         {

@@ -3,7 +3,9 @@
 // callbacks, so a queued LISP expression (ads_queueexpr) and a command run from native code
 // (acedCmdS, with a ResultBuffer's UnmanagedObject) reach the host. Strings are UTF-16.
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using CoreApp = Autodesk.AutoCAD.ApplicationServices.Core.Application;
@@ -24,6 +26,9 @@ namespace AcadStandIn
         [DllImport("accore.dll", EntryPoint = "acStandInSetHost", CallingConvention = CallingConvention.Cdecl)]
         private static extern void SetHost(QueueExpressionCallback queueExpression, CommandCallback command);
 
+        [DllImport("accore.dll", EntryPoint = "acStandInShareHost", CallingConvention = CallingConvention.Cdecl)]
+        private static extern void ShareHost(string library);
+
         // Kept alive as long as the native side may call them.
         private static readonly QueueExpressionCallback _queue = QueueExpression;
         private static readonly CommandCallback _command = Command;
@@ -39,6 +44,17 @@ namespace AcadStandIn
             }
             catch (DllNotFoundException) { }
             catch (EntryPointNotFoundException) { }
+        }
+
+        /// <summary>
+        /// A plug-in's own P/Invoke lines go to the copy of the native stand-in in its folder, which
+        /// Mono loads apart from the host's: that copy is given the host too.
+        /// </summary>
+        public static void Connect(Assembly plugin)
+        {
+            var library = plugin.Location.Length == 0 ? null : Path.Combine(Path.GetDirectoryName(plugin.Location), "libwin32stub.so");
+            if (Connected && File.Exists(library))
+                ShareHost(library);
         }
 
         private static int QueueExpression(string expression)
