@@ -156,7 +156,13 @@ namespace RalnoVel.TelriRex.WindowsUI
 				// BeginEdit must come before the data source is set. The edits made through the
 				// controls then sit inside an edit level that RebindUIAsync either applies or
 				// cancels.
+				// Mono's chained sources read their parent's Current while its new list's position
+				// is still -1 (IndexOutOfRangeException "list position"), so they wait (BeginInit)
+				// while the issue is bound, and follow it again at EndInit.
+				var chained = new ISupportInitialize[] { bindTransmittals, bindRevisions, bindItems };
+				Array.ForEach(chained, source => source.BeginInit());
 				bindObject.DataSource = inIssue;
+				Array.ForEach(chained, source => source.EndInit());
 			}
 
 			SetDataSourcesAndMembers();
@@ -360,7 +366,10 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 		private void AddNewTransmittal(object sender, EventArgs e)
 		{
-			bindTransmittals.AddNew();
+			// Mono's AddNew leaves the current item where it was and raises no CurrentChanged for a
+			// list's first item (Windows' makes the new item current), so both are done here.
+			bindTransmittals.Position = bindTransmittals.IndexOf(bindTransmittals.AddNew());
+			OnTransmittalsCurrentChanged();
 		}
 
 		private void DeleteTransmittal(object sender, EventArgs e)

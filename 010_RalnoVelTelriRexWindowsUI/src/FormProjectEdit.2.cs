@@ -554,7 +554,9 @@ namespace RalnoVel.TelriRex.WindowsUI
 			Grid grid = isDrawingTitles3 ? gridDrawingTitles3 : gridDrawingTitles4;
 			BindingSource bindingSource = isDrawingTitles3 ? bindDrawingTitles3 : bindDrawingTitles4;
 			
-			bindingSource.AddNew();
+			// Mono's AddNew leaves the current row where it was (Windows' moves to the new item),
+			// so the grid would edit that row.
+			bindingSource.Position = bindingSource.IndexOf(bindingSource.AddNew());
 			
 			// The new row opens straight into edit mode so the title can be typed at once.
 			grid.BeginEdit( false );

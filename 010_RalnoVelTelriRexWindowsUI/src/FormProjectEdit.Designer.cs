@@ -20,6 +20,33 @@ namespace RalnoVel.TelriRex.WindowsUI
 		protected FormProjectEdit()
 		{
 			InitializeComponent();
+			// The lists of the list combos, as FormConfigurationEdit gives its same-named combos
+			// theirs (each its own list), before the bindings select the project's values in them.
+			cboPreliminaryRevisionCodeType.DataSource = PreliminaryRevisionCodeTypeExtensions.GetList();
+			cboForTenderRevisionCodeType.DataSource = ForTenderRevisionCodeTypeExtensions.GetList();
+			cboApprovalRevisionCodeType.DataSource = ApprovalRevisionCodeTypeExtensions.GetList();
+			cboConstructionRevisionCodeType.DataSource = ConstructionRevisionCodeTypeExtensions.GetList();
+			cboApprovalRevMinDigits.DataSource = Business.Configuration.GetNumericRevsMinDigitsDisplayValueItems();
+			cboConstructionRevMinDigits.DataSource = Business.Configuration.GetNumericRevsMinDigitsDisplayValueItems();
+			cboProjectDriveLetter.DataSource = PathHelper.GetDriveLettersDtoZ();
+			cboServerDriveLetter.DataSource = PathHelper.GetDriveLettersDtoZ();
+			cboStandardsDriveLetter.DataSource = PathHelper.GetDriveLettersDtoZ();
+			cboJobDriveLetter.DataSource = PathHelper.GetDriveLettersDtoZ();
+			cboReportFolderType.DataSource = Dravidor.Cooperative.Business.FolderTypeAPSExtensions.GetList(Dravidor.Cooperative.Business.FolderTypeAPS.Absolute);
+			cboOutIssueEmailType.DataSource = OutIssueEmailTypeExtensions.GetList(OutIssueEmailType.DontSend);
+			cboIssueFolder.Items.Add(Dravidor.Cooperative.Business.FolderTypeAPExtensions.GetFriendlyName(Dravidor.Cooperative.Business.FolderTypeAP.Project));
+			cboIssueFolder.SelectedIndex = 0;
+			cboJobsFolder.Items.Add(Dravidor.Cooperative.Business.FolderTypeAPExtensions.GetFriendlyName(Dravidor.Cooperative.Business.FolderTypeAP.Project));
+			cboJobsFolder.SelectedIndex = 0;
+			// The drawing title grids show their titles, as FormDefaultDrawingTitlesEdit's grid does.
+			foreach (var (grid, bindingSource) in new[] { (gridDrawingTitles3, bindDrawingTitles3), (gridDrawingTitles4, bindDrawingTitles4) })
+			{
+				DataGridViewColumn col = grid.AddTextBoxColumn(DrawingTitle.TitleProperty);
+				col.ReadOnly = false;
+				col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+				grid.AutoGenerateColumns = false;
+				grid.DataSource = bindingSource;
+			}
 			SetUpBindings();
 			SetUpDrawingTypes();
 		}

@@ -25,6 +25,11 @@ namespace Dravidor.Windows.Csla
 		public FormBaseEdit()
 			: base()
 		{
+			// Mono closes a modal form as soon as its DialogResult is set, which the OK button (the
+			// accept button until InitializeComponent clears that) does before its Click runs;
+			// Windows closes it only if the result is still set after the click. So a dialog whose
+			// save is refused would close: OKAsync sets the result itself.
+			AcceptButton.DialogResult = DialogResult.None;
 			InitializeComponent();
 			// No object is set yet, so OK starts enabled and Apply disabled.
 			SetOKApplyEnabled();

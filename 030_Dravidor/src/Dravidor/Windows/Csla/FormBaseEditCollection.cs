@@ -69,6 +69,10 @@ namespace Dravidor.Windows.Csla
         {
             InitializeComponent();
             ApplyVisible = true;
+            // Mono closes a modal form as soon as its DialogResult is set, which the OK button does
+            // before its Click runs (Windows closes it only if the result is still set after the
+            // click), so a dialog whose save is refused would close: OKAsync sets the result itself.
+            AcceptButton.DialogResult = DialogResult.None;
         }
 
         /// <summary>
