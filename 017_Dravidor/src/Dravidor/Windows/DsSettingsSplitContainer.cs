@@ -51,9 +51,13 @@ namespace Dravidor.Windows
                 set => this["Id"] = value;
             }
 
+            /// <summary>
+            /// -1 while none is saved (a row made by GetSettings), which TrySetSplitterDistance refuses,
+            /// so the container keeps its own distance: 0 squeezed its first panel to its minimum size.
+            /// </summary>
             public int SplitterDistance
             {
-                get => IsNull("SplitterDistance") ? 0 : (int)this["SplitterDistance"];
+                get => IsNull("SplitterDistance") ? -1 : (int)this["SplitterDistance"];
                 set => this["SplitterDistance"] = value;
             }
         }

@@ -55,6 +55,36 @@ namespace System.Windows.Forms
 
         #endregion
 
+        #region Collapsed panels
+
+        private bool m_panel1Collapsed;
+        private int m_panel2Size;
+
+        /// <summary>
+        /// Mono gives Panel2 the whole size while Panel1 is collapsed and, with FixedPanel.Panel2, keeps that
+        /// size when Panel1 shows again, which then gets only its minimum size (the documents editor's grid).
+        /// Windows keeps the fixed panel's size: Panel2 takes the size it had before again (setting
+        /// SplitterWidth lays the panels out from the splitter distance: Mono's UpdateSplitter).
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            if (FixedPanel == FixedPanel.Panel2 && Panel1Collapsed != m_panel1Collapsed)
+            {
+                bool horizontal = Orientation == Orientation.Horizontal;
+                m_panel1Collapsed = Panel1Collapsed;
+                if (Panel1Collapsed)
+                    m_panel2Size = horizontal ? Panel2.Height : Panel2.Width;
+                else
+                {
+                    SplitterDistance = Math.Max((horizontal ? Height : Width) - SplitterWidth - m_panel2Size, Panel1MinSize);
+                    SplitterWidth = SplitterWidth;
+                }
+            }
+            base.OnLayout(e);
+        }
+
+        #endregion
+
         #region SplitterWidth
 
         private bool m_autoSizeSplitterWidth = true;
