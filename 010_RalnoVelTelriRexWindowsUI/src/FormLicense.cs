@@ -149,7 +149,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         }
 
         void VisitProductUrl(object sender, LinkLabelLinkClickedEventArgs e) {
-            Process.Start(License.ProductURL);
+            ProcessHelper.TryOpenWebsite(License.ProductURL);
         }
 
         void ValidateLicenseCode(object sender, EventArgs e) {
