@@ -448,6 +448,10 @@ namespace RalnoVel.TelriRex.AutoCAD
 				private void NewIssueLine(object sender, EventArgs e)
 				{
 						BorderIssueLine newItem = (BorderIssueLine)bindIssueLines.AddNew();
+						// Mono's AddNew leaves the current row where it was and raises no CurrentChanged
+						// for a first row (Windows' does both), so both are done here.
+						bindIssueLines.SetPosition(newItem);
+						OnBindIssueLinesCurrentChanged(bindIssueLines, EventArgs.Empty);
 						m_border.IssueLines.AutoAssignAttributes(newItem, m_attributeList);
 				}
 

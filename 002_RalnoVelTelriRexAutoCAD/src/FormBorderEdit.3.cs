@@ -192,6 +192,9 @@ namespace RalnoVel.TelriRex.AutoCAD
                 if (form.IssueLineNotes)
                     ctlILNotes.PickAttribute(i);
                 }
+                // Mono raises no CurrentChanged for a list's first row, which enables the issue
+                // line fields.
+                OnBindIssueLinesCurrentChanged(bindIssueLines, System.EventArgs.Empty);
             }
         }
 

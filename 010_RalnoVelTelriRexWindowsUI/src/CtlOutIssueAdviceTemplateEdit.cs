@@ -241,8 +241,10 @@ namespace RalnoVel.TelriRex.WindowsUI
 			if (!Validate())
 				return;
 
-			// new item
-			bindColumns.AddNew();
+			// new item; Mono's AddNew leaves the current row where it was and raises no
+			// CurrentChanged for a first row (Windows' does both), so both are done here
+			bindColumns.Position = bindColumns.IndexOf(bindColumns.AddNew());
+			OnBindColumnsCurrentChanged(bindColumns, EventArgs.Empty);
 			txtColumnName.Focus();
 		}
 

@@ -48,8 +48,10 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void AddNew(object sender, EventArgs e)
         {
             // The new job becomes the current item, so the edit panel is enabled before focus
-            // moves to its number field.
-            bindObject.AddNew();
+            // moves to its number field. Mono's AddNew leaves the current item where it was and
+            // raises no CurrentChanged for a first item (Windows' does both), so both are done here.
+            bindObject.Position = bindObject.IndexOf(bindObject.AddNew());
+            OnCurrentChanged();
             txtNumber.Focus();
         }
 

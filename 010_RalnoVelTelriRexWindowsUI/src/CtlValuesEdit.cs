@@ -48,7 +48,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void AddNew(object sender, EventArgs e)
         {
             if (!(bindList.DataSource is IBindingList)) return;
-            bindList.AddNew();
+            // Mono's AddNew leaves the current row where it was (Windows' makes the new one current).
+            bindList.Position = bindList.IndexOf(bindList.AddNew());
             grid.Focus();
             if (grid.CurrentRow != null) grid.BeginEdit(true);
         }

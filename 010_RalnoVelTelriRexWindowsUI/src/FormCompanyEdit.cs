@@ -362,7 +362,10 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 		private void NewAddress(object sender, EventArgs e)
 		{
-			bindAddresses.AddNew();
+			// Mono's AddNew leaves the current row where it was (Windows' makes the new one current)
+			// and raises no CurrentChanged for a first row, so both are done here.
+			bindAddresses.Position = bindAddresses.IndexOf(bindAddresses.AddNew());
+			OnBindAddressesCurrentChanged(bindAddresses, EventArgs.Empty);
 			cboAddressDescription.Focus();
 		}
 

@@ -126,7 +126,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 		{
 			// Validate commits or rejects the cell being edited before a new row is added.
 			if (m_drawingTitles == null || !Validate()) return;
-			bindObject.AddNew();
+			// Mono's AddNew leaves the current row where it was (Windows' makes the new one current).
+			bindObject.Position = bindObject.IndexOf(bindObject.AddNew());
 			grid.BeginEdit(false);
 			grid.EditingControl?.Focus();
 		}

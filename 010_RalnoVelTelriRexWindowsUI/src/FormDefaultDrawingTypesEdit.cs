@@ -20,6 +20,10 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 			bindBorderFileName.CurrentItemChanged += OnCurrentItemChanged;
 			bindSitePlotSettings.CurrentItemChanged += OnCurrentItemChanged;
+			// Mono raises CurrentItemChanged only until a list's current row first moves (Windows'
+			// on every change of the current row), so OK follows their changes from here too.
+			bindBorderFileName.ListChanged += OnCurrentItemChanged;
+			bindSitePlotSettings.ListChanged += OnCurrentItemChanged;
 
 		}
 

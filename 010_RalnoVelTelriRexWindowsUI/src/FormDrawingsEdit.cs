@@ -192,6 +192,10 @@ namespace RalnoVel.TelriRex.WindowsUI
             // off to it from a different tab page).
 
             ctlDrawingEdit.bindRelatedFiles.CurrentItemChanged += new EventHandler(OnCurrentItemChanged);
+            // Mono raises CurrentItemChanged only until a list's current row first moves (Windows'
+            // on every change of the current row), so OK follows their changes from here too.
+            ctlDrawingEdit.bindRevisions.ListChanged += OnCurrentItemChanged;
+            ctlDrawingEdit.bindRelatedFiles.ListChanged += OnCurrentItemChanged;
 
             bindObject.CurrentChanged += OnCurrentChanged;
             this.SetUpControls();

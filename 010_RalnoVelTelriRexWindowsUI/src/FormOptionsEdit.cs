@@ -253,7 +253,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         private void DocumentFileFilterAdd(object sender, EventArgs e)
         {
-            bindDocumentFileFilters.AddNew();
+            // Mono's AddNew leaves the current row where it was (Windows' makes the new one current).
+            bindDocumentFileFilters.Position = bindDocumentFileFilters.IndexOf(bindDocumentFileFilters.AddNew());
 
             // Editing starts on the new row so the user can type the extension straight away.
             // EditingControl is null when no edit could begin, so focus is skipped in that case.

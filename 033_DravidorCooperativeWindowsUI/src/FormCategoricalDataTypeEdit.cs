@@ -153,7 +153,8 @@ namespace Dravidor.Cooperative.WindowsUI
 		private void New(object sender, EventArgs e)
 		{
 			if (CategoricalDataType == null) return;
-			bindValues.AddNew();
+			// Mono's AddNew leaves the current row where it was (Windows' makes the new one current).
+			bindValues.Position = bindValues.IndexOf(bindValues.AddNew());
 			gridValues.BeginEdit(false);
 		}
 

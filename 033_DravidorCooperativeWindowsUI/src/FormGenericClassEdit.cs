@@ -180,7 +180,8 @@ namespace Dravidor.Cooperative.WindowsUI
 		private void New(object sender, EventArgs e)
 		{
 			if (GenericClass == null) return;
-			bindProperties.AddNew();
+			// Mono's AddNew leaves the current row where it was (Windows' makes the new one current).
+			bindProperties.Position = bindProperties.IndexOf(bindProperties.AddNew());
 			gridProperties.BeginEdit(false);
 		}
 

@@ -102,6 +102,10 @@ public class CtlEmailAddresses : UserControlBase
 	private void NewEmailAddress(object? sender, EventArgs e)
 	{
 		var email = bindEmailAddresses.AddNew() as IEmailAddress;
+		// Mono's AddNew leaves the current row where it was (Windows' makes the new one current)
+		// and raises no CurrentChanged for a first row, so both are done here.
+		bindEmailAddresses.Position = bindEmailAddresses.IndexOf(email);
+		OnBindEmailAddressesCurrentChanged(bindEmailAddresses, EventArgs.Empty);
 
 		cboEmailDescription.Focus();
 		// Clearing the selection after focusing keeps a stored suggestion from being written into

@@ -52,7 +52,10 @@ namespace RalnoVel.TelriRex.WindowsUI.Controls
 
         private void NewPhoneNumber(object sender, EventArgs e)
         {
-            bindPhoneNumbers.AddNew();
+            // Mono's AddNew leaves the current row where it was (Windows' makes the new one current)
+            // and raises no CurrentChanged for a first row, so both are done here.
+            bindPhoneNumbers.Position = bindPhoneNumbers.IndexOf(bindPhoneNumbers.AddNew());
+            OnBindPhoneNumbersCurrentChanged(bindPhoneNumbers, EventArgs.Empty);
             cboPhoneNumberDescription.Focus();
         }
 

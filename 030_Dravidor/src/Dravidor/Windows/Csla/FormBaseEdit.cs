@@ -58,7 +58,22 @@ namespace Dravidor.Windows.Csla
 			}
 		}
 
-		protected IEditableBusinessObject BusinessObject { get; set; }
+		/// <summary>
+		/// OK and Apply follow the changes of the object's children too: Mono raises a child list's
+		/// CurrentItemChanged, which they follow, only until the list's current row first moves
+		/// (Windows' on every change of the current row).
+		/// </summary>
+		protected IEditableBusinessObject BusinessObject
+		{
+			get { return m_businessObject; }
+			set
+			{
+				if (m_businessObject is BusinessBase old) old.ChildChanged -= OnCurrentItemChanged;
+				m_businessObject = value;
+				if (value is BusinessBase edited) edited.ChildChanged += OnCurrentItemChanged;
+			}
+		}
+		private IEditableBusinessObject m_businessObject;
 
 		#endregion Set up and Unset Business Object (Object to edit)
 
