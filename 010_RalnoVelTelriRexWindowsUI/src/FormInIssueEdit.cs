@@ -77,6 +77,10 @@ namespace RalnoVel.TelriRex.WindowsUI
 			bindTransmittals.CurrentChanged += OnTransmittalsCurrentChanged;
 			bindRevisions.CurrentChanged += OnRevisionsCurrentChanged;
 			bindItems.CurrentChanged += OnItemsCurrentChanged;
+			// Mono raises no CurrentChanged when a chained source's new list has no current item
+			// (Windows does), e.g. for a transmittal without documents: the counts follow the lists.
+			bindRevisions.ListChanged += OnRevisionsCurrentChanged;
+			bindItems.ListChanged += OnItemsCurrentChanged;
 
 			ctlAdviceFileName.linkValue.TextChanged += OnAdviceFileNameTextChanged;
 		}
@@ -367,9 +371,10 @@ namespace RalnoVel.TelriRex.WindowsUI
 		private void AddNewTransmittal(object sender, EventArgs e)
 		{
 			// Mono's AddNew leaves the current item where it was and raises no CurrentChanged for a
-			// list's first item (Windows' makes the new item current), so both are done here.
+			// list's first item (Windows' makes the new item current), so both are done here: the
+			// reset raises it, for the detail panel and the documents and items sources chained here.
 			bindTransmittals.Position = bindTransmittals.IndexOf(bindTransmittals.AddNew());
-			OnTransmittalsCurrentChanged();
+			bindTransmittals.ResetBindings(false);
 		}
 
 		private void DeleteTransmittal(object sender, EventArgs e)

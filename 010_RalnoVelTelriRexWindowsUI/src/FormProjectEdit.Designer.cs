@@ -47,6 +47,11 @@ namespace RalnoVel.TelriRex.WindowsUI
 				grid.AutoGenerateColumns = false;
 				grid.DataSource = bindingSource;
 			}
+			// The related companies grid shows their names, as CtlProjectSitesEdit's grid shows the sites'.
+			gridRelatedCompanies.AddTextBoxColumn(RelatedCompany.NameProperty, true);
+			gridRelatedCompanies.AddBlankFillColumn();
+			gridRelatedCompanies.AutoGenerateColumns = false;
+			gridRelatedCompanies.DataSource = bindRelatedCompanies;
 			SetUpBindings();
 			SetUpDrawingTypes();
 		}

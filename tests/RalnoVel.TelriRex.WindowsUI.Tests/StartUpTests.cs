@@ -20,7 +20,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 	/// handlers, settings conversion, FormMain), connected to a stand-in database of its own and
 	/// logged in as the seeded administrator (empty password). The database is made by the
 	/// program's updater and holds a project, the current one (saved through the data portal's
-	/// update path: saves are behind the licence), two default scales, two default drawing types,
+	/// update path: saves are behind the licence) and its drawing type, two default scales, two default drawing types,
 	/// a drawing taxonomy, an email box and a document collection. The licence stand-in refuses, so
 	/// the licence forms of the start are closed as a user closes them.
 	/// </summary>
@@ -44,9 +44,19 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 
 			UseDatabase("StartUp");
 			DatabaseUpdater.NewDatabaseUpdater("TelriRex").Update();
+			// The project as the program saves one: a drawing type (a project needs one) whose border
+			// is set up, and its note (the project form saves a new project with it).
+			Border border = Border.NewBorder();
+			border.Name = "A1";
+			DataPortal.Update(border);
 			Project project = Project.NewProject();
 			project.Number = "P100";
 			project.Name = "Bridge";
+			DrawingType drawingType = project.DrawingTypes.AddNew();
+			drawingType.Name = "General";
+			drawingType.BorderFileName.FolderType = FolderTypeAPSJF.Project;
+			drawingType.BorderFileName.FileName = "A1.dwg";
+			project.TagsNotes.Notes = string.Empty;
 			DataPortal.Update(project);
 			FormMain.SaveProjectAndJob(project.Id, Guid.Empty);
 			using (var context = new DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
