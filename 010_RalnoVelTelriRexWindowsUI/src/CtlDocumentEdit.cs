@@ -374,6 +374,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 			this.bindRevisionCodeScheme.CurrentItemChanged += OnCurrentItemChanged;
 			this.bindRelatedFiles.CurrentItemChanged += OnCurrentItemChanged;
 			this.bindRelatedFiles.CurrentChanged += OnBindRelatedFilesCurrentChanged;
+			// Mono raises no CurrentChanged when the revision's new list leaves no current item.
+			this.bindRelatedFiles.ListChanged += (sender, e) => { if (e.ListChangedType == ListChangedType.Reset) OnBindRelatedFilesCurrentChanged(sender, e); };
 			// The flag is set last, so it only marks the control as loaded once every step above
 			// has finished without throwing. If a step throws, the next load tries the full setup
 			// again.

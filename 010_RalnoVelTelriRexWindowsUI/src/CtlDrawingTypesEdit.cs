@@ -62,6 +62,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             // Site settings editing panel enable/disable
             bindSitePlotSettings.CurrentChanged += OnSitePliteSettingsCurrentChanged;
+            // Mono raises no CurrentChanged when the drawing type's new list leaves no current item.
+            bindSitePlotSettings.ListChanged += (sender, e) => { if (e.ListChangedType == System.ComponentModel.ListChangedType.Reset) OnSitePliteSettingsCurrentChanged(sender, e); };
         }
 
         protected override void OnBindListCurrentChanged()
