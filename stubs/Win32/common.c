@@ -1,6 +1,9 @@
 /* Stand-in for the Windows DLLs (see win32stub.h): string and library helpers. */
 #include "win32stub.h"
+#include <dirent.h>
 #include <dlfcn.h>
+#include <strings.h>
+#include <sys/stat.h>
 #include <stdlib.h>
 #include <string.h>
 
@@ -43,12 +46,38 @@ WCHAR *w32_utf8_to_utf16(const char *s)
     return out;
 }
 
+/* Windows' file names ignore case (as MONO_IOMAP=all gives the managed code): each part of a path
+ * that does not exist as written takes the case of the folder entry that matches it. */
+static void match_case(char *path)
+{
+    struct stat st;
+    char *part = path;
+    while (*part) {
+        while (*part == '/') part++;
+        char *end = strchr(part, '/');
+        if (end) *end = 0;
+        if (*part && stat(path, &st) != 0) {
+            if (part > path) part[-1] = 0;
+            DIR *dir = opendir(part == path ? "." : part - 1 == path ? "/" : path);
+            struct dirent *entry;
+            while (dir && (entry = readdir(dir)) && strcasecmp(entry->d_name, part) != 0) {}
+            if (dir && entry && strlen(entry->d_name) == strlen(part)) memcpy(part, entry->d_name, strlen(part));
+            if (dir) closedir(dir);
+            if (part > path) part[-1] = '/';
+        }
+        if (!end) return;
+        *end = '/';
+        part = end + 1;
+    }
+}
+
 char *w32_local_path(const char *path)
 {
     if (!path) return NULL;
     char *out = strdup(path);
     for (char *p = out; *p; p++)
         if (*p == '\\') *p = '/';
+    match_case(out);
     return out;
 }
 
