@@ -399,6 +399,9 @@ namespace RalnoVel.TelriRex.WindowsUI
             // Commits any pending related-file edit before the revision changes and the
             // related-file list is replaced by the new revision's list.
             bindRelatedFiles.EndEdit();
+            // Mono's related files keep position -1 from an empty list until their reset, and the
+            // issue history would read their Current before it ("list position"): it waits.
+            ( (System.ComponentModel.ISupportInitialize) bindRelatedFileOutIssueHistory ).BeginInit();
             // The tag editor follows the newly selected revision; it gets null when no revision is
             // current.
             ctlRevTagsEdit.BindUI( CurrentRevision, null );

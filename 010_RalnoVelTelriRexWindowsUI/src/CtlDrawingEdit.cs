@@ -276,8 +276,9 @@ namespace RalnoVel.TelriRex.WindowsUI
             // does not raise current-changed events.
             bindRevisions.CurrentChanged += OnBindRevisionsCurrentChanged;
             bindRelatedFiles.CurrentChanged += OnBindRelatedFilesCurrentChanged;
-            // Mono raises no CurrentChanged when the revision's new list leaves no current item.
-            bindRelatedFiles.ListChanged += (sender, e) => { if (e.ListChangedType == ListChangedType.Reset) OnBindRelatedFilesCurrentChanged(sender, e); };
+            // Mono raises no CurrentChanged when the revision's new list leaves no current item; the
+            // related file's issue history waits for this reset (OnBindRevisionsCurrentChanged).
+            bindRelatedFiles.ListChanged += (sender, e) => { if (e.ListChangedType == ListChangedType.Reset) { ((ISupportInitialize)bindRelatedFileOutIssueHistory).EndInit(); OnBindRelatedFilesCurrentChanged(sender, e); } };
         }
 
         public override void OnShown()
