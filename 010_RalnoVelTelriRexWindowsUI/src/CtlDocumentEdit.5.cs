@@ -176,7 +176,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // A new row must be current before browsing, because BrowseRelatedFileName works on
             // the current item. Mono's AddNew leaves the current row where it was and raises no
             // CurrentChanged for a first row (Windows' does both), so both are done here.
-            bindRelatedFiles.Position = bindRelatedFiles.IndexOf(bindRelatedFiles.AddNew());
+            bindRelatedFiles.SetPosition(bindRelatedFiles.AddNew());
             OnBindRelatedFilesCurrentChanged(bindRelatedFiles, EventArgs.Empty);
             // If the user cancels the dialog the empty new row is removed, so no related file is
             // left without a path.

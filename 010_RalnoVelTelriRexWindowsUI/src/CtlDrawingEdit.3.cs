@@ -419,7 +419,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // AddNew creates a blank related file and makes it current, so BrowseRelatedFileName
             // below edits that new item. Mono's AddNew leaves the current row where it was and
             // raises no CurrentChanged for a first row (Windows' does both), so both are done here.
-            bindRelatedFiles.Position = bindRelatedFiles.IndexOf( bindRelatedFiles.AddNew() );
+            bindRelatedFiles.SetPosition( bindRelatedFiles.AddNew() );
             OnBindRelatedFilesCurrentChanged( bindRelatedFiles, EventArgs.Empty );
 
             // If the file dialog is cancelled, the blank row is removed so that no related file is

@@ -201,7 +201,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // The new site row becomes current, which enables the edit panel before focus moves to
             // the site name. Mono's AddNew leaves the current row where it was and raises no
             // CurrentChanged for a first row (Windows' does both), so both are done here.
-            bindSitePlotSettings.Position = bindSitePlotSettings.IndexOf(bindSitePlotSettings.AddNew());
+            bindSitePlotSettings.SetPosition(bindSitePlotSettings.AddNew());
             OnSitePliteSettingsCurrentChanged(bindSitePlotSettings, EventArgs.Empty);
             cboSiteName.Focus();
         }

@@ -88,7 +88,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             // Mono's AddNew leaves the current item where it was and raises no CurrentChanged for a
             // list's first item (Windows' makes the new item current), so both are done here.
-            bindList.Position = bindList.IndexOf(bindList.AddNew());
+            bindList.SetPosition(bindList.AddNew());
             OnBindListCurrentChanged(bindList, EventArgs.Empty);
             // Focus moves to the number field so a new entry can be typed at once.
             txtNumber.Focus();

@@ -243,7 +243,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 			// new item; Mono's AddNew leaves the current row where it was and raises no
 			// CurrentChanged for a first row (Windows' does both), so both are done here
-			bindColumns.Position = bindColumns.IndexOf(bindColumns.AddNew());
+			bindColumns.SetPosition(bindColumns.AddNew());
 			OnBindColumnsCurrentChanged(bindColumns, EventArgs.Empty);
 			txtColumnName.Focus();
 		}

@@ -39,7 +39,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // The new email box becomes the current item, so the edit panel is enabled before
             // focus moves to its name. Mono's AddNew leaves the current item where it was and
             // raises no CurrentChanged for a first item (Windows' does both), so both are done here.
-            bindObject.Position = bindObject.IndexOf(bindObject.AddNew());
+            bindObject.SetPosition(bindObject.AddNew());
             OnCurrentChanged(bindObject, EventArgs.Empty);
             txtName.Focus();
         }

@@ -50,7 +50,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // The new job becomes the current item, so the edit panel is enabled before focus
             // moves to its number field. Mono's AddNew leaves the current item where it was and
             // raises no CurrentChanged for a first item (Windows' does both), so both are done here.
-            bindObject.Position = bindObject.IndexOf(bindObject.AddNew());
+            bindObject.SetPosition(bindObject.AddNew());
             OnCurrentChanged();
             txtNumber.Focus();
         }

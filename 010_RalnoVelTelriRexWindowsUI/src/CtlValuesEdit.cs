@@ -49,7 +49,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             if (!(bindList.DataSource is IBindingList)) return;
             // Mono's AddNew leaves the current row where it was (Windows' makes the new one current).
-            bindList.Position = bindList.IndexOf(bindList.AddNew());
+            bindList.SetPosition(bindList.AddNew());
             grid.Focus();
             if (grid.CurrentRow != null) grid.BeginEdit(true);
         }

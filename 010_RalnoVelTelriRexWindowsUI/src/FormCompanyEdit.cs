@@ -364,7 +364,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		{
 			// Mono's AddNew leaves the current row where it was (Windows' makes the new one current)
 			// and raises no CurrentChanged for a first row, so both are done here.
-			bindAddresses.Position = bindAddresses.IndexOf(bindAddresses.AddNew());
+			bindAddresses.SetPosition(bindAddresses.AddNew());
 			OnBindAddressesCurrentChanged(bindAddresses, EventArgs.Empty);
 			cboAddressDescription.Focus();
 		}

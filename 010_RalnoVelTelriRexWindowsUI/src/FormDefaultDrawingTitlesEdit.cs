@@ -127,7 +127,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// Validate commits or rejects the cell being edited before a new row is added.
 			if (m_drawingTitles == null || !Validate()) return;
 			// Mono's AddNew leaves the current row where it was (Windows' makes the new one current).
-			bindObject.Position = bindObject.IndexOf(bindObject.AddNew());
+			bindObject.SetPosition(bindObject.AddNew());
 			grid.BeginEdit(false);
 			grid.EditingControl?.Focus();
 		}

@@ -373,7 +373,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// Mono's AddNew leaves the current item where it was and raises no CurrentChanged for a
 			// list's first item (Windows' makes the new item current), so both are done here: the
 			// reset raises it, for the detail panel and the documents and items sources chained here.
-			bindTransmittals.Position = bindTransmittals.IndexOf(bindTransmittals.AddNew());
+			bindTransmittals.SetPosition(bindTransmittals.AddNew());
 			bindTransmittals.ResetBindings(false);
 		}
 

@@ -254,7 +254,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void DocumentFileFilterAdd(object sender, EventArgs e)
         {
             // Mono's AddNew leaves the current row where it was (Windows' makes the new one current).
-            bindDocumentFileFilters.Position = bindDocumentFileFilters.IndexOf(bindDocumentFileFilters.AddNew());
+            bindDocumentFileFilters.SetPosition(bindDocumentFileFilters.AddNew());
 
             // Editing starts on the new row so the user can type the extension straight away.
             // EditingControl is null when no edit could begin, so focus is skipped in that case.

@@ -556,7 +556,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			
 			// Mono's AddNew leaves the current row where it was (Windows' moves to the new item),
 			// so the grid would edit that row.
-			bindingSource.Position = bindingSource.IndexOf(bindingSource.AddNew());
+			bindingSource.SetPosition(bindingSource.AddNew());
 			
 			// The new row opens straight into edit mode so the title can be typed at once.
 			grid.BeginEdit( false );

@@ -154,7 +154,7 @@ namespace Dravidor.Cooperative.WindowsUI
 		{
 			if (CategoricalDataType == null) return;
 			// Mono's AddNew leaves the current row where it was (Windows' makes the new one current).
-			bindValues.Position = bindValues.IndexOf(bindValues.AddNew());
+			bindValues.SetPosition(bindValues.AddNew());
 			gridValues.BeginEdit(false);
 		}
 

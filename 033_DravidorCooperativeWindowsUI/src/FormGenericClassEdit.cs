@@ -181,7 +181,7 @@ namespace Dravidor.Cooperative.WindowsUI
 		{
 			if (GenericClass == null) return;
 			// Mono's AddNew leaves the current row where it was (Windows' makes the new one current).
-			bindProperties.Position = bindProperties.IndexOf(bindProperties.AddNew());
+			bindProperties.SetPosition(bindProperties.AddNew());
 			gridProperties.BeginEdit(false);
 		}
 

@@ -54,7 +54,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Controls
         {
             // Mono's AddNew leaves the current row where it was (Windows' makes the new one current)
             // and raises no CurrentChanged for a first row, so both are done here.
-            bindPhoneNumbers.Position = bindPhoneNumbers.IndexOf(bindPhoneNumbers.AddNew());
+            bindPhoneNumbers.SetPosition(bindPhoneNumbers.AddNew());
             OnBindPhoneNumbersCurrentChanged(bindPhoneNumbers, EventArgs.Empty);
             cboPhoneNumberDescription.Focus();
         }

@@ -86,7 +86,7 @@ namespace Dravidor.Windows.Csla
 		{
 			// Mono's AddNew leaves the current item where it was and raises no CurrentChanged for a
 			// list's first item (Windows' makes the new item current), so both are done here.
-			bindList.Position = bindList.IndexOf(bindList.AddNew());
+			bindList.SetPosition(bindList.AddNew());
 			OnBindListCurrentChanged(bindList, EventArgs.Empty);
 			pnlEdit.Focus();
 			AfterAddNew();

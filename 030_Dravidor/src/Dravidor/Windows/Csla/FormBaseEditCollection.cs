@@ -120,7 +120,7 @@ namespace Dravidor.Windows.Csla
                 return;
             // Mono's AddNew leaves the current row where it was (Windows' moves to the new item),
             // so the grid would edit that row.
-            bindObject.Position = bindObject.IndexOf(bindObject.AddNew());
+            bindObject.SetPosition(bindObject.AddNew());
             m_grid.BeginEdit(false);
             // The new row's cell may not be editable, which leaves no editing control to focus.
             if (m_grid.EditingControl != null)
