@@ -1051,7 +1051,7 @@ namespace RalnoVel.Consimilo
 				startInfo.Verb = verb;
 				startInfo.CreateNoWindow = false;
 				startInfo.WorkingDirectory = directoryName;
-				process.Start();
+				ProcessHelper.Start(startInfo, verb == "Open" ? fileName : null);
 			}
 			catch (Exception ex)
 			{

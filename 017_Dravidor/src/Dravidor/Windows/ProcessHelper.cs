@@ -261,15 +261,17 @@ public static class ProcessHelper
 
     /// <summary>
     /// Mono (6) no longer hands a file that is not a program, a folder or a link on to the
-    /// desktop's opener (Win32Exception): the target, if given, then goes to xdg-open (xdg-utils).
+    /// desktop's opener (Win32Exception): the target, if given, then goes to xdg-open (xdg-utils),
+    /// when it is an existing file or folder or a link; a missing one keeps its exception, as on Windows.
     /// </summary>
-    private static void Start(ProcessStartInfo info, string target)
+    public static void Start(ProcessStartInfo info, string target)
     {
         try
         {
             Process.Start(info);
         }
-        catch (System.ComponentModel.Win32Exception) when (target is not null && Environment.OSVersion.Platform == PlatformID.Unix)
+        catch (System.ComponentModel.Win32Exception) when (target is not null && Environment.OSVersion.Platform == PlatformID.Unix
+            && (File.Exists(target) || Directory.Exists(target) || Uri.TryCreate(target, UriKind.Absolute, out var uri) && !uri.IsFile))
         {
             TryStartApplication("xdg-open", "\"" + target + "\"");
         }
@@ -345,7 +347,8 @@ public static class ProcessHelper
             {
                 url = "http://" + url;
             }
-            Start(new ProcessStartInfo(url), url);
+            // Windows' shell opens a www. address as a web address; the desktop's opener needs its scheme.
+            Start(new ProcessStartInfo(url), url.StartsWith("www.", StringComparison.CurrentCultureIgnoreCase) ? "http://" + url : url);
         }
         catch (Exception ex)
         {

@@ -20,11 +20,22 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
             { "EXPERT", (short)0 }, { "SDI", (short)0 }, { "PICKFIRST", (short)1 }, { "OSMODE", 4133 }, { "ORTHOMODE", (short)0 },
             { "ACADVER", "24.1s (stand-in)" }, { "PRODUCT", "AutoCAD" }, { "PROGRAM", "acad" }, { "LOCALE", "ENU" },
             { "DBMOD", (short)0 }, { "PROXYNOTICE", (short)0 }, { "SECURELOAD", 0 }, { "TRUSTEDPATHS", "" },
-            { "MENUNAME", "ACAD" }, { "LISPSYS", (short)1 }, { "UNDOCTL", (short)1 }, { "NOMUTT", (short)0 },
+            { "MENUNAME", MainCustomizationFile() }, { "LISPSYS", (short)1 }, { "UNDOCTL", (short)1 }, { "NOMUTT", (short)0 },
             { "BACKGROUNDPLOT", (short)0 }, { "PUBLISHCOLLATE", (short)1 }, { "TEXTEVAL", (short)0 }, { "VISRETAIN", (short)1 },
             { "XREFNOTIFY", (short)2 }, { "DEMANDLOAD", (short)3 }, { "INSUNITS", (short)4 }, { "MEASUREMENT", (short)1 },
             { "BLOCKEDITLOCK", (short)0 }, { "REFEDITNAME", "" },
         };
+
+        /// <summary>
+        /// AutoCAD's MENUNAME names the user's main customization file (without its extension) by its full path, in
+        /// the user's support folder under the roaming application data (Mono's: XDG_CONFIG_HOME), not the current folder.
+        /// </summary>
+        private static string MainCustomizationFile()
+        {
+            var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Autodesk", "AutoCAD", "Support");
+            Directory.CreateDirectory(folder);
+            return Path.Combine(folder, "acad");
+        }
 
         /// <summary>Folders searched for support files (the stand-in's support path).</summary>
         public static List<string> SupportPath { get; } = new List<string>();
