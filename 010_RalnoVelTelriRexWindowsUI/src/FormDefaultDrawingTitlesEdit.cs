@@ -23,13 +23,13 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 		private readonly byte m_line;
 		private DefaultDrawingTitles m_drawingTitles;
-		private ISortable m_sorted;
 
 		public FormDefaultDrawingTitlesEdit(byte line)
 		{
 			m_line = line;
 			InitializeComponent();
 			SetUpGridColumns();
+			base.SetGrid(grid);
 			Text = "Drawing Titles " + line;
 		}
 
@@ -69,12 +69,9 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 		#region FormBaseEditCollection Members
 
-		protected override void BindUI()
+		protected override ISortable BindUISortOrderList()
 		{
-			if (DesignMode || m_drawingTitles == null) return;
-			((BusinessBindingListBase<DefaultDrawingTitles, DrawingTitle>)m_drawingTitles).BeginEdit();
-			m_sorted = bindObject.BindUISortOrderList(m_drawingTitles);
-			SetFormTextWithBusinessObject();
+			return bindObject.BindUISortOrderList(m_drawingTitles);
 		}
 
 		protected override async Task<bool> RebindUIAsync(bool saveObject, bool rebind)
@@ -118,67 +115,11 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 		#endregion
 
-		#region Titles
-
-		private DrawingTitle Current => bindObject.Current as DrawingTitle;
-
-		private void AddTitle(object sender, EventArgs e)
-		{
-			// Validate commits or rejects the cell being edited before a new row is added.
-			if (m_drawingTitles == null || !Validate()) return;
-			// Mono's AddNew leaves the current row where it was (Windows' makes the new one current).
-			bindObject.SetPosition(bindObject.AddNew());
-			grid.BeginEdit(false);
-			grid.EditingControl?.Focus();
-		}
-
-		private void DeleteTitles(object sender, EventArgs e)
-		{
-			if (m_drawingTitles == null) return;
-			bindObject.RemoveSelectedRows(grid, true);
-		}
-
-		private void MoveUp(object sender, EventArgs e)
-		{
-			Move(true);
-		}
-
-		private void MoveDown(object sender, EventArgs e)
-		{
-			Move(false);
-		}
-
-		private void Move(bool moveUp)
-		{
-			DrawingTitle current = Current;
-			if (current == null) return;
-			if (moveUp) m_drawingTitles.MoveUp(current);
-			else m_drawingTitles.MoveDown(current);
-			SortAndReposition(current);
-		}
-
-		private void SortTitles(object sender, EventArgs e)
-		{
-			if (m_drawingTitles == null) return;
-			DrawingTitle current = Current;
-			m_drawingTitles.SortAscending();
-			SortAndReposition(current);
-		}
-
-		private void SortAndReposition(DrawingTitle current)
-		{
-			m_sorted?.RefreshSort();
-			bindObject.Position = bindObject.IndexOf(current);
-		}
-
-		#endregion
-
 		#region Windows Form Designer generated code
 
 		private IContainer components = null;
-		private Panel pnlTop;
 		private Grid grid;
-		private ToolTip toolTip;
+		private Panel pnlGrid;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -200,49 +141,15 @@ namespace RalnoVel.TelriRex.WindowsUI
 			((ISupportInitialize)grid).EndInit();
 		}
 
-		private BtnLightweight AddButton(string name, Image image, string toolTipText, EventHandler click)
-		{
-			var btn = new BtnLightweight
-			{
-				Dock = DockStyle.Left,
-				Image = image,
-				IsLightweight = true,
-				Name = name,
-				Size = new Size(23, 23),
-				TabIndex = pnlTop.Controls.Count,
-				UseVisualStyleBackColor = false,
-			};
-			btn.Click += click;
-			toolTip.SetToolTip(btn, toolTipText);
-			pnlTop.Controls.Add(btn);
-			// Docked left in the order added: the last added goes to the back, so it ends up
-			// right of the others.
-			btn.BringToFront();
-			return btn;
-		}
-
 		private void InitializeComponent()
 		{
 			this.components = new Container();
-			this.toolTip = new ToolTip(this.components);
-			this.pnlTop = new Panel();
 			this.grid = new Grid();
+			this.pnlGrid = new Panel();
 			this.pnlMain.SuspendLayout();
 			((ISupportInitialize)(this.grid)).BeginInit();
+			this.pnlGrid.SuspendLayout();
 			this.SuspendLayout();
-			// 
-			// pnlTop
-			// 
-			this.pnlTop.Dock = DockStyle.Top;
-			this.pnlTop.Name = "pnlTop";
-			this.pnlTop.Padding = new Padding(0, 0, 0, 3);
-			this.pnlTop.Size = new Size(600, 26);
-			this.pnlTop.TabIndex = 0;
-			AddButton("btnAdd", Resources.New16, "Add title", this.AddTitle);
-			AddButton("btnDelete", Resources.Delete16, "Delete selected titles", this.DeleteTitles);
-			AddButton("btnMoveUp", Resources.ArrowUp16, "Move up", this.MoveUp);
-			AddButton("btnMoveDown", Resources.ArrowDown16, "Move down", this.MoveDown);
-			AddButton("btnSort", Resources.SortAscending16, "Sort ascending", this.SortTitles);
 			// 
 			// grid
 			// 
@@ -252,21 +159,30 @@ namespace RalnoVel.TelriRex.WindowsUI
 			this.grid.Name = "grid";
 			this.grid.ReadOnly = false;
 			this.grid.RowHeadersVisible = true;
-			this.grid.TabIndex = 1;
+			this.grid.TabIndex = 0;
+			// 
+			// pnlGrid
+			// 
+			this.pnlGrid.Controls.Add(this.grid);
+			this.pnlGrid.Dock = DockStyle.Fill;
+			this.pnlGrid.Name = "pnlGrid";
+			this.pnlGrid.Padding = new Padding(12, 0, 12, 6);
+			this.pnlGrid.TabIndex = 1;
 			// 
 			// pnlMain
 			// 
-			this.pnlMain.Controls.Add(this.grid);
-			this.pnlMain.Controls.Add(this.pnlTop);
-			this.pnlMain.Padding = new Padding(12);
+			this.pnlMain.Controls.Add(this.pnlGrid);
+			this.pnlMain.Controls.SetChildIndex(this.pnlGrid, 0);
 			// 
 			// FormDefaultDrawingTitlesEdit
 			// 
 			this.AutoScaleDimensions = new SizeF(7F, 15F);
 			this.ClientSize = new Size(500, 480);
 			this.Name = "FormDefaultDrawingTitlesEdit";
+			this.ShowSortOrderControls = true;
 			this.pnlMain.ResumeLayout(false);
 			((ISupportInitialize)(this.grid)).EndInit();
+			this.pnlGrid.ResumeLayout(false);
 			this.ResumeLayout(false);
 		}
 
