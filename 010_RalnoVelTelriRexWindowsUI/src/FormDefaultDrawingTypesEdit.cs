@@ -20,7 +20,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 			bindBorderFileName.CurrentItemChanged += OnCurrentItemChanged;
 			bindSitePlotSettings.CurrentItemChanged += OnCurrentItemChanged;
-			// Mono raises CurrentItemChanged only until a list's current row first moves (Windows'
+			// Mono raises CurrentItemChanged only while the list's CurrencyManager edits the current
+			// row (017 FollowCurrentItemChanges: again after each move, not after an EndEdit; Windows'
 			// on every change of the current row), so OK follows their changes from here too.
 			bindBorderFileName.ListChanged += OnCurrentItemChanged;
 			bindSitePlotSettings.ListChanged += OnCurrentItemChanged;

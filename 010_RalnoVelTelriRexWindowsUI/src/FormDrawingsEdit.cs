@@ -192,7 +192,8 @@ namespace RalnoVel.TelriRex.WindowsUI
             // off to it from a different tab page).
 
             ctlDrawingEdit.bindRelatedFiles.CurrentItemChanged += new EventHandler(OnCurrentItemChanged);
-            // Mono raises CurrentItemChanged only until a list's current row first moves (Windows'
+            // Mono raises CurrentItemChanged only while the list's CurrencyManager edits the current
+            // row (017 FollowCurrentItemChanges: again after each move, not after an EndEdit; Windows'
             // on every change of the current row), so OK follows their changes from here too.
             ctlDrawingEdit.bindRevisions.ListChanged += OnCurrentItemChanged;
             ctlDrawingEdit.bindRelatedFiles.ListChanged += OnCurrentItemChanged;

@@ -185,6 +185,8 @@ namespace Dravidor.Windows
             if (m_bindingSource != null) m_bindingSource.ListChanged -= OnBindingSourceListChanged;
             m_bindingSource = DataSource as BindingSource;
             if (m_bindingSource != null) m_bindingSource.ListChanged += OnBindingSourceListChanged;
+            // Its current row's fields, bound by the designer too, follow changes after a move.
+            m_bindingSource?.FollowCurrentItemChanges();
         }
 
         // A DataGridView binds again when its binding context changes.

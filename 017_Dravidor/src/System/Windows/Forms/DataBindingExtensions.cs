@@ -2,6 +2,7 @@ using Dravidor.Business;
 using Dravidor.Windows;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Reflection;
 
 namespace System.Windows.Forms;
 
@@ -50,6 +51,7 @@ public static class DataBindingExtensions
                 e.Value = state == CheckState.Indeterminate ? null : (object)(state == CheckState.Checked);
         };
         chk.DataBindings.Add(binding);
+        bindingSource.FollowCurrentItemChanges();
         return binding;
     }
 
@@ -112,8 +114,33 @@ public static class DataBindingExtensions
     {
         // Formatting is always enabled, which lets FormatString and type conversion apply between
         // control and data.
+        bindingSource.FollowCurrentItemChanges();
         return ctl.DataBindings.Add(ctlPropertyName, bindingSource, objPropertyName, true, dataSourceUpdateMode);        
     }
+
+    private static readonly FieldInfo? s_currencyManagerEditing = typeof(CurrencyManager).GetField("editing", BindingFlags.Instance | BindingFlags.NonPublic);
+
+    /// <summary>
+    /// Mono's CurrencyManager passes a change of its current row's values on (to the bound controls
+    /// and CurrentItemChanged) only while its private flag "editing" is set, which it sets when a
+    /// list first gets a current row and clears at each move or ended edit (EndCurrentEdit), so
+    /// bound fields stopped following their row once it had moved; Windows' passes every change
+    /// on. The flag is set again after each move and list change of the sources the Bind helpers
+    /// bind and the Grid shows (Windows' CurrencyManager has no such field: nothing is done there).
+    /// </summary>
+    public static void FollowCurrentItemChanges(this BindingSource bindingSource)
+    {
+        if (s_currencyManagerEditing == null || bindingSource == null) return;
+        bindingSource.CurrentChanged -= OnFollowedBindingSourceChanged;
+        bindingSource.CurrentChanged += OnFollowedBindingSourceChanged;
+        bindingSource.PositionChanged -= OnFollowedBindingSourceChanged;
+        bindingSource.PositionChanged += OnFollowedBindingSourceChanged;
+        bindingSource.ListChanged -= OnFollowedBindingSourceChanged;
+        bindingSource.ListChanged += OnFollowedBindingSourceChanged;
+    }
+
+    private static void OnFollowedBindingSourceChanged(object sender, EventArgs e)
+        => s_currencyManagerEditing!.SetValue(((BindingSource)sender).CurrencyManager, true);
 
     public static void SetDataSource<T>(this BindingSource bindingSource, T dataSource) where T : class
     {

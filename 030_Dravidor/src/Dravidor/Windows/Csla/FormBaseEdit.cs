@@ -65,8 +65,9 @@ namespace Dravidor.Windows.Csla
 
 		/// <summary>
 		/// OK and Apply follow the changes of the object's children too: Mono raises a child list's
-		/// CurrentItemChanged, which they follow, only until the list's current row first moves
-		/// (Windows' on every change of the current row).
+		/// CurrentItemChanged, which they follow, only while its CurrencyManager edits the current
+		/// row (Windows' on every change of the current row); 017's FollowCurrentItemChanges sets it
+		/// editing again after each move, not after an ended edit (EndEdit).
 		/// </summary>
 		protected IEditableBusinessObject BusinessObject
 		{

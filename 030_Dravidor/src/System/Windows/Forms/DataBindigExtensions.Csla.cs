@@ -383,7 +383,7 @@ namespace System.Windows.Forms
         {
             // formattingEnabled is true, so type conversion and formatting apply in both
             // directions. The default mode writes the source on every property change.
-            return ctl.DataBindings.Add(ctlPropertyName, bindingSource, property.Name, true, dataSourceUpdateMode);  
+            return ctl.BindProperty(ctlPropertyName, bindingSource, property.Name, dataSourceUpdateMode);
         }
         #endregion
 
