@@ -31,13 +31,14 @@ namespace RalnoVel.TelriRex.AutoCAD
         public string TagValue
         {
             get => m_tag;
-            // Setting raises PropertyChanged before the button text updates, so a binding with
-            // OnPropertyChanged mode pushes the new tag to the source at once, even when the value
-            // is unchanged.
+            // Setting raises PropertyChanged and TagValueChanged before the button text updates:
+            // a binding with OnPropertyChanged mode writes the new tag to the source at once (Mono's
+            // Binding follows only the TagValueChanged event), even when the value is unchanged.
             set
             {
                 m_tag = value;
                 OnPropertyChanged("TagValue");
+                TagValueChanged?.Invoke(this, EventArgs.Empty);
                 btnButton.Text = m_tag;
             }
         }
@@ -46,6 +47,8 @@ namespace RalnoVel.TelriRex.AutoCAD
         private string m_tag;
         public const string TAG = @"TagValue";
         #endregion
+
+        public event EventHandler TagValueChanged;
 
         public IPropertyInfo PropertyInfo { get; private set; }
 

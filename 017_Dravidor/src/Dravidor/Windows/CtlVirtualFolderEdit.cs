@@ -25,7 +25,7 @@ namespace Dravidor.Windows
     {
         /// <summary>
         /// Name passed to PropertyChanged whenever Value changes, including changes typed into the
-        /// combo box.
+        /// combo box; ValueChanged is raised with it, as Mono's Binding follows only that event.
         /// </summary>
         public const string VALUE = "Value";        
 
@@ -61,6 +61,7 @@ namespace Dravidor.Windows
         }
         
         public event PropertyChangedEventHandler PropertyChanged;
+        public event EventHandler ValueChanged;
         public event EventHandler ValueCommitted;
 
         /// <summary>
@@ -580,6 +581,7 @@ namespace Dravidor.Windows
         void OnPropertyChanged(string propertyName)
         {
             if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            if (propertyName == VALUE) ValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         void OnValueCommitted()

@@ -112,8 +112,12 @@ namespace Dravidor.Windows.Csla
             }
             set
             {
+                var changed = m_display != value;
                 m_display = value;
                 OnValueChanged();
+                // Mono's Binding follows only DisplayChanged, and has no guard against the write
+                // back of what it shows itself: raised for a new value only.
+                if (changed) DisplayChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -138,7 +142,7 @@ namespace Dravidor.Windows.Csla
             catch { }
 
             // The name must equal DISPLAY so a binding made by BindDisplay picks up the change and
-            // writes it back to the source.
+            // writes it back to the source (under Mono through DisplayChanged, raised by the setter).
             OnPropertyChanged("Display");
         }
 
@@ -165,6 +169,11 @@ namespace Dravidor.Windows.Csla
         /// Occurs when a property value changes.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Occurs when Display takes a new value.
+        /// </summary>
+        public event EventHandler DisplayChanged;
 
         private void OnPropertyChanged(string propertyName)
         {
