@@ -516,8 +516,15 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             SetBindRevisionsDataSource();
 
+            // Mono's BindingSource resets its list at a new DataSource and again at its DataMember,
+            // even while RaiseListChangedEvents is off (Windows' raises no ListChanged then), so a
+            // chained source waits (BeginInit) for both: in between it listed the documents, and the
+            // related file's code combo wrote into a document (NullReferenceException), which left
+            // the rebind after a refused save unfinished.
+            ((ISupportInitialize)bindRelatedFiles).BeginInit();
             bindRelatedFiles.DataSource = bindObject;
             bindRelatedFiles.DataMember = Document.RelatedFilesProperty.Name;
+            ((ISupportInitialize)bindRelatedFiles).EndInit();
 
             SetBindInTransmittalDataSourceAndMember();
             SetBindOutIssueHistoryDataSourceAndMember();
@@ -526,7 +533,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void SetBindInTransmittalDataSourceAndMember()
         {
             // When hidden, the source is given the list type with no member, so the grid keeps its
-            // columns but shows no rows.
+            // columns but shows no rows. It waits for both, as the related files do.
+            ((ISupportInitialize)bindInTransmittals).BeginInit();
             if (m_showInTransmittals)
             {
                 bindInTransmittals.DataSource = bindRevisions;
@@ -537,10 +545,12 @@ namespace RalnoVel.TelriRex.WindowsUI
                 bindInTransmittals.DataSource = typeof(RalnoVel.TelriRex.Business.DocumentRevisionInTransmittalInfo);
                 bindInTransmittals.DataMember = null;
             }
+            ((ISupportInitialize)bindInTransmittals).EndInit();
         }
 
         private void SetBindOutIssueHistoryDataSourceAndMember()
         {
+            ((ISupportInitialize)bindOutIssueHistory).BeginInit();
             if (m_showOutIssueHistory)
             {
                 bindOutIssueHistory.DataSource = bindObject;
@@ -551,6 +561,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                 bindOutIssueHistory.DataSource = typeof(RalnoVel.TelriRex.Business.OutIssueHistoryItem);
                 bindOutIssueHistory.DataMember = null;
             }
+            ((ISupportInitialize)bindOutIssueHistory).EndInit();
         }
 
         /// <summary>

@@ -552,11 +552,17 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         private void SetDataSourcesAndMembers()
         {
+            // Mono's BindingSource resets its list at a new DataSource and again at its DataMember,
+            // even while RaiseListChangedEvents is off (Windows' raises no ListChanged then), so the
+            // chained sources wait (BeginInit) for both, rather than list the emails in between.
+            var chained = new ISupportInitialize[] { bindRecipients, bindAttachments };
+            Array.ForEach(chained, source => source.BeginInit());
             bindRecipients.DataSource = bindObject;
             bindRecipients.DataMember = Email.RecipientsProperty.Name;
 
             bindAttachments.DataSource = bindObject;
             bindAttachments.DataMember = Email.AttachmentsProperty.Name;
+            Array.ForEach(chained, source => source.EndInit());
         }
 
         /// <summary>
