@@ -9,6 +9,27 @@ namespace RalnoVel.TelriRex.WindowsUI
 	[System.Drawing.ToolboxBitmap(typeof(System.Windows.Forms.ComboBox))]
 	public class CboRapidSpell : Keyoti.RapidSpell.AYTComboBox
 	{
+		private string m_textReported;
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			m_textReported = this.Text;
+			base.OnTextChanged(e);
+		}
+
+		/// <summary>
+		/// An item picked from the list raises TextChanged, which a Text binding follows, as Windows'
+		/// combo does; Mono's does not always (see CboComboBox.OnSelectedIndexChanged).
+		/// </summary>
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			base.OnSelectedIndexChanged(e);
+			if(this.DropDownStyle == ComboBoxStyle.DropDownList || this.SelectedIndex < 0) return;
+			string text = this.GetItemText(this.SelectedItem);
+			if(this.Text != text) this.Text = text;
+			if(m_textReported != text) this.OnTextChanged(EventArgs.Empty);
+		}
+
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
 			base.OnKeyDown(e);

@@ -15,6 +15,7 @@ namespace System.Windows.Forms
 	public class CboComboBox : ComboBox
 	{
 		private bool m_isSettingOwnerDrawProperties = false;
+		private string m_textReported;
 
 		public CboComboBox()
 		{
@@ -36,6 +37,30 @@ namespace System.Windows.Forms
 			catch
 			{
 			}
+		}
+		
+		protected override void OnTextChanged(EventArgs e)
+		{
+			m_textReported = Text;
+			base.OnTextChanged(e);
+		}
+		
+		/// <summary>
+		/// An item picked from the list raises TextChanged, which a Text binding follows, as Windows'
+		/// combo does. Mono's raises it only when the item's text differs from the text it last kept
+		/// itself, which a text not in the list (typed, or a row's) leaves as it was, and it leaves the
+		/// text as it is when the item picked is the one still selected.
+		/// </summary>
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			base.OnSelectedIndexChanged(e);
+			if (DropDownStyle == ComboBoxStyle.DropDownList || SelectedIndex < 0)
+				return;
+			string text = GetItemText(SelectedItem);
+			if (Text != text)
+				Text = text;
+			if (m_textReported != text)
+				OnTextChanged(EventArgs.Empty);
 		}
 		
 		protected override void OnCreateControl()
