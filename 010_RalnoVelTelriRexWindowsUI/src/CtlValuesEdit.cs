@@ -51,7 +51,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // Mono's AddNew leaves the current row where it was (Windows' makes the new one current).
             bindList.SetPosition(bindList.AddNew());
             grid.Focus();
-            if (grid.CurrentRow != null) grid.BeginEdit(true);
+            grid.BeginEditAndFocusEditingControl();
         }
 
         private void Remove(object sender, EventArgs e)

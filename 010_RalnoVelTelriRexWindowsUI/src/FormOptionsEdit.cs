@@ -258,9 +258,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             // Editing starts on the new row so the user can type the extension straight away.
             // EditingControl is null when no edit could begin, so focus is skipped in that case.
-            gridDocumentFileFilters.BeginEdit(false);
-            if (gridDocumentFileFilters.EditingControl != null)
-                gridDocumentFileFilters.EditingControl.Focus();
+            gridDocumentFileFilters.BeginEditAndFocusEditingControl(false);
         }
 
         private void DocumentFileFilterDelete(object sender, EventArgs e)

@@ -155,7 +155,7 @@ namespace Dravidor.Cooperative.WindowsUI
 			if (CategoricalDataType == null) return;
 			// Mono's AddNew leaves the current row where it was (Windows' makes the new one current).
 			bindValues.SetPosition(bindValues.AddNew());
-			gridValues.BeginEdit(false);
+			gridValues.BeginEditAndFocusEditingControl(false);
 		}
 
 		private void Delete(object sender, EventArgs e)

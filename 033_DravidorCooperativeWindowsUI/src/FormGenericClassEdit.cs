@@ -182,7 +182,7 @@ namespace Dravidor.Cooperative.WindowsUI
 			if (GenericClass == null) return;
 			// Mono's AddNew leaves the current row where it was (Windows' makes the new one current).
 			bindProperties.SetPosition(bindProperties.AddNew());
-			gridProperties.BeginEdit(false);
+			gridProperties.BeginEditAndFocusEditingControl(false);
 		}
 
 		private void Delete(object sender, EventArgs e)

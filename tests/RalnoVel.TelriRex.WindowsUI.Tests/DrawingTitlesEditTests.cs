@@ -36,12 +36,8 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 				foreach (string title in new[] { "B", "C", "A" })
 				{
 					click("btnNew");
-					// The list's first row is clicked to type in it.
-					if (grid.CurrentCell == null)
-					{
-						grid.CurrentCell = grid.Rows[0].Cells[0];
-						grid.BeginEdit(true);
-					}
+					// The new row, the list's first too, is edited at once.
+					Assert.NotNull(grid.EditingControl);
 					grid.EditingControl.Text = title;
 					grid.EndEdit();
 				}

@@ -163,7 +163,11 @@ namespace System.Windows.Forms
         public static void BeginEditAndFocusEditingControl(this DataGridView grid, bool selectAll = true)
         {
             // BeginEdit alone can leave keyboard focus on the grid; focus is moved only when an
-            // editing control was actually created.
+            // editing control was actually created. Mono's grid gives the first row added to an empty
+            // list no current cell (Windows' makes the list position's row current): it is given here.
+            DataGridViewColumn? first = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).FirstOrDefault();
+            if (grid.CurrentCell == null && first != null && grid.DataSource is BindingSource source && source.Position >= 0 && source.Position < grid.RowCount)
+                grid.CurrentCell = grid[first.Index, source.Position];
             grid.BeginEdit(selectAll);
 
             if (grid.EditingControl != null)

@@ -121,10 +121,8 @@ namespace Dravidor.Windows.Csla
             // Mono's AddNew leaves the current row where it was (Windows' moves to the new item),
             // so the grid would edit that row.
             bindObject.SetPosition(bindObject.AddNew());
-            m_grid.BeginEdit(false);
             // The new row's cell may not be editable, which leaves no editing control to focus.
-            if (m_grid.EditingControl != null)
-                m_grid.EditingControl.Focus();
+            m_grid.BeginEditAndFocusEditingControl(false);
         }
 
         #endregion new stuff
