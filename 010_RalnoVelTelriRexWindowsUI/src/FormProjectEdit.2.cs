@@ -559,10 +559,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			bindingSource.SetPosition(bindingSource.AddNew());
 			
 			// The new row opens straight into edit mode so the title can be typed at once.
-			grid.BeginEdit( false );
-			
-			if (grid.EditingControl != null)
-				grid.EditingControl.Focus();
+			grid.BeginEditAndFocusEditingControl( false );
 		}
 
 		private void DeleteDrawingTitle3( object sender, EventArgs e )

@@ -104,7 +104,7 @@ public class CtlEmailAddresses : UserControlBase
 		var email = bindEmailAddresses.AddNew() as IEmailAddress;
 		// Mono's AddNew leaves the current row where it was (Windows' makes the new one current)
 		// and raises no CurrentChanged for a first row, so both are done here.
-		bindEmailAddresses.Position = bindEmailAddresses.IndexOf(email);
+		bindEmailAddresses.SetPosition(email);
 		OnBindEmailAddressesCurrentChanged(bindEmailAddresses, EventArgs.Empty);
 
 		cboEmailDescription.Focus();
