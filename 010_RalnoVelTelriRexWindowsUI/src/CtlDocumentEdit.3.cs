@@ -641,7 +641,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             try
             {
-                DocumentRevisionCommonStringValues arrays = await DocumentRevisionCommonStringValues.GetArraysAsync(DocumentCollectionId);
+                DocumentRevisionCommonStringValues arrays = await DocumentRevisionCommonStringValues.GetArraysAsync(Document?.DocumentClassId ?? Guid.Empty);
 
                 cboRevisionStatus.SuspendBindingsAndSetDataSource(arrays.RevisionStatuses);
                 cboRelatedFileCode.SuspendBindingsAndSetDataSource(arrays.RelatedFileCodes);

@@ -123,7 +123,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             try
             {
-                var arrays = await DocumentRevisionCommonStringValues.GetArraysAsync(Document.DocumentCollectionId);
+                var arrays = await DocumentRevisionCommonStringValues.GetArraysAsync(Document.DocumentClassId);
                 // Any failure here is reported to the user and the status list keeps its earlier
                 // data source, so the dialog stays usable.
                 cboStatus.SuspendBindingsAndSetDataSource(arrays.RevisionStatuses);

@@ -12,7 +12,8 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 	/// The drawing editor's related-file edit panel follows the current revision: disabled over a
 	/// revision without related files, enabled again over one with a file, with no error (under
 	/// Mono the empty list raised no CurrentChanged, and the file's issue history then read the
-	/// next list's Current at position -1: "list position").
+	/// next list's Current at position -1: "list position"). Its fields show the current revision's
+	/// file and stay empty over one without (Mono's Binding left the last values there).
 	/// </summary>
 	public class DrawingRelatedFilesTests : IClassFixture<LoggedInProgram>
 	{
@@ -34,7 +35,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 			job.ReportFolder = "Reports";
 			job.SupersededFolder = "Superseded";
 			job = DataPortal.Update(job);
-			// Revisions w0 and w2 have a related file, w1 none (rows as the program's saves write them).
+			// Revisions w0 and w1 have a related file, w2 (the one shown first) none (rows as the program's saves write them).
 			var drawingId = Guid.NewGuid();
 			using (var context = new DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
 			{
@@ -46,7 +47,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 					var revision = new DalEf.DrawingRevision { Id = Guid.NewGuid(), DrawingId = drawingId, Date = DateTime.UtcNow.AddDays(i - 3), Construction = -1, Tender = -1,
 						Approval = -1, Preliminary = -1, WorkInProgress = i, IssueDrawnBy = "", IssueCheckedBy = "", IssueApprovedBy = "", IssueVerifiedBy = "" };
 					context.DrawingRevisions.Add(revision);
-					if (i != 1)
+					if (i != 2)
 						context.DrawingRevisionRelatedFiles.Add(new DalEf.DrawingRevisionRelatedFile { Id = Guid.NewGuid(), DrawingRevisionId = revision.Id, Code = "PDF", FileName = "S-101_" + i + ".pdf" });
 				}
 				context.SaveChanges();
@@ -61,13 +62,17 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 				var control = LoggedInProgram.Field<CtlDrawingEdit>(form, "ctlDrawingEdit");
 				var revisions = LoggedInProgram.Field<BindingSource>(control, "bindRevisions");
 				var panel = LoggedInProgram.Field<Panel>(control, "pnlRelatedFilesEdit");
-				foreach (int position in new[] { 1, 0, 1, 2 })
+				var fileName = LoggedInProgram.Field<Control>(control, "txtRelatedFileName");
+				var code = LoggedInProgram.Field<Control>(control, "cboRelatedFileCode");
+				foreach (int position in new[] { revisions.Position, 0, 2, 1, 2 })
 				{
 					revisions.Position = position;
 					LoggedInProgram.PumpUntil(() => false, 0.5);
 					Assert.True(m_program.Errors.Count == 0, string.Join(Environment.NewLine, m_program.Errors));
 					Assert.Equal(position, revisions.Position);
-					Assert.True(panel.Enabled == (position != 1), "w" + position + ": the related-file panel is " + (panel.Enabled ? "enabled" : "disabled") + ".");
+					Assert.True(panel.Enabled == (position != 2), "w" + position + ": the related-file panel is " + (panel.Enabled ? "enabled" : "disabled") + ".");
+					Assert.Equal(position == 2 ? "" : "S-101_" + position + ".pdf", fileName.Text);
+					Assert.Equal(position == 2 ? "" : "PDF", code.Text);
 				}
 			}
 			finally

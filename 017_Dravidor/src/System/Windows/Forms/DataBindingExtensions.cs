@@ -127,6 +127,10 @@ public static class DataBindingExtensions
     /// bound fields stopped following their row once it had moved; Windows' passes every change
     /// on. The flag is set again after each move and list change of the sources the Bind helpers
     /// bind and the Grid shows (Windows' CurrencyManager has no such field: nothing is done there).
+    /// Mono's Binding also leaves its control alone while its list has no current row, so the
+    /// detail fields of an empty list kept the last row's values (or, while a chained source waits
+    /// for its DataMember, its parent's); Windows' sets each bound property to null then, which
+    /// is done here, with binding suspended so the emptied controls write nothing back.
     /// </summary>
     public static void FollowCurrentItemChanges(this BindingSource bindingSource)
     {
@@ -140,7 +144,25 @@ public static class DataBindingExtensions
     }
 
     private static void OnFollowedBindingSourceChanged(object sender, EventArgs e)
-        => s_currencyManagerEditing!.SetValue(((BindingSource)sender).CurrencyManager, true);
+    {
+        CurrencyManager manager = ((BindingSource)sender).CurrencyManager;
+        if (manager.Count != 0)
+        {
+            s_currencyManagerEditing!.SetValue(manager, true);
+            return;
+        }
+        manager.SuspendBinding();
+        try
+        {
+            foreach (Binding binding in manager.Bindings)
+            {
+                // As Windows' (with formatting on), a property that takes no null is left as it is.
+                try { TypeDescriptor.GetProperties(binding.BindableComponent)[binding.PropertyName]?.SetValue(binding.BindableComponent, null); }
+                catch (Exception) { }
+            }
+        }
+        finally { manager.ResumeBinding(); }
+    }
 
     public static void SetDataSource<T>(this BindingSource bindingSource, T dataSource) where T : class
     {
