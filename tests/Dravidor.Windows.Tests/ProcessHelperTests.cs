@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -72,5 +73,49 @@ namespace Dravidor.Windows.Tests
             Assert.Equal("Cannot find the specified file", shown);
             Assert.False(File.Exists(Opened));
         }
+
+        /// <summary>
+        /// A click on an empty file field (a drawing type's border) browses, and the file picked is not also opened by
+        /// the same click: Mono raises LinkClicked after Click, when the browse has filled the field.
+        /// </summary>
+        [Fact]
+        public void ClickOnAnEmptyFileFieldOnlyBrowses()
+        {
+            string border = Path.Combine(m_folder, "Border.dwg");
+            File.WriteAllText(border, "");
+            var field = new CtlFileFolderBrowser { Dock = DockStyle.Fill };
+            using (var form = new Form())
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                form.Controls.Add(field);
+                form.Show();
+                // A field shown filled, then emptied (a type without a border after one with): where the text stood
+                // is still a link to Mono's label.
+                field.linkValue.Text = border;
+                Application.DoEvents();
+                field.linkValue.Text = "";
+                timer.Tick += (s, e) =>
+                {
+                    // Mono's open dialog: the file's name typed in, then Open.
+                    Button open = DialogPart<Button>(field.dlgFileOpen, "openSaveButton");
+                    if (open == null || !open.Visible) return;
+                    timer.Stop();
+                    DialogPart<ComboBox>(field.dlgFileOpen, "fileNameComboBox").Text = border;
+                    open.PerformClick();
+                };
+                timer.Start();
+                // The left button pressed and released at (10, 10), over where the text stood.
+                var wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (int message in new[] { 0x201, 0x202 })
+                    wndProc.Invoke(field.linkValue, new object[] { Message.Create(field.linkValue.Handle, message, (IntPtr)1, (IntPtr)0x000A000A) });
+            }
+
+            Thread.Sleep(1000);
+            Assert.Equal(border, field.linkValue.Text);
+            Assert.False(File.Exists(Opened));
+        }
+
+        private static T DialogPart<T>(FileDialog dialog, string name) =>
+            (T)typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
     }
 }

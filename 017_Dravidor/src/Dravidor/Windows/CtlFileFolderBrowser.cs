@@ -31,6 +31,7 @@ namespace Dravidor.Windows
     private ErrorProvider m_errorProvider = null;
 
     private string m_initialDirectory = null;
+    private bool m_clickBegunEmpty = false;
 
     #endregion
 
@@ -118,14 +119,22 @@ namespace Dravidor.Windows
 
     private void OnLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-      // Only left clicks act, so a right click is left to the context menu.
-      if (e.Button != MouseButtons.Left) return;
+      // Only left clicks act, so a right click is left to the context menu. A click that began on an empty link
+      // only browses: Mono raises LinkClicked for it after Click has filled the text, Windows' none.
+      bool browsing = m_clickBegunEmpty;
+      m_clickBegunEmpty = false;
+      if (e.Button != MouseButtons.Left || browsing) return;
 
       // FileOpen opens the file itself. FileSave and Folder open its location instead.
       if(this.Type == FileFolderBrowserType.FileOpen)
         ProcessHelper.TryOpen(this.linkValue.Text);
       else
         ProcessHelper.TryOpenFileLocation(this.linkValue.Text);
+    }
+
+    private void OnLinkValueMouseDown(object sender, MouseEventArgs e)
+    {
+      m_clickBegunEmpty = this.linkValue.Text == string.Empty;
     }
 
     private void OnLinkValueClick(object sender, EventArgs e)
@@ -344,6 +353,7 @@ namespace Dravidor.Windows
             this.linkValue.TabIndex = 0;
             this.linkValue.UseMnemonic = false;
             this.linkValue.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.OnLinkClicked);
+            this.linkValue.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnLinkValueMouseDown);
             this.linkValue.Click += new System.EventHandler(this.OnLinkValueClick);
             // 
             // menu
