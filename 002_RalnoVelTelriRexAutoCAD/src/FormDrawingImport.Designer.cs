@@ -249,8 +249,6 @@ namespace RalnoVel.TelriRex.AutoCAD
             // 
             // txtRevDescription
             // 
-            this.txtRevDescription.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindRevisions, "Description", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.txtRevDescription.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bindRevisions, "IsPublicIssue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.ewiProvider.SetIconPadding(this.txtRevDescription, 23);
             this.txtRevDescription.Location = new System.Drawing.Point(150, 6);
             this.txtRevDescription.Margin = new System.Windows.Forms.Padding(3, 3, 0, 3);
@@ -945,6 +943,11 @@ namespace RalnoVel.TelriRex.AutoCAD
             this.splitContainerRevisions.Panel2.Controls.Add(this.lblIssueApprovedBy);
             this.splitContainerRevisions.Panel2.Controls.Add(this.txtRevIssueDrawnBy);
             this.splitContainerRevisions.Panel2.Padding = new System.Windows.Forms.Padding(0, 3, 0, 0);
+            // Bound once it is on its panel, as the other revision fields are: Mono checks a binding when
+            // the form's BindingContext is passed on to its control, which it was before the description
+            // joined the panel, so the bindings it had before were never checked (the field stayed empty).
+            this.txtRevDescription.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindRevisions, "Description", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.txtRevDescription.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bindRevisions, "IsPublicIssue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.splitContainerRevisions.Size = new System.Drawing.Size(592, 360);
             this.splitContainerRevisions.SplitterDistance = 202;
             this.splitContainerRevisions.TabIndex = 1;

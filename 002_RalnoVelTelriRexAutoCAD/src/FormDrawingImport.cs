@@ -149,6 +149,10 @@ namespace RalnoVel.TelriRex.AutoCAD
             // levels that OKAsync and CancelAsync unwind.
             m_drawing.BeginEdit();
             bindDrawing.DataSource = m_drawing;
+            // Mono's BindingSource dropped the revisions' DataMember when the designer chained them
+            // to bindDrawing, whose list was not made yet (Windows skips that check while
+            // initialising), and then listed the drawing: it is set again now that it has one.
+            bindRevisions.DataMember = Drawing.RevisionsProperty.Name;
             bindNameFormat.DataSource = m_drawing.NameFormat;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using AcadStandIn;
@@ -55,7 +56,8 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
     /// <summary>
     /// A project with a drawing type (its border drawing, with attribute definitions, and its PDF
     /// plot setting), a border that maps the drawing's fields to those attributes, and a job, all
-    /// saved behind the licence check (the data portal's update path), in folders of the test run.
+    /// saved behind the licence check (the data portal's update path), in folders of the test run;
+    /// with issue lines, the border also maps each line's revision code and description (REVn, DESCn).
     /// </summary>
     public sealed class Bench
     {
@@ -68,12 +70,14 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
         public PlotSetting PdfPlotSetting;
         public Border Border;
 
-        public Bench(string number)
+        public Bench(string number, int issueLines = 0)
         {
             Root = Path.Combine(Path.GetTempPath(), "TelriRexAutoCADTests", number + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(Root);
-            BorderPath = Path.Combine(Root, "A3 Border.dwg");
-            WriteBorderDrawing(BorderPath);
+            // A border with issue lines has a name of its own: the import looks the border up by name.
+            BorderPath = Path.Combine(Root, (issueLines == 0 ? "A3" : number) + " Border.dwg");
+            var lines = Enumerable.Range(1, issueLines).ToList();
+            WriteBorderDrawing(BorderPath, lines.SelectMany(n => new[] { "REV" + n, "DESC" + n }));
 
             PdfPlotSetting = PlotSetting.NewPlotSetting();
             PdfPlotSetting.Name = "PDF A3 " + number;
@@ -86,12 +90,18 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
             PdfPlotSetting = Save(PdfPlotSetting);
 
             Border = Border.NewBorder();
-            Border.Name = "A3 Border";
+            Border.Name = Path.GetFileNameWithoutExtension(BorderPath);
             Border.DrawingNumber = "DWGNO";
             Border.Title1 = "TITLE1";
             Border.RevisionCode = "REV";
             Border.JobNumber = "JOBNO";
             Border.ProjectName = "PROJECT";
+            foreach (int n in lines)
+            {
+                var line = (BorderIssueLine)Border.IssueLines.AddNew();
+                line.RevisionCode = "REV" + n;
+                line.Description = "DESC" + n;
+            }
             Border = Save(Border);
 
             Project = Project.NewProject();
@@ -118,7 +128,7 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
         /// <summary>
         /// A border drawing of the stand-in: a frame and the attribute definitions the border maps.
         /// </summary>
-        static void WriteBorderDrawing(string path)
+        static void WriteBorderDrawing(string path, IEnumerable<string> issueLineTags)
         {
             using (var database = new Database(true, true))
             {
@@ -135,7 +145,7 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
                     modelSpace.AppendEntity(frame);
                     transaction.AddNewlyCreatedDBObject(frame, true);
                     double y = 40;
-                    foreach (var tag in new[] { "DWGNO", "TITLE1", "REV", "JOBNO", "PROJECT" })
+                    foreach (var tag in new[] { "DWGNO", "TITLE1", "REV", "JOBNO", "PROJECT" }.Concat(issueLineTags))
                     {
                         var definition = new AttributeDefinition { Position = new Point3d(300, y, 0), Tag = tag, Prompt = tag.ToLowerInvariant(), TextString = "", Height = 3.5 };
                         modelSpace.AppendEntity(definition);

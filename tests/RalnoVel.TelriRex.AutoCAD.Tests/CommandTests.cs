@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using AcadStandIn;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -221,6 +223,50 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
             Assert.Contains("A3 Border", File.ReadAllText(model.FilePath));
             var datum = Model.GetModel(model.Id).SiteDatums.Cast<SiteDatum>().Single();
             Assert.Equal(("North datum", "A3 Border"), (datum.Name, datum.DatumBlock));
+        }
+
+        /// <summary>
+        /// CTRK_ImportDrawing on a drawing whose border holds revisions A and B: FormDrawingImport's
+        /// Revisions tab lists them after the new drawing's w0, each with its own fields (under Mono
+        /// it listed the drawing itself, its number in Drawn by, and the description stayed empty).
+        /// </summary>
+        [Fact]
+        public void ImportDrawingListsTheBordersRevisionsWithTheirOwnFields()
+        {
+            var bench = new Bench("P-IMP", 2);
+            Host.NewDrawing();
+            foreach (var answer in new[] { bench.BorderPath, "0,0", "", "", "S-801", "Plan", "", "", "", "A", "First issue", "B", "Second issue" })
+                Host.Answers.Enqueue(answer);
+            Host.RunCommand("INSERT");
+            Host.Answers.Enqueue("dialog:gridProjects=P-IMP;gridJobs=J1;!accept");
+            // The import form, left to a user, is read a row at a time once its revisions are bound,
+            // and cancelled.
+            var shown = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Host.Dialogs.OfType<FormDrawingImport>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Dispose();
+                try
+                {
+                    var grid = (DataGridView)form.Controls.Find("gridRevisions", true).Single();
+                    var until = DateTime.Now.AddSeconds(5);
+                    while (grid.Rows.Count < 3 && DateTime.Now < until) System.Windows.Forms.Application.DoEvents();
+                    foreach (DataGridViewRow row in grid.Rows)
+                    {
+                        grid.CurrentCell = row.Cells[0];
+                        shown.Add(string.Join(" / ", new[] { "txtRevDescription", "txtRevIssueDrawnBy" }.Select(name => form.Controls.Find(name, true).Single().Text)));
+                    }
+                }
+                finally { form.CancelButton.PerformClick(); }
+            };
+            timer.Start();
+
+            Host.RunCommand("CTRK_ImportDrawing");
+
+            Assert.True(Host.Errors.Count == 0, Host.Output.ToString());
+            Assert.Equal(new[] { " / ", "First issue / -", "Second issue / -" }, shown);
         }
 
         [Fact]
