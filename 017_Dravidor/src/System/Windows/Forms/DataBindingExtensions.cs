@@ -119,6 +119,8 @@ public static class DataBindingExtensions
     }
 
     private static readonly FieldInfo? s_currencyManagerEditing = typeof(CurrencyManager).GetField("editing", BindingFlags.Instance | BindingFlags.NonPublic);
+    private static readonly FieldInfo? s_currencyManagerListPosition = typeof(CurrencyManager).GetField("listposition", BindingFlags.Instance | BindingFlags.NonPublic);
+    private static readonly FieldInfo? s_currencyManagerMetaDataChanged = typeof(CurrencyManager).GetField("MetaDataChanged", BindingFlags.Instance | BindingFlags.NonPublic);
 
     /// <summary>
     /// Mono's CurrencyManager passes a change of its current row's values on (to the bound controls
@@ -131,6 +133,12 @@ public static class DataBindingExtensions
     /// detail fields of an empty list kept the last row's values (or, while a chained source waits
     /// for its DataMember, its parent's); Windows' sets each bound property to null then, which
     /// is done here, with binding suspended so the emptied controls write nothing back.
+    /// A source given a new list (a new DataSource, or a chained source's parent moved) tells
+    /// first that its item properties changed: Windows' CurrencyManager brings its position within
+    /// the new list then, Mono's only at the Reset that follows, so a shorter list's grid moved to
+    /// the old row (DataGridView.MoveCurrentCell: ArgumentOutOfRangeException, y) and a source
+    /// chained to it read its Current (IndexOutOfRangeException, "list position"). The position is
+    /// brought within the list first, before those hear of the change.
     /// </summary>
     public static void FollowCurrentItemChanges(this BindingSource bindingSource)
     {
@@ -141,6 +149,15 @@ public static class DataBindingExtensions
         bindingSource.PositionChanged += OnFollowedBindingSourceChanged;
         bindingSource.ListChanged -= OnFollowedBindingSourceChanged;
         bindingSource.ListChanged += OnFollowedBindingSourceChanged;
+        // Its first handler: a source chained to this one listens from when it was chained.
+        var metaDataChanged = (EventHandler?)s_currencyManagerMetaDataChanged?.GetValue(bindingSource.CurrencyManager);
+        s_currencyManagerMetaDataChanged?.SetValue(bindingSource.CurrencyManager, (EventHandler)OnFollowedMetaDataChanged + (metaDataChanged - OnFollowedMetaDataChanged));
+    }
+
+    private static void OnFollowedMetaDataChanged(object sender, EventArgs e)
+    {
+        CurrencyManager manager = (CurrencyManager)sender;
+        if (manager.Position >= manager.Count) s_currencyManagerListPosition?.SetValue(manager, manager.Count - 1);
     }
 
     private static void OnFollowedBindingSourceChanged(object sender, EventArgs e)
@@ -350,10 +367,7 @@ public static class DataBindingExtensions
         else if (!string.IsNullOrEmpty(sortPropertyName)) filter.ApplySort(sortPropertyName, ListSortDirection.Ascending);
 
         // The data source is set after sorting and filtering, so the grid binds once to the final
-        // view. Mono's grid lays out the new rows at the old current position before that follows
-        // the list (DataGridView.MoveCurrentCell: ArgumentOutOfRangeException), so it is first moved
-        // within a shorter list.
-        if (bindList.Position >= filter.Count) bindList.Position = filter.Count - 1;
+        // view.
         bindList.DataSource = filter;
 
         // Handlers are attached last, so the setup above raises none of these events.
