@@ -72,6 +72,12 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
 
         public Bench(string number, int issueLines = 0)
         {
+            // A test drives the plug-in as the host's UI thread does, with WinForms' context current
+            // from its start. Under xunit's own context, a console message (a save's) started the
+            // console's batching worker as xunit's operation; Mono's first control then replaced that
+            // context (Windows' keeps it), so xunit waited for the worker, once the test was over, on
+            // a WinForms context that no loop ran: the run never ended.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
             Root = Path.Combine(Path.GetTempPath(), "TelriRexAutoCADTests", number + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(Root);
             // A border with issue lines has a name of its own: the import looks the border up by name.
