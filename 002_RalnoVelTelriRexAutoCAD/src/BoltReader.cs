@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
 using CTSB = RalnoVel.TelriRex.Business;
 using Dravidor.AutoCAD;
 using Dravidor.Cooperative.AutoCAD;
@@ -99,32 +100,39 @@ namespace RalnoVel.TelriRex.AutoCAD
                     {
                         ObjectId boltBlockTableID = blockTable[boltBlockName];
                         BlockTableRecord boltBlockTableRecord = (BlockTableRecord)transaction.GetObject(boltBlockTableID, OpenMode.ForRead);
-                        // Passing false for directOnly also returns references nested inside other
-                        // blocks.
-                        ObjectIdCollection ownerBlockRefIdCol = boltBlockTableRecord.GetBlockReferenceIds(false, true);
+                        // References nested inside other blocks are counted once per insertion of
+                        // the blocks that contain them.
+                        ObjectIdCollection ownerBlockRefIdCol = boltBlockTableRecord.GetBlockReferenceIds(true, true);
 
                         foreach (ObjectId ownerBlockRefId in ownerBlockRefIdCol)
                         {
                             BlockReference blockReference = (BlockReference)transaction.GetObject(ownerBlockRefId, OpenMode.ForRead);
 
-                            // Only paper-space drawings filter by viewport. A single drawing takes
-                            // every reference of the bolt blocks, wherever it is placed.
-                            if (paperSpaceDrawing != null)
+                            List<Matrix3d> placements = new List<Matrix3d>();
+                            CollectPlacements(transaction, blockReference.OwnerId, Matrix3d.Identity, placements);
+
+                            foreach (Matrix3d placement in placements)
                             {
-                                Extents3d extents = blockReference.GeometricExtents;
-
-                                // MinPoint and MaxPoint are the min and max coords of the block reference in world units.
-                                var minPoint = extents.MinPoint;
-                                var maxPoint = extents.MaxPoint;
-
-                                // Check the block reference is visible in the layout viewport.
-                                if (!AutoCADUtilities.IsVisibleInLayoutViewport(paperSpaceDrawing.LayoutId, minPoint, maxPoint))
+                                // Only paper-space drawings filter by viewport. A single drawing takes
+                                // every reference of the bolt blocks, wherever it is placed.
+                                if (paperSpaceDrawing != null)
                                 {
-                                    continue;
-                                }
-                            }
+                                    Extents3d extents = blockReference.GeometricExtents;
+                                    extents.TransformBy(placement);
 
-                            bolts.Add(GetBolt(drawingId,transaction, blockReference));
+                                    // MinPoint and MaxPoint are the min and max coords of the block reference in world units.
+                                    var minPoint = extents.MinPoint;
+                                    var maxPoint = extents.MaxPoint;
+
+                                    // Check the block reference is visible in the layout viewport.
+                                    if (!AutoCADUtilities.IsVisibleInLayoutViewport(paperSpaceDrawing.LayoutId, minPoint, maxPoint))
+                                    {
+                                        continue;
+                                    }
+                                }
+
+                                bolts.Add(GetBolt(drawingId,transaction, blockReference));
+                            }
                         }
                     }
                 }
@@ -138,6 +146,24 @@ namespace RalnoVel.TelriRex.AutoCAD
         }
         
 
+
+        private static void CollectPlacements(Transaction transaction, ObjectId ownerId, Matrix3d transform, List<Matrix3d> placements)
+        {
+            BlockTableRecord owner = transaction.GetObject(ownerId, OpenMode.ForRead) as BlockTableRecord;
+            if (owner == null) return;
+
+            if (owner.IsLayout)
+            {
+                placements.Add(transform);
+                return;
+            }
+
+            foreach (ObjectId outerId in owner.GetBlockReferenceIds(true, true))
+            {
+                BlockReference outer = (BlockReference)transaction.GetObject(outerId, OpenMode.ForRead);
+                CollectPlacements(transaction, outer.OwnerId, outer.BlockTransform * transform, placements);
+            }
+        }
 
         private static CTSB.Bolt GetBolt(Guid drawingId, Transaction transaction, BlockReference blockReference)
         {
