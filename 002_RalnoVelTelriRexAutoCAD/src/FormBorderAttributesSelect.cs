@@ -241,6 +241,9 @@ namespace RalnoVel.TelriRex.AutoCAD
 			// ToArray builds a new array on each call, so this covers the list as it stands when
 			// the event fires. That list includes chkPaperSize.
 			SelectAllHelper.OnSelectAllCheckStateChanged(ref this.m_isChangingSelectAll, this.chkSelectAll, this.m_checkBoxes.ToArray());
+			// Work out every select-all state once from the final item states. When this handler
+			// runs inside OnCheckStateChanged the shared flag is set, so the call returns at once.
+			this.OnCheckStateChanged(sender, e);
 		}
 
 		#endregion
