@@ -258,8 +258,10 @@ namespace RalnoVel.TelriRex.AutoCAD
 
 			// Checking opens the plot-settings picker straight away, while unchecking clears every
 			// selection so unchecked custom settings don't carry over. Both branches dereference
-			// the list loaded in OnShown, so a click before that load completes, or after it
-			// failed, would throw.
+			// the list loaded in OnShown, so both are skipped before that load completes, or after it
+			// failed.
+			if (m_customPlotSettingList == null) return;
+
 			if (b) EditCustomPlotSettings();
 			else m_customPlotSettingList.UnselectAll();
 			
@@ -285,6 +287,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 
 		private void EditCustomPlotSettings(object sender, EventArgs e)
 		{
+			if (m_customPlotSettingList == null) return;
 			EditCustomPlotSettings();
 		}
 	}

@@ -65,7 +65,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 			try
 			{
 				// If this fails, m_customPlotSettingList stays null and later custom-plot handlers
-				// that use it will throw.
+				// that use it do nothing.
 				m_customPlotSettingList = PlotSettingList.GetList(false, true, true);
 				bindPlotSettings.DataSource = m_customPlotSettingList;
 			}
@@ -197,6 +197,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 
 			// Ticking Custom opens the picker at once; unticking clears the selection so a stale
 			// choice is not shown.
+			if(m_customPlotSettingList == null) return;
 			if(isChecked) EditCustomPlotSettings();
 			else m_customPlotSettingList.UnselectAll();
 
@@ -217,6 +218,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 
 		private void EditCustomPlotSettings(object sender, EventArgs e)
 		{
+			if(m_customPlotSettingList == null) return;
 			EditCustomPlotSettings();
 		}
 	}
