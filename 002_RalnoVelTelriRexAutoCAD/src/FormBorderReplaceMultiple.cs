@@ -241,12 +241,12 @@ namespace RalnoVel.TelriRex.AutoCAD
         {
             try
             {
-                // On failure m_borderId keeps its previous value. BorderExists can therefore still
-                // reflect the last border that resolved.
+                // On failure m_borderId is cleared, so BorderExists reports no border.
                 m_borderId = RalnoVel.TelriRex.Business.Border.GetId(txtNewBorderName.Text);
             }
             catch (Exception e)
             {
+                m_borderId = Guid.Empty;
                 FormMessage.ShowError(e);
             }
         }
