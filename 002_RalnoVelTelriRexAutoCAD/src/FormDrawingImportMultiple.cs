@@ -182,6 +182,8 @@ namespace RalnoVel.TelriRex.AutoCAD
 			// The folder box is read-only, so disabling Browse is enough to keep the folder from
 			// changing.
 			btnBrowse.Enabled = !ctlUseExistingFileLocations.Checked;
+
+			ValidateFolder();
 			}
 
 		void Add(object sender, EventArgs e)
