@@ -216,14 +216,14 @@ namespace RalnoVel.TelriRex.AutoCAD
 				bindObject.ResetBindings(false);
 
 				// These devices always plot to file, so the box is checked and locked for them.
-				// Any other device re-enables the box but resets PlotToFile to false on every
-				// device change.
+				// Any other device re-enables the box and leaves PlotToFile as it is.
 				bool ploToFileDisabled = deviceName == "DWG To PDF.pc3"
 					|| deviceName == "DWF6 ePlot.pc3"
 					|| deviceName == "PublishToWeb JPG.pc3"
 					|| deviceName == "PublishToWeb PNG.pc3";
 				chkPlotToFile.Enabled = !ploToFileDisabled;
-				m_plotSetting.PlotToFile = ploToFileDisabled;
+				if (ploToFileDisabled)
+					m_plotSetting.PlotToFile = true;
 			}
 			catch (Exception ex)
 			{
