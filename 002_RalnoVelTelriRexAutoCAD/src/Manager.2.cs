@@ -43,6 +43,7 @@ namespace RalnoVel.TelriRex.AutoCAD
                 #region Set the current layout
                 // If the drawing is model space, then the layout just needs to be set to Model
                 if (error == null) error = SetCurrentLayout(document, drawing);
+                if (error != null) return error;
                 #endregion
 
                 #region Check whether there are border titleblocks
@@ -417,7 +418,11 @@ namespace RalnoVel.TelriRex.AutoCAD
                 ar.TextString = string.Empty;
 
                 #region Check that the attribute is to have something attached
-                if (fileName == string.Empty) return;
+                if (fileName == string.Empty)
+                {
+                    RemoveImages(transaction, database, recordName);
+                    continue;
+                }
                 #endregion
 
                 try
@@ -562,6 +567,25 @@ namespace RalnoVel.TelriRex.AutoCAD
             }
 
             return;
+        }
+        private static void RemoveImages(Transaction transaction, Database database, string recordName)
+        {
+            ObjectId dictionaryObjectId = RasterImageDef.GetImageDictionary(database);
+            if (dictionaryObjectId.IsNull) return;
+            var dict = (DBDictionary)transaction.GetObject(dictionaryObjectId, OpenMode.ForRead);
+            if (!dict.Contains(recordName)) return;
+            ObjectId imageDefId = dict.GetAt(recordName);
+            var space = (BlockTableRecord)transaction.GetObject(database.CurrentSpaceId, OpenMode.ForRead);
+            foreach (ObjectId id in space)
+            {
+                var image = transaction.GetObject(id, OpenMode.ForRead) as RasterImage;
+                if ((object)image == null) continue;
+                if (image.ImageDefId == imageDefId)
+                {
+                    image.UpgradeOpen();
+                    image.Erase();
+                }
+            }
         }
     }
 }
