@@ -148,6 +148,7 @@ namespace RalnoVel.TelriRex.AutoCAD
                 // The lambdas below capture this local copy because a ref parameter cannot be
                 // captured by a lambda.
                 Business.Drawing drawingFinal = drawing;
+                string issueDateFormatBase = issueDateFormat;
 
                 foreach (BorderBlockInfo borderBlockInfo in borderBlockInfos)
                 {
@@ -318,9 +319,9 @@ namespace RalnoVel.TelriRex.AutoCAD
                     // True when a format is given but has no "y" in it. The format then gets "
                     // yyyy" appended, and each revision date gets the drawn date's year appended,
                     // so a day-and-month-only date still parses to a full date.
-                    bool hasDateFormatYear = hasIssueDateFormat && !issueDateFormat.Contains("y");
+                    bool hasDateFormatYear = hasIssueDateFormat && !issueDateFormatBase.Contains("y");
                     if (hasIssueDateFormat && hasDateFormatYear)
-                        issueDateFormat += " yyyy";
+                        issueDateFormat = issueDateFormatBase + " yyyy";
 
                     foreach (BorderIssueLine item in border.IssueLines)
                     {
@@ -406,7 +407,7 @@ namespace RalnoVel.TelriRex.AutoCAD
                             // that names the text and the file.
                             if (!revisionDateOK)
                                 revisionDate = SmartDate.StringToDate(revisonDateString);
-                            if (revisionDate.Year < issueDate.Year || (revisionDate.Year == issueDate.Month && revisionDate.Month < issueDate.Month && revisionDate.Day < issueDate.Day))
+                            if (revisionDate.Year < issueDate.Year || (revisionDate.Year == issueDate.Year && revisionDate.DayOfYear < issueDate.DayOfYear))
                                 revisionDate = revisionDate.AddYears(1);
                             // issueDate starts as the drawn date and ends up as the latest
                             // revision date seen on this border.
