@@ -116,9 +116,8 @@ namespace RalnoVel.TelriRex.AutoCAD
 			StreamDictionary sd = new StreamDictionary(m_options.SiteDatum);
 			sd.SetXRecord(trans, br);				
 
-			// This is the incoming id, not br.ObjectId, so a new block yields whatever id was
-			// passed in.
-			return id;
+			// This is br.ObjectId, so a new block yields the id of the block just made.
+			return br.ObjectId;
 
 		}
 
