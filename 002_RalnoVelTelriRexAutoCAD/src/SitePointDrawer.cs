@@ -127,8 +127,8 @@ namespace RalnoVel.TelriRex.AutoCAD
 			StreamDictionary sd = new StreamDictionary(m_options.SitePoint);
 			sd.SetXRecord(trans, br);
 
-			// This is the incoming id, not br.ObjectId.
-			return id;
+			// This is the block reference's id, br.ObjectId.
+			return br.ObjectId;
 
 		}
 
