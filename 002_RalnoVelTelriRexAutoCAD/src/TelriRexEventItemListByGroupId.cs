@@ -39,7 +39,7 @@ namespace RalnoVel.TelriRex.AutoCAD
         /// </summary>
         public TelriRexEventItemList FindOrAdd(TelriRexEventItem item)
         {
-            string groupId = item.GroupId;
+            string groupId = item.GroupId ?? string.Empty;
             TelriRexEventItemList list = this.FindByGroupId(groupId);
             if (list == null)
             {
