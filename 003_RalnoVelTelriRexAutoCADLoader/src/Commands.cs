@@ -46,7 +46,7 @@ namespace RalnoVel.TelriRex.AutoCADLoader
             using (RegistryKey lmKey = Registry.LocalMachine.OpenSubKey("Software\\TeldaLin Software\\TelriRex", RegistryKeyPermissionCheck.ReadSubTree))
             {
                 if ( lmKey != null )
-                    net47_bin = lmKey.GetValue("InstallPath").ToString();
+                    net47_bin = lmKey.GetValue("InstallPath", "").ToString();
             }
             // If the registry key is missing, net47_bin stays empty and this yields the relative
             // path "net47", so the files fall back to the host's search path through FindFile.
