@@ -188,25 +188,26 @@ namespace RalnoVel.TelriRex.Business
         /// <summary>
         /// Maps the common fractional inch sizes to millimetres, each being the fraction times
         /// 25.4. For example, 5/8 × 25.4 = 15.875. The fractions are tested before the whole inch.
+        /// A whole number of inches written before the fraction is added to it.
         /// A description with none of these sizes leaves Diameter unchanged but still goes on to
         /// read the length.
         /// </summary>
         private void ExtractImperialDiameterAndLength()
         {
             if (m_description.Contains("1/8\""))
-                Diameter = 3.175;
+                Diameter = 3.175 + WholeInchesInMm("1/8\"");
             else if (m_description.Contains("1/4\""))
-                Diameter = 6.35;
+                Diameter = 6.35 + WholeInchesInMm("1/4\"");
             else if (m_description.Contains("3/8\""))
-                Diameter = 9.524999999999999;
+                Diameter = 9.524999999999999 + WholeInchesInMm("3/8\"");
             else if (m_description.Contains("1/2\""))
-                Diameter = 12.7;
+                Diameter = 12.7 + WholeInchesInMm("1/2\"");
             else if (m_description.Contains("5/8\""))
-                Diameter = 15.875;
+                Diameter = 15.875 + WholeInchesInMm("5/8\"");
             else if (m_description.Contains("3/4\""))
-                Diameter = 19.049999999999997;
+                Diameter = 19.049999999999997 + WholeInchesInMm("3/4\"");
             else if (m_description.Contains("7/8\""))
-                Diameter = 22.224999999999998;
+                Diameter = 22.224999999999998 + WholeInchesInMm("7/8\"");
             else if (m_description.Contains("1\""))
                 Diameter = INCH_IN_MM;
 
@@ -227,6 +228,17 @@ namespace RalnoVel.TelriRex.Business
                 digits += c.ToString();
             }
             TryParseLength(digits);
+        }
+        private double WholeInchesInMm(string fraction)
+        {
+            int pos = m_description.IndexOf(fraction) - 1;
+            if (pos < 1 || (m_description[pos] != ' ' && m_description[pos] != '-'))
+                return 0.0;
+            pos--;
+            string digits = string.Empty;
+            while (pos >= 0 && char.IsDigit(m_description[pos]))
+                digits = m_description[pos--] + digits;
+            return int.TryParse(digits, out int inches) ? inches * INCH_IN_MM : 0.0;
         }
 
         public static readonly PropertyInfo<Double> DiameterProperty =
