@@ -112,7 +112,7 @@ namespace RalnoVel.TelriRex.Business
 			// SurnameSort is rebuilt before SetCategory, because the category uses it.
 			this.SurnameSort = new MultiValueSortItem(this.Surname, this.FirstName);
 			this.SetCategory(contact.Category);
-			// With no e-mail or phone entries, the previous values stay as they were instead of
+			// With no phone entries, the previous phone values stay as they were instead of
 			// being cleared. Fetch, by contrast, resets them to empty strings.
 			if (contact.EmailAddresses.Count > 0)
 			{
@@ -121,17 +121,23 @@ namespace RalnoVel.TelriRex.Business
 				var sortedEmails = contact.EmailAddresses.GetSortedItems();
 				this.EmailAddress = sortedEmails[0].Email;
 			}
+			else this.EmailAddress = String.Empty;
 			if (contact.PhoneNumbers.Count > 0)
 			{
 				var sortedPhones = contact.PhoneNumbers.GetSortedItems();
 				this.PhoneNumberDescription = sortedPhones[0].Description;
 				this.PhoneNumber = sortedPhones[0].Display;
 				// The second phone pair is set only when a second phone exists. With one phone,
-				// PhoneNumber2 keeps its earlier value.
+				// it is cleared to empty strings.
 				if (sortedPhones.Count > 1)
 				{
 					this.PhoneNumberDescription2 = sortedPhones[1].Description;
 					this.PhoneNumber2 = sortedPhones[1].Display;
+				}
+				else
+				{
+					this.PhoneNumberDescription2 = String.Empty;
+					this.PhoneNumber2 = String.Empty;
 				}
 			}
 			if (contact.Companies.Count > 0)
