@@ -293,8 +293,8 @@ namespace RalnoVel.TelriRex.Business
                 PathDataParent = new PathDataParent(OwnerId, contactFolderPath);
             }
             // Loading the editor directly here skips the lazy creation in Folder, and it is loaded
-            // as not required.
-            LoadProperty(FolderProperty, FolderEditor.GetFolderEditor(FolderProperty, false, folderType, folder));
+            // with the same required setting as on create.
+            LoadProperty(FolderProperty, FolderEditor.GetFolderEditor(FolderProperty, IsFolderRequired, folderType, folder));
         }
 
         #endregion Methods
