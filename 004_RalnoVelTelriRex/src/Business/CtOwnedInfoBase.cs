@@ -195,7 +195,7 @@ namespace RalnoVel.TelriRex.Business
             
             OwnerType = instance.OwnerType;
             OwnerId = instance.OwnerId;
-            SetOwner(instance.Owner);
+            Owner = instance.Owner;
             SetOwnerTypeSort();
         }
 
