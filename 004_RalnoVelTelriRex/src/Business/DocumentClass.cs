@@ -160,16 +160,18 @@ namespace RalnoVel.TelriRex.Business
 		}
 
 		/// <summary>
-		/// The object returned by the save replaces the cached entry, so later cached lookups see
-		/// the saved state rather than a stale copy.
+		/// The object returned by the save replaces the cached entry, or removes it when the object
+		/// was deleted, so later cached lookups see the saved state rather than a stale copy.
 		/// </summary>
 		protected override async Task<DocumentClass> SaveAsync(bool forceUpdate, object userState, bool isSync)
 		{
+			var wasDeleted = IsDeleted;
 			var rtn = await base.SaveAsync(forceUpdate, userState, isSync);
 
 			lock (s_cache)
 			{
-				s_cache[rtn.Id] = rtn;
+				if (wasDeleted) s_cache.Remove(rtn.Id);
+				else s_cache[rtn.Id] = rtn;
 			}
 
 			return rtn;

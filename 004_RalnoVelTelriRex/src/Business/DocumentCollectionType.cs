@@ -193,14 +193,17 @@ namespace RalnoVel.TelriRex.Business
         }
 
         /// <summary>
-        /// After every save, the cache is pointed at the returned instance. A save through the data
-        /// portal can return a new object, and the cache must not keep serving the stale one.
+        /// After every save, the cache is pointed at the returned instance, or the entry is removed when
+        /// the object was deleted. A save through the data portal can return a new object, and the cache
+        /// must not keep serving the stale one.
         /// </summary>
         protected override async Task<DocumentCollectionType> SaveAsync(bool forceUpdate, object userState, bool isSync)
         {
+            var wasDeleted = IsDeleted;
             DocumentCollectionType instance = await base.SaveAsync(forceUpdate, userState, isSync);
             lock (s_cache)
-                s_cache[instance.Id] = instance;
+                if (wasDeleted) s_cache.Remove(instance.Id);
+                else s_cache[instance.Id] = instance;
             return instance;
         }
 
