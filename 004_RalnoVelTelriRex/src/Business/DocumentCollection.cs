@@ -538,22 +538,31 @@ namespace RalnoVel.TelriRex.Business
 
             /// <summary>
             /// The rule is async, so it must call Complete on every path. An exception from
-            /// IsNameUniqueAsync would skip Complete, and because the method is async void the
-            /// exception is not observed by the caller.
+            /// IsNameUniqueAsync is reported as an error result, and Complete is still called,
+            /// because the method is async void and the caller cannot observe the exception.
             /// </summary>
             protected async override void Execute(IRuleContext context)
             {
-                string name = context.GetInputValue<string>(NameProperty);
-                Guid id = context.GetInputValue<Guid>(IdProperty);
-                OwnerType type = context.GetInputValue<OwnerType>(OwnerTypeProperty);
-                Guid ownerId = context.GetInputValue<Guid>(OwnerIdProperty);
-                string owner = context.GetInputValue<string>(OwnerProperty);
+                try
+                {
+                    string name = context.GetInputValue<string>(NameProperty);
+                    Guid id = context.GetInputValue<Guid>(IdProperty);
+                    OwnerType type = context.GetInputValue<OwnerType>(OwnerTypeProperty);
+                    Guid ownerId = context.GetInputValue<Guid>(OwnerIdProperty);
+                    string owner = context.GetInputValue<string>(OwnerProperty);
 
-                var isNameUnique = await IsNameUniqueAsync(id, type, ownerId, owner, name);
-                if (!isNameUnique)
-                    context.AddErrorResultIsNotUnique(NameProperty);
-
-                context.Complete();
+                    var isNameUnique = await IsNameUniqueAsync(id, type, ownerId, owner, name);
+                    if (!isNameUnique)
+                        context.AddErrorResultIsNotUnique(NameProperty);
+                }
+                catch (Exception ex)
+                {
+                    context.AddErrorResult(ex.Message);
+                }
+                finally
+                {
+                    context.Complete();
+                }
             }
         }
 
