@@ -347,8 +347,8 @@ namespace RalnoVel.TelriRex.Business
       try
       {
         // The out argument overwrites the fileName parameter, so after this call the comparison is
-        // against the converted stored name, not the caller's value.
-        bool convertedToRelative = Document.PathDataParent.TryScanForRelativePath(m_fileName, out fileName);
+        // against the caller's value converted to a relative path.
+        bool convertedToRelative = Document.PathDataParent.TryScanForRelativePath(fileName, out fileName);
         if (convertedToRelative)
           return s_stringComparer.Equals(m_fileName, fileName);
       }
@@ -547,9 +547,8 @@ namespace RalnoVel.TelriRex.Business
     {
       Code = revision.m_code.Trim();
       Description = revision.m_description.Trim();
-      // Assigns the stored UTC value to a setter that calls ToUniversalTime again. For a UTC-kind
-      // value that second call leaves it unchanged.
-      Date = revision.m_date;
+      // Assigns the local value, which the setter converts back to UTC.
+      Date = revision.Date;
       Status = revision.m_status.Trim();
       FileName = revision.FilePath;
       Notes = revision.m_notes.Trim();

@@ -717,14 +717,14 @@ public partial class
     if (copyFrom.m_isArchived)
     {
       IsArchived = true;
-      DateArchived = copyFrom.m_dateArchived;
+      DateArchived = copyFrom.DateArchived;
     }
 
     CreatedBy = copyFrom.m_createdBy;
     if (copyFrom.m_hasCreatedDate)
     {
       HasCreatedDate = true;
-      CreatedDate = copyFrom.m_createdDate;
+      CreatedDate = copyFrom.CreatedDate;
     }
     CreatedCertification = copyFrom.m_createdCertification;
     CreatedSignature = copyFrom.m_createdSignature;
@@ -732,7 +732,7 @@ public partial class
     if (copyFrom.m_hasDrawnDate)
     {
       HasDrawnDate = copyFrom.m_hasDrawnDate;
-      DrawnDate = copyFrom.m_drawnDate;
+      DrawnDate = copyFrom.DrawnDate;
     }
     DrawnCertification = copyFrom.m_drawnCertification;
     DrawnSignature = copyFrom.m_drawnSignature;
@@ -740,7 +740,7 @@ public partial class
     if (copyFrom.m_hasCheckedDate)
     {
       HasCheckedDate = copyFrom.m_hasCheckedDate;
-      CheckedDate = copyFrom.m_checkedDate;
+      CheckedDate = copyFrom.CheckedDate;
     }
     CheckedCertification = copyFrom.m_checkedCertification;
     CheckedSignature = copyFrom.m_checkedSignature;
@@ -748,7 +748,7 @@ public partial class
     if (copyFrom.m_hasApprovedDate)
     {
       HasApprovedDate = copyFrom.m_hasApprovedDate;
-      ApprovedDate = copyFrom.m_approvedDate;
+      ApprovedDate = copyFrom.ApprovedDate;
     }
     ApprovedCertification = copyFrom.m_approvedCertification;
     ApprovedSignature = copyFrom.m_approvedSignature;
@@ -756,7 +756,7 @@ public partial class
     if (copyFrom.m_hasDesignedDate)
     {
       HasDesignedDate = copyFrom.m_hasDesignedDate;
-      DesignedDate = copyFrom.m_designedDate;
+      DesignedDate = copyFrom.DesignedDate;
     }
     DesignedCertification = copyFrom.m_designedCertification;
     DesignedSignature = copyFrom.m_designedSignature;
@@ -764,7 +764,7 @@ public partial class
     if (copyFrom.m_hasVerifiedDate)
     {
       HasVerifiedDate = copyFrom.m_hasVerifiedDate;
-      VerifiedDate = copyFrom.m_verifiedDate;
+      VerifiedDate = copyFrom.VerifiedDate;
     }
     VerifiedCertification = copyFrom.m_verifiedCertification;
     VerifiedSignature = copyFrom.m_verifiedSignature;
@@ -772,7 +772,7 @@ public partial class
     if (copyFrom.m_hasDirectedDate)
     {
       HasDirectedDate = copyFrom.m_hasDirectedDate;
-      DirectedDate = copyFrom.m_directedDate;
+      DirectedDate = copyFrom.DirectedDate;
     }
     DirectedCertification = copyFrom.m_directedCertification;
     DirectedSignature = copyFrom.m_directedSignature;
@@ -780,7 +780,7 @@ public partial class
     if (copyFrom.m_hasAuthorisedDate)
     {
       HasAuthorisedDate = copyFrom.m_hasAuthorisedDate;
-      AuthorisedDate = copyFrom.m_authorisedDate;
+      AuthorisedDate = copyFrom.AuthorisedDate;
     }
     AuthorisedCertification = copyFrom.m_authorisedCertification;
     AuthorisedSignature = copyFrom.m_authorisedSignature;
@@ -799,17 +799,17 @@ public partial class
     if (copyFrom.m_hasDateAccepted)
     {
       HasDateAccepted = copyFrom.m_hasDateAccepted;
-      DateAccepted = copyFrom.m_dateAccepted;
+      DateAccepted = copyFrom.DateAccepted;
     }
     if (copyFrom.m_hasDateCopyrighted)
     {
       HasDateCopyrighted = copyFrom.m_hasDateCopyrighted;
-      DateCopyrighted = copyFrom.m_dateCopyrighted;
+      DateCopyrighted = copyFrom.DateCopyrighted;
     }
     if (copyFrom.m_hasDateSubmitted)
     {
       HasDateSubmitted = copyFrom.m_hasDateSubmitted;
-      DateSubmitted = copyFrom.m_dateSubmitted;
+      DateSubmitted = copyFrom.DateSubmitted;
     }
 
     Abstract = copyFrom.m_abstract;
