@@ -846,6 +846,7 @@ namespace RalnoVel.TelriRex.Business {
 			set {
 				if (value.HasFlag(DocumentRevisionCodeFlags.ReplaceTitleSpaceWithHyphen)) TitleSpaceMode = TitleSpaceEnum.ReplaceWithHyphen;
 				if (value.HasFlag(DocumentRevisionCodeFlags.ReplaceTitleSpaceWithUnderscore)) TitleSpaceMode = TitleSpaceEnum.ReplaceWithUnderscore;
+				if (!value.HasFlag(DocumentRevisionCodeFlags.ReplaceTitleSpaceWithHyphen) && !value.HasFlag(DocumentRevisionCodeFlags.ReplaceTitleSpaceWithUnderscore)) TitleSpaceMode = TitleSpaceEnum.DontReplace;
 				// If more than one scheme bit is set, the last matching line wins. The same holds
 				// for the two title-space bits and the digit bits below. If no scheme bit is set,
 				// the scheme already in place is kept.
