@@ -33,7 +33,7 @@ namespace RalnoVel.TelriRex.Business
 
                 var r =
                     from d in ctx.DocumentTemplates
-                    .Where(d => allApplicationTypes || d.ApplicationType == criteria.ApplicationType.Value)
+                    .Where(d => allApplicationTypes || d.ApplicationType == criteria.ApplicationType)
                     .OrderBy(d => d.Category).ThenBy(d => d.Name)
                     select new { d.Id, d.ApplicationType, d.Category, d.Name, d.FolderType, d.FileName, d.Type, d.Tags, d.Notes };
                 foreach (var d in r)
