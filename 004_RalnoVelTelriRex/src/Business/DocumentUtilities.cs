@@ -235,7 +235,7 @@ namespace RalnoVel.TelriRex.Business
                     // Leading whitespace after the prefix is skipped. The revision is the run of
                     // letters and digits that follows and stops at the first other character.
                     if (char.IsWhiteSpace(c))
-                        indexRevStart = i;
+                        indexRevStart = i + 1;
                     else break;
                 }
                 indexRevEnd = indexRevStart;
@@ -296,13 +296,14 @@ namespace RalnoVel.TelriRex.Business
                 return number;
 
             int index;
-            // Every match is replaced again, but each search starts from the beginning of the
-            // result. A replacement that contains findWhat therefore never ends.
-            while ((index = number.IndexOf(findWhat, stringComparison)) >= 0)
+            int start = 0;
+            // Every match is replaced, and each search resumes after the text just inserted.
+            while ((index = number.IndexOf(findWhat, start, stringComparison)) >= 0)
             {
                 string s1 = number.Substring(0, index);
                 string s2 = number.Substring(index + findWhat.Length);
                 number = s1 + replaceWith + s2;
+                start = index + replaceWith.Length;
             }
             return number;
         }
