@@ -4082,11 +4082,12 @@ namespace RalnoVel.TelriRex.Business
 
                 string dwgFileName = DwgFileName;
                 FileInfo foundFileInfo = new FileInfo(foundFileName);
+                string supersededModelPrefix = Path.Combine(supersededFolder, Path.GetFileNameWithoutExtension(dwgFileName) + " ");
                 // A model file is not rolled back if another superseded copy of the same model is
                 // newer. That copy would belong to a later revision of another sheet.
                 foreach (var fileName in fileNames)
                 {
-                    if (fileName.StartsWith(dwgFileName) && fileName != foundFileName)
+                    if (fileName.StartsWith(supersededModelPrefix) && fileName != foundFileName)
                     {
                         FileInfo fileInfo = new FileInfo(fileName);
                         if (fileInfo.LastWriteTime > foundFileInfo.LastWriteTime)
