@@ -172,13 +172,13 @@ namespace RalnoVel.TelriRex.Business
 		public static DrawingLiteList GetList(Job job, bool excludeIndependentDrawings, bool excludeModelHostedDrawings, bool excludeRedundantDrawings,
 			bool excludeBorderPaths)
 		{
-			return GetList(null, job, false, excludeModelHostedDrawings, excludeRedundantDrawings, excludeBorderPaths, true);
+			return GetList(null, job, excludeIndependentDrawings, excludeModelHostedDrawings, excludeRedundantDrawings, excludeBorderPaths, true);
 		}
 
 		public static async System.Threading.Tasks.Task<DrawingLiteList> GetListAsync(Job job, bool excludeIndependentDrawings, bool excludeModelHostedDrawings, bool excludeRedundantDrawings,
 			bool excludeBorderPaths)
 		{
-			return await GetListAsync(null, job, false, excludeModelHostedDrawings, excludeRedundantDrawings, excludeBorderPaths, true);
+			return await GetListAsync(null, job, excludeIndependentDrawings, excludeModelHostedDrawings, excludeRedundantDrawings, excludeBorderPaths, true);
 		}
 		
 		/// <summary>
