@@ -520,6 +520,8 @@ public class DrawingTemplate : CtBusinessBase<DrawingTemplate>, IHasId, IHasProj
         m_title2 = copyFrom.m_title2;
         m_title3 = copyFrom.m_title3;
         m_title4 = copyFrom.m_title4;
+        m_overrideTitle1 = m_title1 != string.Empty;
+        m_overrideTitle2 = m_title2 != string.Empty;
         m_drawnByContactId = copyFrom.m_drawnByContactId;
         m_folderType = copyFrom.m_folderType;
         m_folder = copyFrom.m_folder;
