@@ -242,9 +242,10 @@ namespace RalnoVel.TelriRex.Business
 				{
 					// Ids are split into chunks so that a very long list does not become one
 					// oversized IN clause.
+					Result = new Dictionary<Guid, DrawingLastChangedDto>();
 					foreach (Guid[] ids in GuidArraySplitter.SplitIfGT2000(Ids.ToArray()))
 					{
-						Result =
+						foreach (DrawingLastChangedDto dto in
 							db.Drawings
 								.Where(d => ids.Contains(d.Id))
 								.Select(d => new DrawingLastChangedDto
@@ -253,7 +254,8 @@ namespace RalnoVel.TelriRex.Business
 									BaseLastChanged = d.DrawingBase.LastChanged,
 									ThisLastChanged = d.LastChanged
 								})
-								.ToDictionary(d => d.Id);
+								.ToList())
+							Result[dto.Id] = dto;
 					}
 				}
 			}
@@ -305,9 +307,10 @@ namespace RalnoVel.TelriRex.Business
 				{
 					// Ids are split into chunks so that a very long list does not become one
 					// oversized IN clause.
+					Result = new Dictionary<Guid, DrawingRevisionLastChangedData>();
 					foreach (Guid[] ids in GuidArraySplitter.SplitIfGT2000(Ids.ToArray()))
 					{
-						Result =
+						foreach (DrawingRevisionLastChangedData dto in
 							db.DrawingRevisions
 								.Where(r => ids.Contains(r.Id))
 								.Select(r => new DrawingRevisionLastChangedData
@@ -315,7 +318,8 @@ namespace RalnoVel.TelriRex.Business
 									Id = r.Id,
 									LastChanged = r.LastChanged
 								})
-								.ToDictionary(r => r.Id);
+								.ToList())
+							Result[dto.Id] = dto;
 					}
 				}
 			}
