@@ -425,7 +425,7 @@ namespace RalnoVel.TelriRex.Business
                 
             FromAddress = copyFrom.m_fromAddress;
             FromName = copyFrom.m_fromName;
-            DateReceived = copyFrom.m_dateReceived;
+            DateReceived = copyFrom.DateReceived;
             Body = copyFrom.m_body;
             FileName = copyFrom.m_fileName;
             Tags = copyFrom.m_tags;
