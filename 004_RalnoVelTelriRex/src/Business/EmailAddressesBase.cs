@@ -21,7 +21,7 @@ namespace RalnoVel.TelriRex.Business
             if (item == null)
                 return false;
 
-            return this.Remove(item);
+            return ((ICollection<C>)this).Remove(item);
         }
     }
 }
