@@ -224,7 +224,7 @@ namespace RalnoVel.TelriRex.Business
 
          /// <summary>
          /// Every path must reach context.Complete, or the async rule stays busy. An exception
-         /// thrown by the query would escape the async void method before Complete is called.
+         /// thrown by the query is reported as an error result before Complete is called.
          /// </summary>
          protected override async void Execute(IRuleContext context)
          {
@@ -234,8 +234,15 @@ namespace RalnoVel.TelriRex.Business
             Guid ownerId = context.GetInputValue<Guid>(OwnerIdProperty);
             string owner = context.GetInputValue<string>(OwnerProperty);
 
-            bool isNameUnique = await IsNameUniqueAsync(id, type, ownerId, owner, name);
-            if (!isNameUnique) context.AddErrorResultIsNotUnique(EmailBox.NameProperty);
+            try
+            {
+               bool isNameUnique = await IsNameUniqueAsync(id, type, ownerId, owner, name);
+               if (!isNameUnique) context.AddErrorResultIsNotUnique(EmailBox.NameProperty);
+            }
+            catch (Exception ex)
+            {
+               context.AddErrorResult(ex.Message);
+            }
 
             context.Complete();
          }
