@@ -10,6 +10,7 @@ namespace RalnoVel.TelriRex.Business;
 public class EmailBoxCache : Dictionary<Guid, EmailBox>
 {
     private static EmailBoxCache s_instance;
+    private static readonly object s_lock = new object();
 
     public static EmailBoxCache Instance
     {
@@ -24,7 +25,8 @@ public class EmailBoxCache : Dictionary<Guid, EmailBox>
 
     public static void ClearCache()
     {
-        s_instance = null;
+        lock (s_lock)
+            s_instance = null;
     }
 
     public static EmailBox GetEmailBox(Guid id)
@@ -32,8 +34,11 @@ public class EmailBoxCache : Dictionary<Guid, EmailBox>
         EmailBox emailBox = null;
 
         // Reads the field directly so a lookup never creates an empty cache just to miss in it.
-        if (s_instance != null)
-            s_instance.TryGetValue(id, out emailBox);
+        lock (s_lock)
+        {
+            if (s_instance != null)
+                s_instance.TryGetValue(id, out emailBox);
+        }
 
         if (emailBox == null)
         {
@@ -42,7 +47,8 @@ public class EmailBoxCache : Dictionary<Guid, EmailBox>
             // A null result is not cached, so an unknown id goes to EmailBox.GetEmailBox on every
             // call.
             if (emailBox != null)
-                Instance[id] = emailBox;
+                lock (s_lock)
+                    Instance[id] = emailBox;
         }
 
         return emailBox;
