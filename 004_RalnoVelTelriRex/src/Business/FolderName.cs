@@ -18,11 +18,11 @@ namespace RalnoVel.TelriRex.Business
         /// <summary>
         /// Shown in the error message; the spaced form only keeps the listed characters readable.
         /// </summary>
-        public const string ILLEGAL_CHAR_WITH_SPACES = ": * ? < > | \" \\";
+        public const string ILLEGAL_CHAR_WITH_SPACES = ": * ? < > | \" \\ ,";
         /// <summary>
         /// Characters refused in a folder name; forward slash is not among them.
         /// </summary>
-        public const string ILLEGAL_CHAR = ":*?<>|\"\\";
+        public const string ILLEGAL_CHAR = ":*?<>|\"\\,";
 
         #region Business Methods
 
