@@ -258,8 +258,11 @@ namespace RalnoVel.TelriRex.Business
         /// </summary>
         public void Invalidate()
         {
-            // Clears without taking the lock that Get and Invalidate(Guid) use.
-            m_dictionary.Clear();
+            // Clears under the same lock that Get and Invalidate(Guid) use.
+            lock (m_dictionary)
+            {
+                m_dictionary.Clear();
+            }
         }
 
         protected Dictionary<Guid, T> m_dictionary = new Dictionary<Guid, T>();
