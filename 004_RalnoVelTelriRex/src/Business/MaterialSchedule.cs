@@ -198,6 +198,7 @@ namespace RalnoVel.TelriRex.Business
             m_drawingId = data.DrawingId;
 
             m_layoutPath = data.LayoutPath;
+            m_version = data.Version;
             m_lastChanged = data.LastChanged;
 
             // The children are loaded eagerly here, so later access to Items does not hit the
