@@ -39,12 +39,12 @@ namespace RalnoVel.TelriRex.Business
 
         /// <summary>
         /// dwgValue must not be null, or Equals throws. A null databaseValue is reported as a
-        /// mismatch and then throws in ToString.
+        /// mismatch with a null database text.
         /// </summary>
         public void CompareValues<T>(string propertyName, T dwgValue, T databaseValue)
         {
             if (!dwgValue.Equals(databaseValue))
-                Add(propertyName, dwgValue.ToString(), databaseValue.ToString());
+                Add(propertyName, dwgValue.ToString(), databaseValue == null ? null : databaseValue.ToString());
         }
 
         /// <summary>
