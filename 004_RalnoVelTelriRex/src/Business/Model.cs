@@ -663,6 +663,7 @@ namespace RalnoVel.TelriRex.Business
                     ctx.BatchProcessor.AppendUpdateCommand(data);
 
                     var data2 = new RalnoVel.TelriRex.DalEf.Model();
+                    SetData(data2);
                     if (m_isInsertRequired)
                         ctx.BatchProcessor.AppendInsertCommand(data2);
                     else
