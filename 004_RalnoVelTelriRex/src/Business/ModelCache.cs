@@ -156,9 +156,9 @@ namespace RalnoVel.TelriRex.Business {
                 if (model != null) {
                     siteDatum = model.SiteDatums.GetSiteDatum(siteDatumId);
                     model.BeginEdit();
-                    // Add throws if this Id is already cached, which can happen when the cached
+                    // Replaces any cached model with this Id, which can happen when the cached
                     // model does not yet list the datum.
-                    s_cache.Add(model.Id, model);
+                    s_cache[model.Id] = model;
                 }
                 return model;
             }
@@ -186,9 +186,9 @@ namespace RalnoVel.TelriRex.Business {
                 if (model != null) {
                     sitePoint = model.SitePoints.GetSitePoint(sitePointId);
                     model.BeginEdit();
-                    // Add throws if a model with this Id is already cached but did not contain the
+                    // Replaces any model with this Id that is already cached but did not contain the
                     // point.
-                    s_cache.Add(model.Id, model);
+                    s_cache[model.Id] = model;
                 }
                 return model;
             }
