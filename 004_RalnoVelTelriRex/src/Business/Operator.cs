@@ -473,7 +473,10 @@ namespace RalnoVel.TelriRex.Business
       protected override void DataPortal_Execute()
       {
         string result;
-        if (!s_dictionary.TryGetValue(Id, out result))
+        bool found;
+        lock (s_dictionary)
+          found = s_dictionary.TryGetValue(Id, out result);
+        if (!found)
         {
           using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
           {
@@ -482,7 +485,8 @@ namespace RalnoVel.TelriRex.Business
             if (maybeResult != null)
             {
               result = maybeResult;
-              s_dictionary.Add(Id, result);
+              lock (s_dictionary)
+                s_dictionary[Id] = result;
             }
             else
               result = string.Empty;
@@ -538,7 +542,10 @@ namespace RalnoVel.TelriRex.Business
       protected override void DataPortal_Execute()
       {
         string result;
-        if (!s_dictionary.TryGetValue(Id, out result))
+        bool found;
+        lock (s_dictionary)
+          found = s_dictionary.TryGetValue(Id, out result);
+        if (!found)
         {
           using (var ctx = new EfDbContext(ConnectionStringHelper.ConnectionString))
           {
@@ -547,7 +554,8 @@ namespace RalnoVel.TelriRex.Business
             if (maybeResult != null)
             {
               result = maybeResult;
-              s_dictionary.Add(Id, result);
+              lock (s_dictionary)
+                s_dictionary[Id] = result;
             }
             else
               result = string.Empty;
