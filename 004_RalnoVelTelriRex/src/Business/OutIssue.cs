@@ -596,8 +596,13 @@ namespace RalnoVel.TelriRex.Business
 							writer.WriteDoubleQuoteValueDoubleQuoteComma(documentRevisionInfo.CategorySort);
 						}
 						// An item that is neither a drawing nor a document revision, such as an
-						// other attachment, writes only its file name on the row, without the
-						// common fields.
+						// other attachment, writes its common fields and empty revision fields
+						// before its file name.
+						else
+						{
+							WriteCommonFields(writer, item);
+							for (int i = 0; i < 6; i++) writer.WriteDoubleQuoteValueDoubleQuoteComma(string.Empty);
+						}
 						writer.WriteLineDoubleQuoteValueDoubleQuote(item.FileName);
 					}
 				}
@@ -850,9 +855,8 @@ namespace RalnoVel.TelriRex.Business
 
 		public async Task<DrawingList> LoadDrawingsAsync()
 		{
-			// This uses the cached m_project field rather than the Project property, so it relies
-			// on the project config having been set already, as DataPortal_Create does.
-			m_drawings = await DrawingList.GetListAsync(m_project, false, false, true);
+			// This uses the Project property, which loads the project config when it is not cached.
+			m_drawings = await DrawingList.GetListAsync(Project, false, false, true);
 			return m_drawings;
 		}
 
