@@ -73,9 +73,9 @@ namespace RalnoVel.TelriRex.Business
 
             this.JobFolderType = jobFolderType;
             this.JobFolder = jobFolder;
-            // The job folder path here is resolved against the project folder path, not the jobs
+            // The job folder path here is resolved against the project folder path plus the jobs
             // folder.
-            this.JobFolderPath = JobFolderType.GetPath(JobFolder, this.ProjectFolderPath);
+            this.JobFolderPath = JobFolderType.GetPath(JobFolder, Path.Combine(this.ProjectFolderPath, JobsFolder ?? string.Empty));
         }
 
         /// <summary>
