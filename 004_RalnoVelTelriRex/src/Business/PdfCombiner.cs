@@ -61,39 +61,51 @@ namespace RalnoVel.TelriRex.Business
             base.OnDoWork(e);
             // File.Create overwrites any existing target file.
             Stream fileStream = File.Create(TargetFileName);
-            m_document = new Document();
-            m_pdfCopy = new PdfCopy(m_document, fileStream);
-            m_document.Open();
-            for (int fileCounter = 0; fileCounter < SourceFileNames.Length; fileCounter++)
+            PdfReader reader = null;
+            try
             {
-                string sourceFileName = SourceFileNames[fileCounter];
-                PdfReader reader = new PdfReader(sourceFileName);
-                // iTextSharp page numbers start at 1, so the loop runs to NumberOfPages inclusive.
-                for (int readerPageCounter = 1; readerPageCounter <= reader.NumberOfPages; readerPageCounter++)
+                m_document = new Document();
+                m_pdfCopy = new PdfCopy(m_document, fileStream);
+                m_document.Open();
+                for (int fileCounter = 0; fileCounter < SourceFileNames.Length; fileCounter++)
                 {
-                    // On cancel, the document is closed and the partial output is deleted, so no
-                    // half-written PDF is left behind.
-                    if (this.CancellationPending)
+                    string sourceFileName = SourceFileNames[fileCounter];
+                    reader = new PdfReader(sourceFileName);
+                    // iTextSharp page numbers start at 1, so the loop runs to NumberOfPages inclusive.
+                    for (int readerPageCounter = 1; readerPageCounter <= reader.NumberOfPages; readerPageCounter++)
                     {
-                        m_document.Close();
-                        reader.Close();
-                        File.Delete(TargetFileName);
-                        return;
+                        // On cancel, the document is closed and the partial output is deleted, so no
+                        // half-written PDF is left behind.
+                        if (this.CancellationPending)
+                        {
+                            m_document.Close();
+                            reader.Close();
+                            File.Delete(TargetFileName);
+                            e.Cancel = true;
+                            return;
+                        }
+                        // Each page keeps its own size and rotation, so mixed sheet sizes survive the
+                        // merge.
+                        Rectangle size = reader.GetPageSizeWithRotation(readerPageCounter);
+                        m_document.SetPageSize(size);
+                        m_document.NewPage();
+                        PdfImportedPage page = m_pdfCopy.GetImportedPage(reader, readerPageCounter);
+                        m_pdfCopy.AddPage(page);
                     }
-                    // Each page keeps its own size and rotation, so mixed sheet sizes survive the
-                    // merge.
-                    Rectangle size = reader.GetPageSizeWithRotation(readerPageCounter);
-                    m_document.SetPageSize(size);
-                    m_document.NewPage();
-                    PdfImportedPage page = m_pdfCopy.GetImportedPage(reader, readerPageCounter);
-                    m_pdfCopy.AddPage(page);
+                    reader.Close();
+                    // Progress goes up per file, not per page; for example, with 4 files it reports
+                    // 25, 50, 75, 100.
+                    if (WorkerReportsProgress) this.ReportProgress(100 * (fileCounter + 1) / SourceFileNames.Length);
                 }
-                reader.Close();
-                // Progress goes up per file, not per page; for example, with 4 files it reports
-                // 25, 50, 75, 100.
-                if (WorkerReportsProgress) this.ReportProgress(100 * (fileCounter + 1) / SourceFileNames.Length);
+                m_document.Close();
             }
-            m_document.Close();
+            catch
+            {
+                if (reader != null) reader.Close();
+                fileStream.Close();
+                File.Delete(TargetFileName);
+                throw;
+            }
         }
     }
 }
