@@ -151,16 +151,16 @@ namespace RalnoVel.TelriRex.Business
 				if (value != null) value = value.ToLower();
 				if (m_workInProgressChar != value)
 				{
-					// Based on the old value; when the old character was not a letter the new one
-					// is not added to the omit list even if it is a letter.
+					// Based on the old value, so only an old character that is a letter is removed
+					// from the omit list.
 					bool isLetter = m_workInProgressChar.Length > 0 && char.IsLetter(m_workInProgressChar[0]);
 					if (isLetter)
 						RevisionLettersToOmit = m_revisionLettersToOmit.Replace(m_workInProgressChar.ToUpper(), string.Empty);
 					// Stored only after the old letter is cleared, since the omit setter formats
 					// against the current work-in-progress character.
 					SetProperty(WorkInProgressCharProperty, ref m_workInProgressChar, value);
-					// A null value would throw here when the old character was a letter.
-					if (isLetter && !m_revisionLettersToOmit.Contains(value.ToUpper()))
+					// A new character that is a letter is added when the omit list lacks it.
+					if (!string.IsNullOrEmpty(value) && char.IsLetter(value[0]) && !m_revisionLettersToOmit.Contains(value.ToUpper()))
 						RevisionLettersToOmit += value;
 				}
 			}
