@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 
 namespace RalnoVel.TelriRex.Business
 {
@@ -25,6 +26,11 @@ namespace RalnoVel.TelriRex.Business
         #region Constructors
 
         public ProjectNumberAndNames()
+        {
+        }
+
+        protected ProjectNumberAndNames(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         {
         }
 
