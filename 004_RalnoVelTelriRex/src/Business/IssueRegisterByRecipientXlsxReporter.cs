@@ -470,10 +470,9 @@ namespace RalnoVel.TelriRex.Business
         sorted[indexOutIssueCategory] = OutIssueCategory;
       if (includeOutIssueNumber)
         sorted[indexOutIssueNumber] = OutIssueNumber;
-      // ToString here uses the current culture's date format, so the text and its order depend on
-      // the server culture.
+      // The date goes in as sortable text (year first), so keys compare in time order.
       if (includeOutIssueDate)
-        sorted[indexOutIssueDate] = OutIssueDate.ToString();
+        sorted[indexOutIssueDate] = OutIssueDate.ToString("s");
       if (includeOutIssueSubject)
         sorted[indexOutIssueSubject] = OutIssueSubject;
       if (includeOutIssueAdviceMemo)

@@ -539,11 +539,9 @@ namespace RalnoVel.TelriRex.Business.Report.IssueRegister
             if (includeOutIssueNumber)
                 sortedValues[indexOutIssueNumber] = OutIssueNumber;
 
-            // The date goes in as its default culture text, so keys compare by that text rather
-            // than by time. With a day-first format, "02/01" sorts before "15/12" whatever the
-            // year.
+            // The date goes in as sortable text (year first), so keys compare in time order.
             if (includeOutIssueDate)
-                sortedValues[indexOutIssueDate] = OutIssueDate.ToString();
+                sortedValues[indexOutIssueDate] = OutIssueDate.ToString("s");
             if (includeOutIssueSubject)
                 sortedValues[indexOutIssueSubject] = OutIssueSubject;
             if (includeOutIssueAdviceMemo)
