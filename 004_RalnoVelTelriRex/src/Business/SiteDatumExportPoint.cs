@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
+using System.Globalization;
 using System.IO;
 using Csla;
 using Csla.Rules;
@@ -41,11 +42,11 @@ namespace RalnoVel.TelriRex.Business
             // exporter.
             writer.Write(SitePoint.FullNumber);
             writer.Write(separator);
-            writer.Write(format, Point.X);
+            writer.Write(string.Format(CultureInfo.InvariantCulture, format, Point.X));
             writer.Write(separator);
-            writer.Write(format, Point.Y);
+            writer.Write(string.Format(CultureInfo.InvariantCulture, format, Point.Y));
             writer.Write(separator);
-            writer.Write(format, Point.Z);
+            writer.Write(string.Format(CultureInfo.InvariantCulture, format, Point.Z));
             writer.Write(separator);
             // Comments are written as they are; a separator or line break inside them will shift
             // the columns of that row.
