@@ -163,7 +163,7 @@ namespace RalnoVel.TelriRex.Business
 
                 remoteName = (_REMOTE_NAME_INFO)Marshal.PtrToStructure(buffer, typeof(_REMOTE_NAME_INFO));
 
-                return Marshal.PtrToStringAnsi(remoteName.lpUniversalName);
+                return Marshal.PtrToStringAuto(remoteName.lpUniversalName);
             }
             finally
             {
