@@ -276,6 +276,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
             switch (type)
             {
                 case DocumentOperatorEnum.Created: HasCreatedDate = true; break;
+                case DocumentOperatorEnum.Drawn: HasDrawnDate = true; break;
                 case DocumentOperatorEnum.Checked: HasCheckedDate = true; break;
                 case DocumentOperatorEnum.Approved: HasApprovedDate = true; break;
                 case DocumentOperatorEnum.Designed: HasDesignedDate = true; break;
