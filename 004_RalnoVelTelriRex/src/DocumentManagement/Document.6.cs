@@ -344,7 +344,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
 
 		/// <summary>
 		/// Moving to another collection re-points the id, name and type, and copies the new
-		/// collection's owner and project details. DocumentCollectionOwner is not updated here.
+		/// collection's owner and project details. DocumentCollectionOwner is updated as well.
 		/// </summary>
 		public void ChangeDocumentCollection(IDocumentCollection newDocumentCollection)
 		{
@@ -363,6 +363,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
 				, newDocumentCollection.FolderPath
 				, newDocumentCollection.FolderType
 				, newDocumentCollection.Folder);
+			this.DocumentCollectionOwner = DocumentCollection.GetOwner(newDocumentCollection.Owner, base.Owner);
 		}
 
 		public Guid DocumentCollectionTypeId { get; private set; }
