@@ -1082,9 +1082,9 @@ namespace RalnoVel.TelriRex.DocumentManagement
 
             if (m_parseTitles == DocumentTitleParseType.BeforeNumber)
             {
-                // Number at position 0 means nothing precedes it; -1 (not found) fails the
-                // substring below, so this mode relies on the number being found.
-                if (indexNumStart == 0)
+                // Number at position 0 means nothing precedes it, and -1 means the number was not
+                // found, so either leaves the titles empty.
+                if (indexNumStart <= 0)
                     return;
                 if (! (indexNumEnd < fileNameWithoutExtension.Length))
                     return;
