@@ -151,7 +151,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
                     // Strips the destination root so the same relative subfolder is rebuilt under
                     // the superseded folder. For example, Dest\Cat becomes Superseded\Cat. This
                     // relies on every scanned folder being under DestinationFolder.
-                    sourceFolder = sourceFolder.Substring(rootOwnedFolderPath.Length);
+                    sourceFolder = sourceFolder.Length < rootOwnedFolderPath.Length ? string.Empty : sourceFolder.Substring(rootOwnedFolderPath.Length);
                     sourceFolder = Path.Combine(Options.SupersededFolder, sourceFolder);
                     string destinationFilePath2 = Path.Combine(sourceFolder, fileName);
 
