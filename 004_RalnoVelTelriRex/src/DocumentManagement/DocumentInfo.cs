@@ -1609,13 +1609,19 @@ namespace RalnoVel.TelriRex.DocumentManagement
             AuthorisedCertification = document.AuthorisedCertification;
             AuthorisedSignature = document.AuthorisedSignature;
 
-            // Only these numeric fields are copied. Cost, Price, Amount, AmountPaid, Subtotal, Tax
-            // and Total keep their earlier values.
+            // The numeric and money fields are copied from the saved document.
             SheetNumber = document.SheetNumber;
             SheetTotal = document.SheetTotal;
             Quantity = document.Quantity;
             IntegerNumber = document.IntegerNumber;
             DecimalNumber = document.DecimalNumber;
+            Cost = document.Cost;
+            Price = document.Price;
+            Amount = document.Amount;
+            AmountPaid = document.AmountPaid;
+            Subtotal = document.Subtotal;
+            Tax = document.Tax;
+            Total = document.Total;
 
             IsAssigned = document.IsAssigned;
             IsFlagged = document.IsFlagged;
