@@ -222,12 +222,12 @@ namespace RalnoVel.TelriRex.DocumentManagement
 			if (Path.GetExtension(filePath) != ".pdf")
 			{
 				// A matching PDF beside a non-PDF file follows it under the same new base name; a
-				// PDF already at the target makes File.Move throw.
+				// PDF already at the target is kept and the source PDF then stays where it is.
 				string sourcePdf = Path.ChangeExtension(filePath, ".pdf");
 				if (File.Exists(sourcePdf))
 				{
 					string targetPdf = Path.ChangeExtension(targetFileName, ".pdf");
-					File.Move(sourcePdf, targetPdf);
+					if (!File.Exists(targetPdf)) File.Move(sourcePdf, targetPdf);
 				}
 			}
 
