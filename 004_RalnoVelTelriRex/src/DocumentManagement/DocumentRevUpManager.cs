@@ -486,6 +486,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
             }
             // The file is only moved when the revision code changes the path. If old and new
             // resolve to the same file, copying and then deleting would destroy the only copy.
+            bool deleteOldFile = false;
             if (!PathHelper.IsSameFile(oldFilePath, newFilePath))
             {
                 if (documentApp != null)
@@ -493,10 +494,10 @@ namespace RalnoVel.TelriRex.DocumentManagement
                 else
                     File.Copy(oldFilePath, newFilePath, true);
 
-                // The old file is deleted only after SaveAs or File.Copy has returned. If either
-                // throws, the old file stays on disk, but the document object has already been
-                // revved up in memory and is not saved.
-                File.Delete(oldFilePath);
+                // The old file is deleted only after the document itself has been saved. If
+                // SaveAs, File.Copy or the save throws, the old file stays on disk, but the
+                // document object has already been revved up in memory and is not saved.
+                deleteOldFile = true;
             }
 
             if (SaveAsPdf)
@@ -515,6 +516,8 @@ namespace RalnoVel.TelriRex.DocumentManagement
             // Save returns a new instance, as CSLA objects do. The caller must use the returned
             // document, not the one passed in.
             document = document.Save();
+            if (deleteOldFile)
+                File.Delete(oldFilePath);
             MessageObjectChanged.TrySendObjectChangedMessage(document);
             return document;
         }
