@@ -249,7 +249,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
       /// <summary>
       /// The short names must match first, which keeps the scan off the common no-match path. Equal
       /// full names match outright; otherwise the stored name is compared with the scanned form of
-      /// the stored name. The fileName argument is overwritten by that scan. Comparison uses the
+      /// the argument. The fileName argument is overwritten by that scan. Comparison uses the
       /// current culture and ignores case.
       /// </summary>
       public bool IsFileNameIdentical(string fileName)
@@ -258,7 +258,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
          if (s_stringComparer.Equals(m_fileName, fileName)) return true;
          try
          {
-            bool scanned = Document.PathData.TryScanForRelativePath(m_fileName, out fileName);
+            bool scanned = Document.PathData.TryScanForRelativePath(fileName, out fileName);
             if (scanned) return s_stringComparer.Equals(m_fileName, fileName);
          }
          catch { }
@@ -320,7 +320,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
       {
          Code = revision.m_code.Trim();
          Description = revision.m_description.Trim();
-         Date = revision.m_date;
+         Date = revision.Date;
          Status = revision.m_status.Trim();
          FileName = revision.FilePath;
          Notes = revision.m_notes.Trim();
