@@ -151,6 +151,8 @@ namespace RalnoVel.TelriRex.DocumentManagement
             m_revisionCodePrefix = copyFrom.RevisionCodePrefix;
             m_revisionCodeSuffix = copyFrom.RevisionCodeSuffix;
             RevisionCodeFlags = copyFrom.RevisionCodeFlags;
+            if ((copyFrom.RevisionCodeFlags & (DocumentRevisionCodeFlags.ReplaceTitleSpaceWithHyphen | DocumentRevisionCodeFlags.ReplaceTitleSpaceWithUnderscore)) == DocumentRevisionCodeFlags.None)
+                TitleSpaceMode = TitleSpaceEnum.DontReplace;
         }
 
         #endregion
