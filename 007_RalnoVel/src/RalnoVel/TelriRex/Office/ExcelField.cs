@@ -151,7 +151,7 @@ namespace RalnoVel.TelriRex.Office
 
 		private void BuildShapes(Workbook workbook)
 		{
-			foreach (Worksheet worksheet in workbook.Sheets)
+			foreach (Worksheet worksheet in workbook.Worksheets)
 			{
 				Shapes shapes = worksheet.Shapes;
 				foreach (Microsoft.Office.Interop.Excel.Shape shape in shapes)
@@ -321,7 +321,7 @@ namespace RalnoVel.TelriRex.Office
 					var rangeName = nameInfo.RangeName;
 					// Every sheet is searched, so same-named text boxes on several sheets are all
 					// updated.
-					foreach (Worksheet worksheet in workbook.Sheets)
+					foreach (Worksheet worksheet in workbook.Worksheets)
 					{
 						try
 						{
