@@ -105,12 +105,18 @@ namespace RalnoVel.TelriRex.PowerPointAddIn
    {
    // The choice is written into the presentation's own custom properties, so it travels with the
    // file.
-   GetActivePresentation( ).SetCustomBoolProperty( "CT_PdfOnSave" , chkPdfOnSave.Checked );
+   var presentation = GetActivePresentation( );
+   if ( presentation == null )
+    return;
+   presentation.SetCustomBoolProperty( "CT_PdfOnSave" , chkPdfOnSave.Checked );
    }
 
   private void PdfOnClose( object sender , RibbonControlEventArgs e )
    {
-   GetActivePresentation( ).SetCustomBoolProperty( "CT_PdfOnClose" , chkPdfOnClose.Checked );
+   var presentation = GetActivePresentation( );
+   if ( presentation == null )
+    return;
+   presentation.SetCustomBoolProperty( "CT_PdfOnClose" , chkPdfOnClose.Checked );
    }
 
   public void RefreshPdfOptions( Presentation presentation = null )

@@ -144,12 +144,22 @@ namespace RalnoVel.TelriRex.PowerPointAddIn
       /// </summary>
       private void PdfOnSave(object sender, RibbonControlEventArgs e)
       {
-         GetActivePresentation().SetCustomBoolProperty("CT_PdfOnSave", chkPdfOnSave.Checked);
+         var presentation = GetActivePresentation();
+
+         if (presentation == null)
+            return;
+
+         presentation.SetCustomBoolProperty("CT_PdfOnSave", chkPdfOnSave.Checked);
       }
 
       private void PdfOnClose(object sender, RibbonControlEventArgs e)
       {
-         GetActivePresentation().SetCustomBoolProperty("CT_PdfOnClose", chkPdfOnClose.Checked);
+         var presentation = GetActivePresentation();
+
+         if (presentation == null)
+            return;
+
+         presentation.SetCustomBoolProperty("CT_PdfOnClose", chkPdfOnClose.Checked);
       }
 
       /// <summary>
@@ -172,6 +182,9 @@ namespace RalnoVel.TelriRex.PowerPointAddIn
                return;
             }
          }
+
+         if (presentation == null)
+            return;
 
          // GetCustomBoolProperty returns a nullable bool, so an absent property and false both
          // clear the box.
