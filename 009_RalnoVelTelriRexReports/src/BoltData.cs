@@ -137,8 +137,8 @@ namespace RalnoVel.TelriRex.Reports
         }
 
         /// <summary>
-        /// Joins two notes into one string. When the first note is empty after trimming, the second
-        /// is dropped too, so Notes ends up empty, not just the second note. A null note throws on
+        /// Joins two notes into one string. When the first note is empty after trimming, Notes is
+        /// the trimmed second note. A null note throws on
         /// Trim.
         /// </summary>
         private void SetNotes(string note1, string note2)
@@ -170,6 +170,10 @@ namespace RalnoVel.TelriRex.Reports
 
                     tempNotes += n2;
                 }
+            }
+            else
+            {
+                tempNotes = n2;
             }
 
             Notes = tempNotes;
