@@ -796,7 +796,7 @@ namespace RalnoVel.TelriRex.Reports
         /// </summary>
         public int Title4RowOffset
         {
-            get { return ShowTitle4 ? Title3RowOffset + 1 : 0; }
+            get { return ShowTitle4 ? Math.Max(Title2RowOffset, Title3RowOffset) + 1 : 0; }
         }
 
         /// <summary>
@@ -1053,7 +1053,10 @@ namespace RalnoVel.TelriRex.Reports
                 // The loop starts at 1 so that the first title stays in the list. Later fields
                 // shift left by one for each title removed.
                 for (var fieldNumber = 1; fieldNumber < titleFields.Count; fieldNumber++)
+                {
+                    LoadTitleHeader(titleFields[fieldNumber]);
                     arrangedFields.Remove(titleFields[fieldNumber]);
+                }
             }
 
             // put the main fields into the right columns
@@ -1894,6 +1897,32 @@ namespace RalnoVel.TelriRex.Reports
         private DocumentReportOptions()
         {
             // require use of constructor with ReportTemplate parameter
+        }
+
+        /// <summary>
+        /// Copies the header and alignment of a title field that shares the combined title column.
+        /// </summary>
+        private void LoadTitleHeader(ReportTemplateField field)
+        {
+            switch ((ReportTemplateDocumentRegisterXlsxField)(field.Field))
+            {
+                case ReportTemplateDocumentRegisterXlsxField.Title1:
+                    HeaderTitle1 = field.Header;
+                    AlignHorzTitle1 = field.AlignmentHorizontal.ToEPPlus();
+                    break;
+                case ReportTemplateDocumentRegisterXlsxField.Title2:
+                    HeaderTitle2 = field.Header;
+                    AlignHorzTitle2 = field.AlignmentHorizontal.ToEPPlus();
+                    break;
+                case ReportTemplateDocumentRegisterXlsxField.Title3:
+                    HeaderTitle3 = field.Header;
+                    AlignHorzTitle3 = field.AlignmentHorizontal.ToEPPlus();
+                    break;
+                case ReportTemplateDocumentRegisterXlsxField.Title4:
+                    HeaderTitle4 = field.Header;
+                    AlignHorzTitle4 = field.AlignmentHorizontal.ToEPPlus();
+                    break;
+            }
         }
 
         /// <summary>
