@@ -164,7 +164,7 @@ namespace RalnoVel.TelriRex.Reports.DrawingRegister
     /// </summary>
     public int Title2RowOffset => ShowTitle1 && ShowTitle2 ? 1 : 0;
     public int Title3RowOffset => ShowTitle3 ? Title2RowOffset + 1 : 0;
-    public int Title4RowOffset => ShowTitle4 ? Title3RowOffset + 1 : 0;
+    public int Title4RowOffset => ShowTitle4 ? (ShowTitle3 ? Title3RowOffset : Title2RowOffset) + 1 : 0;
 
     /// <summary>
     /// Builds the text for the combined title cell. The two arrays match by position, so element n
@@ -251,6 +251,10 @@ namespace RalnoVel.TelriRex.Reports.DrawingRegister
             case ReportTemplateDrawingRegisterXlsxField.Title4:
               {
                 titleFields.Add(field);
+                if (fieldType == ReportTemplateDrawingRegisterXlsxField.Title1) { HeaderTitle1 = field.Header; AlignHorzTitle1 = field.AlignmentHorizontal.ToEPPlus(); }
+                else if (fieldType == ReportTemplateDrawingRegisterXlsxField.Title2) { HeaderTitle2 = field.Header; AlignHorzTitle2 = field.AlignmentHorizontal.ToEPPlus(); }
+                else if (fieldType == ReportTemplateDrawingRegisterXlsxField.Title3) { HeaderTitle3 = field.Header; AlignHorzTitle3 = field.AlignmentHorizontal.ToEPPlus(); }
+                else { HeaderTitle4 = field.Header; AlignHorzTitle4 = field.AlignmentHorizontal.ToEPPlus(); }
                 if (titleFields.Count == 1)
                 {
                   // Set their column index to be the index of the first visible one.
