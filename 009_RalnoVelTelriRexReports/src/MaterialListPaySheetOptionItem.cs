@@ -62,6 +62,7 @@ namespace RalnoVel.TelriRex.Reports
             foreach (var keyword in keywords)
             {
                 var upperKeyword = keyword.Trim().ToUpper();
+                if (upperKeyword.Length == 0) continue;
                 if (upperDescription.Contains(upperKeyword))
                 {
                     if (!HasKilogramsPerMetreRange) return true;
