@@ -24,6 +24,7 @@ public partial class CtlCompanyContactInfo : UserControlBase
     /// again.
     /// </summary>
     int m_pnlInfoHeight;
+    bool m_isShowingInfo;
 
     const int CHECKBOX_X = 0;
     const int CHECKBOX_Y = 0;
@@ -109,7 +110,14 @@ public partial class CtlCompanyContactInfo : UserControlBase
     {
         // The load must finish before the panel is shown, because ShowInfoAsync adds
         // pnlInfo.Height to the control height only after the rows have grown it.
-        if (pnlInfo.Visible) HideInfo(); else await ShowInfoAsync();
+        if (m_isShowingInfo) return;
+        if (pnlInfo.Visible) HideInfo();
+        else
+        {
+            m_isShowingInfo = true;
+            try { await ShowInfoAsync(); }
+            finally { m_isShowingInfo = false; }
+        }
         SetColours();
     }
 
