@@ -180,13 +180,13 @@ namespace RalnoVel.TelriRex.WindowsUI
 			for (int i = 0; i < items.Length; i++)
 			{
 				DocumentClassProperty p = items[i];
-				int lastRow = grid.RowCount - 1;
+				int lastRow = m_properties.Count - 1;
 				// The bottom row can never move further down.
 				if (p.SortOrder >= lastRow) continue;
 				// The i rows below this one are selected and already packed at the bottom. For
 				// example, with 5 rows and selected orders 4, 3 and 1, rows 4 and 3 stay and row 1
 				// moves to 2.
-				if (p.SortOrder >= grid.RowCount - 1 - i) continue;
+				if (p.SortOrder >= lastRow - i) continue;
 
 				m_properties.MoveDown(p);
 			}
