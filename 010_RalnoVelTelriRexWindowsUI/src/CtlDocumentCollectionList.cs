@@ -356,7 +356,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
                 default:
                     DocumentCollectionList = await DocumentCollectionList.GetListAsync(
-                        OwnerGroup.All, requireCanCreateAuthorisation);
+                        OwnerGroup, requireCanCreateAuthorisation);
                     break;
             }
 
