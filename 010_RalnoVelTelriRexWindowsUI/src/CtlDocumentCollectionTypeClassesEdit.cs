@@ -157,11 +157,11 @@ namespace RalnoVel.TelriRex.WindowsUI
 			for (int i = 0; i < rows.Length; ++i)
 			{
 				DocumentCollectionTypeClass row = rows[i];
-				if (row.SortOrder >= grid.RowCount - 1) continue;
+				if (row.SortOrder >= m_classes.Count - 1) continue;
 				// Rows are handled bottom first, so a selected block already packed at the bottom
 				// stays put. With 5 rows and selected sort orders 4, 3 and 1, rows 4 and 3 are
 				// skipped and row 1 moves to 2.
-				if (row.SortOrder >= grid.RowCount - 1 - i) continue;
+				if (row.SortOrder >= m_classes.Count - 1 - i) continue;
 				m_classes.MoveDown(row);
 			}
 			//resort and reset current row
