@@ -84,7 +84,7 @@ namespace RalnoVel.TelriRex.WindowsUI
        {
            // Tiles are cleared at once so stale tiles from the previous row are never edited; the
            // rebuild waits 100 ms, so fast scrolling rebuilds only for the row it ends on.
-           pnlTiles.Controls.Clear();
+           ClearTiles();
            m_timerCurrentChanged.Stop();
            // Removing before adding keeps exactly one Tick handler however often this runs.
            m_timerCurrentChanged.Tick -= OnDelayedBindFilesCurrentChanged;
@@ -157,9 +157,10 @@ namespace RalnoVel.TelriRex.WindowsUI
                 if(current==null) return;
 
 
-                pnlTiles.Controls.Clear();
+                ClearTiles();
                 string format = Format;
                 if (format == null) return;
+                chkParseRightToLeft.Checked = format.StartsWith(STAR);
 
                 foreach(char c in current.Name)
                     SetUpTile(c);
@@ -193,6 +194,18 @@ namespace RalnoVel.TelriRex.WindowsUI
             {
                 pnlTiles.ResumeDrawing();
                 m_isSettingUpTiles = false;
+            }
+        }
+
+       private void ClearTiles()
+        {
+            var tiles = GetAllTiles();
+            pnlTiles.Controls.Clear();
+            foreach (Label label in tiles)
+            {
+                Font font = label.Font;
+                label.Dispose();
+                font.Dispose();
             }
         }
 
@@ -393,6 +406,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         }
         private void OnParseRightToLeftCheckedChanged(object sender, EventArgs e)
         {
+            if (m_isSettingUpTiles) return;
             SetFormat();
         }
 
