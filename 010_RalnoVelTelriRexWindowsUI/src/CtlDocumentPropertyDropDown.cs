@@ -112,7 +112,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			{
 				// A DropDownList reports the selected item's value; otherwise the typed text.
 				if (this.cboValue.DropDownStyle == ComboBoxStyle.DropDownList)
-					return this.cboValue.SelectedValue.ToString();
+					return Convert.ToString(this.cboValue.SelectedValue);
 				else
 				{
 					return this.cboValue.Text;
