@@ -81,6 +81,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             {
                 // Goes through the private setter, so the bound text box receives the edited text.
                 this.Value = childForm.Value;
+                OnPropertyValueChanged(false);
             }
         }
 
