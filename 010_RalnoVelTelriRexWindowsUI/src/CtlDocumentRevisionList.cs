@@ -239,11 +239,11 @@ namespace RalnoVel.TelriRex.WindowsUI
                 m_filterSearchBox = bindList.BindUI(filterAuto,
                     DocumentRevisionInfo.CategorySortProperty, grid, searchBox);
 
-                // Both filters are applied without reloading the tree, because LoadTree above has
-                // just built it from m_filterCurrentRev. Passing true would load the tree a second
-                // time.
+                // The archived filter is applied without reloading the tree. The current-revision
+                // filter then reloads it once, so the tree built above matches the filtered
+                // revisions.
                 ApplyIsArchivedFilter(false);
-                ApplyCurrentRevFilter(false);
+                ApplyCurrentRevFilter();
 
                 // The footer total is set a second time here. The first total, set right after
                 // fetching, counts every revision, while this one counts only those left after the
