@@ -38,8 +38,9 @@ namespace RalnoVel.TelriRex.WindowsUI
         }
         else
         {
+          RebindUI(false, false);
           m_drawingTemplate = value;
-          RebindUI(false, true);
+          BindUI();
         }
       }
     }
