@@ -77,6 +77,9 @@ namespace RalnoVel.TelriRex.WindowsUI
             bindSitePlotSettings.EndEdit();
 
             DrawingType drawingType = Current;
+            // No current drawing type, for example when the list is empty, so there is nothing to
+            // bind.
+            if (drawingType == null) return;
             ctlBorderFileName.BindUI(drawingType.BorderFileName);
         }
 
