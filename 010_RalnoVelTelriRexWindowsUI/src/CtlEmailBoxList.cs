@@ -299,7 +299,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             m_requireCanCreateAuthorisation = requireCanCreateAuthorisation;
 
             // A sender address takes priority over OwnerGroup; the recipient addresses and
-            // LoadTaxonomy only apply on this path and on the All path.
+            // LoadTaxonomy only apply on this path and on the General and All path.
             if (!string.IsNullOrEmpty(FromAddress))
                 this.EmailBoxList = await EmailBoxList.GetListAsync(FromAddress, ToAddresses, LoadTaxonomy, requireCanCreateAuthorisation);
             else switch(OwnerGroup)
@@ -317,7 +317,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                         this.EmailBoxList = await EmailBoxList.GetContactListAsync(this.OwnerId.Value, requireCanCreateAuthorisation);
                         break;
                     default:
-                        this.EmailBoxList = await EmailBoxList.GetListAsync(OwnerGroup.All, LoadTaxonomy, requireCanCreateAuthorisation);
+                        this.EmailBoxList = await EmailBoxList.GetListAsync(OwnerGroup, LoadTaxonomy, requireCanCreateAuthorisation);
                         break;
                 }
             // The footer total is the count before any filtering, taken from the unfiltered list.
