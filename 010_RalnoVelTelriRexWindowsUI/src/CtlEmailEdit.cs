@@ -441,9 +441,11 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             } else
             {
+                _ = RebindUIAsync(false, false);
+
                 m_email = email;
 
-                _ = RebindUIAsync(false, true);
+                BindUI();
             }
         }
 
