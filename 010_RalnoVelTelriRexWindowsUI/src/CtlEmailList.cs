@@ -359,8 +359,9 @@ namespace RalnoVel.TelriRex.WindowsUI
                 // This records whether the query just run already included archived emails, so
                 // ticking the checkbox later knows whether a database reload is needed.
                 m_isArchivedLoaded = chkShowArchived.Checked;
-                // False skips LoadTree, because the tree was built a few lines above.
-                await ApplyIsArchivedFilterAsync(false);
+                // The tree built above is loaded again, so its folders and counts match the emails
+                // the archived filter leaves (search results hold archived emails too).
+                await ApplyIsArchivedFilterAsync();
                 // The footer total counts emails after the archived filter but before the tree and
                 // column filters. For example, 120 loaded with 20 archived and the box unticked
                 // gives 100.
@@ -425,7 +426,11 @@ namespace RalnoVel.TelriRex.WindowsUI
                 }
             }
             else
+            {
                 m_filterIsArchived.ApplyFilter(EmailInfo.IsArchivedProperty.Name, false);
+                if (loadTree)
+                    LoadTree();
+            }
         }
 
         void ApplyIsArchivedFilter(object sender, EventArgs e)
