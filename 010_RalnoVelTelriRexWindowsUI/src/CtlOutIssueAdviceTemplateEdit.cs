@@ -122,8 +122,9 @@ namespace RalnoVel.TelriRex.WindowsUI
 				else
 				{
 					// less bossy
+					RebindUI(false, false);
 					m_instance = value;
-					RebindUI(false, true);
+					BindUI();
 				}
 			}
 		}
