@@ -161,7 +161,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                 // new load rather than awaiting a finished task.
                 m_taskLoadDocuments = null;
             }
-            catch (Exception ex) { Dravidor.Windows.FormMessage.ShowError(ex); }
+            catch (Exception ex) { m_taskLoadDocuments = null; Dravidor.Windows.FormMessage.ShowError(ex); }
         }
 
         Task m_taskLoadDocuments = null;
