@@ -109,7 +109,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 					m_filterTree,
 					SitePointInfo.ModelNameProperty,
 					SitePointInfo.SiteDatumNameProperty,
-					SitePointInfo.NumberProperty,
+					SitePointInfo.FullNumberProperty,
 					SitePointInfo.InsertionPointProperty,
 					SitePointInfo.CommentsProperty);
 
