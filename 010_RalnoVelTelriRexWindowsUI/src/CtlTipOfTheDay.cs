@@ -69,7 +69,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void ShowRandomItemDoWork(object sender, DoWorkEventArgs e)
         {
             // Next(n) returns 0..n-1, so any of the 18 panels can come up, including pnl15.
-            int index = new Random().Next(Controls.Count);
+            Random random = new Random();
+            int index = random.Next(Controls.Count);
             try
             {
                 // With no email template configured, half the time the Outlook template tip
@@ -77,7 +78,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                 // random index.
                 if (Configuration.Instance.OutIssueAdviceOutlookTemplatePath == string.Empty)
                 {
-                    int nbr = new Random().Next(2);
+                    int nbr = random.Next(2);
                     if (nbr > 0)
                         index = (int)e.Argument;
                 }
