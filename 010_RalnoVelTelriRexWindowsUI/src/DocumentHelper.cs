@@ -258,6 +258,9 @@ namespace RalnoVel.TelriRex.WindowsUI
         internal static DocumentParser NewDocumentParser(IDocumentCollection documentCollection, string category, DateTime? dateReceivedOrNull = null, bool isNewSingleDocument = false, string[] filePaths = null, FileNameMemoryStream[] fileNameMemoryStreams = null)
         {
             FormDocumentFilesImporter form = NewFormDocumentFilesImporter(documentCollection, category, dateReceivedOrNull, isNewSingleDocument, filePaths, fileNameMemoryStreams);
+            if (form == null)
+                return null;
+
             if (form.ShowDialog() != DialogResult.OK)
             {
                 form.DocumentFilesImporter.DeleteTempFiles();
