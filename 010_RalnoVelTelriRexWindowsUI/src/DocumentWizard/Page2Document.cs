@@ -138,6 +138,7 @@ namespace RalnoVel.TelriRex.WindowsUI.DocumentWizard
             cboTitle2.Bind(bindDocument, DocumentManagement.Document.Title2Property);
             cboTitle3.Bind(bindDocument, DocumentManagement.Document.Title3Property);
             cboTitle4.Bind(bindDocument, DocumentManagement.Document.Title4Property);
+            txtNotes.Bind(bindDocument, DocumentManagement.Document.NotesProperty);
             txtFileName.Bind(bindRevision, DocumentRevision.FileNameProperty);
             txtRevisionCode.Bind(bindRevision, DocumentRevision.CodeProperty);
             txtRevisionDescription.Bind(bindRevision, DocumentRevision.DescriptionProperty);
