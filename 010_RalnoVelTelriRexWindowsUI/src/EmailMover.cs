@@ -30,7 +30,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         /// <summary>
         /// Returns false only when the user cancels a duplicate prompt. In that case files already
-        /// moved stay moved, but their records are not updated.
+        /// moved stay moved, and their records are updated.
         /// </summary>
         public bool TryMoveEmailsToEmailBox()
         {
@@ -38,6 +38,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             var toDir = m_toEmailBox.FolderPath;
 
             var dictionaryFileNames = new Dictionary<Guid, string>();
+            bool cancelled = false;
 
             var emailBoxIdList = new System.Collections.GuidCollector();
 
@@ -83,7 +84,8 @@ namespace RalnoVel.TelriRex.WindowsUI
                             switch (m_filerMode)
                             {
                                 case EmailFilerMode.Cancel:
-                                    return false;
+                                    cancelled = true;
+                                    break;
 
                                 // Deletes both the source file and its record, keeping the copy
                                 // already in the target.
@@ -101,6 +103,9 @@ namespace RalnoVel.TelriRex.WindowsUI
                                     toPath.ScanForRelativePath(toDir, out folderTypeEmailBox, out relativePath);
                                     break;
                             }
+
+                            if (cancelled)
+                                break;
                         }
                     }
 
@@ -141,7 +146,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                 FormMessage.ShowError(ex);
             }
 
-            return true;
+            return !cancelled;
         }
 
         /// <summary>
