@@ -70,7 +70,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             AfterLoading();
 
-            if (Bookmark.IsNew)
+            if (Bookmark != null && Bookmark.IsNew)
                 txtName.Focus();
         }
 
@@ -259,11 +259,11 @@ namespace RalnoVel.TelriRex.WindowsUI
             if (bookmark is null)
                 return;
 
-            if (obj is Project project)
+            if (obj is Project project && project.Id == bookmark.OwnerId)
                 txtOwner.Text = project.ToString();
-            else if (obj is Company company)
+            else if (obj is Company company && company.Id == bookmark.OwnerId)
                 txtOwner.Text = company.Name;
-            else if (obj is Contact contact)
+            else if (obj is Contact contact && contact.Id == bookmark.OwnerId)
                 txtOwner.Text = contact.SurnameFirstName;
         }
 
