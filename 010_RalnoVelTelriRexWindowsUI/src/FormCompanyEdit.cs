@@ -85,7 +85,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			await Task.WhenAll(loadCategories, loadTags);
 
 			AfterLoading();
-			if (Company.IsNew) txtName.Focus();
+			if (Company != null && Company.IsNew) txtName.Focus();
 		}
 
 		protected override void SetIcon()
@@ -461,7 +461,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			if (e.Object is CompanyNote note)
 			{
 				var company = Company;
-				if (company.TagsNotes.Id == note.Id) company.TagsNotes.OnObjectSaved(note);
+				if (company != null && company.TagsNotes.Id == note.Id) company.TagsNotes.OnObjectSaved(note);
 			}
 			
 			base.OnObjectSaved(sender, e);
