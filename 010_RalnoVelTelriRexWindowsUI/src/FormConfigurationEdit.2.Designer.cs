@@ -235,7 +235,7 @@ namespace RalnoVel.TelriRex.WindowsUI {
             this.btnBrowseReport.Size = new System.Drawing.Size(23, 23);
             this.btnBrowseReport.TabIndex = 39;
             this.toolTip.SetToolTip(this.btnBrowseReport, "Browse job reports folder");
-            this.btnBrowseReport.Click += new System.EventHandler(this.BrowseProjectReportFolder);
+            this.btnBrowseReport.Click += new System.EventHandler(this.BrowseJobReportFolder);
             this.lblStandardsFolder.AutoSize = true;
             this.lblStandardsFolder.Location = new System.Drawing.Point(3, 424);
             this.lblStandardsFolder.Name = "lblStandardsFolder";
