@@ -329,8 +329,8 @@ namespace RalnoVel.TelriRex.WindowsUI
                 bindFolder.RaiseListChangedEvents = true;
 
                 // Following prevent Binding Exception that can occur at random when operating at near GHz speeds
-                phoneNumberBindingSources.SetRaiseListChangedEvents(false);
-                emailAddressBindingSources.SetRaiseListChangedEvents(false);
+                phoneNumberBindingSources.SetRaiseListChangedEvents(true);
+                emailAddressBindingSources.SetRaiseListChangedEvents(true);
 
                 if (rebind || !operationCompleted)
                 {
