@@ -247,7 +247,10 @@ namespace RalnoVel.TelriRex.WindowsUI
         BindClasses.Unbind(saveObject);
         bindObject.Unbind(saveObject);
         DocumentCollectionType documentCollectionType = DocumentCollectionType;
-        if (saveObject)
+        // With no object loaded there is nothing to commit or cancel; cancelling still completes.
+        if (documentCollectionType == null)
+          operationCompleted = !saveObject;
+        else if (saveObject)
         {
           // Commits the BeginEdit started in BindUI; the edit level must be back at zero before
           // SaveAsync.
