@@ -206,8 +206,14 @@ namespace RalnoVel.TelriRex.WindowsUI {
 		/// An <see cref="RunWorkerCompletedEventArgs"/> that contains the event data.
 		/// </param>
 		void OnMoverRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
-			// The copier starts only once the mover has completed, whether it finished, failed or
-			// was cancelled, so the files are always moved aside before the new copies arrive.
+			// The copier starts only once the mover has finished without failing or being
+			// cancelled, so the files are always moved aside before the new copies arrive.
+			if (e.Error != null) {
+				FormMessage.ShowError(e.Error);
+				return;
+			}
+			if (e.Cancelled)
+				return;
 			RunCopier();
 		}
 
@@ -254,6 +260,8 @@ namespace RalnoVel.TelriRex.WindowsUI {
 		/// An <see cref="RunWorkerCompletedEventArgs"/> that contains the event data.
 		/// </param>
 		void OnCopierRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+			if (e.Error != null)
+				FormMessage.ShowError(e.Error);
 			// Once copying ends there is nothing left to cancel, so the same button now just
 			// closes the form.
 			btnCancel.Text = StringsWin.Close;

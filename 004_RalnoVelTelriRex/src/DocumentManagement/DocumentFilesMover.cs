@@ -24,6 +24,8 @@ namespace RalnoVel.TelriRex.DocumentManagement
         {
             base.OnDoWork(e);
             MoveFiles();
+            // A run stopped on request completes as cancelled.
+            e.Cancel = CancellationPending;
         }
 
         private void MoveFiles()
