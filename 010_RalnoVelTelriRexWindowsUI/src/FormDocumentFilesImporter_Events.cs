@@ -320,9 +320,9 @@ namespace RalnoVel.TelriRex.WindowsUI
             }
             else
             {
-                // This branch reads DocumentCollection.FolderPath directly, without the null check
-                // that DocumentCollectionFolderPath has.
-                dlgOpen.InitialDirectory = DocumentCollection.FolderPath;
+                // This branch reads DocumentCollectionFolderPath, which is empty when there is no
+                // collection.
+                dlgOpen.InitialDirectory = DocumentCollectionFolderPath;
             }
             dlgOpen.Filter = UISettings.DocumentFileFilter;
             dlgOpen.FilterIndex = 1;
