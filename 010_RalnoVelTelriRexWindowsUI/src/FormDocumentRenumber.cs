@@ -93,7 +93,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
 		/// <summary>
 		/// Commits the edit begun in BindUI. If ApplyEdit throws, success stays false and the
-		/// finally block rebinds, so the object is put back under a new BeginEdit and the form
+		/// edit level stays open, so the finally block only resets the bindings and the form
 		/// keeps editing it.
 		/// </summary>
 		protected override Task<bool> RebindUIAsync(bool saveObject, bool rebind)
@@ -110,7 +110,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			}
 			finally
 			{
-				if (rebind || !success) BindUI();
+				if (rebind && success) BindUI();
 				bindObject.RaiseListChangedEvents = true;
 				if (rebind || !success) bindObject.ResetBindings(false);
 			}
