@@ -134,7 +134,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       await Task.WhenAll(loadCategories, loadTags);
 
       AfterLoading();
-      if (DocumentTemplate.IsNew)
+      if (DocumentTemplate != null && DocumentTemplate.IsNew)
         cboApplicationType.Focus();
     }
 
