@@ -51,8 +51,8 @@ namespace RalnoVel.TelriRex.WindowsUI
             if (firstTitleNumber < 3) txtTitles.Text += title2.Trim() + Environment.NewLine;
             if (firstTitleNumber < 4) txtTitles.Text += title3.Trim() + Environment.NewLine;
             txtTitles.Text += title4.Trim();
-            // Only the ends are trimmed, so blank title slots in the middle keep their lines.
-            txtTitles.Text = txtTitles.Text.Trim();
+            // Only the end is trimmed, so blank title slots before a filled title keep their lines.
+            txtTitles.Text = txtTitles.Text.TrimEnd();
         }
 
         private void PasteText(string text)
