@@ -533,7 +533,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                         // The save returns a new collection instance. Collection and the local
                         // variable are both replaced, and listeners are told about the saved
                         // object, not the old one.
-                        Collection = drawings = await Drawings.SaveAsync();
+                        Collection = m_drawings = drawings = await Drawings.SaveAsync();
                         completed = true;
                         ObjectEventHelper.Instance.OnObjectSaved(this, drawings);
                     }
@@ -575,6 +575,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void OpenDwg(object sender, EventArgs e)
         {
             List<Drawing> drawings = GetSelectedItems();
+            if (drawings == null)
+                return;
             foreach (Drawing drawing in drawings)
                 ProcessHelper.TryOpen(drawing.DwgFileName);
         }
@@ -604,6 +606,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void OpenPdf(object sender, EventArgs e)
         {
             List<Drawing> drawings = GetSelectedItems();
+            if (drawings == null)
+                return;
             foreach (Drawing drawing in drawings)
                 ProcessHelper.TryOpen(drawing.PdfFileName);
         }
@@ -611,6 +615,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void OpenDwf(object sender, EventArgs e)
         {
             List<Drawing> drawings = GetSelectedItems();
+            if (drawings == null)
+                return;
             foreach (Drawing drawing in drawings)
                 ProcessHelper.TryOpen(drawing.DwfFileName);
         }
@@ -622,6 +628,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         void IOpenShortcut.Open()
         {
             List<Drawing> drawings = GetSelectedItems();
+            if (drawings == null)
+                return;
             foreach (Drawing drawing in drawings)
             {
                 try
@@ -641,6 +649,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void PrintDwg(object sender, EventArgs e)
         {
             List<Drawing> drawings = GetSelectedItems();
+            if (drawings == null)
+                return;
             foreach (Drawing drawing in drawings)
                 ProcessHelper.TryPrint(drawing.DwgFileName);
         }
@@ -648,6 +658,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void PrintPdf(object sender, EventArgs e)
         {
             List<Drawing> drawings = GetSelectedItems();
+            if (drawings == null)
+                return;
             foreach (Drawing drawing in drawings)
                 ProcessHelper.TryPrint(drawing.PdfFileName);
         }
@@ -655,6 +667,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void PrintDwf(object sender, EventArgs e)
         {
             List<Drawing> drawings = GetSelectedItems();
+            if (drawings == null)
+                return;
             foreach (Drawing drawing in drawings)
                 ProcessHelper.TryPrint(drawing.DwfFileName);
         }
@@ -666,6 +680,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void CreatePdfBinderAndPrint(object sender, EventArgs e)
         {
             List<Drawing> drawings = GetSelectedItems();
+            if (drawings == null)
+                return;
             List<String> files = new List<String>();
             foreach (Drawing drawing in drawings)
             {
@@ -680,6 +696,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void OpenFileLocation(object sender, EventArgs e)
         {
             List<Drawing> drawings = GetSelectedItems();
+            if (drawings == null)
+                return;
             foreach (Drawing drawing in drawings)
                 ProcessHelper.TryOpenFileLocation(drawing.DwgFileName);
         }
@@ -691,6 +709,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         private void CreatePdfBinder(object sender, EventArgs e)
         {
             List<Drawing> drawings = GetSelectedItems();
+            if (drawings == null)
+                return;
             IEnumerable<String> files = drawings.Where(d => d.PdfExists).Select(d => d.PdfFileName);
             String folder = TryGetProjectFolder();
             CtUIHelper.TryCombinePdfsAndOpenWithSaveDialog(files, folder);
