@@ -103,7 +103,16 @@ namespace RalnoVel.TelriRex.WindowsUI
 
                 // The list holds only lite entries, so each ticked drawing is fetched in full
                 // before export.
-                Drawing dr = Drawing.GetDrawing(drlt.Id);
+                Drawing dr;
+                try
+                {
+                    dr = Drawing.GetDrawing(drlt.Id);
+                }
+                catch (Exception ex)
+                {
+                    errors.Add(new Error(ex, drlt.ToString()));
+                    continue;
+                }
 
                 // Export files (done in a separate try / catch block so can continue operating
                 // on other drawings.
