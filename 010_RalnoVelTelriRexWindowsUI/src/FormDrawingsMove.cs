@@ -188,6 +188,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 			FormErrorsResult resultForm = new FormErrorsResult();
 			Errors errors = resultForm.Errors;
 
+			if (this.DrawingList == null) return base.OKAsync();
+
 			foreach (DrawingInfo info in this.DrawingList)
 			{
 				// Paper space entries are skipped even when ticked; only selected model drawings
