@@ -251,12 +251,12 @@ namespace RalnoVel.TelriRex.WindowsUI
       if (obj is Company c)
       {
         emailBox.OnCompanySaved(c);
-        txtOwner.Text = c.Name;
+        if (emailBox.OwnerId == c.Id) txtOwner.Text = c.Name;
       }
       else if (obj is Project p)
       {
         emailBox.OnProjectSaved(p);
-        txtOwner.Text = p.ToString();
+        if (emailBox.OwnerId == p.Id) txtOwner.Text = p.ToString();
       }
     }
  
