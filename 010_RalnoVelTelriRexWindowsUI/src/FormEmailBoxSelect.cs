@@ -97,6 +97,9 @@ namespace RalnoVel.TelriRex.WindowsUI
 		/// </summary>
 		private void OnGridCellMouseDoubleClick(Object sender, DataGridViewCellMouseEventArgs e)
 		{
+			if (e.RowIndex < 0)
+				return;
+
 			//If we get this far then the item has been double clicked, sort out a
 			//selected item and close window (by OKAsync).
 				
