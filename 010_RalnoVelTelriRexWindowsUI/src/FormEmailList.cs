@@ -116,7 +116,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			if (m_emailBox == null)
 				return;
 
-			if (m_emailBox.OwnerId == id)
+			if (m_emailBox.Id == id)
 				Close();
 
             if (type == typeof(Project) || type == typeof(Company) || type == typeof(Contact))
