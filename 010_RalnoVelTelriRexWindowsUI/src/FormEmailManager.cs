@@ -253,6 +253,13 @@ namespace RalnoVel.TelriRex.WindowsUI
         /// <summary>Clean up any resources being used.</summary>
 		protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                EmailManager.Instance.Outbox.ListChanged -= Outbox_ListChanged;
+                EmailManager.Instance.SentMail.ListChanged -= SentMail_ListChanged;
+                EmailManager.Instance.FailedMail.ListChanged -= FailedMail_ListChanged;
+                EmailManager.Instance.MailNowSendingChanged -= MailNowSendingChanged;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
