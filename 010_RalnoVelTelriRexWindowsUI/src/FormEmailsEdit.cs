@@ -81,7 +81,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.BeforeRebindUI(true);
             var applied = await ctlEmails.RebindUIAsync(true, true);
 
-            OnSave();
+            if (applied) OnSave();
             this.AfterRebindUI(true, applied);
         }
 
