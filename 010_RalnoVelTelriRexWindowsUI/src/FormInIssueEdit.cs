@@ -1518,6 +1518,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			this.btnDeleteTransmittalItem.TabIndex = 1;
 			this.toolTip.SetToolTip(this.btnDeleteTransmittalItem, "Delete");
 			this.btnDeleteTransmittalItem.UseVisualStyleBackColor = true;
+			this.btnDeleteTransmittalItem.Click += new System.EventHandler(this.DeleteTransmittalItem);
 			// 
 			// btnAddTransmittalItem
 			// 
@@ -1530,6 +1531,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			this.btnAddTransmittalItem.TabIndex = 0;
 			this.toolTip.SetToolTip(this.btnAddTransmittalItem, "Add item");
 			this.btnAddTransmittalItem.UseVisualStyleBackColor = true;
+			this.btnAddTransmittalItem.Click += new System.EventHandler(this.AddTransmittalItem);
 			// 
 			// dlgOpen
 			// 
