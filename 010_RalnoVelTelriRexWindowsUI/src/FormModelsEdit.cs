@@ -311,7 +311,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         private void OpenDwg(object sender, EventArgs e)
         {
-            foreach (Model model in GetSelectedItems()) ProcessHelper.TryOpen(model.FilePath);
+            foreach (Model model in GetSelectedItems() ?? new List<Model>()) ProcessHelper.TryOpen(model.FilePath);
         }
 
         private void OpenDwgInNewAutoCADInstance(object sender, EventArgs e)
@@ -341,6 +341,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         void IOpenShortcut.Open()
         {
             List<Model> selectedItems = GetSelectedItems();
+            if (selectedItems == null) return;
             foreach (Model model in selectedItems)
             {
                 try
@@ -358,7 +359,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         private void OpenFileLocation(object sender, EventArgs e)
         {
-            foreach (Model model in GetSelectedItems()) ProcessHelper.TryOpenFileLocation(model.FilePath);
+            foreach (Model model in GetSelectedItems() ?? new List<Model>()) ProcessHelper.TryOpenFileLocation(model.FilePath);
         }
 
         private void CopyCategory(object sender, EventArgs e)
