@@ -68,6 +68,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             {
                 // The error is shown, not rethrown, and whatever was bound before stays in the
                 // grid.
+                m_jobIds = null;
                 FormMessage.ShowError(ex);
             }
         }
