@@ -228,17 +228,16 @@ namespace RalnoVel.TelriRex.WindowsUI
             }
             finally
             {
-                // Bitwise & on bools evaluates both sides. BindUI runs only after a successful
-                // save or a cancel, so a failed save leaves the form unbound with the user's edits
-                // kept in the collection.
-                if (rebind & completed) 
+                // BindUI runs whenever rebinding is requested, so a failed save leaves the form
+                // bound with the user's edits kept in the collection and a new edit level open.
+                if (rebind) 
                     BindUI();
 
                 // Events must be re-enabled before ResetBindings, or the reset would raise nothing
                 // and the grid would keep showing stale rows.
                 EnableListChangedEvents();
 
-                if (rebind & completed)
+                if (rebind)
                     ResetBindingSources();
             }
 
