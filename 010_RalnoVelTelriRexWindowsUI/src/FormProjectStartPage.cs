@@ -624,7 +624,7 @@ namespace RalnoVel.TelriRex.WindowsUI
                 {
                     TabCtlDocumentListHelper.ReloadDocumentCollectionsIfAlreadyLoaded();
                     
-                    if (ctlModelList.ModelList != null) BindUIModelsAsync(); // not await
+                    if (ctlModelList.ModelList != null) ctlModelList.BindUIAsync(m_projectId, null); // not await
                     if (ctlDrawingList.DrawingList != null) BindUIDrawingsAsync(); // not await
                 }
             }
