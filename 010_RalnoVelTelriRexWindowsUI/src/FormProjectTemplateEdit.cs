@@ -198,7 +198,9 @@ namespace RalnoVel.TelriRex.WindowsUI
           bindJobs.Unbind(saveObject);
           bindObject.Unbind(saveObject);
           var projectTemplate = ProjectTemplate;
-          if (saveObject)
+          if (projectTemplate == null)
+            operationCompleted = !saveObject;
+          else if (saveObject)
           {
             projectTemplate.ApplyEdit();
             try
