@@ -43,7 +43,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // These loads run without being awaited. Each one shows its own error, so a failure
             // does not stop the form from loading.
             _ = this.TryLoadCountryListAsync();
-            _ = this.TryLoadCountryListAsync();
+            _ = this.TryLoadSiteConfigurationAsync();
             _ = this.TryLoadConfigurationAsync();
         }
 
