@@ -503,6 +503,7 @@ static public class GridDocument
         // shared rather than written inline.
         column.Name = COL_NUMBER;
         column.ReadOnly = true;
+        column.Visible = visible;
 
         grid.Columns.Add(column);
     }
