@@ -510,8 +510,11 @@ public Page1Items()
 
 				bool mustApplyJobFilter = false;
 
-				foreach (DrawingInfo drawing in m_filterDrawingsSelected)
+				foreach (DrawingInfo drawing in OutIssue.Drawings)
 				{
+					if (!drawing.DwgDwfOrPdfSelected)
+						continue;
+
 					// Turning on selected-only also selects the jobs of any selected drawings. A
 					// selected drawing therefore cannot stay hidden by the job filter.
 					JobInfo job = JobList.GetJobInfo(drawing.JobId);
