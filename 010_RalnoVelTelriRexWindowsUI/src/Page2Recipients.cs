@@ -226,6 +226,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             }
             catch (Exception ex)
             {
+                m_taskLoadRecipientsEmail = null;
                 FormMessage.ShowError(ex);
             }
         }
@@ -297,7 +298,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             if (e.KeyCode != Keys.Space) return;
 
-            var columnIndex = gridEmails.CurrentCell.ColumnIndex;
+            var columnIndex = gridEmails.CurrentCell?.ColumnIndex ?? -1;
 
             if (columnIndex == colEmTo.Index ||
                 columnIndex == colEmCc.Index ||
@@ -581,6 +582,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             }
             catch (Exception ex)
             {
+                m_taskLoadRecipientsCompanyAddress = null;
                 FormMessage.ShowError(ex);
             }
         }
