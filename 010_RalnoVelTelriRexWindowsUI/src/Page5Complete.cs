@@ -256,7 +256,15 @@ namespace RalnoVel.TelriRex.WindowsUI
       {
         if (!OutIssue.AdviceEmailSent)
         {
-          await Task.Run(() => OutIssue.SendIssueAdviceEmail());
+          try
+          {
+            await Task.Run(() => OutIssue.SendIssueAdviceEmail());
+          }
+          catch (Exception ex)
+          {
+            FormMessage.ShowError(StringsCtw.IssueAdviceEmailError, ex);
+            return;
+          }
           BindUI();
         }
 
@@ -588,7 +596,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             {
               if (count == max)
                 throw;
-              System.Threading.Thread.Sleep(count * 250);
+              await Task.Delay(count * 250);
             }
           }
         }
@@ -623,7 +631,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             {
               if (count == max)
                 throw;
-              System.Threading.Thread.Sleep(count * 250);
+              await Task.Delay(count * 250);
             }
           }
         }
