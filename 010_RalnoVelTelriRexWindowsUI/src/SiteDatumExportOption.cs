@@ -88,7 +88,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       {
         // Set with checks bypassed so the default does not run rules or mark the property as
         // changed by the user.
-        Folder = Path.Combine(projectFolder, StringsCtb.SiteDatums);
+        Folder = Path.Combine(projectFolder ?? string.Empty, StringsCtb.SiteDatums);
       }
 
       base.DataPortal_Create();
