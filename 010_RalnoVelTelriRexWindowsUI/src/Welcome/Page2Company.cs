@@ -133,8 +133,9 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
                             Byte[] bytes = File.ReadAllBytes(path);
 
                             using (MemoryStream memoryStream = new MemoryStream(bytes))
+                            using (Image loadedImage = Image.FromStream(memoryStream))
                             {
-                                image = Image.FromStream(memoryStream);
+                                image = new Bitmap(loadedImage);
                             }
                         }
                     }
