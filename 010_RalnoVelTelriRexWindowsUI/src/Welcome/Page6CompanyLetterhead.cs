@@ -116,6 +116,8 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
 			// Lists are assigned before the await, so the combos are filled by the time the
 			// configuration binds.
 			SiteConfiguration siteConfiguration = await this.FormWelcomeWizard.TryLoadSiteConfigurationAsync();
+			// A page left while loading was unbound without an edit level; it binds when shown again.
+			if (!base.IsCurrentPage) return;
 			siteConfiguration.BeginEdit();
 			// An id that no longer matches a company item, such as an address deleted on the
 			// previous page, falls back to "not used".
@@ -311,7 +313,10 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
 			SiteConfiguration siteConfiguration = this.SiteConfiguration;
 			// Unbinding before ApplyEdit commits the edit level opened in BindUI.
 			this.bindObject.Unbind(true);
-			siteConfiguration.ApplyEdit();
+			if (siteConfiguration != null)
+			{
+				siteConfiguration.ApplyEdit();
+			}
 			base.UnbindUI();
 		}
 	}

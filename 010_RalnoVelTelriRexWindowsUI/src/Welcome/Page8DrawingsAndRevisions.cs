@@ -119,6 +119,8 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
 		{
 			base.BindUI();
 			var cfg = await this.FormWelcomeWizard.TryLoadConfigurationAsync();
+			// A page left while loading was unbound without an edit level; it binds when shown again.
+			if (!base.IsCurrentPage) return;
 			cfg.BeginEdit();
 			this.bindObject.DataSource = cfg;
 		}
@@ -131,7 +133,10 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
 		{
 			Business.Configuration c = this.Configuration;
 			this.bindObject.Unbind(true);
-			c.ApplyEdit();
+			if (c != null)
+			{
+				c.ApplyEdit();
+			}
 			base.UnbindUI();
 		}
 
