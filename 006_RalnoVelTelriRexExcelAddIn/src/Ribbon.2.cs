@@ -121,6 +121,7 @@ namespace RalnoVel.TelriRex.ExcelAddIn
         private void PdfOnSave(object sender, RibbonControlEventArgs e)  //  TelriRex
         {
             var workbook = GetActiveWorkbook();
+            if (workbook == null) return;
             // The flag is stored as a custom property of the workbook, so it stays with the file
             // rather than with the add-in.
             workbook.SetCustomBoolProperty("CT_PdfOnSave", chkPdfOnSave.Checked);
@@ -131,6 +132,7 @@ namespace RalnoVel.TelriRex.ExcelAddIn
         private void PdfOnClose(object sender, RibbonControlEventArgs e)  //  TelriRex
         {
             var document = GetActiveWorkbook();
+            if (document == null) return;
             document.SetCustomBoolProperty("CT_PdfOnClose", chkPdfOnClose.Checked);
         }
 

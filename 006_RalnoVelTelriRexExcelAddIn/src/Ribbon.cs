@@ -117,12 +117,16 @@ namespace RalnoVel.TelriRex.ExcelAddIn
         {
             // The choice is stored in the workbook's own custom properties, so it goes with the
             // file and not with the user.
-            GetActiveWorkbook().SetCustomBoolProperty("CT_PdfOnSave", this.chkPdfOnSave.Checked);
+            Workbook workbook = GetActiveWorkbook();
+            if (workbook == null) return;
+            workbook.SetCustomBoolProperty("CT_PdfOnSave", this.chkPdfOnSave.Checked);
         }
 
         private void PdfOnClose(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
-            GetActiveWorkbook().SetCustomBoolProperty("CT_PdfOnClose", this.chkPdfOnClose.Checked);
+            Workbook workbook = GetActiveWorkbook();
+            if (workbook == null) return;
+            workbook.SetCustomBoolProperty("CT_PdfOnClose", this.chkPdfOnClose.Checked);
         }
 
         /// <summary>

@@ -398,12 +398,16 @@ namespace RalnoVel.TelriRex.WordAddIn
 
         private void PDFOnSave(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
-            GetActiveDocument().SetCustomBoolProperty("CT_PdfOnSave", chkPdfOnSave.Checked);
+            var document = GetActiveDocument();
+            if (document == null) return;
+            document.SetCustomBoolProperty("CT_PdfOnSave", chkPdfOnSave.Checked);
         }
 
         private void PDFonClose(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
-            GetActiveDocument().SetCustomBoolProperty("CT_PdfOnClose", chkPdfOnClose.Checked);
+            var document = GetActiveDocument();
+            if (document == null) return;
+            document.SetCustomBoolProperty("CT_PdfOnClose", chkPdfOnClose.Checked);
         }
 
         
