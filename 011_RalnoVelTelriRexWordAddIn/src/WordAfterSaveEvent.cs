@@ -181,13 +181,16 @@ namespace RalnoVel.TelriRex.WordAddIn
 			}
 		}
 		/// <summary>
-		/// Any exception from reading ActiveDocument counts as busy, including when no document is
-		/// active, so the wait loop continues until the call succeeds.
+		/// Any exception from reading ActiveDocument counts as busy, so the wait loop continues until
+		/// the call succeeds. When no document is open, Word is not busy.
 		/// </summary>
 		private bool IsWordBusy()
 		{
 			try
 			{
+				if (m_application.Documents.Count == 0)
+					return false;
+
 				Microsoft.Office.Interop.Word.Application WordApplication =
 					m_application.ActiveDocument.Application;
 
