@@ -173,7 +173,7 @@ namespace RalnoVel.Consimilo
                     // missing from new file so the row has been deleted
                     if (!keyRowDictionary2.TryGetValue(key, out dataRow2))
                     {
-                        DataRow row = AddChangesRow(StringsCon.Removed, m_dataTable2.TableName, dataRowCollection1.IndexOf(dataRow1), dataRow1);
+                        DataRow row = AddChangesRow(StringsCon.Removed, m_dataTable1.TableName, dataRowCollection1.IndexOf(dataRow1), dataRow1);
                         RowsRemoved.Add(row, row);
 
                         AddBlankRow();

@@ -50,7 +50,7 @@ namespace RalnoVel.Consimilo.Tests
                 "Revised,File 1,3,D1,2,B2, left,3,A,",
                 "Revised,File 2,3,D1,2,B2, left,4,B,",
                 ",,,,,,,,",
-                "Removed,File 2,4,D1,3,B3,1,A,",
+                "Removed,File 1,4,D1,3,B3,1,A,",
                 ",,,,,,,,",
                 "Added,File 2,5,D3,1,E1,7,B,",
                 ",,,,,,,,",
