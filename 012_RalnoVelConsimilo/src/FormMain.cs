@@ -290,6 +290,7 @@ namespace RalnoVel.Consimilo
 			this.m_dataTable1 = null;
 			((DataGridView)this.gridCsv1).DataSource = null;
 			((DataGridView)this.gridChanges).DataSource = null;
+			this.tabs.TabPages.Remove(this.tabGrid1);
 			this.OnFileSelectionChanged();
 			if (readFile)
 				this.ReadFile1Async();
@@ -491,7 +492,8 @@ namespace RalnoVel.Consimilo
 				{
 					if (dataColumn.ColumnName.Equals(dataColumn2.ColumnName, StringComparison.CurrentCultureIgnoreCase))
 					{
-						dataColumn2.SetOrdinal(num);
+						if (num < this.m_dataTable2.Columns.Count)
+							dataColumn2.SetOrdinal(num);
 						break;
 					}
 				}
