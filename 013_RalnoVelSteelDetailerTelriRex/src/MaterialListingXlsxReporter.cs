@@ -1032,7 +1032,7 @@ namespace RalnoVel.SteelDetailer.TelriRex
 
                 // Grouping relies on the items already being ordered by description. Equal
                 // descriptions that are not adjacent end up in separate groups.
-                if (finished || (prevItemData != null && itemData != null && prevItemData.Description != itemData.Description))
+                if ((finished && m_itemGroupDescription != null) || (prevItemData != null && itemData != null && prevItemData.Description != itemData.Description))
                 {
                     if (m_showQuantity)
                         AddSubTotal(m_colIndexQuantity, m_rowIndexItemGroupDescription);
@@ -1077,7 +1077,7 @@ namespace RalnoVel.SteelDetailer.TelriRex
 
                 // Items must already be ordered by item tag, because only neighbouring items are
                 // compared.
-                if (finished || (prevItemData != null && itemData != null && prevItemData.ItemTag != itemData.ItemTag))
+                if ((finished && m_itemGroupItemTag != null) || (prevItemData != null && itemData != null && prevItemData.ItemTag != itemData.ItemTag))
                 {
                     if (m_showQuantity)
                         AddSubTotal(m_colIndexQuantity, m_rowIndexItemGroupItemTag);
