@@ -77,7 +77,7 @@ namespace Dravidor.Geometry
 
             // Scales the full-circle count to the arc sweep, and radians is the equal step angle.
             // Example: 12 divisions over pi gives 6 steps of pi/6.
-            var r = (division * radians1 / (2 * Math.PI)).Round(1);
+            var r = Math.Max(1, (division * radians1 / (2 * Math.PI)).Round(0));
             radians = radians1 / r;
 
             return (int)r;
@@ -101,7 +101,7 @@ namespace Dravidor.Geometry
             int division = ChordToCircleDivisions(radius, maxChordToCircle, rounding);
             var radians1 = (endRadians - startRadians).Radians2PI();
 
-            var r = (division * radians1 / (2 * Math.PI)).Round(1);
+            var r = Math.Max(1, (division * radians1 / (2 * Math.PI)).Round(0));
             radians = radians1 / r;
 
             return (int)r;
