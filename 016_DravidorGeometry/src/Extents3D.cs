@@ -124,6 +124,7 @@ namespace Dravidor.Geometry
 
         public Point3D[] GetBoxCorners()
         {
+            if (IsNull) return null;
             var WCS = new Coordinates3D();
             // The corners are laid out along the world axes, and the index order matches the
             // BACK_/FRONT_ constants. An empty box has no corners to give.
