@@ -84,7 +84,10 @@ namespace Dravidor.Geometry
         {
             // Uses the other curve's start and end points only, so it treats that curve as a
             // straight line through them.
-            bool doesIntersect = Trig3D.LineIntersect(StartPoint, EndPoint, thatCurve.StartPoint, thatCurve.EndPoint, out Point3D pOnThis, out Point3D pOnThat,
+            // The far point is taken just beyond the reach of the other curve's end points, so any
+            // crossing on the ray lies between StartPoint and it.
+            Point3D farPoint = StartPoint + (Direction * (1.0 + StartPoint.DistanceTo(thatCurve.StartPoint) + StartPoint.DistanceTo(thatCurve.EndPoint)));
+            bool doesIntersect = Trig3D.LineIntersect(StartPoint, farPoint, thatCurve.StartPoint, thatCurve.EndPoint, out Point3D pOnThis, out Point3D pOnThat,
             onSegment, tolerance);
             if (doesIntersect)
             {
