@@ -292,15 +292,29 @@ namespace Dravidor.Geometry
 
         public void TransformBy(Matrix3D xform)
         {
-            // These are the plane's own field instances, so they are changed in place before Set
-            // re-normalises the normal and recomputes d.
+            // The point is the plane's own field instance, so it is changed in place before Set
+            // recomputes the normal and d.
             Vector3D n = Normal;
             Point3D p = Point;
 
-            n.TransformBy(xform);
+            // Two in-plane directions and one point off the plane are carried through the
+            // transform, so the new normal stays perpendicular and keeps the same side.
+            Vector3D u = n.CrossProduct(Vector3D.ZAxis).GetNormal();
+            if (u.IsZeroLength)
+                u = n.CrossProduct(new Point3D(1, 0, 0) - Point3D.Origin).GetNormal();
+            Vector3D w = u.CrossProduct(n);
+            Point3D pu = new Point3D(p.X + u.X, p.Y + u.Y, p.Z + u.Z);
+            Point3D pw = new Point3D(p.X + w.X, p.Y + w.Y, p.Z + w.Z);
+            Point3D pn = new Point3D(p.X + n.X, p.Y + n.Y, p.Z + n.Z);
+
+            pu.TransformBy(xform);
+            pw.TransformBy(xform);
+            pn.TransformBy(xform);
             p.TransformBy(xform);
 
-            Set(p, n);
+            Set(p, pu, pw);
+            if (SignedDistanceTo(pn) < 0)
+                Set(p, pw, pu);
         }
 
         public bool IsParallel(Plane3D that, PointVectorTolerance tolerance = null)
