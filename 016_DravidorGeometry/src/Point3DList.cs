@@ -150,7 +150,7 @@ namespace Dravidor.Geometry
 
                 if (k >= Count)
                 {
-                    if (!isClosed) break;
+                    if (!isClosed) continue;
                     // On a closed polyline the last point's following neighbour wraps round to the
                     // first point.
                     k = 0;

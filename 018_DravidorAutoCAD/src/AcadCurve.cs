@@ -1533,7 +1533,7 @@ namespace Dravidor.AutoCAD
 						i1 = 0;
 					}
 					else
-						break;
+						continue;
 				}
 				Point3d pt0 = polyline.GetPoint3dAt(i0);
 				Point3d pt = polyline.GetPoint3dAt(i);
@@ -1561,7 +1561,7 @@ namespace Dravidor.AutoCAD
 				{
 					if (!isClosed)
 					{
-						break;
+						continue;
 					}
 					i1 = 0;
 				}
