@@ -63,5 +63,15 @@ namespace Dravidor.Geometry.Tests
             Assert.Equal(CurveStateEnum.Encloser, square.CalcState(Rectangle(2, 2, 8, 8)));
             Assert.Equal(CurveStateEnum.Separate, square.CalcState(Rectangle(20, 0, 30, 10)));
         }
+
+        [Fact]
+        public void SimplifyDropsTheMiddlePointOfAStraightRunOfAnOpenList()
+        {
+            Point3DList points = new Point3DList(new[] { new Point3D(0, 0, 0), new Point3D(5, 0, 0), new Point3D(10, 0, 0), new Point3D(10, 10, 0) });
+
+            Assert.True(points.SimplifyPolyline(isClosed: false));
+            Assert.Equal(3, points.Count);
+            Assert.True(points[1].IsEqualTo(new Point3D(10, 0, 0)));
+        }
     }
 }
