@@ -47,5 +47,19 @@ namespace Dravidor.Geometry.Tests
             Assert.True(Matrix3D.Mirror(Point3D.Origin, Vector3D.XAxis).IsMirrored);
             Assert.False(rotate.IsMirrored);
         }
+
+        [Fact]
+        public void APlaneStretchedAlongXHoldsItsStretchedPoints()
+        {
+            // Doubling x takes the plane x + y = 0 to x + 2y = 0, so (1,-1,5) goes to (2,-1,5) on it.
+            Matrix3D stretch = new Matrix3D();
+            stretch.SetAxis(Matrix3D.X, new Vector3D(2, 0, 0));
+            Plane3D plane = new Plane3D(Point3D.Origin, new Vector3D(1, 1, 0));
+
+            plane.TransformBy(stretch);
+
+            Assert.True(plane.IsOn(new Point3D(1, -1, 5).TransformedCopy(stretch)));
+            Assert.True(plane.Normal.IsEqualTo(new Vector3D(1, 2, 0).GetNormal(), 1e-12));
+        }
     }
 }
