@@ -161,5 +161,25 @@ namespace RalnoVel.TelriRex.Reports.Tests
             AssertHasRow(rows, "J1", "S-001", "B1", "Beam B1", "404", "310UB40.4");
             Assert.DoesNotContain(rows, r => r.Contains("PL10x100"));
         }
+
+        [Fact]
+        public void MaterialListingSectionSummary_OfNoItemsWritesNoSubtotal()
+        {
+            var key = (int)SteelDetailerReportTemplateTypeKey.MaterialListingSectionSummaryXlsx;
+            var template = ReportTemplate.NewReportTemplate(ReportTemplateTypes.FindReportTemplateType(key));
+            var fileName = Path.Combine(m_database.GetFolder("Reports"), key + " empty.xlsx");
+
+            // A drawing the project doesn't hold lists no items.
+            new MaterialListingReporter().CreateMaterialListingXlsx(new CommonReportParams(m_database.ProjectId, new Guid[0], new[] { Guid.NewGuid() }), fileName, template, null);
+
+            using (var package = new ExcelPackage(new FileInfo(fileName)))
+            {
+                var ws = package.Workbook.Worksheets[1];
+                // Only the table's own totals row sums; no group subtotal (SUBTOTAL 9) is written.
+                Assert.DoesNotContain(ws.Cells[ws.Dimension.Address], c => c.Formula.StartsWith("SubTotal(9,", StringComparison.OrdinalIgnoreCase));
+            }
+            File.Delete(fileName);
+            File.Delete(Path.ChangeExtension(fileName, ".tmp"));
+        }
     }
 }
