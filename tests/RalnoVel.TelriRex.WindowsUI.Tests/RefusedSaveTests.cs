@@ -66,6 +66,42 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 		}
 
 		/// <summary>
+		/// A new in-issue: the Items tab's Delete button removes the transmittal's selected item.
+		/// </summary>
+		[Fact]
+		public void InIssueItemIsDeletedWithTheItemsDeleteButton()
+		{
+			m_program.Errors.Clear();
+			m_program.Main.NewInIssue(ProjectList.GetList(false).Single().Id);
+			LoggedInProgram.PumpUntil(() => false, 2);
+			var form = Application.OpenForms.OfType<FormInIssueEdit>().Last();
+			try
+			{
+				var tabs = LoggedInProgram.Field<TabControl>(form, "tabs");
+				tabs.SelectedTab = LoggedInProgram.Field<TabPage>(form, "tabTransmittals");
+				LoggedInProgram.PumpUntil(() => false, 0.5);
+				Invoke(form, "AddNewTransmittal");
+				var transmittal = (InTransmittal)LoggedInProgram.Field<BindingSource>(form, "bindTransmittals").Current;
+				transmittal.Items.AddNew("Plan.pdf");
+				var items = LoggedInProgram.Field<BindingSource>(form, "bindItems");
+				items.ResetBindings(false);
+				LoggedInProgram.Field<TabControl>(form, "tabsTransmittal").SelectedTab = LoggedInProgram.Field<TabPage>(form, "tabItems");
+				LoggedInProgram.PumpUntil(() => false, 0.5);
+				Assert.Equal(1, items.Count);
+
+				LoggedInProgram.Click(LoggedInProgram.Field<Control>(form, "btnDeleteTransmittalItem"));
+				LoggedInProgram.PumpUntil(() => false, 0.5);
+				Assert.Equal(0, items.Count);
+				Assert.True(m_program.Errors.Count == 0, string.Join(Environment.NewLine, m_program.Errors));
+			}
+			finally
+			{
+				form.Close();
+				m_program.Errors.Clear();
+			}
+		}
+
+		/// <summary>
 		/// The advice template dialog (Tools ▸ advice templates ▸ New) stays open after the licence
 		/// refuses its OK, with the name typed.
 		/// </summary>
