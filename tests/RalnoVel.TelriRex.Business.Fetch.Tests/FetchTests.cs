@@ -220,6 +220,7 @@ namespace RalnoVel.TelriRex.Business.Fetch.Tests
 
                 Assert.Equal(new[] { "S-001" }, DrawingList.GetList(job).Select(d => d.Number.Value));
                 Assert.Empty(DrawingList.GetList(project, excludeIndependentDrawings: true));
+                Assert.Empty(DrawingLiteList.GetList(job, true, false, false, false));
                 var lite = Assert.Single(DrawingLiteList.GetList(project));
                 Assert.Equal(("S-001", "General"), (lite.Number.Value, lite.DrawingTypeName));
                 Assert.Equal(drawing.Id, Assert.Single(DrawingNanoList.GetList(project)).Id);
