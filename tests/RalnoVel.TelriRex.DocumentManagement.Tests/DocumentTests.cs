@@ -80,6 +80,31 @@ namespace RalnoVel.TelriRex.DocumentManagement.Tests
             }
         }
 
+        /// <summary>
+        /// Copy of document files with superseding into the destination folder itself (no category
+        /// subfolder): the earlier copy found there is planned for a move to the superseded folder.
+        /// </summary>
+        [Fact]
+        public void EarlierCopyInTheDestinationFolderIsSuperseded()
+        {
+            using (new TestDatabase())
+            {
+                var collection = NewCollection("Copies");
+                NewDocument(collection, "D-002", "Elevation");
+                string destination = Path.Combine(Path.GetTempPath(), "telrirex-copy-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(destination);
+                File.WriteAllText(Path.Combine(destination, "D-002 B.docx"), "b");
+                var options = DocumentFilesCopyOptions.NewDocumentFilesCopyOptions();
+                options.DestinationFolder = destination;
+                options.SupersedeExistingFiles = true;
+
+                var copier = new DocumentFilesCopier(Documents.GetDocuments(collection), options);
+
+                Assert.Equal(Path.Combine(options.SupersededFolder, "D-002 B.docx"), Assert.Single(copier.FilesToMove).DestinationFilePath);
+                Directory.Delete(destination, true);
+            }
+        }
+
         [Fact]
         public async Task CollectionsAndDocumentsAreReadBackAndListed()
         {
