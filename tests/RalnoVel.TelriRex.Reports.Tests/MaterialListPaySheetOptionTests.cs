@@ -54,5 +54,17 @@ namespace RalnoVel.TelriRex.Reports.Tests
                 File.Delete(fileName);
             }
         }
+
+        [Fact]
+        public void KeywordWithTrailingCommaMatchesOnlyItsWord()
+        {
+            var option = MaterialListPaySheetOption.NewMaterialListPaySheetOption();
+            var beam = option.Items.AddNew();
+            beam.Description = "Beams";
+            beam.Keyword = "UB, UC,";
+
+            Assert.True(beam.IsKeywordAndKilogramsPerMetreMatch("200UC46.2", 46.2));
+            Assert.False(beam.IsKeywordAndKilogramsPerMetreMatch("PL10", null));
+        }
     }
 }
