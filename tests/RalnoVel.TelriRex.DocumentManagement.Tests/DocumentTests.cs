@@ -105,6 +105,32 @@ namespace RalnoVel.TelriRex.DocumentManagement.Tests
             }
         }
 
+        /// <summary>
+        /// Renaming a file of the document files import to a name that holds no revision code, with
+        /// titles taken from before the number: the number is the whole name and no title is set.
+        /// </summary>
+        [Fact]
+        public void FileRenamedToANameWithNoRevisionCodeHasNoTitles()
+        {
+            using (new TestDatabase())
+            {
+                var collection = NewCollection("Renames");
+                string source = Path.Combine(Path.GetTempPath(), "telrirex-rename-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(source);
+                File.WriteAllText(Path.Combine(source, "Site plan_A.txt"), "a");
+                var importer = DocumentFilesImporter.NewDocumentFilesImporter(collection);
+                var file = importer.Files.AddNew(Path.Combine(source, "Site plan_A.txt"), false, collection.FolderPath);
+                file.ParseRevision = DocumentRevisionParseType.UsePrefixSuffix;
+                file.ParseTitles = DocumentTitleParseType.BeforeNumber;
+
+                file.RenameFile(Path.Combine(source, "Roof plan.txt"));
+
+                Assert.Equal("Roof plan", file.Number);
+                Assert.Equal(string.Empty, file.Title1);
+                Directory.Delete(source, true);
+            }
+        }
+
         [Fact]
         public async Task CollectionsAndDocumentsAreReadBackAndListed()
         {
