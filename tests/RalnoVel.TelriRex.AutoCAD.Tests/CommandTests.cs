@@ -125,6 +125,61 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
             Assert.Equal("Plan at level 2", Drawing.GetDrawing(drawing.Id).Title1);
         }
 
+        /// <summary>
+        /// CTRK_RefreshBorder places the drawn-by signature at the border's signature attribute; once
+        /// the signature is taken off the drawing, the next refresh removes its image.
+        /// </summary>
+        [Fact]
+        public void RefreshBorderRemovesTheImageOfASignatureTakenOffTheDrawing()
+        {
+            // With an issue line the border has a name of its own, which the refresh looks up.
+            var bench = new Bench("P-SIG", 1);
+            using (var database = new Database(false, true))
+            {
+                database.ReadDwgFile(bench.BorderPath, FileShare.Read, true, null);
+                using (var transaction = database.TransactionManager.StartTransaction())
+                {
+                    var blockTable = (BlockTable)transaction.GetObject(database.BlockTableId, OpenMode.ForRead);
+                    var modelSpace = (BlockTableRecord)transaction.GetObject(blockTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
+                    var definition = new AttributeDefinition { Position = new Autodesk.AutoCAD.Geometry.Point3d(300, 10, 0), Tag = "SIGDRAWN", Prompt = "sigdrawn", TextString = "", Height = 3.5 };
+                    modelSpace.AppendEntity(definition);
+                    transaction.AddNewlyCreatedDBObject(definition, true);
+                    transaction.Commit();
+                }
+                database.SaveAs(bench.BorderPath, DwgVersion.Current);
+            }
+            bench.Border.DrawnSignature = "SIGDRAWN";
+            bench.Border = Bench.Save(bench.Border);
+            string signature = Path.Combine(bench.Root, "AB.png");
+            using (var bitmap = new System.Drawing.Bitmap(60, 30))
+                bitmap.Save(signature, System.Drawing.Imaging.ImageFormat.Png);
+            var drawing = bench.NewDrawing("S-251", "Plan at level 5");
+            bench.EditDrawing(drawing.Id, d => d.DrawnSignature = signature);
+            var document = OpenDrawingDocument(drawing);
+            Host.Answers.Enqueue(bench.BorderPath);
+            Host.Answers.Enqueue("0,0");
+            foreach (var _ in Enumerable.Range(0, 10)) Host.Answers.Enqueue("");
+            Host.RunCommand("INSERT");
+            Host.Answers.Clear();
+            Func<int> images = () =>
+            {
+                using (var transaction = document.Database.TransactionManager.StartTransaction())
+                {
+                    var space = (BlockTableRecord)transaction.GetObject(document.Database.CurrentSpaceId, OpenMode.ForRead);
+                    return space.Cast<ObjectId>().Select(id => transaction.GetObject(id, OpenMode.ForRead)).OfType<RasterImage>().Count();
+                }
+            };
+
+            Host.RunCommand("CTRK_RefreshBorder");
+            Assert.True(Host.Errors.Count == 0, Host.Output.ToString());
+            Assert.Equal(1, images());
+
+            bench.EditDrawing(drawing.Id, d => d.DrawnSignature = "");
+            Host.RunCommand("CTRK_RefreshBorder");
+            Assert.True(Host.Errors.Count == 0, Host.Output.ToString());
+            Assert.Equal(0, images());
+        }
+
         [Fact]
         public void ReadIdentityDataReadsTheIdsOfADrawingFile()
         {
