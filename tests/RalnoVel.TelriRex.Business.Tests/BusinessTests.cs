@@ -96,6 +96,23 @@ namespace RalnoVel.TelriRex.Business.Tests
         }
 
         /// <summary>
+        /// Removing an email address given as IEmailAddress (the company and contact editors'
+        /// delete) takes it out of the list.
+        /// </summary>
+        [Fact]
+        public void CompanyEmailAddressIsRemoved()
+        {
+            using (new TestDatabase())
+            {
+                var company = Company.NewCompany();
+                IEmailAddress emailAddress = company.EmailAddresses.AddNew();
+
+                Assert.True(company.EmailAddresses.Remove(emailAddress));
+                Assert.Empty(company.EmailAddresses);
+            }
+        }
+
+        /// <summary>
         /// The project explorer's delete (Project.DeleteProjectAsync) deletes a project with its
         /// drawing type, job and drawing: the drawing type keeps the project by its foreign key
         /// until TelriRex's extension of ProjectDelete deletes it.
