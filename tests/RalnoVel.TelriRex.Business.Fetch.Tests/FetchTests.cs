@@ -159,6 +159,37 @@ namespace RalnoVel.TelriRex.Business.Fetch.Tests
         }
 
         [Fact]
+        public void MaterialScheduleIsReadBackWithItsVersion()
+        {
+            using (new TestDatabase())
+            {
+                var project = Project.NewProject();
+                project.Number = "P300";
+                project.Name = "Mill";
+                var drawingType = project.DrawingTypes.AddNew();
+                drawingType.Name = "General";
+                drawingType.BorderFileName.FolderType = Dravidor.Cooperative.Business.FolderTypeAPSJF.Project;
+                drawingType.BorderFileName.FileName = "Border.dwg";
+                project = Save(project);
+                var job = NewJob(project, "J3", "Frame");
+                var drawingId = Guid.NewGuid();
+                using (var ctx = new DalEf.EfDbContext(Dravidor.Cooperative.Business.ConnectionStringHelper.ConnectionString))
+                {
+                    ctx.DrawingBases.Add(new Dravidor.Cooperative.DalEf.DrawingBase { Id = drawingId, JobId = job.Id, Number = "S-301" });
+                    ctx.Drawings.Add(new DalEf.Drawing { Id = drawingId, Category = "", Title3 = "", Title4 = "", DrawingTypeId = project.DrawingTypes[0].Id,
+                        ScaleDisplay = "", DrawnBy = "", Folder = "", NameFormat = "", BorderPath = "" });
+                    ctx.SaveChanges();
+                }
+                var schedule = MaterialSchedule.NewMaterialSchedule(drawingId, "Layout1");
+                schedule.Version = 3;
+                schedule = Save(schedule);
+
+                var read = MaterialSchedule.GetMaterialSchedule(schedule.Id);
+                Assert.Equal(("Layout1", 3), (read.LayoutPath, read.Version));
+            }
+        }
+
+        [Fact]
         public async Task DrawingsAreReadBack()
         {
             using (new TestDatabase())
