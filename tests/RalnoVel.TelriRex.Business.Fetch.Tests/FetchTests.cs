@@ -29,6 +29,19 @@ namespace RalnoVel.TelriRex.Business.Fetch.Tests
             return Save(project);
         }
 
+        /// <summary>A saved project with one drawing type, which drawings need.</summary>
+        static Project NewProjectWithDrawingType(string number, string name)
+        {
+            var project = Project.NewProject();
+            project.Number = number;
+            project.Name = name;
+            var drawingType = project.DrawingTypes.AddNew();
+            drawingType.Name = "General";
+            drawingType.BorderFileName.FolderType = Dravidor.Cooperative.Business.FolderTypeAPSJF.Project;
+            drawingType.BorderFileName.FileName = "Border.dwg";
+            return Save(project);
+        }
+
         static Job NewJob(Project project, string number, string name)
         {
             var job = Job.NewJob(project);
@@ -163,14 +176,7 @@ namespace RalnoVel.TelriRex.Business.Fetch.Tests
         {
             using (new TestDatabase())
             {
-                var project = Project.NewProject();
-                project.Number = "P300";
-                project.Name = "Mill";
-                var drawingType = project.DrawingTypes.AddNew();
-                drawingType.Name = "General";
-                drawingType.BorderFileName.FolderType = Dravidor.Cooperative.Business.FolderTypeAPSJF.Project;
-                drawingType.BorderFileName.FileName = "Border.dwg";
-                project = Save(project);
+                var project = NewProjectWithDrawingType("P300", "Mill");
                 var job = NewJob(project, "J3", "Frame");
                 var drawingId = Guid.NewGuid();
                 using (var ctx = new DalEf.EfDbContext(Dravidor.Cooperative.Business.ConnectionStringHelper.ConnectionString))
@@ -194,14 +200,7 @@ namespace RalnoVel.TelriRex.Business.Fetch.Tests
         {
             using (new TestDatabase())
             {
-                var project = Project.NewProject();
-                project.Number = "P200";
-                project.Name = "Tower";
-                var drawingType = project.DrawingTypes.AddNew();
-                drawingType.Name = "General";
-                drawingType.BorderFileName.FolderType = Dravidor.Cooperative.Business.FolderTypeAPSJF.Project;
-                drawingType.BorderFileName.FileName = "Border.dwg";
-                project = Save(project);
+                var project = NewProjectWithDrawingType("P200", "Tower");
                 var job = NewJob(project, "J2", "Core");
                 var model = Model.NewModel(project, job);
                 model.FileName = "core.dwg";
