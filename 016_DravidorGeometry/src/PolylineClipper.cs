@@ -50,8 +50,8 @@ namespace Dravidor.Geometry
         }
 
         /// <summary>
-        /// polylines1 are the subject and polylines2 the clip. Open polylines are added as open
-        /// paths. Returns null when Execute reports failure.
+        /// polylines1 are the subject and polylines2 the clip. Open polylines are added as closed
+        /// paths, as the library clips closed paths only. Returns null when Execute reports failure.
         /// </summary>
         public Polyline3Ds Clip(Polyline3Ds polylines1, Polyline3Ds polylines2, PolylineClipEnum clipEnum)
         {
@@ -59,12 +59,12 @@ namespace Dravidor.Geometry
             foreach (var poly in polylines1)
             {
                 var path = ToPolygon(poly);
-                c.AddPath(path, PolyType.ptSubject, poly.IsClosed);
+                c.AddPath(path, PolyType.ptSubject, true);
             }
             foreach (var poly in polylines2)
             {
                 var path = ToPolygon(poly);
-                c.AddPath(path, PolyType.ptClip, poly.IsClosed);
+                c.AddPath(path, PolyType.ptClip, true);
             }
             var solution = new List<List<IntPoint>>();
 
