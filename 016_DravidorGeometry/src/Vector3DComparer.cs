@@ -143,13 +143,10 @@ namespace Dravidor.Geometry
 
 		public int GetHashCode(Vector3D vector)
 		{
-			var vector2 = vector;
-			// The hash uses the same transformed coordinates as Compare, rounded to 5 decimals.
-			if (Transform != null) vector2 = vector.TransformedCopy(Transform);
-			var hX = Math.Round(vector2.X, 5);
-			var hY = Math.Round(vector2.Y, 5);
-			var hZ = Math.Round(vector2.Z, 5);
-			return hX.GetHashCode() ^ hY.GetHashCode() ^ hZ.GetHashCode();
+			// Equality within a tolerance is not transitive, so no rounding of the coordinates
+			// can give every pair of equal vectors the same hash; a constant hash keeps the
+			// contract and leaves matching to Equals.
+			return 0;
 		}
 	}
 }
