@@ -38,6 +38,14 @@ EXPORT void *CreateRoundRectRgn(int32_t left, int32_t top, int32_t right, int32_
     return region;
 }
 
+/* DeleteObject: the only GDI objects handed out here are the regions above, so the handle is
+ * deleted as a libgdiplus region, as Mono's Region.ReleaseHrgn does. */
+EXPORT BOOL DeleteObject(void *obj)
+{
+    int (*delete_region)(void *) = (int (*)(void *))w32_gdiplus("GdipDeleteRegion");
+    return obj && delete_region && delete_region(obj) == 0;
+}
+
 /* The X screen's size in pixels (1920x1080 where no X display can be opened). */
 static void screen_size(int *width, int *height)
 {

@@ -19,6 +19,9 @@ public class FormToolTipBase : Form {
         int nWidthEllipse, int nHeightEllipse
     );
 
+    [DllImport("Gdi32.dll")]
+    private static extern bool DeleteObject(IntPtr hObject);
+
     private Pen m_pen = new Pen(SystemColors.ControlDarkDark);
 
     private System.ComponentModel.IContainer components = null;
@@ -40,7 +43,17 @@ public class FormToolTipBase : Form {
     /// size, so call it again after resizing. The +1 is there because the region excludes its right
     /// and bottom edges.
     /// </summary>
-    protected void CreateRoundedRectangleRegion() => Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, Width + 1, Height + 1, 4, 4));
+    protected void CreateRoundedRectangleRegion() {
+        IntPtr hrgn = CreateRoundRectRgn(0, 0, Width + 1, Height + 1, 4, 4);
+        try {
+            var oldRegion = Region;
+            Region = Region.FromHrgn(hrgn);
+            oldRegion?.Dispose();
+        }
+        finally {
+            DeleteObject(hrgn);
+        }
+    }
 
     protected virtual bool CreateRoundedRectangleOnPaint => false;
 
