@@ -96,11 +96,20 @@ namespace Dravidor.Windows
 		{
 			// ConsoleMessages is the lock object for every read and write of the list, because
 			// messages arrive from other threads.
+			bool caughtUp;
 			lock (this.ConsoleMessages)
 			{
+				caughtUp = m_count == this.ConsoleMessages.AllCount;
 				this.ConsoleMessages.Add(message);
+				if (caughtUp)
+					m_count = this.ConsoleMessages.AllCount;
 			}
-			OnMessageAdded(message);
+			// While earlier messages still wait for the worker, this one is left to it as well,
+			// so the order is kept.
+			if (caughtUp)
+				OnMessageAdded(message);
+			else
+				this.StartBackgroundWorker();
 		}
 
 		public void AddMessageAsync(ConsoleMessage message)
@@ -418,7 +427,7 @@ namespace Dravidor.Windows
 				int allCount = consoleMessages.AllCount;
 				if (m_count == allCount)
 					return;
-				int i = m_count - 1;
+				int i = m_count;
 				if (i < 0)
 					i = 0;
 				while (i < allCount)
@@ -483,7 +492,7 @@ namespace Dravidor.Windows
 			this.chkWarnings = new ChkCheckBox();
 			this.chkErrors = new ChkCheckBox();
 			this.pnlMain = new Panel();
-			this.txtText = new System.Windows.Forms.TxtTextBox();
+			this.txtText = new TxtTextBox();
 			this.backgroundWorker = new BackgroundWorker();
 			this.pnlTop.SuspendLayout();
 			this.pnlMain.SuspendLayout();
