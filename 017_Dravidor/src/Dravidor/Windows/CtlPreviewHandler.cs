@@ -598,7 +598,8 @@ namespace Dravidor.Windows
 			if (FileNames == null)
 				return;
 
-			List<string> fileNames = await Task.Run(() => GetExistingFileNames());
+			string[] fileNamesToCheck = FileNames;
+			List<string> fileNames = await Task.Run(() => GetExistingFileNames(fileNamesToCheck));
 
 			ContextMenuStrip menu = new ContextMenuStrip();
 
@@ -617,13 +618,13 @@ namespace Dravidor.Windows
 			btnSwitchPreview.Visible = true;
 		}
 
-		private List<string> GetExistingFileNames()
+		private List<string> GetExistingFileNames(string[] fileNames)
 		{
 			List<string> result = new List<string>();
 
-			if (FileNames != null)
+			if (fileNames != null)
 			{
-				foreach (var fileName in FileNames)
+				foreach (var fileName in fileNames)
 				{
 					if (string.IsNullOrEmpty(fileName))
 						continue;
@@ -994,6 +995,7 @@ namespace Dravidor.Windows
 				return;
 
 			string filePath = link.Tag.ToString();
+			FileName = filePath;
 
 			SetUpWebBrowser();
 			webBrowser.Navigate(filePath);
