@@ -55,6 +55,14 @@ namespace Dravidor.Windows
             // period is left as it is; "Saving" becomes "Saving...".
             if (appendEllipsis && !status.EndsWith(".")) status += "...";
 
+            // If previous status is still animating, stop it so it cannot fade or clear this status
+            if (m_statusAnimator != null)
+            {
+                m_statusAnimator.Stop();
+                m_statusAnimator.Dispose();
+                m_statusAnimator = null;
+            }
+
             this.Status = status;
             this.progressSpinner.ShowAndSpin();
         }
