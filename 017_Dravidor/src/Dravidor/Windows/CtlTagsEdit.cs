@@ -167,7 +167,14 @@ namespace Dravidor.Windows
 
 			pnlFlow.SuspendLayout();
 
+			var oldControls = new List<Control>();
+			foreach (Control control in pnlFlow.Controls)
+				oldControls.Add(control);
+
 			pnlFlow.Controls.Clear();
+
+			foreach (var control in oldControls)
+				control.Dispose();
 
 			m_dictionary.Clear();
 
