@@ -256,6 +256,18 @@ namespace Dravidor.Windows
 					e.CancelEdit = true;
 					return;
 				}
+
+				// An empty name is refused, and a new node that never got a name is removed.
+				if (string.IsNullOrEmpty(e.Label ?? e.Node.Text))
+				{
+					e.CancelEdit = true;
+					if (string.IsNullOrEmpty(e.Node.Text))
+					{
+						var emptyNode = e.Node;
+						tree.BeginInvoke(new MethodInvoker(emptyNode.Remove));
+					}
+					return;
+				}
 			}
 			catch
 			{ }
