@@ -94,7 +94,22 @@ namespace Dravidor.Windows
         /// <summary>
         /// Gets or sets the maximum number of characters the textbox accepts.
         /// </summary>
-        public int MaxLength { get; set; }
+        public int MaxLength
+        {
+            get
+            {
+                return this.m_maxLength;
+            }
+
+            set
+            {
+                this.m_maxLength = value;
+                if (value > 0)
+                    this.txtTextBox.MaxLength = value;
+            }
+        }
+
+        private int m_maxLength;
 
 
 
