@@ -65,6 +65,9 @@ namespace Dravidor.Windows
       }
       else if( e.Button == MouseButtons.Right && e.RowIndex >= 0 )
       {
+        // A row outside the selection becomes current, so it is the one dragged.
+        if( e.ColumnIndex >= 0 && !this.Grid.Rows[ e.RowIndex ].Selected )
+          this.Grid.CurrentCell = this.Grid.Rows[ e.RowIndex ].Cells[ e.ColumnIndex ];
         Size dragSize = SystemInformation.DragSize;
         // Box of the system drag size centred on the press point; for a 4 by 4 size at (100, 50)
         // it spans (98, 48) to (102, 52).
