@@ -232,9 +232,9 @@ namespace Dravidor.Windows
 
 		protected override void OnSelectableChanged()
 		{
-			// Reapplies the filter so the shown rows follow tick changes. This relies on Filter
-			// being set while the menu item is checked.
-			if (MenuShowSelectedItemsOnly.Checked) Filter.ApplyFilter(string.Empty, true);
+			// Reapplies the filter so the shown rows follow tick changes. Nothing is applied
+			// while no filter has been created.
+			if (MenuShowSelectedItemsOnly.Checked && Filter != null) Filter.ApplyFilter(string.Empty, true);
 			if (m_chkShowSelectedItemsOnly != null) SetShowSelectedItemsOnlyText();
 			base.OnSelectableChanged();
 		}
