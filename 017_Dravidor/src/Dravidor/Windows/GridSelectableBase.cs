@@ -46,7 +46,7 @@ namespace Dravidor.Windows
         }
         #endregion
 
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public new bool MultiSelect
         {
             get { return base.MultiSelect; }
@@ -366,7 +366,8 @@ namespace Dravidor.Windows
             int nchecked = 0;
             foreach (DataGridViewRow row in selectedRows)
             {
-                if (row.Cells[colSelectedIndex].Value.Equals(true))
+                ISelectable sable = row.DataBoundItem as ISelectable;
+                if (sable != null && sable.Selected)
                     nchecked++;
             }
             // Majority rule using integer division. With 5 rows and 1 ticked, 1 < 2, so all are
@@ -570,6 +571,7 @@ namespace Dravidor.Windows
             finally {
                 m_isChangingSelectAll = false;
             }
+            OnSelectableChanged();
         }
 
         #region ISupportInitialize Members
