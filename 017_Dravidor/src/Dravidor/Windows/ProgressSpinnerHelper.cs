@@ -41,6 +41,7 @@ namespace Dravidor.Windows
             m_isDisposed = true;
 
             if (m_control != null) m_control.Controls.Remove(m_instance);
+            if (m_instance != null) m_instance.Dispose();
         }
     }
 }
