@@ -240,7 +240,7 @@ namespace Dravidor.Windows
 			
 			if(selectedDataBoundItems != null)
 			{
-				if(found == false)
+				if(found == false && bindingSource != null)
 				{
 					foreach(object item in selectedDataBoundItems)
 					{
@@ -416,7 +416,7 @@ namespace Dravidor.Windows
 			// The first option added becomes the option shown in the cue.
 			if(m_items.Count == 1)
 			{
-				m_selectedSearchOption = text;
+				m_selectedSearchOption = propertyName;
 				SetCueSearchPropertyName(text);
 			}
 			
@@ -450,7 +450,11 @@ namespace Dravidor.Windows
 			SelectAllSearchOptions();
 				
 			if(existingItems.Count > 0)
-				m_items.SetSelectedFrom(existingItems);				
+			{
+				m_items.SetSelectedFrom(existingItems);
+				SetSelectedSearchOption();
+				SetCueSearchPropertyName();
+			}
 		}
 		
 		void SetCueSearchPropertyName(string text)
