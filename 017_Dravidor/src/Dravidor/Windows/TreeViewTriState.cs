@@ -273,6 +273,7 @@ namespace Dravidor.Windows
         {
             base.OnKeyUp(e);
             if (e.KeyCode != Keys.Space) return;
+            if (SelectedNode == null) return;
             // Ctrl+Space toggles only this node when single select is allowed; the mode is cleared
             // right after so later checks cascade normally.
             IsSingleSelectMode = IsSingleSelectAllowed && (ModifierKeys == Keys.Control);
