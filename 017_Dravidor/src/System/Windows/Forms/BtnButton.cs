@@ -268,8 +268,10 @@ namespace System.Windows.Forms
                 var bounds = new Rectangle(0, 0, size.Width - 1, size.Height - 1);
                 var c = BorderColor;
                 if (!this.Enabled) c = this.DisabledColour;
-                var p = new Pen(c, 1);
-                g.DrawRectangle(p, bounds);
+                using (var p = new Pen(c, 1))
+                {
+                    g.DrawRectangle(p, bounds);
+                }
             }
         }
 

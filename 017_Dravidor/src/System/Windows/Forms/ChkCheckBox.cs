@@ -181,13 +181,14 @@ namespace System.Windows.Forms
             // DrawRectangle covers width+1 by height+1 pixels. A 20x10 control gets 0..19 by 0..9,
             // so the right and bottom edges stay visible.
             Rectangle rect = new Rectangle(0, 0, s.Width - 1, s.Height - 1);
-            Pen pen = new Pen(BorderColour, 1.0f);
+            using (Pen pen = new Pen(BorderColour, 1.0f))
+            {
+                // Dashes only mark the unchecked state. Checked boxes always get a solid line.
+                if (IsBorderDashStyle && !Checked)
+                    pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 
-            // Dashes only mark the unchecked state. Checked boxes always get a solid line.
-            if (IsBorderDashStyle && !Checked)
-                pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-
-            g.DrawRectangle(pen, rect);
+                g.DrawRectangle(pen, rect);
+            }
         }
 
 

@@ -122,8 +122,10 @@ namespace System.Windows.Forms
             // Width and height minus one keep the right and bottom edges inside the control,
             // because DrawRectangle covers width + 1 pixels.
             Rectangle rectangle = new Rectangle(0, 0, size.Width - 1, size.Height - 1);
-            Pen pen = new Pen(BorderColour, 1.0f);
-            g.DrawRectangle(pen, rectangle);
+            using (Pen pen = new Pen(BorderColour, 1.0f))
+            {
+                g.DrawRectangle(pen, rectangle);
+            }
         }
 
         private Color m_colourMouseOver;

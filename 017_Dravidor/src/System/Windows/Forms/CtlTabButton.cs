@@ -202,8 +202,10 @@ namespace System.Windows.Forms
             Size size = this.Size;
             // Width and height minus one keep the right and bottom edges inside the control.
             Rectangle rectangle = new Rectangle(0, 0, size.Width - 1, size.Height - 1);
-            Pen pen = new Pen(BorderColour, 1.0f);
-            g.DrawRectangle(pen, rectangle);
+            using (Pen pen = new Pen(BorderColour, 1.0f))
+            {
+                g.DrawRectangle(pen, rectangle);
+            }
         }
 
         #endregion
