@@ -216,7 +216,8 @@ namespace System.Windows.Forms
                     await System.Threading.Tasks.Task.Delay(100); // give the code tim to jump to the next line first
                     // Moves forward through tab stops, including nested ones, without wrapping.
                     // After the last control nothing further is selected.
-                    Parent.SelectNextControl(this, true, true, true, false);
+                    if (!IsDisposed && Parent != null)
+                        Parent.SelectNextControl(this, true, true, true, false);
                 }
             }
         }
