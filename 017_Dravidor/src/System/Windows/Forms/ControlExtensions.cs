@@ -1194,7 +1194,8 @@ namespace System.Windows.Forms
             , string separator = "\\"
             )
         {
-            var dictionary = treeView.ToDictionary();
+            // ToDictionary's keys are FullPaths; AddTreeNode's keys end with the separator.
+            var dictionary = treeView.ToDictionary().ToDictionary(pair => pair.Key + separator, pair => pair.Value);
 
             treeView.AddTreeNodes(fullPaths, dictionary
                 , setTagToFullPathPlusSeparator: setTagToFullPathPlusSeparator
@@ -1233,8 +1234,8 @@ namespace System.Windows.Forms
             foreach (string part in parts)
             {
                 // Dictionary keys always end with the separator, e.g. "a\\b" gives the keys "a\\"
-                // and "a\\b\\". The keys that ToDictionary builds from FullPath have no trailing
-                // separator, so they never match these keys.
+                // and "a\\b\\", the same shape as the category paths and folder paths that callers
+                // look up.
                 currentPath += part + separator;
 
                 TreeNode node;
