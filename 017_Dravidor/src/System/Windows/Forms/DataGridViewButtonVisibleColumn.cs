@@ -51,7 +51,7 @@ namespace System.Windows.Forms
 				if ((paintParts & DataGridViewPaintParts.Background) == DataGridViewPaintParts.Background)
 				{
 					// Uses the whole row's selection to pick the colour.
-					var color = DataGridView.Rows[RowIndex].Selected ? cellStyle.SelectionBackColor : cellStyle.BackColor;
+					var color = DataGridView.Rows[rowIndex].Selected ? cellStyle.SelectionBackColor : cellStyle.BackColor;
 					using (SolidBrush cellBackground = new SolidBrush(color))
 					{
 						graphics.FillRectangle(cellBackground, cellBounds);
