@@ -117,7 +117,8 @@ namespace System.Windows.Forms
             m_area.Location = new Point(e.X + 12, e.Y + 2);
 
             m_area.Show(m_control);
-            m_area.Size = m_image.Size;
+            if (m_image != null)
+                m_area.Size = m_image.Size;
 
             // DragOver is attached only while a preview exists and is detached on leave or drop.
             m_control.DragOver += OnDragOver;
