@@ -561,8 +561,8 @@ namespace System.Windows.Forms
             {
                 object dataBoundItem = gridRow.DataBoundItem;
                 // Rows with no bound item give a null key, and ContainsKey throws on null, so an
-                // unbound row is not allowed here.
-                bool contains = boundItemDictionary.ContainsKey(dataBoundItem);
+                // unbound row is treated as not matching.
+                bool contains = dataBoundItem != null && boundItemDictionary.ContainsKey(dataBoundItem);
                 // Rows that do not match are deselected, so the passed items replace the selection
                 // instead of adding to it.
                 gridRow.Selected = contains;
