@@ -47,7 +47,7 @@ namespace System.Windows.Forms
 		} = false;
 
 		//--------------------------------------------------------------------
-		public int IntValue { get { return int.Parse(Text); } }
+		public int IntValue { get { return Text.Trim() == string.Empty ? 0 : int.Parse(Text); } }
 		public double DoubleValue
 		{
 			get
@@ -198,8 +198,9 @@ namespace System.Windows.Forms
 			if (char.IsControl(key))
 				return;
 
-			//----- If user types x, space or comma, pass to parent ------------------------
-			if (key == 'x' || key == 'X' || key == ' ' || key == ',')
+			//----- If user types x, space or a comma that is no allowed separator, pass to parent ------------------------
+			if (key == 'x' || key == 'X' || key == ' '
+				|| (key == ',' && key.ToString() != s_decimalSeparator && !(AllowGroupSeparator && key.ToString() == s_groupSeparator)))
 			{
 				e.Handled = true;
 				SendKeys.Send("{ENTER}");
@@ -238,11 +239,12 @@ namespace System.Windows.Forms
 			//Decimal separator
 			else if (value == s_decimalSeparator)
 			{
-				// A decimal separator typed over a full selection starts a new value at "0.".
+				// A decimal separator typed over a full selection starts a new value at "0" and the
+				// separator, e.g. "0.".
 				if (IsAllSelected)
 				{
 					e.Handled = true;
-					Text = "0.";
+					Text = "0" + s_decimalSeparator;
 					SelectionStart = 2;
 					return;
 				}
