@@ -102,9 +102,9 @@ namespace Dravidor.AutoCAD
                                         if (originPointResult.Value.IsEqualTo(yAxisPointResult.Value))
                                             continue;
 
-                                        // Unlike the X axis, this difference is taken from the
-                                        // untransformed UCS values.
-                                        Vector3d temp = yAxisPointResult.Value - originPointResult.Value;
+                                        // Like the X axis, this difference is taken in world
+                                        // coordinates.
+                                        Vector3d temp = yAxisPointResult.Value.TransformBy(ucs) - origin;
                                         yAxis = temp.GetNormal();
 
                                         if (yAxis.IsParallelTo(xAxis))
