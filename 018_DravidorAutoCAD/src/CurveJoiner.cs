@@ -144,8 +144,9 @@ namespace Dravidor.AutoCAD
             Curve secondary = null;
             Curve newCurve = null;
 
-            // The index advances only when no partner is found and no primary is held; a failed
-            // lookup with a primary held first clears it and retries from the same index.
+            // The index advances only when no primary is held and no partner is found or the join
+            // fails; a failed lookup or join with a primary held first clears it and retries from
+            // the same index.
             for (int i = 0; i < entities.Count; /*i++ handled in the loop*/)
             {
                 // Use existing primary if it's there.
@@ -179,14 +180,40 @@ namespace Dravidor.AutoCAD
                     localEntities.Add(current);
                     localEntities.Add(secondary);
 
-                    // The joined curve is kept only in newCurve; entities, used and newCurves are
-                    // not updated here, and primary is never set in this loop.
+                    // The joined curve replaces the previous primary in newCurves, and the joined
+                    // source curves move from entities to used.
                     newCurve = JoinCurves(localEntities);
+
+                    if (primary == null)
+                    {
+                        used.Add(current);
+                        entities.Remove(current);
+                    }
+                    else
+                    {
+                        newCurves.Remove(primary);
+                        primary.Dispose();
+                    }
+
+                    used.Add(secondary);
+                    entities.Remove(secondary);
+
+                    newCurves.Add(newCurve);
+                    primary = newCurve;
                 }
                 catch (Exception e)
                 {
-                    // A failed join is reported and the loop carries on with the same state.
+                    // A failed join is reported and the loop moves on past the failed pair.
                     e.Dump();
+
+                    if (primary != null)
+                    {
+                        primary = null;
+                    }
+                    else
+                    {
+                        ++i;
+                    }
                 }
             }
         }
@@ -305,8 +332,8 @@ namespace Dravidor.AutoCAD
             {
                 try
                 {
-                    // JoinEntities is called even when primary is null, for example when
-                    // MakePolyline found no line or arc.
+                    // Primary is set here, since MakePrimary returns null only when there are no
+                    // curves at all.
                     JoinEntities(primary, filteredEntities);
                 }
                 catch (Exception)
@@ -425,7 +452,9 @@ namespace Dravidor.AutoCAD
                 {
                     // MakePolyline takes the first line or arc in the collection, not the longest
                     // one found above.
-                    return MakePolyline(curves);
+                    Curve polyline = MakePolyline(curves);
+
+                    if (polyline != null) return polyline;
                 }
             }
 
