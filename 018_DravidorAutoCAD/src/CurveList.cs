@@ -103,10 +103,12 @@ namespace Dravidor.AutoCAD
 
                 bool isModified = false;
 
-                // Each line is compared only with curves after it; any curve can act as the
+                // Each line is compared with every other curve; any curve can act as the
                 // target, but only lines are adjusted.
-                for (int j = i + 1; j < Count; j++)
+                for (int j = 0; j < Count; j++)
                 {
+                    if (j == i) continue;
+
                     var c2 = this[j];
 
                     var s1x = c2.GetClosestPointTo(s1, false);
