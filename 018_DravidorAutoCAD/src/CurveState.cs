@@ -390,8 +390,8 @@ namespace Dravidor.AutoCAD
 
         /// <summary>
         /// Moves param by step, wrapping past either end of the curve's parameter range. The wrap
-        /// mirrors the overshoot at the same end instead of carrying it to the other end: with a
-        /// range of 0 to 4, param 3.99999 and step 0.00002 give 4.00001, which maps to -0.00001.
+        /// carries the overshoot to the other end: with a range of 0 to 4, param 3.99999 and
+        /// step 0.00002 give 4.00001, which maps to 0.00001.
         /// </summary>
         protected static double NextParam(Curve curve, double param, double step)
         {
@@ -406,7 +406,7 @@ namespace Dravidor.AutoCAD
             }
             else if (dPara > endParam)
             {
-                dPara = startParam + (endParam - dPara);
+                dPara = startParam + (dPara - endParam);
             }
             return dPara;
         }
