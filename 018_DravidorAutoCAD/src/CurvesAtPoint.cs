@@ -105,13 +105,20 @@ namespace Dravidor.AutoCAD
 		/// </summary>
 		public Extents3d CalcExtents( Matrix3d xform = new Matrix3d() )
 		{
+			if ( xform == new Matrix3d() ) xform = Matrix3d.Identity;
 			var extents = new Extents3d();
+			bool first = true;
 
 			foreach ( KeyValuePair<Point3d, CurveList> kp in this )
 			{
 				Point3d point = kp.Key;
 				Point3d cpoint = point.TransformBy( xform );
-				extents.AddPoint( cpoint );
+				if ( first )
+				{
+					extents = new Extents3d( cpoint, cpoint );
+					first = false;
+				}
+				else extents.AddPoint( cpoint );
 			}
 
 			return extents;
