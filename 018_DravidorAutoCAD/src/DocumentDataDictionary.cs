@@ -56,6 +56,7 @@ public class DocumentDataDictionary<T>: Dictionary<Document, T> where T : IDocum
 			// Clear only after every value is disposed; Finish then returns early next time
 			// because the manager reference is null.
 			Clear();
+			m_documentManager = null;
 		}
 		catch (Exception ex)
         {
