@@ -204,6 +204,7 @@ namespace Dravidor.AutoCAD
             if(polyline != null)
             {
                 List<double> paramList = new List<double>();
+                paramList.Add(startParam);
 
                 double lastBulge = 0.0;
                 double lastParam = 0.0;
@@ -224,8 +225,14 @@ namespace Dravidor.AutoCAD
                     if (param < lastParam)
                         param = lastParam + 1.0;
 
-                    // Vertices before startParam are not skipped. Seeding always begins at the
-                    // first vertex.
+                    // Vertices at or before startParam are skipped. Seeding begins at startParam.
+                    if (param <= startParam)
+                    {
+                        lastBulge = polyline.GetBulgeAt(i);
+                        lastParam = param;
+                        continue;
+                    }
+
                     if (param > endParam)
                     {
                         // we've gone beyond the range we're asked for
@@ -628,7 +635,7 @@ namespace Dravidor.AutoCAD
                 // at parameter 2.
                 if (m_curve.Closed)
                 {
-                    double midParam = (startParam + endParam) / 3.0;
+                    double midParam = startParam + (endParam - startParam) / 3.0;
                     var midNode = new FacetCurveNode(midParam, m_curve);
 
                     startNode.Next = midNode;
