@@ -199,20 +199,26 @@ namespace Dravidor.AutoCAD
             if (!IsClosed)
                 return;
 
-            var curvesAtPoint = new CurvesAtPoint(OutlineEntities, TraceTolerance);
-            foreach (var kvp in curvesAtPoint)
+            bool removed;
+            do
             {
-                var curves = kvp.Value;
-                if (curves.Count > 1)
-                    continue;
+                removed = false;
+                var curvesAtPoint = new CurvesAtPoint(OutlineEntities, TraceTolerance);
+                foreach (var kvp in curvesAtPoint)
+                {
+                    var curves = kvp.Value;
+                    if (curves.Count > 1)
+                        continue;
 
-                var edge = curves[0];
-                if (edge.Closed)
-                    continue;
+                    var edge = curves[0];
+                    if (edge.Closed || !OutlineEntities.Contains(edge))
+                        continue;
 
-                OutlineEntities.Remove(edge);
-                DeadEnds.Add(edge);
-            }
+                    OutlineEntities.Remove(edge);
+                    DeadEnds.Add(edge);
+                    removed = true;
+                }
+            } while (removed);
         }
 
         /// <summary>
@@ -401,6 +407,7 @@ namespace Dravidor.AutoCAD
                 if (entities.Count == 1)
                 {
                     point = midPoint;
+                    RayVector = minPoint.GetVectorTo(midPoint);
                     return edge;
                 }
 
