@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Globalization;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -49,7 +50,7 @@ namespace Dravidor.AutoCAD
             for (int i = 0, n = Count; i < n;)
             {
                 Point3d pt = this[i];
-                sb.AppendFormat("{0:0.###},{1:0.###},{2:0.###}", pt.X, pt.Y, pt.Z);
+                sb.AppendFormat(CultureInfo.InvariantCulture, "{0:0.###},{1:0.###},{2:0.###}", pt.X, pt.Y, pt.Z);
                 if (++i < Count)
                     sb.Append(s_semicolon);
             }
@@ -67,7 +68,7 @@ namespace Dravidor.AutoCAD
 
         public void AppendFromString(string text)
         {
-            // Parsing uses the current culture. A trailing ";" yields an empty item, and that
+            // Parsing uses the invariant culture. A trailing ";" yields an empty item, and that
             // empty item makes double.Parse throw.
             string[] items = text.Split(s_semicolon.ToCharArray());
             foreach (string item in items)
@@ -75,9 +76,9 @@ namespace Dravidor.AutoCAD
                 var vals = item.Split(s_comma.ToCharArray());
                 if (vals.Length > 0)
                 {
-                    var x = double.Parse(vals[0]);
-                    var y = vals.Length > 1 ? double.Parse(vals[1]) : 0.0;
-                    var z = vals.Length > 2 ? double.Parse(vals[2]) : 0.0;
+                    var x = double.Parse(vals[0], CultureInfo.InvariantCulture);
+                    var y = vals.Length > 1 ? double.Parse(vals[1], CultureInfo.InvariantCulture) : 0.0;
+                    var z = vals.Length > 2 ? double.Parse(vals[2], CultureInfo.InvariantCulture) : 0.0;
                     base.Add(new Point3d(x, y, z));
                 }
             }
