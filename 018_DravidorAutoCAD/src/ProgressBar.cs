@@ -73,6 +73,7 @@ namespace Dravidor.AutoCAD
             
             s_stack.Push(this) ;
             m_started = true ;
+            m_watch.Start() ;
 
             ArxAPI.acedSetStatusBarProgressMeter
                 (m_message, m_minPosition, m_maxPosition) ;
