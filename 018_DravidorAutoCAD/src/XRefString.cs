@@ -127,7 +127,10 @@ namespace Dravidor.AutoCAD
 			// empty string, so the round trip holds.
 			if (objectId.IsNull) return string.Empty;
 
-			using (var autoTrans = new AutoTransaction(objectId.Database))
+			Database hostDb = objectId.Database;
+			while (!hostDb.XrefBlockId.IsNull)
+				hostDb = hostDb.XrefBlockId.Database;
+			using (var autoTrans = new AutoTransaction(hostDb))
 			{
 				using (new ObjectIdCollection())
 				{

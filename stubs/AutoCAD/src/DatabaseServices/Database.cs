@@ -658,6 +658,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         public XrefGraph GetHostDwgXrefGraph(bool includeGhosts) => new XrefGraph(this);
+        /// <summary>The host's block of an xref database; the stand-in attaches no xrefs, so every database is a host (null).</summary>
+        public ObjectId XrefBlockId => ObjectId.Null;
 
         protected override void Dispose(bool disposing)
         {
