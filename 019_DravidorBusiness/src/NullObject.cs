@@ -9,7 +9,7 @@ namespace Dravidor.Business
     {
 		/// <summary>
 		/// The attribute does not change the runtime default. default(NullObject&lt;T&gt;) has
-		/// m_isNull false, so Null() reports IsNull as false.
+		/// m_isNull false, so Null() sets it explicitly.
 		/// </summary>
 		[DefaultValue(true)]
 		private bool m_isNull;
@@ -30,7 +30,7 @@ namespace Dravidor.Business
 
 		public static NullObject<T> Null()
 		{
-			return new NullObject<T>();
+			return new NullObject<T>(default(T), true);
 		}
 
 		public T Value { get; private set; }
