@@ -840,7 +840,7 @@ namespace Dravidor.Business
 			if (!string.IsNullOrEmpty(result))
 			{
 				if (asNormalPath)
-					result = result.Replace(@"\\?\", string.Empty);
+					result = result.StartsWith(@"\\?\UNC\", StringComparison.OrdinalIgnoreCase) ? @"\\" + result.Substring(8) : result.Replace(@"\\?\", string.Empty);
 			}
 			return result;
 		}
