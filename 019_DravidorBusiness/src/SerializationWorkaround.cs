@@ -42,7 +42,7 @@ namespace Dravidor.Business
 
             // Every path after this point that returns must first remove the name, or later
             // resolves of it will always fail. The early return of an already loaded assembly
-            // skips that removal.
+            // does that removal too.
             s_recurs.Add(assemblyName);
 
             // If the assembly has already been loaded
@@ -50,7 +50,10 @@ namespace Dravidor.Business
                 Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
                 foreach (var assembly in assemblies)
                     if (assembly.FullName == assemblyName)
+                    {
+                        s_recurs.Remove(assemblyName);
                         return assembly;
+                    }
             }
 
             Assembly assemblyToLoad = null;
