@@ -317,7 +317,7 @@ namespace Dravidor.Business {
                             return -1;
                     }
                     if (valueA == null && valueB == null)
-                        return 0;
+                        continue;
                     if (valueA is IComparable) {
                         int result = ((IComparable)valueA).CompareTo(valueB);
                         if (result != 0)
@@ -742,15 +742,14 @@ namespace Dravidor.Business {
         #region ICancelAddNew Members
 
         void ICancelAddNew.CancelNew(int itemIndex) {
-            if (itemIndex > -1) {
-                // not yet supported
+            if (itemIndex < 0) {
+                // nothing to cancel
                 return;
             }
+            // Only the source knows which row is new; a source that cannot cancel keeps its rows.
             ICancelAddNew cancelAddNew = m_list as ICancelAddNew;
             if (cancelAddNew != null)
                 cancelAddNew.CancelNew(OriginalIndex(itemIndex));
-            else
-                m_list.RemoveAt(OriginalIndex(itemIndex));
         }
 
         /// <summary>
