@@ -86,6 +86,7 @@ namespace Dravidor.Business.Csla
 			base.AddBusinessRules();
 
 			BusinessRules.AddRule(new UniqueValueRule<String>(DescriptionProperty));
+			BusinessRules.AddRule(new StringLengthRule { PrimaryProperty = DescriptionProperty });
 		}
 
 		protected void Create()
