@@ -16,7 +16,7 @@ namespace Dravidor.Business.Csla
 		/// </summary>
 		public static CategoryEditor GetCategoryEditor(String category)
 		{
-			return DataPortal.Fetch<CategoryEditor>(category);
+			return DataPortal.FetchChild<CategoryEditor>(category);
 		}
 
 		protected override void Child_Create()
