@@ -137,11 +137,11 @@ namespace Dravidor.Business.Csla
     }
 
     /// <summary>
-    /// The hash uses Value and throws when Value is null.
+    /// The hash uses SortValue, matching Equals, and throws when SortValue is null.
     /// </summary>
     public override int GetHashCode()
     {
-      return this.Value.GetHashCode();
+      return this.SortValue.GetHashCode();
     }
     #endregion
   }

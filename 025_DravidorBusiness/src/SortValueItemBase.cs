@@ -79,14 +79,13 @@ namespace Dravidor.Business {
             if(sortValueItem == null)
                 return false;
 
-            // Equality uses SortValue while GetHashCode uses Value, so two equal items may hash
-            // differently.
+            // Equality uses SortValue, as GetHashCode does.
             return (this.SortValue == sortValueItem.SortValue);
         }
         #endregion
 
         public override int GetHashCode() {
-            return this.Value.GetHashCode();
+            return this.SortValue.GetHashCode();
         }
     }
 }
