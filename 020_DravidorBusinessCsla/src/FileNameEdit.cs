@@ -35,6 +35,25 @@ namespace Dravidor.Business.Csla
             base.AddBusinessRules();
 
             BusinessRules.AddRule(new ValidateFileNameRule(FileNameProperty));
+            BusinessRules.AddRule(new MaxLengthRule(FileNameProperty));
+        }
+
+        /// <summary>
+        /// The file name must not be longer than the maximum length given to NewFileNameEdit.
+        /// </summary>
+        private class MaxLengthRule : BusinessRule
+        {
+            public MaxLengthRule(IPropertyInfo primaryProperty)
+                : base(primaryProperty)
+            {
+            }
+
+            protected override void Execute(IRuleContext context)
+            {
+                var target = (FileNameEdit)context.Target;
+                if (target.m_fileName != null && target.m_fileName.Length > target.m_maxLength)
+                    context.AddErrorResultStringLengthRule(PrimaryProperty, target.m_maxLength);
+            }
         }
 
         public void AddBusinessRule(IBusinessRule rule)
