@@ -278,9 +278,9 @@ namespace Dravidor.Business.Csla
                 if (cast == null)
                     continue;
 
-                // Calls Equals on the item's Value, so a null Value in the source list throws
-                // here.
-                if (cast.Value.Equals(m_objectValue))
+                // Compares with Object.Equals, so a null Value in the source list matches only a
+                // null stored value.
+                if (Object.Equals(cast.Value, m_objectValue))
                     return cast;
             }
 
@@ -306,7 +306,7 @@ namespace Dravidor.Business.Csla
                 if (cast == null)
                     continue;
 
-                if (cast.Value.Equals(m_objectValue))
+                if (Object.Equals(cast.Value, m_objectValue))
                 {
 					var j = i + 1;
 					if (j < DataSource.Count)
@@ -553,9 +553,9 @@ namespace Dravidor.Business.Csla
 
 		public override Int32 GetHashCode()
         {
-            // base.GetHashCode is mixed in, so two cells that are equal under Equals can still
-            // produce different hashes.
-            var hash = base.GetHashCode() ^ ColumnName.GetHashCode();
+            // Built only from the column name and value, so cells that are equal under Equals
+            // produce the same hash.
+            var hash = ColumnName.GetHashCode();
 
             var value = this.GetValue();
             if (value != null)
