@@ -214,14 +214,12 @@ namespace Dravidor.Business.Csla
         }
 
         /// <summary>
-        /// Starts from the base hash and mixes in the Id when it is not empty.
+        /// Uses only the cell count, so rows that are equal by cell values share a hash code.
         /// </summary>
         public override int GetHashCode()
         {
-            int hashCode = base.GetHashCode();
-
-            System.Guid id = this.Id;
-            if (id.IsNotEmpty()) hashCode ^= id.GetHashCode();
+            GenericCells cells = this.Cells;
+            int hashCode = (cells == null) ? 0 : cells.Count;
 
             return hashCode;
         }
