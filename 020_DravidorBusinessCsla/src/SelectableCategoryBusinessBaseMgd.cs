@@ -18,7 +18,7 @@ namespace Dravidor.Business.Csla
     [Serializable]
     public abstract class SelectableCategoryBusinessBaseMgd<T>
         : SelectableBusinessBase<T>, IHasCategory
-        where T : SelectableCategoryBusinessBase<T>
+        where T : SelectableCategoryBusinessBaseMgd<T>
     {
 
         /// <summary>
