@@ -74,6 +74,7 @@ namespace Dravidor.Business.Csla
         {
             // Without an item at 0 the loop below could never stop, so the list is renumbered
             // first.
+            NormaliseSortOrderIfAnyLessThan0();
             CheckHasItemWithSortOrderZero();
 
             if (item.SortOrder == 0)
