@@ -122,6 +122,7 @@ namespace Dravidor.Cooperative.AutoCAD
             }
             // Link data is written only after the model exists, because it needs model.Id.
             var dd = DocumentData.Current;
+            if (dd == null) { TryDeleteModel(model.Id); return null; }
             var error = dd.AddNewIdentityData(projectId, jobId, model.Id);
             // If the link cannot be written, the saved model is deleted again so no model record
             // is left without a drawing.
