@@ -541,17 +541,17 @@ namespace Dravidor.Cooperative.AutoCAD
 		}
 
 		/// <summary>
-		/// This always writes to the active document, not to Document. Errors are shown to the user
+		/// This writes to Document, the drawing this data belongs to. Errors are shown to the user
 		/// rather than returned.
 		/// </summary>
 		void TrySaveIdentityData(IdentityData identityData)
 		{
 			try
 			{
-				Document document = Application.DocumentManager.MdiActiveDocument;
+				Document document = Document;
 				Database database = document.Database;
 
-				using (DocumentLocker documentLocker = new DocumentLocker())
+				using (DocumentLocker documentLocker = new DocumentLocker(database))
 				{
 					using (Transaction transaction = database.TransactionManager.StartTransaction())
 					{
