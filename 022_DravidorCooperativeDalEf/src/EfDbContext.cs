@@ -173,6 +173,7 @@ namespace Dravidor.Cooperative.DalEf
 			string[] storedProcedureNames = null;
 			// The procedure list is read once per connection string and cached for the process
 			// lifetime; procedures added later are not seen until restart.
+			lock (s_storedProcedureNames)
 			if (!s_storedProcedureNames.TryGetValue(connectionString, out storedProcedureNames))
 			{
 				storedProcedureNames = this.StoredProcedureViews.Select(s => s.Name).ToArray();
@@ -181,6 +182,7 @@ namespace Dravidor.Cooperative.DalEf
 
 			var key = connectionString + ":" + storedProcedureName.ToLower();
 			string[] extensionStoredProcedureNames = null;
+			lock (s_extensionStoredProcedureNames)
 			if (!s_extensionStoredProcedureNames.TryGetValue(key, out extensionStoredProcedureNames))
 			{
 				var nameList = new System.Collections.Generic.List<string>();
@@ -204,8 +206,8 @@ namespace Dravidor.Cooperative.DalEf
 				}
 
 				extensionStoredProcedureNames = nameList.ToArray();
-				// Add throws if another thread inserted the same key first; the static
-				// dictionaries have no locking.
+				// Add runs under the same lock as the lookup, so no other thread can have
+				// inserted the key in between.
 				s_extensionStoredProcedureNames.Add(key, extensionStoredProcedureNames);
 			}
 			// Empty when no custom procedure matches; callers then do nothing.
