@@ -165,7 +165,10 @@ namespace Dravidor.Office
 				if (!wasOpen)
 					doc?.Close();
 				if (app != application)
+				{
+					app.Quit();
 					Marshal.FinalReleaseComObject(app);  // kill process (kill EXCEL.EXE)
+				}
 			}
 		}
 
@@ -200,7 +203,10 @@ namespace Dravidor.Office
 				if (!wasOpen)
 					doc?.Close();
 				if (app != application)
+				{
+					app.Quit();
 					Marshal.FinalReleaseComObject(app);  // kill process (kill EXCEL.EXE)
+				}
 			}
 		}
 
@@ -283,7 +289,10 @@ namespace Dravidor.Office
 				if (!wasOpen)
 					doc?.Close();
 				if (app != application)
+				{
+					app.Quit();
 					Marshal.FinalReleaseComObject(app);  // kill process (kill EXCEL.EXE)
+				}
 			}
 		}
 
@@ -316,7 +325,10 @@ namespace Dravidor.Office
 				if (!wasOpen)
 					doc?.Close();
 				if (app != application)
+				{
+					app.Quit();
 					Marshal.FinalReleaseComObject(app);  // kill process (kill EXCEL.EXE)
+				}
 			}
 		}
 	}

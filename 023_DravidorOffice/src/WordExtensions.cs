@@ -243,9 +243,13 @@ namespace Dravidor.Office
                 if (!isOpenNow && document != null)
                     document.Close(Type.Missing, Type.Missing, Type.Missing);
 
-                // A Word instance created here is released but not quit.
+                // A Word instance created here is quit and released.
                 if (!object.ReferenceEquals(applicationThis, application))
+                {
+                    object missing = Type.Missing;
+                    applicationThis.Quit(ref missing, ref missing, ref missing);
                     Marshal.FinalReleaseComObject(applicationThis);
+                }
             }
         }
         public static void SaveAsPdf(string docFilePath, string pdfFilePath, Word.Application application = null)
@@ -277,7 +281,11 @@ namespace Dravidor.Office
                     document.Close();
 
                 if (!object.ReferenceEquals(applicationThis, application))
+                {
+                    object missing = Type.Missing;
+                    applicationThis.Quit(ref missing, ref missing, ref missing);
                     Marshal.FinalReleaseComObject(applicationThis);
+                }
             }
         }
 
