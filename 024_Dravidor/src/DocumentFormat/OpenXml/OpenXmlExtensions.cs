@@ -222,13 +222,23 @@ namespace DocumentFormat.OpenXml
         }
         public static Run AddNewRunText(this Paragraph paragraph, string text, bool bold, bool setColourText1Lighter25Percent, int fontSizeInPoints)
         {
-            var run = new Run();
-            // Properties are set before the text is appended, so they precede the Text and Break
-            // elements in the run.
-            run.SetProperties(bold, setColourText1Lighter25Percent, fontSizeInPoints);
-            run.Append(text);
+            Run run = null;
+            string[] lines = (text ?? string.Empty).Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            for (int i = 0; i < lines.Length; i++)
+            {
+                // Line breaks go between runs in the paragraph, since a run holds only properties
+                // and a single Text element.
+                if (i > 0)
+                    paragraph.Append(new Break());
 
-            paragraph.Append(run);
+                run = new Run();
+                // Properties are set before the text is appended, so they precede the Text element
+                // in the run.
+                run.SetProperties(bold, setColourText1Lighter25Percent, fontSizeInPoints);
+                run.Append(new Text(lines[i]));
+
+                paragraph.Append(run);
+            }
 
             return run;
         }
