@@ -957,7 +957,7 @@ namespace DocumentFormat.OpenXml.Wordprocessing
             if (tblCellProperties == null)
             {
                 tblCellProperties = new TableCellProperties();
-                cell.Append(tblCellProperties);
+                cell.PrependChild(tblCellProperties);
             }
             return tblCellProperties;
         }
