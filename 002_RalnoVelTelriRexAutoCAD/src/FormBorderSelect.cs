@@ -53,11 +53,14 @@ namespace RalnoVel.TelriRex.AutoCAD
         #region Methods
 
         /// <summary>
-        /// Any cell double-click accepts, and the result is whichever row the binding source has as
-        /// current.
+        /// A double-click on a row's cell accepts, and the result is whichever row the binding source
+        /// has as current.
         /// </summary>
         private void gridBorderList_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
+            if (e.RowIndex < 0)
+                return;
+
             this.DialogResult = DialogResult.OK;
             this.Close();
         }

@@ -149,6 +149,9 @@ namespace Dravidor.SqlClient.WindowsForms
 
 		private void OnGridCellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
 		{
+			if (e.RowIndex < 0)
+				return;
+
 			OKAsync();
 		}
 

@@ -71,6 +71,9 @@ namespace Dravidor.Windows.Csla {
 		}
 		
 		private void OnGridCellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e) {
+			if (e.RowIndex < 0)
+				return;
+
 			// A double-click on a cell confirms the dialog the same way OK does.
 			OKAsync();
 		}
