@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using Csla;
 using Dravidor.Business;
 
@@ -395,6 +396,7 @@ namespace Dravidor.SqlServerTools.Business
 					startInfo.Arguments = Get7zaArguments();
 					// The archive path is absolute, so the working directory only affects where
 					// 7za.exe is looked up relative to.
+					Directory.CreateDirectory(BackupTask.DestinationFolder);
 					startInfo.WorkingDirectory = BackupTask.DestinationFolder;
 					startInfo.CreateNoWindow = true;
 					startInfo.UseShellExecute = false;
@@ -594,8 +596,8 @@ namespace Dravidor.SqlServerTools.Business
 			}
 
 			/// <summary>
-			/// Matches any file starting with the database name, so a database whose name prefixes
-			/// another's, such as "Sales" and "SalesArchive", also matches the other's backups.
+			/// Matches only files named as this task names its backups: the database name, an
+			/// optional timestamp, then " full backup" or " transaction log".
 			/// </summary>
 			private List<string> GetBackupFilePaths(string folder)
 			{
@@ -607,6 +609,9 @@ namespace Dravidor.SqlServerTools.Business
 				result.AddRange(PathHelper.GetFilesExcludingHiddenDirectories(folder, fileStarts + "*.trn", SearchOption.TopDirectoryOnly));
 				result.AddRange(PathHelper.GetFilesExcludingHiddenDirectories(folder, fileStarts + "*.7z", SearchOption.TopDirectoryOnly));
 				result.AddRange(PathHelper.GetFilesExcludingHiddenDirectories(folder, fileStarts + "*.zip", SearchOption.TopDirectoryOnly));
+
+				var ownName = new Regex("^" + Regex.Escape(fileStarts) + @"( \d{4}-\d{2}-\d{2} \d{2}\.\d{2}\.\d{2})? (full backup|transaction log)\.(bak|trn|7z|zip)$", RegexOptions.IgnoreCase);
+				result.RemoveAll(p => !ownName.IsMatch(Path.GetFileName(p)));
 	
 				// Sorted so files are processed in a stable name order.
 				result.Sort();
