@@ -46,7 +46,7 @@ namespace Dravidor.Windows.Csla
 
             // This raises AfterSelect, which applies the filter, so m_filterTree must be assigned
             // first.
-            tree.SelectedNode = tree.Nodes[ROOT_NODE_TEXT];
+            tree.SelectedNode = tree.Nodes[0];
 
             return filterableList;
         }
