@@ -49,7 +49,7 @@ namespace Dravidor.Windows.Csla {
 			// 
 			this.txtValue.AllowGroupSeparator = false;
 			this.txtValue.CustomFormatString = null;
-			this.txtValue.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindCell, "DecimalValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, null, "0.##"));
+			this.txtValue.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindCell, "DecimalValue", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged, null, "0.#########"));
 			this.txtValue.Editable = true;
 			this.txtValue.Location = new System.Drawing.Point(170, 3);
 			this.txtValue.Name = "txtValue";
