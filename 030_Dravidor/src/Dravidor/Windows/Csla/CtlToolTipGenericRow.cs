@@ -35,7 +35,15 @@ namespace Dravidor.Windows.Csla
         /// </summary>
         public void SetGenericRow(GenericRow genericRow)
         {
+            var oldControls = new List<Control>();
+            foreach (Control c in this.pnlBottom.Controls)
+                oldControls.Add(c);
             this.pnlBottom.Controls.Clear();
+            foreach (var c in oldControls)
+            {
+                if (c != lblDisplayName && c != txtValue)
+                    c.Dispose();
+            }
             // Shrink by the old rows' height before zeroing it. Reversing these two lines would
             // leave the previous rows' height in the control.
             this.Height = Height - pnlBottom.Height;
