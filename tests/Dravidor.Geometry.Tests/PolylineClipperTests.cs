@@ -45,6 +45,20 @@ namespace Dravidor.Geometry.Tests
         }
 
         [Fact]
+        public void ClipsAnOutlineDrawnBackToItsStartWithoutTheClosedFlag()
+        {
+            // Drawn round to its first point but not marked closed, as outlines often are.
+            Polyline3D a = new Point3DList(new[] { new Point3D(0, 0, 0), new Point3D(10, 0, 0), new Point3D(10, 10, 0), new Point3D(0, 10, 0), new Point3D(0, 0, 0) })
+                .CreatePolyline(isClosed: false);
+            Polyline3D b = PolylineTests.Rectangle(5, 5, 15, 15);
+
+            Polyline3Ds intersection = new PolylineClipper().Clip(a, b, PolylineClipEnum.Intersect);
+
+            Assert.Single(intersection);
+            Assert.Equal(25.0, Area(intersection[0]), 6);
+        }
+
+        [Fact]
         public void ClipsInThePlaneOfTheCoordinatesAndKeepsHoles()
         {
             // Rectangles standing in the plane x = 2: the result comes back in that plane.
