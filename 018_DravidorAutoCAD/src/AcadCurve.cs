@@ -540,7 +540,7 @@ namespace Dravidor.AutoCAD
 						// Neighbouring segments always meet at a shared vertex. That point is
 						// ignored only when it is an end point of both segments; any other hit
 						// counts as a self-intersection.
-						if (j == i + 1)//adjacent curve
+						if (j == i + 1 || (polyline.Closed && i == 0 && j == iT - 1))//adjacent curve
 						{
 							if (point.IsEqualTo(curveI.StartPoint) || point.IsEqualTo(curveI.EndPoint))
 							{
@@ -708,9 +708,9 @@ namespace Dravidor.AutoCAD
 				Point3d midPoint = extents.MidPoint();
 				double deltaX = extents.DeltaX();
 				double deltaY = extents.DeltaY();
-				// The diameter is the larger side of the extents. For extents of 4 by 3 this gives
-				// radius 2, centred on the box midpoint.
-				double diameter = (deltaX > deltaY) ? deltaX : deltaY;
+				// The diameter is the diagonal of the extents. For extents of 4 by 3 this gives
+				// radius 2.5, centred on the box midpoint.
+				double diameter = Math.Sqrt(deltaX * deltaX + deltaY * deltaY);
 
 				Circle circle = new Circle(midPoint, Vector3d.ZAxis, diameter/2);
 				circle.TransformBy(matrix.Inverse());
@@ -743,7 +743,25 @@ namespace Dravidor.AutoCAD
 				return !poly.IsOnlyLines;
 			Polyline2d poly2d = curve as Polyline2d;
 			if (poly2d != null)
-				return poly2d.PolyType != Poly2dType.SimplePoly;
+			{
+				if (poly2d.PolyType != Poly2dType.SimplePoly)
+					return true;
+				DBObjectCollection parts = new DBObjectCollection();
+				try
+				{
+					poly2d.Explode(parts);
+					foreach (DBObject part in parts)
+					{
+						if (part is Arc)
+							return true;
+					}
+				}
+				finally
+				{
+					AcadDisposer.DisposeOf(parts);
+				}
+				return false;
+			}
 			Polyline3d poly3d = curve as Polyline3d;
 			if (poly3d != null)
 				return poly3d.PolyType != Poly3dType.SimplePoly;
@@ -1121,7 +1139,7 @@ namespace Dravidor.AutoCAD
 					double curveArea = curve.Area;//a polyline one is probably accurate, others might be estimates
 					width = extents.DeltaX();
 					depth = extents.DeltaY();
-					coords.Origin = extents.MidPoint();
+					coords.Origin = extents.MidPoint().TransformBy(matrix.Inverse());
 					double equalArea = width * depth;
 					// The curve counts as rectangular when its area matches its extents box. For
 					// example, 10 by 5 extents need an area within areaTolerance of 50.
@@ -1371,7 +1389,7 @@ namespace Dravidor.AutoCAD
 			if (arc != null)
 			{
 				// An arc is reversed by flipping its normal and measuring both angles in the
-				// flipped plane, so start and end swap direction.
+				// flipped plane; the old end point's angle becomes the start angle.
 				Vector3d normal = arc.Normal.Negate();
 				Point3d center = arc.Center;
 				Point3d st = arc.StartPoint;
@@ -1379,8 +1397,8 @@ namespace Dravidor.AutoCAD
 				double startAngle = Trig.AngleOnPlane(center, st, normal);
 				double endAngle = Trig.AngleOnPlane(center, end, normal);
 				arc.Normal = normal;
-				arc.StartAngle = startAngle;
-				arc.EndAngle = endAngle;
+				arc.StartAngle = endAngle;
+				arc.EndAngle = startAngle;
 				return arc;
 			}
 			Ellipse ellipse = curve as Ellipse;
@@ -1394,7 +1412,7 @@ namespace Dravidor.AutoCAD
 				Point3d end = ellipse.EndPoint;
 				double startAngle = Trig.AngleOnPlane(center, st, normal);
 				double endAngle = Trig.AngleOnPlane(center, end, normal);
-				ellipse.Set(center, normal, majorAxis, ratio, startAngle, endAngle);
+				ellipse.Set(center, normal, majorAxis, ratio, endAngle, startAngle);
 				return ellipse;
 			}
 			try
