@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using AcadStandIn;
 using Autodesk.AutoCAD.Customization;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -207,6 +209,22 @@ namespace Dravidor.AutoCAD.Tests
 
             Host.RunCommand("SOLVITIX_BEDIT");
             Assert.Contains("Unknown command \"BEDIT\"", Host.Output.ToString());
+        }
+
+        [Fact]
+        public void JoinSameTypes_JoinsTwoTouchingLinesAndReturns()
+        {
+            var entities = new DBObjectCollection { new Line(new Point3d(0, 0, 0), new Point3d(10, 0, 0)), new Line(new Point3d(10, 0, 0), new Point3d(10, 10, 0)) };
+            var used = new DBObjectCollection();
+            var newCurves = new DBObjectCollection();
+
+            var join = Task.Run(() => CurveJoiner.JoinSameTypes(entities, used, newCurves));
+
+            Assert.True(join.Wait(TimeSpan.FromSeconds(30)), "JoinSameTypes did not return");
+            Assert.Equal(0, entities.Count);
+            Assert.Equal(2, used.Count);
+            var joined = Assert.IsAssignableFrom<Curve>(Assert.Single(newCurves.Cast<DBObject>()));
+            Assert.Equal(20.0, joined.GetDistanceAtParameter(joined.EndParam), 9);
         }
     }
 }
