@@ -226,5 +226,12 @@ namespace Dravidor.AutoCAD.Tests
             var joined = Assert.IsAssignableFrom<Curve>(Assert.Single(newCurves.Cast<DBObject>()));
             Assert.Equal(20.0, joined.GetDistanceAtParameter(joined.EndParam), 9);
         }
+
+        [Fact]
+        public void IsSelfIntersecting_IsFalseForASquare()
+        {
+            Assert.False(AcadCurve.IsSelfIntersecting(Square(100), out DBObjectCollection segments));
+            Assert.Equal(4, segments.Count);
+        }
     }
 }
