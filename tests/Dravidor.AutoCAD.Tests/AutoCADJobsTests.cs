@@ -233,5 +233,15 @@ namespace Dravidor.AutoCAD.Tests
             Assert.False(AcadCurve.IsSelfIntersecting(Square(100), out DBObjectCollection segments));
             Assert.Equal(4, segments.Count);
         }
+
+        [Fact]
+        public void JoinCurves_OfTwoCirclesReturnsACircle()
+        {
+            var circles = new DBObjectCollection { new Circle(new Point3d(0, 0, 0), Vector3d.ZAxis, 5), new Circle(new Point3d(20, 0, 0), Vector3d.ZAxis, 10) };
+
+            var joined = Assert.IsType<Circle>(CurveJoiner.JoinCurves(circles));
+
+            Assert.Equal(10.0, joined.Radius, 9);
+        }
     }
 }
