@@ -60,6 +60,16 @@ namespace Dravidor.Business.Csla.Tests
         }
 
         [Fact]
+        public void FileNameEditChecksItsOwnMaximumLength()
+        {
+            var edit = FileNameEdit.NewFileNameEdit("drawing.dwg", 8);
+            Assert.False(edit.IsValid);
+
+            edit.FileName = "plan.dwg";
+            Assert.True(edit.IsValid);
+        }
+
+        [Fact]
         public async Task AsyncRuleKeepsObjectBusyUntilItCompletes()
         {
             var code = new TestCode();
