@@ -197,6 +197,32 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
             Assert.Equal(new short[] { 1, 2, 3, 4 }, values.Select(v => v.TypeCode));
         }
 
+        /// <summary>
+        /// A drawing moved to another job since its file was saved, open but not the active
+        /// drawing: reading its identity data brings its job id up to date in its own file, and the
+        /// active drawing keeps its own identity data.
+        /// </summary>
+        [Fact]
+        public void TheUpdatedJobIdOfAnInactiveDrawingIsSavedIntoThatDrawing()
+        {
+            var bench = new Bench("P-UJ");
+            var drawing = bench.NewDrawing("S-401", "Elevations");
+            var document = Host.NewDrawing();
+            using (document.LockDocument())
+                Assert.Null(DocumentData.Current.AddNewIdentityData(drawing.ProjectId, Guid.NewGuid(), null, drawing.Id, false));
+            Directory.CreateDirectory(Path.GetDirectoryName(drawing.DwgFileName));
+            document.Database.SaveAs(drawing.DwgFileName, true, DwgVersion.Current, document.Database.SecurityParameters);
+            document.CloseAndDiscard();
+            var active = Host.NewDrawing();
+            var moved = Host.OpenDrawing(drawing.DwgFileName);
+            CoreApplication.DocumentManager.MdiActiveDocument = active;
+
+            Assert.Equal(bench.Job.Id, CoManager.GetJobId(moved));
+
+            Assert.Equal(bench.Job.Id, DocumentData.ReadIdentityData(moved).JobId);
+            Assert.Equal(Guid.Empty, DocumentData.ReadIdentityData(active).DrawingId);
+        }
+
         [Fact]
         public void AddIdentityDataLinksTheDrawingOfTheFileNameAndTheIdsAreReadBack()
         {
