@@ -512,20 +512,10 @@ namespace RalnoVel.TelriRex.AutoCAD
                     // Images are looked for and added in the current space, not in the border
                     // block's own owner, so the layout set earlier decides where signatures land.
                     var ms = (BlockTableRecord)transaction.GetObject(database.CurrentSpaceId, OpenMode.ForWrite);
-                    foreach (ObjectId id in ms)
-                    {
-                        var image = transaction.GetObject(id, OpenMode.ForRead) as RasterImage;
-                        if ((object)image == null) continue;
-
-                        // Every image in this space that uses the same definition is erased before
-                        // a new one is placed, so a refresh replaces the earlier image instead of
-                        // stacking another copy on top.
-                        if (image.ImageDefId == imageDefId)
-                        {
-                            image.UpgradeOpen();
-                            image.Erase();
-                        }
-                    }
+                    // Every image in this space that uses the same definition is erased before
+                    // a new one is placed, so a refresh replaces the earlier image instead of
+                    // stacking another copy on top.
+                    EraseImages(transaction, ms, imageDefId);
                     #endregion
 
                     #region Attach Image
@@ -576,6 +566,10 @@ namespace RalnoVel.TelriRex.AutoCAD
             if (!dict.Contains(recordName)) return;
             ObjectId imageDefId = dict.GetAt(recordName);
             var space = (BlockTableRecord)transaction.GetObject(database.CurrentSpaceId, OpenMode.ForRead);
+            EraseImages(transaction, space, imageDefId);
+        }
+        private static void EraseImages(Transaction transaction, BlockTableRecord space, ObjectId imageDefId)
+        {
             foreach (ObjectId id in space)
             {
                 var image = transaction.GetObject(id, OpenMode.ForRead) as RasterImage;
