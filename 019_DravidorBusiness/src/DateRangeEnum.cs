@@ -1,6 +1,7 @@
 namespace Dravidor.Business
 {
     /// <summary>
+    /// Relative periods; the real dates depend on the current date when they are resolved.
     /// Values are implicit and start at 0 with Tomorrow. Inserting or reordering members changes
     /// the stored numbers. If the enum were loaded through FlagsDictionary.AddRange, Tomorrow (0)
     /// would be skipped.
