@@ -50,9 +50,9 @@ namespace Dravidor.Business.Csla
         /// </summary>
         protected void TrimAndLoadProperty(PropertyInfo<string> property)
         {
-            string orginal = GetProperty<string>(property);
-            string trimmed = orginal.Trim();
-            if (orginal != trimmed) LoadProperty<string>(property, trimmed);
+            string original = GetProperty<string>(property);
+            string trimmed = original.Trim();
+            if (original != trimmed) LoadProperty<string>(property, trimmed);
         }
 
         /// <summary>

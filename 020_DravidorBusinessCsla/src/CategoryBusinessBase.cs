@@ -163,7 +163,7 @@ namespace Dravidor.Business.Csla
 
         #endregion
 
-        #region Accesory
+        #region Accessory
 
         /// <summary>
         /// Maintains metadata about <see cref="CategoryOrNone"/> property.

@@ -291,7 +291,7 @@ namespace Dravidor.Business.Csla
     	/// Steps to the next IDisplayValueItem in DataSource; the value stays put when it is the
     	/// last item, when it is absent, or when the next entry is not an IDisplayValueItem.
     	/// </summary>
-    	private void IncrementDropDrownListValue()
+    	private void IncrementDropDownListValue()
     	{
             if (DataType != GenericColumnDataType.DropDownList)
                 return;
@@ -354,7 +354,7 @@ namespace Dravidor.Business.Csla
                     GuidValue = Guid.NewGuid();
                     break;
                 case GenericColumnDataType.DropDownList:
-                    IncrementDropDrownListValue();
+                    IncrementDropDownListValue();
                     break;
             }
         }

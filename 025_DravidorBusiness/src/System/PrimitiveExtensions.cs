@@ -175,7 +175,7 @@ namespace System
 
         #endregion
 
-        #region Double utilties
+        #region Double utilities
 
         private static bool IsEqualTo(double num1, double num2, double tolerance)
         {
@@ -267,7 +267,7 @@ namespace System
 
         #endregion
 
-        #region Enum Flag utilties
+        #region Enum Flag utilities
 
         /// <summary>
         /// Determine whether one or more bit fields are set.
