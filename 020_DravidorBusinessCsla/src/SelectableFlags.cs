@@ -52,10 +52,10 @@ namespace Dravidor.Business.Csla
             if (flags == null)
                 return;
 
-		    foreach (var flagWhile in flags)
+		    foreach (var pair in flags)
 		    {
-		        var flag = flagWhile.Key;
-		        var name = flagWhile.Value;
+		        var flag = pair.Key;
+		        var name = pair.Value;
 
 		        // Each option starts ticked when its bits are set in flagsSelected.
 		        var selected = flagsSelected.IsFlagged(flag);
