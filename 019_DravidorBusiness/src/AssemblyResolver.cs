@@ -60,9 +60,7 @@ namespace Dravidor.Business
 
             // Only ".dll" files are probed, so an ".exe" dependency is not found here.
             string fileName = name + ".dll";
-            Assembly assemby = this.TryLoadSearchPaths(fileName);
-
-            return assemby;
+            return this.TryLoadSearchPaths(fileName);
         }
 
 
