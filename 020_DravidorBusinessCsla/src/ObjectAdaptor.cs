@@ -141,7 +141,7 @@ namespace Dravidor.Business.Csla
                         // A failed read does not stop the fill. The exception message is stored in
                         // that cell instead. Because GetField wraps every failure, the text is the
                         // wrapper's message plus the column name.
-                        row[column] = (object)ex.Message;
+                        row[column] = ex.Message;
                     }
                 }
                 dataTable.Rows.Add(row);
@@ -277,7 +277,7 @@ namespace Dravidor.Business.Csla
 
             else if (obj is String)
             {
-                output = (String)obj;
+                output = obj;
             }
             // Obtain from regular CLR object
             else
