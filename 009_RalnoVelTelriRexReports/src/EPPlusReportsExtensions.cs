@@ -92,11 +92,11 @@ namespace RalnoVel.TelriRex.Reports
                         using (var img = System.Drawing.Image.FromStream(ms))
                         {
                             var column = worksheet.Column(columnIndexRightMost);
-                            var precent = IMAGE_SIZE_PERCENTAGE;
+                            var percent = IMAGE_SIZE_PERCENTAGE;
                             // Without the address the text box is shorter, so the logo shrinks by
                             // about 1/sqrt(2): 50% becomes about 35.35%.
-                            if (!includeAddress) precent = precent * LANDSCAPE_TO_PORTRAIT;
-                            var ratio = precent / 100.0;
+                            if (!includeAddress) percent = percent * LANDSCAPE_TO_PORTRAIT;
+                            var ratio = percent / 100.0;
                             var rowHeight = columnAddress.Height;
                             var columnWidth = column.Width;
                             // Row 1 and the logo column only ever grow to fit the scaled image. A
@@ -109,7 +109,7 @@ namespace RalnoVel.TelriRex.Reports
                             var picture = worksheet.Drawings.AddPicture(Configuration.CompanyLogoFileNameProperty.FriendlyName, img);
                             picture.SetPosition(0, 0, columnIndexRightMost - 1, 0);
                             // The cast truncates, so 35.35% is drawn at 35%.
-                            picture.SetSize((int)precent);
+                            picture.SetSize((int)percent);
                         }
                     }
                 }

@@ -108,7 +108,7 @@ namespace Dravidor.SqlClient
 			string[] values = connectionString.Split(';');
 			GetMachineInstanceName(dto, values);
 			GetDatabaseName(dto, values);
-			GetIntegrateSecurity(dto, values);
+			GetIntegratedSecurity(dto, values);
 			GetUserName(dto, values);
 			GetPassword(dto, values);
 			GetTrustedConnection(dto, values);
@@ -155,7 +155,7 @@ namespace Dravidor.SqlClient
 			}
 		}
 
-		private static void GetIntegrateSecurity(ConnectionStringDto dto, string[] values)
+		private static void GetIntegratedSecurity(ConnectionStringDto dto, string[] values)
 		{
 			foreach (string value in values)
 			{

@@ -455,9 +455,9 @@ namespace Dravidor.SqlServerTools.Business
 				}
 			}
 
-			private void Process7ZipOutput(string output, long ellapesedMilliseconds, FileInfo fileInfo)
+			private void Process7ZipOutput(string output, long elapsedMilliseconds, FileInfo fileInfo)
 			{
-				var secondsTaken = ellapesedMilliseconds / 1000.0;
+				var secondsTaken = elapsedMilliseconds / 1000.0;
 				// Throughput in MiB/s; e.g. 104857600 bytes in 2000 ms gives 50. Zero elapsed time
 				// yields infinity, not an exception.
 				var mbsPerSecond = fileInfo.Length / secondsTaken / 1024 / 1024;

@@ -145,12 +145,12 @@ namespace Dravidor.OpenXml
         {
             // The relationship id is fixed, so calling this twice on one package adds a second
             // part that needs a different id.
-            var extendedFileProperytiesPart = Package.AddNewPart<ExtendedFilePropertiesPart>("rIdExtendedFileProperties");
+            var extendedFilePropertiesPart = Package.AddNewPart<ExtendedFilePropertiesPart>("rIdExtendedFileProperties");
             var props = new Properties();
             var companyName = GetCompanyName();
             var company = new Company(companyName);
             props.Append(company);
-            extendedFileProperytiesPart.Properties = props;
+            extendedFilePropertiesPart.Properties = props;
         }
 
         protected void SetPackageProperties()
@@ -459,7 +459,7 @@ namespace Dravidor.OpenXml
 
         private static EffectStyle NewEffectStyle(long shadowDistance, int alpha)
         {
-            var effectStyel = new EffectStyle();
+            var effectStyle = new EffectStyle();
             var effectList = new EffectList();
             // Blur is 40,000 EMU and direction 5,400,000, which is 90 degrees, so the shadow falls
             // straight down by shadowDistance EMU.
@@ -470,8 +470,8 @@ namespace Dravidor.OpenXml
             outlineColorHex.Append(new Alpha() { Val = alpha });
             outerShadow.Append(outlineColorHex);
             effectList.Append(outerShadow);
-            effectStyel.Append(effectList);
-            return effectStyel;
+            effectStyle.Append(effectList);
+            return effectStyle;
         }
         #endregion
         #region AddImagePart

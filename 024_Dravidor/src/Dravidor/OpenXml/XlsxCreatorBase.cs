@@ -902,12 +902,12 @@ namespace Dravidor.OpenXml
                 // Starts at 14 for the title and date, and adds 8 for each optional line shown.
                 // For example, with a project and a client but no area, the value is 14 + 8 + 8 =
                 // 30 before conversion.
-                var numberOflines = 14;
-                if (!string.IsNullOrEmpty(GetProjectName())) numberOflines += 8;
-                if (!string.IsNullOrEmpty(GetArea())) numberOflines += 8;
-                if (!string.IsNullOrEmpty(GetClientName())) numberOflines += 8;
+                var numberOfLines = 14;
+                if (!string.IsNullOrEmpty(GetProjectName())) numberOfLines += 8;
+                if (!string.IsNullOrEmpty(GetArea())) numberOfLines += 8;
+                if (!string.IsNullOrEmpty(GetClientName())) numberOfLines += 8;
 
-                return ToEmu(numberOflines);
+                return ToEmu(numberOfLines);
             }
         }
 
