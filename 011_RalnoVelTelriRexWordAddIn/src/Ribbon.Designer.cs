@@ -229,7 +229,7 @@ namespace RalnoVel.TelriRex.WordAddIn
             this.chkPdfOnClose.Name = "chkPdfOnClose";
             this.chkPdfOnClose.ScreenTip = "PDF on close";
             this.chkPdfOnClose.SuperTip = "Save this document as a PDF when the file is closed.";
-            this.chkPdfOnClose.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.PDFonClose);
+            this.chkPdfOnClose.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.PDFOnClose);
             // 
             // grpDatabase
             // 
@@ -403,7 +403,7 @@ namespace RalnoVel.TelriRex.WordAddIn
             document.SetCustomBoolProperty("CT_PdfOnSave", chkPdfOnSave.Checked);
         }
 
-        private void PDFonClose(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        private void PDFOnClose(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
             var document = GetActiveDocument();
             if (document == null) return;
