@@ -23,8 +23,8 @@ namespace RalnoVel.TelriRex.Reports
     /// </summary>
     Csv = 2,
     /// <summary>
-    /// ExpandQuantites (4).
+    /// ExpandQuantities (4).
     /// </summary>
-    ExpandQuantites = 4,
+    ExpandQuantities = 4,
   }
 }

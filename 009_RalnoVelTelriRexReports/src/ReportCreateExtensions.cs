@@ -15,7 +15,7 @@ namespace RalnoVel.TelriRex.Reports
 
         public static bool ExpandQuantities(this ReportCreate value)
         {
-            return (value & ReportCreate.ExpandQuantites) != 0;
+            return (value & ReportCreate.ExpandQuantities) != 0;
         }
 
         /// <summary>
