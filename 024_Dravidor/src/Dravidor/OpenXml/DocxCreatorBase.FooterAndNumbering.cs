@@ -32,9 +32,7 @@ namespace Dravidor.OpenXml
             style130.Append(new UnhideWhenUsed());
             style130.Append(new Rsid() { Val = "00C21E3A" });
             style130.Append(styleParagraphProperties111);
-            Style style30 = style130;
-
-            return style30;
+            return style130;
         }
 
         /// <summary>
@@ -49,8 +47,7 @@ namespace Dravidor.OpenXml
             style131.Append(new LinkedStyle() { Val = Dravidor.OpenXml.DocxCreatorBase.FOOTER });
             style131.Append(new UIPriority() { Val = 99 });
             style131.Append(new Rsid() { Val = "00C21E3A" });
-            Style style31 = style131;
-            return style31;
+            return style131;
         }
 
 
