@@ -11,16 +11,16 @@ namespace RalnoVel.TelriRex.Business
         public static void GetDeletableItems<T>(T[] values, out T[] canDelete, out T[] cannotDelete) where T : IAuthorisationCanDelete
         {
             List<T> allowedItems = new List<T>();
-            List<T> notAllowedITems = new List<T>();
+            List<T> notAllowedItems = new List<T>();
             foreach (T item in values)
             {
                 if (item.CanDelete)
                     allowedItems.Add(item);
                 else
-                    notAllowedITems.Add(item);
+                    notAllowedItems.Add(item);
             }
             canDelete = allowedItems.ToArray();
-            cannotDelete = notAllowedITems.ToArray();
+            cannotDelete = notAllowedItems.ToArray();
         }
     }
 }

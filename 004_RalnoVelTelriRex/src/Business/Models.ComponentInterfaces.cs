@@ -36,7 +36,7 @@ namespace RalnoVel.TelriRex.Business
 
 		#endregion // public properties
 
-		#region public properrties
+		#region public properties
 
 		/// <summary>
 		/// Returns the Model

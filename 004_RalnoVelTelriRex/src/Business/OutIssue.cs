@@ -989,7 +989,7 @@ namespace RalnoVel.TelriRex.Business
 			var list = new List<string>();
 
 			var drawings = m_drawings.OrderBy(d => d.Number).ToArray();
-			var attachements = OtherAttachments.OrderBy(o => o.Name).ToArray();
+			var attachments = OtherAttachments.OrderBy(o => o.Name).ToArray();
 
 			foreach (var drawing in drawings)
 			{
@@ -1021,7 +1021,7 @@ namespace RalnoVel.TelriRex.Business
 				}
 			}
 
-			foreach (var attachment in attachements) list.Add(attachment.FileName);
+			foreach (var attachment in attachments) list.Add(attachment.FileName);
 
 			return list.ToArray();
 		}
@@ -1085,7 +1085,7 @@ namespace RalnoVel.TelriRex.Business
 			long totalSize = 0;
 			long itemSize;
 			var drawings = m_drawings.OrderBy(d => d.Number).ToArray();
-			var attachements = OtherAttachments.OrderBy(o => o.Name).ToArray();
+			var attachments = OtherAttachments.OrderBy(o => o.Name).ToArray();
 
 			foreach (var drawing in drawings)
 			{
@@ -1142,7 +1142,7 @@ namespace RalnoVel.TelriRex.Business
 				}
 			}
 
-			foreach (var attachment in attachements)
+			foreach (var attachment in attachments)
 			{
 				AddNewTransmittalIfNeeded(ref transmittal, ref totalSize, attachment.FileName, out itemSize);
 				transmittal.Items.AddNew(attachment.FileName);

@@ -57,9 +57,9 @@ namespace RalnoVel.TelriRex.Business
         /// </summary>
         public string GetPath(FolderTypeAPJ folderType, string path)
         {
-            var mpfp = this.GetProjectFolderPath(true);
-            var mjfp = this.GetJobFolderPath(true, true);
-            return folderType.GetPath(path, mpfp, mjfp);
+            var mappedProjectFolderPath = this.GetProjectFolderPath(true);
+            var mappedJobFolderPath = this.GetJobFolderPath(true, true);
+            return folderType.GetPath(path, mappedProjectFolderPath, mappedJobFolderPath);
         }
 
         public PathData(Guid projectId, bool mapProjectDrive, string projectDriveLetter, FolderTypeAF projectFolderType, string projectFolder

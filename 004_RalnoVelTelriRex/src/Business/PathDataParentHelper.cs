@@ -23,8 +23,8 @@ namespace RalnoVel.TelriRex.Business
                 // The site folder part of the parent folder is appended to the mapped drive root.
                 FolderEditor.LoadSiteFolderNameAndFolder(parentFolder, out psn, out psf);
                 var pdl = PathHelper.FormatMappedDrive(mapProjectDrive, projectDriveLetter);
-                var pdfp = Path.Combine(pdl, psf);
-                p = new PathDataParentProject(parentId, parentFolderPath, ownerId, mapProjectDrive, pdfp);
+                var projectDriveParentFolderPath = Path.Combine(pdl, psf);
+                p = new PathDataParentProject(parentId, parentFolderPath, ownerId, mapProjectDrive, projectDriveParentFolderPath);
             }
             else
                 p = new PathDataParent(parentId, parentFolderPath);

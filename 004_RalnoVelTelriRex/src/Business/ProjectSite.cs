@@ -126,10 +126,10 @@ namespace RalnoVel.TelriRex.Business
 
         private void Child_DeleteSelf()
         {
-            using (var dbConextManager = DbContextManager<EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
+            using (var dbContextManager = DbContextManager<EfDbContext>.GetManager(ConnectionStringHelper.ConnectionString))
             {
                 // Deletes the row by the project and site configuration id pair.
-                dbConextManager.DbContext.ProjectSiteDelete(m_projectId, m_siteConfigurationId);
+                dbContextManager.DbContext.ProjectSiteDelete(m_projectId, m_siteConfigurationId);
             }
         }
 

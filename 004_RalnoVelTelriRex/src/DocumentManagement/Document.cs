@@ -63,7 +63,7 @@ public partial class
 
 
 
-  #region Methodes
+  #region Methods
 
   /// <summary>
   /// Falls back to the new-document placeholder for unsaved records and to the generic document
@@ -430,7 +430,7 @@ public partial class
   }
 
   #endregion
-  #region Methodes
+  #region Methods
 
 
 

@@ -192,7 +192,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
 
         #endregion
 
-        #region Data Acccess
+        #region Data Access
 
         #region Criteria
 

@@ -382,12 +382,12 @@ namespace RalnoVel.TelriRex.DocumentManagement
             // the database.
             if (ids.Count > 0)
             {
-                Dictionary<Guid, DocumentLastChangedData> ldts = GetDocumentLastChangedDatas(ids);
+                Dictionary<Guid, DocumentLastChangedData> lastChangedDatas = GetDocumentLastChangedDatas(ids);
                 foreach (var d in this)
                 {
                     // Documents not returned, such as deleted ones, are left unchanged.
-                    if (ldts.TryGetValue(d.Id, out DocumentLastChangedData ldt))
-                        d.LoadLastChangedAndSnapshopMembers(ldt);
+                    if (lastChangedDatas.TryGetValue(d.Id, out DocumentLastChangedData lastChangedData))
+                        d.LoadLastChangedAndSnapshopMembers(lastChangedData);
                 }
             }
         }
