@@ -965,7 +965,7 @@ namespace RalnoVel.TelriRex.Business {
 			base.AddBusinessRules();
 			BusinessRules.AddRule(new ValidateFormatRule { PrimaryProperty = FileNameFormatProperty });
 			BusinessRules.AddRule(new ValidateFormatRule { PrimaryProperty = PdfNameFormatProperty });
-			BusinessRules.AddRule(new ValidateUseDoteSeparator(UseDotSeparatorProperty, SchemeProperty));
+			BusinessRules.AddRule(new ValidateUseDotSeparator(UseDotSeparatorProperty, SchemeProperty));
 		}
 
 		/// <summary>
@@ -1015,10 +1015,10 @@ namespace RalnoVel.TelriRex.Business {
 		/// Letter and forced true for MajorDotMinorNumber. For NumberLetter and LetterNumber it is
 		/// left to the user, which matches CanEditDotSeparator.
 		/// </summary>
-		private class ValidateUseDoteSeparator : BusinessRule {
+		private class ValidateUseDotSeparator : BusinessRule {
 			private PropertyInfo<bool> UseDotSeparatorProperty { get; set; }
 			private PropertyInfo<SchemeEnum> SchemeProperty { get; set; }
-			public ValidateUseDoteSeparator(PropertyInfo<bool> useDotSeparatorProperty, PropertyInfo<SchemeEnum> schemeProperty)
+			public ValidateUseDotSeparator(PropertyInfo<bool> useDotSeparatorProperty, PropertyInfo<SchemeEnum> schemeProperty)
 				: base(useDotSeparatorProperty) {
 				UseDotSeparatorProperty = useDotSeparatorProperty;
 				SchemeProperty = schemeProperty;

@@ -406,7 +406,7 @@ namespace RalnoVel.TelriRex.Business
             DwgFileName = Drawing.GetDwgFileName(modelId, ModelFileName, FolderPath, CurrentName);
             // A second DWG name is built from the folder resolved through PathData with its
             // substitutions, next to the plain FolderPath.
-            string dwgFolderSubstituted = GetSubstituedFolder(folderType, project, job, folder);
+            string dwgFolderSubstituted = GetSubstitutedFolder(folderType, project, job, folder);
             DwgFileNameSubstituted = Drawing.GetDwgFileName(modelId, ModelFileName, dwgFolderSubstituted, CurrentName);
 
             // DWF and PDF names share one base name; whether a model is linked is passed as
@@ -429,7 +429,7 @@ namespace RalnoVel.TelriRex.Business
         /// Absolute folders are returned unchanged; relative ones are resolved against the project
         /// and job folders that PathData returns for the true flags.
         /// </summary>
-        internal static string GetSubstituedFolder(FolderTypeAPJ folderType, 
+        internal static string GetSubstitutedFolder(FolderTypeAPJ folderType, 
 			IProjectConfig project, IJobConfig job, string folder)
 		{
 			if (folderType.IsAbsolute()) return folder;

@@ -74,7 +74,7 @@ namespace RalnoVel.TelriRex.Business
             DwgFileName = Drawing.GetDwgFileName(modelId, ModelFileName, FolderPath, CurrentName);
             // This is a second path variant. It is built from the substituted folder rather than
             // from FolderPath.
-            var sz = DrawingLite.GetSubstituedFolder(folderType, project, job, folder);
+            var sz = DrawingLite.GetSubstitutedFolder(folderType, project, job, folder);
             DwgFileNameSubstituted = Drawing.GetDwgFileName(modelId, ModelFileName, sz, CurrentName);
         }
         #endregion

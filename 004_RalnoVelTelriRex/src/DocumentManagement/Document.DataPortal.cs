@@ -556,7 +556,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
         /// <summary>
         /// Batch variant for saving many documents at once: dirty rows are only queued on the
         /// shared context's batch processor, not saved here, so the caller must run the batch and
-        /// then refresh concurrency tokens through LoadLastChangedAndSnapshopMembers using the ids
+        /// then refresh concurrency tokens through LoadLastChangedAndSnapshotMembers using the ids
         /// collected in documentIds.
         /// </summary>
         private void Child_Update(List<Guid> documentIds)
@@ -651,7 +651,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
         /// must be loaded here before the next update or that update would send stale tokens and
         /// fail its concurrency check.
         /// </summary>
-        internal void LoadLastChangedAndSnapshopMembers(DocumentLastChangedData data)
+        internal void LoadLastChangedAndSnapshotMembers(DocumentLastChangedData data)
         {
 			m_lastChangedDocument = data.LastChangedDocument;
 			m_lastChangedOperator = data.LastChangedOperator;

@@ -387,7 +387,7 @@ namespace RalnoVel.TelriRex.DocumentManagement
                 {
                     // Documents not returned, such as deleted ones, are left unchanged.
                     if (lastChangedDatas.TryGetValue(d.Id, out DocumentLastChangedData lastChangedData))
-                        d.LoadLastChangedAndSnapshopMembers(lastChangedData);
+                        d.LoadLastChangedAndSnapshotMembers(lastChangedData);
                 }
             }
         }
