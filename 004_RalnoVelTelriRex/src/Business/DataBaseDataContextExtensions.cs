@@ -2,7 +2,7 @@ using System.Data.Linq;
 
 namespace RalnoVel.TelriRex.Business
 {
-    internal static class DataBaseDataContextExtenions
+    internal static class DataBaseDataContextExtensions
     {
         /// <summary>
         /// Runs every extension delete procedure registered for T's table, passing the primary key
