@@ -179,10 +179,10 @@ namespace RalnoVel.TelriRex.Business
 
                 // Distinct comes before ToDictionary because the same type can sit in many
                 // document classes, and repeated keys would throw.
-                var edocTypes = from edc in ctx.DocumentClassProperties
+                var documentClassPropertyTypes = from edc in ctx.DocumentClassProperties
                                                select (DocumentPropertyTypeEnum)edc.Type;
 
-                var edocTypesDic = edocTypes.Distinct().ToDictionary(p => p, p => p);
+                var documentClassPropertyTypesDic = documentClassPropertyTypes.Distinct().ToDictionary(p => p, p => p);
 
                 List<DocumentPropertyTypeInfo> list = new List<DocumentPropertyTypeInfo>();
 
@@ -212,7 +212,7 @@ namespace RalnoVel.TelriRex.Business
                     if (typesToExcludeDic.ContainsKey(documentPropertyTypeInfoDto.Type))
                         continue;
 
-                    documentPropertyTypeInfoDto.IsUsedInAnyDocumentClass = edocTypesDic.ContainsKey(documentPropertyTypeInfoDto.Type);
+                    documentPropertyTypeInfoDto.IsUsedInAnyDocumentClass = documentClassPropertyTypesDic.ContainsKey(documentPropertyTypeInfoDto.Type);
 
                     DocumentPropertyTypeInfo documentPropertyTypeInfo = DataPortal.FetchChild<DocumentPropertyTypeInfo>(documentPropertyTypeInfoDto);
                     list.Add(documentPropertyTypeInfo);
