@@ -424,7 +424,7 @@ namespace RalnoVel.TelriRex.Business
 				ef.CompanyAddress[] rawCompanyAddresses = rawData.CompanyAddresses.OrderBy(a => a.Address.SortOrder).ToArray();
 				ef.CompanyEmailAddress[] rawCompanyEmailAddresses = rawData.CompanyEmailAddresses.OrderBy(e => e.EmailAddress.SortOrder).ToArray();
 				ef.CompanyPhoneNumber[] rawCompanyPhoneNumbers = rawData.CompanyPhoneNumbers.OrderBy(p => p.PhoneNumber.SortOrder).ToArray();
-				LoadProperty(AddressesProperty, CompanyAddresses.GetCompanyAddresss(rawCompanyAddresses));
+				LoadProperty(AddressesProperty, CompanyAddresses.GetCompanyAddresses(rawCompanyAddresses));
 				LoadProperty(EmailAddressesProperty, CompanyEmailAddresses.GetCompanyEmailAddresses(rawCompanyEmailAddresses));
 				LoadProperty(PhoneNumbersProperty, CompanyPhoneNumbers.GetCompanyPhoneNumbers(rawCompanyPhoneNumbers));
 			}

@@ -35,7 +35,7 @@ namespace RalnoVel.TelriRex.Business
 			return DataPortal.CreateChild<CompanyAddresses>();
 		}
 
-		internal static CompanyAddresses GetCompanyAddresss(DalEf.CompanyAddress[] data)
+		internal static CompanyAddresses GetCompanyAddresses(DalEf.CompanyAddress[] data)
 		{
 			var param = data;
 			return DataPortal.FetchChild<CompanyAddresses>((object)param);
