@@ -29,7 +29,7 @@ namespace RalnoVel.TelriRex.Business
 		public const int STATE_MAX_LENGTH = 50;
 		public const int POST_CODE_MAX_LENGTH = 20;
 
-		#region Businessproperties and methods
+		#region Business properties and methods
 
         private Guid m_id = Guid.Empty;
         private DateTime m_lastChanged;
