@@ -567,11 +567,11 @@ namespace RalnoVel.TelriRex.Business
 			{
 				using(ef.EfDbContext ctx = new ef.EfDbContext(ConnectionStringHelper.ConnectionString))
 				{
-					var cname = from p in ctx.Projects
+					var projectNumbersAndNames = from p in ctx.Projects
 								let b = p.ProjectBase
 								where p.CompanyId == Id
 								select new { b.Number, b.Name, b.InternalName };
-					var data = cname.ToArray();
+					var data = projectNumbersAndNames.ToArray();
 					Result = new string[data.Length];
 					// Each row becomes one display string, in the order the query returns; a
 					// company with no projects gives an empty array.
