@@ -521,8 +521,8 @@ namespace Dravidor.Windows
 				if (frm == null)
 					return null;
 
-				string appDtataFolder = AppDataHelper.ToAppDataFolder(frm.CompanyName, frm.ProductName);
-				string filePath = Path.Combine(appDtataFolder, "PreviewHandlerScale.txt");
+				string appDataFolder = AppDataHelper.ToAppDataFolder(frm.CompanyName, frm.ProductName);
+				string filePath = Path.Combine(appDataFolder, "PreviewHandlerScale.txt");
 				return filePath;
 			}
 		}

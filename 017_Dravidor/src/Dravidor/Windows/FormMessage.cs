@@ -951,7 +951,7 @@ namespace Dravidor.Windows
                     // put the chkCheckBox below the details button and adjust the bottom padding of pnlButtons
                     int marginBox = btnDetails.Margin.Bottom + chkCheckBox.Margin.Top;
                     int yBox = btnDetails.Location.Y + btnDetails.Height + marginBox;
-                    int oldPnlButtonsheight = pnlButtons.Height;
+                    int oldPnlButtonsHeight = pnlButtons.Height;
 
                     chkCheckBox.Location = new Point(btnDetails.Location.X, yBox);
 
@@ -961,7 +961,7 @@ namespace Dravidor.Windows
                     int newPnlButtonsHeight = yBox + chkCheckBox.Height + pnlButtons.Padding.Bottom - 4; // VisualStyles are on and off have tweaked the margins so it stil hits the edges...
 
                     pnlButtons.Height = newPnlButtonsHeight;
-                    Height += newPnlButtonsHeight - oldPnlButtonsheight;
+                    Height += newPnlButtonsHeight - oldPnlButtonsHeight;
                 }
                 else
                 {

@@ -69,13 +69,13 @@ namespace Dravidor.Windows
                 blankColumn.DisplayIndex = grid.Columns.Count - 1;
                 blankColumn.Visible = false;
             }
-            var freezedColumns = gridColumns.GetFrozenColumns();
+            var frozenColumns = gridColumns.GetFrozenColumns();
 
             // Frozen columns must come first, so they take the leading positions before the saved
             // order is applied.
-            for (int displayedIndex = 0; displayedIndex < freezedColumns.Length; displayedIndex++)
+            for (int displayedIndex = 0; displayedIndex < frozenColumns.Length; displayedIndex++)
             {
-                DataGridViewColumn c = freezedColumns[displayedIndex];
+                DataGridViewColumn c = frozenColumns[displayedIndex];
                 c.DisplayIndex = displayedIndex;
             }
 
@@ -97,9 +97,9 @@ namespace Dravidor.Windows
                         {
                             // A frozen column stays inside the frozen block. With 2 frozen
                             // columns, a saved index of 5 becomes 1.
-                            if (iIndex >= freezedColumns.Length)
+                            if (iIndex >= frozenColumns.Length)
                             {
-                                iIndex = freezedColumns.Length - 1;
+                                iIndex = frozenColumns.Length - 1;
                                 if (iIndex < 0) iIndex = 0;
                             }
                         }
@@ -107,7 +107,7 @@ namespace Dravidor.Windows
                         {
                             // An unfrozen column cannot go before the frozen block. With 2 frozen
                             // columns, index 0 becomes 2.
-                            if (iIndex < freezedColumns.Length) iIndex = freezedColumns.Length;
+                            if (iIndex < frozenColumns.Length) iIndex = frozenColumns.Length;
                         }
                         
                         // If a move fails, the error is dumped and the column's width and

@@ -15,23 +15,23 @@ namespace System.Windows.Forms
             {
                 // The cell value is used first when it is a string; otherwise the bound item's
                 // IHasFileExtension.FileExtension is used.
-                String fileExtention = null;
+                String fileExtension = null;
 
                 if (value != null)
-                    fileExtention = value as String;
+                    fileExtension = value as String;
 
-                if (fileExtention == null)
+                if (fileExtension == null)
                 {
                     Dravidor.Business.IHasFileExtension hasFileExtension = OwningRow.DataBoundItem as Dravidor.Business.IHasFileExtension;
                     if (hasFileExtension != null)
-                        fileExtention = hasFileExtension.FileExtension;
+                        fileExtension = hasFileExtension.FileExtension;
                 }
 
-                if (fileExtention != null)
+                if (fileExtension != null)
                 {
                     // When no icon bitmap is found, the standard image formatting of the value is
                     // used.
-                    System.Drawing.Bitmap bitmap = Dravidor.Windows.FileTypeIconHelper.TryGetBitmap(fileExtention, false);
+                    System.Drawing.Bitmap bitmap = Dravidor.Windows.FileTypeIconHelper.TryGetBitmap(fileExtension, false);
                     if (bitmap != null)
                         return bitmap; // Quick
                 }

@@ -502,12 +502,12 @@ namespace System.Windows.Forms
         /// </summary>
         public static void SetAutoSizeModeNotSetAndWidthPlusMarginIfNoSettingsLoaded(this DataGridView dataGridView)
         {
-            Grid draviDorGrid = dataGridView as Grid;
-            if (draviDorGrid != null)
+            Grid dravidorGrid = dataGridView as Grid;
+            if (dravidorGrid != null)
             {
                 // Widths loaded from saved settings take priority over widths derived from cell
                 // contents.
-                if (draviDorGrid.IsSettingsLoaded)
+                if (dravidorGrid.IsSettingsLoaded)
                     return;
             }
 
@@ -535,7 +535,7 @@ namespace System.Windows.Forms
         }
         #endregion AutoSizeMode == NotSet
 
-        #region private DoubledBuffered property is private of course
+        #region private DoubleBuffered property is private of course
         public static void SetDoubleBuffered(this DataGridView dataGridView, bool value)
         {
             Type dgvType = dataGridView.GetType();
@@ -544,7 +544,7 @@ namespace System.Windows.Forms
             System.Reflection.PropertyInfo doubleBufferedPropertyInfo = dgvType.GetProperty("DoubleBuffered", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             doubleBufferedPropertyInfo.SetValue(dataGridView, value, null);
         }
-        #endregion private DoubledBuffered property is private of course
+        #endregion private DoubleBuffered property is private of course
 
         #region Selection
         public static void SetRowsSelected(this DataGridView grid, object[] dataBoundItems, bool ensureRowsDisplayed = true)
