@@ -284,12 +284,12 @@ namespace Dravidor.Windows
         /// </summary>
         private static string[] GetKnownAlternativeClassNames(string className)
         {
-            string closs = className.ToLower();
+            string lowerClassName = className.ToLower();
             List<string> classNames = new List<string>();
 
             classNames.Add(className);
 
-            switch (closs)
+            switch (lowerClassName)
             {
                 case "acroexch.document.11":
                     classNames.Add("AcroExch.Document");

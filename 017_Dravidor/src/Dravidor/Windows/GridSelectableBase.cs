@@ -187,10 +187,10 @@ namespace Dravidor.Windows
             // DateTime.MinValue, so the first click always passes.
             if (span.TotalMilliseconds <= 400)
                 return;
-            Rectangle recto = GetCellDisplayRectangle(colSelectedIndex, -1, true);
-            Point pt = recto.Location;
+            Rectangle rect = GetCellDisplayRectangle(colSelectedIndex, -1, true);
+            Point pt = rect.Location;
             // The menu drops down just below the header cell, aligned to its left edge.
-            pt.Y += recto.Height;
+            pt.Y += rect.Height;
             // Removing before adding keeps exactly one Closed handler however often the menu is
             // shown.
             menu.Closed -= OnMenuClosed;
@@ -201,13 +201,13 @@ namespace Dravidor.Windows
         // used in libs
         public void MoveMenuItemsFrom(ContextMenuStrip from)
         {
-            ToolStripItemCollection itemsChatReply = from.Items;
+            ToolStripItemCollection fromItems = from.Items;
             ToolStripItemCollection items = menu.Items;
             // Walking backwards and inserting at 0 keeps the source order. For example, [A, B]
             // becomes [A, B, own items...]. Items are taken out of the source menu.
-            for (int i = itemsChatReply.Count - 1; i >= 0; i--) {
-                ToolStripItem item = itemsChatReply[i];
-                itemsChatReply.RemoveAt(i);
+            for (int i = fromItems.Count - 1; i >= 0; i--) {
+                ToolStripItem item = fromItems[i];
+                fromItems.RemoveAt(i);
                 items.Insert(0, item);
             }
         }
@@ -241,9 +241,9 @@ namespace Dravidor.Windows
             // ISelectable change nothing and raise no event.
             if (selection.Count != 1)
                 return;
-            ISelectable sable = selection[0].DataBoundItem as ISelectable;
-            if (sable != null) {
-                sable.Selected = !sable.Selected;
+            ISelectable selectable = selection[0].DataBoundItem as ISelectable;
+            if (selectable != null) {
+                selectable.Selected = !selectable.Selected;
                 OnSelectableChanged();
             }
         }
@@ -366,8 +366,8 @@ namespace Dravidor.Windows
             int nchecked = 0;
             foreach (DataGridViewRow row in selectedRows)
             {
-                ISelectable sable = row.DataBoundItem as ISelectable;
-                if (sable != null && sable.Selected)
+                ISelectable selectable = row.DataBoundItem as ISelectable;
+                if (selectable != null && selectable.Selected)
                     nchecked++;
             }
             // Majority rule using integer division. With 5 rows and 1 ticked, 1 < 2, so all are

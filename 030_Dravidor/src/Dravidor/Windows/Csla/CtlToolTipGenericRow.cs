@@ -138,7 +138,7 @@ namespace Dravidor.Windows.Csla
         private List<GenericCell> SortCells(GenericCells genericCells)
         {
             List<GenericCell> cells = new List<GenericCell>();
-            GenericCell generixRockIdCell = null;
+            GenericCell genericRowIdCell = null;
             foreach (var cell in genericCells)
             {
                 if (cell.ColumnName == "GenericRowId")
@@ -148,10 +148,10 @@ namespace Dravidor.Windows.Csla
                     cells.Add(cell);
             }
 
-            generixRockIdCell = genericCells.GetGenericRowIdCell();
-            if (generixRockIdCell != null)
+            genericRowIdCell = genericCells.GetGenericRowIdCell();
+            if (genericRowIdCell != null)
             {
-                cells.Add(generixRockIdCell);
+                cells.Add(genericRowIdCell);
             }
             return cells;
         }
