@@ -96,7 +96,7 @@ namespace System.Windows.Forms
         [Browsable(true), EditorBrowsable(EditorBrowsableState.Always), DefaultValue(false), Category("Appearance")]
         public bool HideUncheckedBorder { get; set; }
         [Browsable(true), EditorBrowsable(EditorBrowsableState.Always), DefaultValue(false), Category("Appearance")]
-        public bool ShowdBorder { get; set; }
+        public bool ShowBorder { get; set; }
 
         [Browsable(true), EditorBrowsable(EditorBrowsableState.Always), DefaultValue(FlatStyle.Flat), Category("Appearance")]
         public new FlatStyle FlatStyle { get { return base.FlatStyle; } set { base.FlatStyle = value; } }
@@ -191,7 +191,7 @@ namespace System.Windows.Forms
             base.OnPaint(pe);
             // The border is opt-in here. PaintBorder then applies the same filters as the
             // lightweight radio button.
-            if (this.ShowdBorder) PaintBorder(pe.Graphics);
+            if (this.ShowBorder) PaintBorder(pe.Graphics);
         }
 
         protected void PaintBorder(Graphics g)
