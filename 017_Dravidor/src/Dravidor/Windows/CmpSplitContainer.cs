@@ -12,7 +12,7 @@ namespace Dravidor.Windows
 
 		private SplitContainer m_splitContainer = null;
 		private bool m_settingsInitialised = false;
-		private int m_intialSplitterDistance = -1;
+		private int m_initialSplitterDistance = -1;
 		private bool m_handleCreated = false;
 		private bool m_clientSizeChanged = false;
 		private bool m_visibleChanged = false;
@@ -99,8 +99,8 @@ namespace Dravidor.Windows
 		{
 			// Only the first distance applied is kept; later calls still move the splitter but
 			// leave this value unchanged.
-			if (m_intialSplitterDistance == -1)
-				m_intialSplitterDistance = splitterDistance;
+			if (m_initialSplitterDistance == -1)
+				m_initialSplitterDistance = splitterDistance;
 			
 			m_splitContainer.TrySetSplitterDistance(splitterDistance);
 		}

@@ -10,7 +10,7 @@ namespace Dravidor.Windows
         private FormDetailsPane m_formDetailsPane = null;
         private SplitContainer m_splitContainer = null;
         private bool m_dockInitialised = false;
-        private int m_intialSplitterDistance = -1;
+        private int m_initialSplitterDistance = -1;
 
         private bool m_handleCreated = false;
         private bool m_clientSizeChanged = false;
@@ -103,8 +103,8 @@ namespace Dravidor.Windows
         private void InitialiseSplitterDistance(int splitterDistance)
         {
             // Keeps the first restored distance; later restores do not replace it.
-            if (m_intialSplitterDistance == -1)
-                m_intialSplitterDistance = splitterDistance;
+            if (m_initialSplitterDistance == -1)
+                m_initialSplitterDistance = splitterDistance;
             m_splitContainer.TrySetSplitterDistance(splitterDistance);
         }
         private void OnSplitterMoved(object sender, SplitterEventArgs e)

@@ -14,7 +14,7 @@ namespace Dravidor.Windows
 	    private IHasPreviewHandler m_iHasPreviewHandler = null;
 	    private SplitContainer m_splitContainer = null;
 	    private bool m_dockInitialised = false;
-	    private int m_intialSplitterDistance = -1;
+	    private int m_initialSplitterDistance = -1;
 	    private bool m_handleCreated = false;
 	    private bool m_clientSizeChanged = false;
 	    private bool m_visibleChanged = false;
@@ -104,9 +104,9 @@ namespace Dravidor.Windows
 
 	    private void InitialiseSplitterDistance(int splitterDistance)
 	    {
-		    // Only the first distance passed in is kept in m_intialSplitterDistance; later calls
+		    // Only the first distance passed in is kept in m_initialSplitterDistance; later calls
 		    // do not overwrite it.
-		    if (m_intialSplitterDistance == -1) m_intialSplitterDistance =  splitterDistance;
+		    if (m_initialSplitterDistance == -1) m_initialSplitterDistance =  splitterDistance;
 		    m_splitContainer.TrySetSplitterDistance(splitterDistance);
 	    }
 
