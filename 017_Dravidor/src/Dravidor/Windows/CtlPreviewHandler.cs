@@ -522,8 +522,7 @@ namespace Dravidor.Windows
 					return null;
 
 				string appDataFolder = AppDataHelper.ToAppDataFolder(frm.CompanyName, frm.ProductName);
-				string filePath = Path.Combine(appDataFolder, "PreviewHandlerScale.txt");
-				return filePath;
+				return Path.Combine(appDataFolder, "PreviewHandlerScale.txt");
 			}
 		}
 

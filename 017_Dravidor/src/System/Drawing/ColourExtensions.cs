@@ -49,8 +49,7 @@ namespace System.Drawing
 			var r = (Int32)Math.Round((value.R * inversePercentage) + (colour.R * percentage));
 			var g = (Int32)Math.Round((value.G * inversePercentage) + (colour.G * percentage));
 			var b = (Int32)Math.Round((value.B * inversePercentage) + (colour.B * percentage));
-			var c = Color.FromArgb(a, r, g, b);
-			return c;
+			return Color.FromArgb(a, r, g, b);
 		}
 
 		/// <summary>
