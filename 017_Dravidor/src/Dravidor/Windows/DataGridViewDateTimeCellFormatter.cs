@@ -68,8 +68,8 @@ namespace Dravidor.Windows
 		static bool IsMiddleEndian
 		{
 			get {
-				var dt123 = new DateTime(2000, 1, 31);
-				var test = dt123.ToString("d"); // 1/31/2000 for USA, 31/01/2000 for others.
+				var jan31 = new DateTime(2000, 1, 31);
+				var test = jan31.ToString("d"); // 1/31/2000 for USA, 31/01/2000 for others.
 				// Jan 31 is used because day 31 cannot be a month, so a short date pattern that
 				// puts the month first starts with "1" and one that puts the day first starts with
 				// "3".

@@ -749,46 +749,46 @@ namespace System.Windows.Forms
         private void SetDropDownButtonBounds()
         {
             DataGridView dataGridView = this.DataGridView;
-            Rectangle rectangle1 = dataGridView.GetCellDisplayRectangle(this.ColumnIndex, -1,false);
+            Rectangle cellBounds = dataGridView.GetCellDisplayRectangle(this.ColumnIndex, -1,false);
             // The button width is three quarters of the font height plus 5. For example, a font
             // height of 15 gives (15 + 5) * 3 / 4 = 15 px. It is capped at the cell width minus 3
             // so it fits in narrow columns.
-            int num1 = (this.InheritedStyle.Font.Height + 5) * 3 / 4;
-            int num2 = dataGridView.ColumnHeadersHeight;
+            int buttonWidth = (this.InheritedStyle.Font.Height + 5) * 3 / 4;
+            int buttonHeight = dataGridView.ColumnHeadersHeight;
             DataGridViewAdvancedBorderStyle dataGridViewAdvancedBorderStyle1 = new DataGridViewAdvancedBorderStyle();
             DataGridViewAdvancedBorderStyle advancedBorderStyle = dataGridView.AdjustColumnHeaderBorderStyle(dataGridView.AdvancedColumnHeadersBorderStyle, dataGridViewAdvancedBorderStyle1, false, false);
-            Rectangle rectangle2 = this.BorderWidths(advancedBorderStyle);
+            Rectangle borderWidths = this.BorderWidths(advancedBorderStyle);
             // BorderWidths returns left, top, right and bottom in X, Y, Width and Height, so Top +
             // Height is the top border plus the bottom border. For example, a 1 px top border, a 1
             // px bottom border and a vertical padding of 4 give 6. With a 30 px header row, the
             // button height becomes 24.
-            int num4 = rectangle2.Top + rectangle2.Height + this.InheritedStyle.Padding.Vertical;
-            if (num2 > this.DataGridView.ColumnHeadersHeight - num4)
+            int borderAndPaddingHeight = borderWidths.Top + borderWidths.Height + this.InheritedStyle.Padding.Vertical;
+            if (buttonHeight > this.DataGridView.ColumnHeadersHeight - borderAndPaddingHeight)
             {
-                num2 = dataGridView.ColumnHeadersHeight - num4;
+                buttonHeight = dataGridView.ColumnHeadersHeight - borderAndPaddingHeight;
             }
-            if (num1 > rectangle1.Width - 3)
+            if (buttonWidth > cellBounds.Width - 3)
             {
-                num1 = rectangle1.Width - 3;
+                buttonWidth = cellBounds.Width - 3;
             }
-            int num5 = 1;
+            int bottomGap = 1;
             // The button sits 1 px above the cell bottom and 3 px in from the trailing edge, which
             // is the right edge for left-to-right layout and the left edge otherwise.
-            int y = rectangle1.Bottom - num2 - num5;
-            int num6 = 3;
+            int y = cellBounds.Bottom - buttonHeight - bottomGap;
+            int edgeGap = 3;
             int x = 0;
             if (dataGridView.RightToLeft == RightToLeft.No)
             {
-                x = rectangle1.Right - num1 - num6;
+                x = cellBounds.Right - buttonWidth - edgeGap;
             }
             else
             {
-                x = rectangle1.Left + num6;
+                x = cellBounds.Left + edgeGap;
             }
-            m_dropDownButtonBounds = new Rectangle(x, y, num1, num2);
+            m_dropDownButtonBounds = new Rectangle(x, y, buttonWidth, buttonHeight);
             // Header text is padded away from the button by its width plus its 3 px gap, so the
             // caption does not run under it.
-            this.AdjustPadding(num1 + num6);
+            this.AdjustPadding(buttonWidth + edgeGap);
         }
         private void AdjustPadding(int newDropDownButtonPaddingOffset)
         {
