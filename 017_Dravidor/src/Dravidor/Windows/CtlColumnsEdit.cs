@@ -407,16 +407,10 @@ namespace Dravidor.Windows
             colSelected = grid.AddSelectedColumn("Selected");
             colFrozen = grid.AddImageColumn();  // note, this will add it as the last column, in this case that doesn't apply, as this is an empty grid at the moment
             colDisplay = grid.AddTextBoxColumn("Display");
-            {
-                var withBlock = colDisplay;
-                withBlock.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-            }
-            {
-                var withBlock = colFrozen;
-                withBlock.ToolTipText = StringsWin.Frozen;
-                withBlock.Width = 20;
-                withBlock.Visible = false;
-            }
+            colDisplay.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            colFrozen.ToolTipText = StringsWin.Frozen;
+            colFrozen.Width = 20;
+            colFrozen.Visible = false;
             this.grid.AutoGenerateColumns = false;
             this.grid.DataSource = this.bindList;
 
