@@ -261,17 +261,17 @@ namespace Dravidor.Windows
         /// </summary>
         public void SetError(Exception ex, bool isCloseVisible = true)
         {
-            int inrMsg1 = -1;
+            int ixInstructionEnd = -1;
             int ixMsg1 = ex.Message.IndexOf(". ");
             int ixMsg2 = ex.Message.IndexOf("." + Environment.NewLine);
 
-            if (ixMsg1 > 0) inrMsg1 = ixMsg1;
-            if (ixMsg2 > 0 && (ixMsg1 <= 0 || ixMsg2 < ixMsg1)) inrMsg1 = ixMsg2;
-            if (inrMsg1 > 0)
+            if (ixMsg1 > 0) ixInstructionEnd = ixMsg1;
+            if (ixMsg2 > 0 && (ixMsg1 <= 0 || ixMsg2 < ixMsg1)) ixInstructionEnd = ixMsg2;
+            if (ixInstructionEnd > 0)
             {
-                InstructionText = ex.Message.Substring(0, inrMsg1).Trim();
-                int inrMsg2 = inrMsg1 + 2;
-                if (ex.Message.Length > inrMsg2) MessageText = ex.Message.Substring(inrMsg2).Trim();
+                InstructionText = ex.Message.Substring(0, ixInstructionEnd).Trim();
+                int ixMessageStart = ixInstructionEnd + 2;
+                if (ex.Message.Length > ixMessageStart) MessageText = ex.Message.Substring(ixMessageStart).Trim();
             }
             else InstructionText = ex.Message;
             Caption = StringsBiz.Error;
