@@ -153,7 +153,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 			// These values are read but not used; only the reads themselves happen here.
 			Dravidor.Cooperative.AutoCAD.DocumentDataDictionary ddd = Dravidor.Cooperative.AutoCAD.DocumentData.Dictionary;
 			Dravidor.Cooperative.AutoCAD.DocumentData dd = Dravidor.Cooperative.AutoCAD.DocumentData.Current;
-			SdDocumentDataDictionary ssdd = SdDocumentData.Dictionary;
+			SdDocumentDataDictionary sddd = SdDocumentData.Dictionary;
 			SdDocumentData sdd = SdDocumentData.Current;
 
 			// Checks for updates and closes autocad if a new version is downloaded and about to be installed

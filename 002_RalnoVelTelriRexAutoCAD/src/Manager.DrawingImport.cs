@@ -32,7 +32,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 
             Configuration configuration = Configuration.Instance;
 
-            Guid issueDsawnByContactId = configuration.IssueDrawnByContactId;
+            Guid issueDrawnByContactId = configuration.IssueDrawnByContactId;
             Guid issueCheckedByContactId = configuration.IssueCheckedByContactId;
             Guid issueApprovedByContactId = configuration.IssueApprovedByContactId;
             Guid issueVerifiedByContactId = configuration.IssueVerifiedByContactId;
@@ -41,9 +41,9 @@ namespace RalnoVel.TelriRex.AutoCAD
             {
                 OperatorList operatorInfos = OperatorList.GetList();
 
-                if (issueDsawnByContactId.IsNotEmpty())
+                if (issueDrawnByContactId.IsNotEmpty())
                 {
-                    OperatorInfo info = operatorInfos.GetItem(issueDsawnByContactId);
+                    OperatorInfo info = operatorInfos.GetItem(issueDrawnByContactId);
                     if (info != null) drawnBy = info.Initials;
                 }
 

@@ -33,7 +33,7 @@ namespace Dravidor.Geometry
         /// <summary>
         /// Returns null while no factory is assigned, so callers must check the result.
         /// </summary>
-        public static IGeometryTransients NewGeometyTransients()
+        public static IGeometryTransients NewGeometryTransients()
         {
             if (Instance != null)
                 return Instance.NewGeometryTransients();

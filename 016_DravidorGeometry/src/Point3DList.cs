@@ -10,7 +10,7 @@ namespace Dravidor.Geometry
         public Point3DList()
         { }
 
-        public Point3DList(int capactiy) : base(capactiy)
+        public Point3DList(int capacity) : base(capacity)
         { }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace Dravidor.AutoCAD
         /// <summary>
         /// Called before an object is disposed. A managed copy holds nothing else to release.
         /// </summary>
-        public static void Deallocted(DBObject dbObject)
+        public static void Deallocated(DBObject dbObject)
         {
         }
     }

@@ -13,7 +13,7 @@ namespace Dravidor.AutoCAD
             {
                 // Report the object to the allocator before any disposal, so its bookkeeping runs
                 // even if a later step throws.
-                AcadAllocator.Deallocted(dbObject);
+                AcadAllocator.Deallocated(dbObject);
 
                 // Handle special case for Polyline3d to dispose its vertices.
                 if (dbObject.UnmanagedObject != System.IntPtr.Zero)

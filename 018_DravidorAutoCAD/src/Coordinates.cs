@@ -639,7 +639,7 @@ namespace Dravidor.AutoCAD
         #endregion
 
         #region New Coordinate Conversions
-        public CoordinateSystem3d ToCoodinateSystem3d()
+        public CoordinateSystem3d ToCoordinateSystem3d()
         {
             // Only origin, X and Y are passed; the stored Z is dropped and the library builds its
             // own. A mirrored frame therefore loses its mirror here.
@@ -647,7 +647,7 @@ namespace Dravidor.AutoCAD
         }
         public static implicit operator CoordinateSystem3d (Coordinates coords)
         {
-            return coords.ToCoodinateSystem3d();
+            return coords.ToCoordinateSystem3d();
         }
         #endregion
 

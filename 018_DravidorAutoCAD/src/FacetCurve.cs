@@ -597,11 +597,11 @@ namespace Dravidor.AutoCAD
                             // The midpoint's distance from the chord is recorded as the achieved
                             // tolerance only when it fails. An accepted span keeps the
                             // tangent-based value.
-                            double thkness = chordLine.GetDistanceTo(midPoint);
+                            double thickness = chordLine.GetDistanceTo(midPoint);
 
-                            if (thkness > ToleranceGoal)
+                            if (thickness > ToleranceGoal)
                             {
-                                toleranceAchieved = thkness;
+                                toleranceAchieved = thickness;
                                 return false;
                             }
                         }

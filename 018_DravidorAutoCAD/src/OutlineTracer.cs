@@ -181,7 +181,7 @@ namespace Dravidor.AutoCAD
                     var end = SelectEnd(StartEdge, startPoint);
                     var edge = StartEdge;
                     TraceNext(edge, end);
-                    RemoveOrphandedEdges();
+                    RemoveOrphanedEdges();
                 }
                 else
                 {
@@ -194,7 +194,7 @@ namespace Dravidor.AutoCAD
         /// Only for closed outlines. Any curve with an end point not shared with another outline
         /// curve hangs off the loop and is moved to DeadEnds.
         /// </summary>
-        protected void RemoveOrphandedEdges()
+        protected void RemoveOrphanedEdges()
         {
             if (!IsClosed)
                 return;
@@ -300,7 +300,7 @@ namespace Dravidor.AutoCAD
                     {
                         // Reaching the start edge closes the whole outline. Reaching another
                         // outline curve closes a loop and leaves the earlier part of the trace
-                        // hanging, which RemoveOrphandedEdges trims.
+                        // hanging, which RemoveOrphanedEdges trims.
                         if (curve == StartEdge)
                             return TraceState.ClosedToStart;
                         return TraceState.ClosedToOther;
