@@ -33,7 +33,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 	public partial class Manager
 	{
 
-		#region Contants
+		#region Constants
 
 		public const string SPACE = " ";
 		public const string CLEARALL = "\u0003\u0003";

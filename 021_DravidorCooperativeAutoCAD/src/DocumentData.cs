@@ -578,7 +578,7 @@ namespace Dravidor.Cooperative.AutoCAD
 
 		#endregion Edit IdentityData
 
-		#region private utlity methods
+		#region private utility methods
 
 		/// <summary>
 		/// The job is derived from the model if one is set, otherwise from the drawing. The record
@@ -610,6 +610,6 @@ namespace Dravidor.Cooperative.AutoCAD
 			}
 		}
 
-		#endregion private utlity methods
+		#endregion private utility methods
 	}
 }
