@@ -157,7 +157,7 @@ public static class DocumentDataHelper
         var docsToSave = new DocumentsToSave();
         var documentManager = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager;
 
-        foreach (var codrawingInfo in form.MultiSelected)
+        foreach (var coDrawingInfo in form.MultiSelected)
         {
             Drawing drawing = null;
             Document document = null;
@@ -165,7 +165,7 @@ public static class DocumentDataHelper
             string originalLayoutName = null;
             // Each step runs only if every earlier step succeeded, so the first error for a
             // drawing is the one recorded.
-            var error = Manager.GetDrawing(codrawingInfo.Id, out drawing);
+            var error = Manager.GetDrawing(coDrawingInfo.Id, out drawing);
 
             if (error == null)
                 error = Manager.OpenDwg(documentManager, drawing, out document, out docIsOpen, out originalLayoutName);

@@ -343,16 +343,16 @@ namespace RalnoVel.TelriRex.AutoCAD
                         string revisionCheckedBy = ReadAttribute(attributeReferences, item.CheckedBy, true);
                         string revisionApprovedBy = ReadAttribute(attributeReferences, item.ApprovedBy, true);
                         string revisionVerifiedBy = ReadAttribute(attributeReferences, item.VerifiedBy, true);
-                        string revisonDateString = ReadAttribute(attributeReferences, item.Date, true);
-                        string revisonDateStringOriginal = revisonDateString;
+                        string revisionDateString = ReadAttribute(attributeReferences, item.Date, true);
+                        string revisionDateStringOriginal = revisionDateString;
 
                         if (revisionStatus == null) revisionStatus = string.Empty;
                         if (revisionDrawnBy == null) revisionDrawnBy = string.Empty;
                         if (revisionCheckedBy == null) revisionCheckedBy = string.Empty;
                         if (revisionApprovedBy == null) revisionApprovedBy = string.Empty;
                         if (revisionVerifiedBy == null) revisionVerifiedBy = string.Empty;
-                        if (revisonDateString == null) revisonDateString = string.Empty;
-                        if (revisonDateStringOriginal == null) revisonDateStringOriginal = string.Empty;
+                        if (revisionDateString == null) revisionDateString = string.Empty;
+                        if (revisionDateStringOriginal == null) revisionDateStringOriginal = string.Empty;
 
                         // The project's as-built status is used as a case-insensitive regular
                         // expression against the revision description. A partial match is enough
@@ -364,7 +364,7 @@ namespace RalnoVel.TelriRex.AutoCAD
                         // the raw text so that it matches the " yyyy" added to the format above.
                         // The unmodified text is kept for the fallbacks below.
                         if (hasIssueDateFormat && hasDateFormatYear)
-                            revisonDateStringOriginal = revisonDateStringOriginal + " " + drawing.DrawnDate.Year;
+                            revisionDateStringOriginal = revisionDateStringOriginal + " " + drawing.DrawnDate.Year;
 
                         DateTime revisionDate;
                         bool revisionDateOK = false;
@@ -390,7 +390,7 @@ namespace RalnoVel.TelriRex.AutoCAD
                                     issueDateInvariantFormat.Replace("d", DDD),
                                     issueDateInvariantFormat.Replace("d", DDDD)
                                 };
-                                revisionDateOK = DateTime.TryParseExact(revisonDateStringOriginal, formats, System.Threading.Thread.CurrentThread.CurrentCulture, System.Globalization.DateTimeStyles.None, out revisionDate);
+                                revisionDateOK = DateTime.TryParseExact(revisionDateStringOriginal, formats, System.Threading.Thread.CurrentThread.CurrentCulture, System.Globalization.DateTimeStyles.None, out revisionDate);
                             }
                             // Second attempt: a fixed two-digit day, month and year pattern with
                             // dots, read from the text without the appended year.
@@ -400,13 +400,13 @@ namespace RalnoVel.TelriRex.AutoCAD
                                     {
                                         "dd.MM.yy"
                                     };
-                                revisionDateOK = DateTime.TryParseExact(revisonDateString, formats, System.Threading.Thread.CurrentThread.CurrentCulture, System.Globalization.DateTimeStyles.None, out revisionDate);
+                                revisionDateOK = DateTime.TryParseExact(revisionDateString, formats, System.Threading.Thread.CurrentThread.CurrentCulture, System.Globalization.DateTimeStyles.None, out revisionDate);
                             }
                             // Last resort: SmartDate's free-form conversion. Any exception from it
                             // is caught below, and the whole import stops with a date parse error
                             // that names the text and the file.
                             if (!revisionDateOK)
-                                revisionDate = SmartDate.StringToDate(revisonDateString);
+                                revisionDate = SmartDate.StringToDate(revisionDateString);
                             if (revisionDate.Year < issueDate.Year || (revisionDate.Year == issueDate.Year && revisionDate.DayOfYear < issueDate.DayOfYear))
                                 revisionDate = revisionDate.AddYears(1);
                             // issueDate starts as the drawn date and ends up as the latest
@@ -417,7 +417,7 @@ namespace RalnoVel.TelriRex.AutoCAD
                         catch (Exception ex)
                         {
                             ex.Dump();
-                            return new Error(StringsCta.DateIssueParseError, revisonDateString, database.Filename);
+                            return new Error(StringsCta.DateIssueParseError, revisionDateString, database.Filename);
                         }
 
                         // A sign-off left blank on an issue line falls back to the configured

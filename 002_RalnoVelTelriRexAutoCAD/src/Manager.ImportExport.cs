@@ -119,7 +119,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 		{
 			string currentLayoutName = LayoutManager.Current.CurrentLayout;
 			Database database = document.Database;
-			List<string> arrLayoutnames = new List<string>();
+			List<string> layoutNames = new List<string>();
 
 			using (AutoTransaction tm = new AutoTransaction(database))
 			{
@@ -135,11 +135,11 @@ namespace RalnoVel.TelriRex.AutoCAD
 					// Layout names are matched without regard to case, so a layout differing from
 					// the current one only in case is kept too.
 					if (layoutName.Equals(currentLayoutName, StringComparison.CurrentCultureIgnoreCase)) continue;
-					arrLayoutnames.Add(layoutName);
+					layoutNames.Add(layoutName);
 				}
 			}
 
-			foreach (string layoutName in arrLayoutnames)
+			foreach (string layoutName in layoutNames)
 				LayoutManager.Current.DeleteLayout(layoutName);
 		}
 		#endregion Export Paper Space Layouts

@@ -737,9 +737,9 @@ namespace RalnoVel.TelriRex.AutoCAD
 				}
 				else
 				{
-					using (AutoTransaction autoTraction = new AutoTransaction(document.Database))
+					using (AutoTransaction autoTransaction = new AutoTransaction(document.Database))
 					{
-						Transaction transaction = autoTraction.Transaction;
+						Transaction transaction = autoTransaction.Transaction;
 						Layout layout = (Layout) transaction.GetObject(psDrawing.LayoutId, OpenMode.ForRead);
 						layoutname = layout.LayoutName;
 					}
@@ -787,11 +787,11 @@ namespace RalnoVel.TelriRex.AutoCAD
 
 		internal static Error OpenDwg(DocumentCollection documentManager,
 			Drawing drawing, out Document document,
-			out bool isDocumentAlreadyOpen, out string oldCurrentlayoutName)
+			out bool isDocumentAlreadyOpen, out string oldCurrentLayoutName)
 		{
 			document = null;
 			isDocumentAlreadyOpen = false;
-			oldCurrentlayoutName = null;
+			oldCurrentLayoutName = null;
 
 			Error error = null;
 			// The model is loaded only to surface a load error before opening; the loaded value is
@@ -826,7 +826,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 
 			// The paper space layout that was current before switching is returned so the caller
 			// can restore it later.
-			oldCurrentlayoutName = AutoCADUtilities.CurrentPaperSpaceLayoutName;
+			oldCurrentLayoutName = AutoCADUtilities.CurrentPaperSpaceLayoutName;
 			error = SetCurrentLayout(document, drawing);
 
 			return error;
@@ -862,19 +862,19 @@ namespace RalnoVel.TelriRex.AutoCAD
 		internal static Error SaveAs(Database database,
 			Drawing drawing)
 		{
-			string saveAsfileName = drawing.DwgFileName;
+			string saveAsFileName = drawing.DwgFileName;
 			string dwgTrueFileName = drawing.DwgTrueFileName;
 			// When the target name differs from the true file name and the open database has the
 			// same file name at a different location, the database is saved in place. This keeps a
 			// local working copy from being written over the target path.
-			if (saveAsfileName != dwgTrueFileName)
+			if (saveAsFileName != dwgTrueFileName)
 			{
 				string localDwgFilePath = database.Filename;
 				if (Path.GetFileName(localDwgFilePath).Equals(
-						Path.GetFileName(saveAsfileName), StringComparison.CurrentCultureIgnoreCase))
+						Path.GetFileName(saveAsFileName), StringComparison.CurrentCultureIgnoreCase))
 				{
-					if (!PathHelper.IsSameFile(localDwgFilePath, saveAsfileName))
-						saveAsfileName = localDwgFilePath;
+					if (!PathHelper.IsSameFile(localDwgFilePath, saveAsFileName))
+						saveAsFileName = localDwgFilePath;
 				}
 			}
 
@@ -883,13 +883,13 @@ namespace RalnoVel.TelriRex.AutoCAD
 				// Always saves in the AC1032 format and keeps the database's security parameters.
 				// The true argument writes to the given name rather than to the original file
 				// name.
-				database.SaveAs(saveAsfileName, true,
+				database.SaveAs(saveAsFileName, true,
 					DwgVersion.AC1032, database.SecurityParameters);
 			}
 			catch (Exception e)
 			{
 				return new Error(drawing.NumberAndPath, e,
-					StringsCta.DwgSaveFailed, saveAsfileName);
+					StringsCta.DwgSaveFailed, saveAsFileName);
 			}
 
             return null;
