@@ -2,7 +2,7 @@ using System;
 
 namespace Dravidor.AutoCAD
 {
-    public static class ArrayDisposeableExtensions
+    public static class ArrayDisposableExtensions
     {
         public static void DisposeOf<T>(this T[] array) where T : IDisposable
         {

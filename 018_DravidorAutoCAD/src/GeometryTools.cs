@@ -464,7 +464,7 @@ namespace Dravidor.AutoCAD
                     {
                         // The PointOnCurve3d results wrap native objects and are disposed once
                         // their points are copied.
-                        ArrayDisposeableExtensions.DisposeOf(ptoc);
+                        ArrayDisposableExtensions.DisposeOf(ptoc);
                     }
                 }
             }
@@ -530,7 +530,7 @@ namespace Dravidor.AutoCAD
                         }
                         finally
                         {
-                            ArrayDisposeableExtensions.DisposeOf(ptoc);
+                            ArrayDisposableExtensions.DisposeOf(ptoc);
                         }
                     }
                 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Dravidor.AutoCAD
 {
-    public static class ListDisposeableExtensions
+    public static class ListDisposableExtensions
     {
         /// <summary>
         /// A null list is ignored, but a null item throws.

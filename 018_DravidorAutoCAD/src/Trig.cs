@@ -844,7 +844,7 @@ public class Trig
             {
                 // The closest-point results are disposable geometry objects, so they are released
                 // even on early return.
-                ArrayDisposeableExtensions.DisposeOf(cp);
+                ArrayDisposableExtensions.DisposeOf(cp);
             }
         }
         catch (Exception ex)
@@ -928,7 +928,7 @@ public class Trig
                 }
                 finally
                 {
-                    ArrayDisposeableExtensions.DisposeOf(pts);
+                    ArrayDisposableExtensions.DisposeOf(pts);
                 }
             }
         }
