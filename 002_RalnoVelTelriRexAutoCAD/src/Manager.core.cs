@@ -721,7 +721,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 		internal static Error SetCurrentLayout(
 			Document document, Guid drawingId, string layoutNameIfKnown)
 		{
-			string layoutname = null;
+			string layoutName = null;
 
 			try
 			{
@@ -733,7 +733,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 
 				if (psDrawing == null)
 				{
-					layoutname = layoutNameIfKnown;
+					layoutName = layoutNameIfKnown;
 				}
 				else
 				{
@@ -741,19 +741,19 @@ namespace RalnoVel.TelriRex.AutoCAD
 					{
 						Transaction transaction = autoTransaction.Transaction;
 						Layout layout = (Layout) transaction.GetObject(psDrawing.LayoutId, OpenMode.ForRead);
-						layoutname = layout.LayoutName;
+						layoutName = layout.LayoutName;
 					}
 				}
 
 				using (new DocumentLocker())
 				{
-					LayoutManager.Current.CurrentLayout = layoutname;
+					LayoutManager.Current.CurrentLayout = layoutName;
 					document.Editor.SwitchToPaperSpace();
 				}
 			}
 			catch (Exception e)
 			{
-				return new Error(e, StringsCta.SetLayoutFailed, layoutname);
+				return new Error(e, StringsCta.SetLayoutFailed, layoutName);
 			}
 
 			return null;

@@ -118,8 +118,8 @@ namespace Dravidor.AutoCAD
 
                         // Returns null when the entry under TableName exists but is not a
                         // dictionary.
-                        if (tr.GetObject(dictID, OpenMode.ForRead) is DBDictionary dictListStuff)
-                            return dictListStuff;
+                        if (tr.GetObject(dictID, OpenMode.ForRead) is DBDictionary dictTable)
+                            return dictTable;
                     }
                     else
                     {
