@@ -479,7 +479,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 						m_blockTable = (BlockTable)m_transaction.GetObject(m_database.BlockTableId, OpenMode.ForWrite, false);
 						// Every entity from this class goes into model space and not into a block
 						// definition.
-						m_blockTableRecord = (BlockTableRecord)m_blockTable[(string)BlockTableRecord.ModelSpace].GetObject(OpenMode.ForWrite, false);
+						m_blockTableRecord = (BlockTableRecord)m_blockTable[BlockTableRecord.ModelSpace].GetObject(OpenMode.ForWrite, false);
 						
 						if (createPaperSize)
 						{

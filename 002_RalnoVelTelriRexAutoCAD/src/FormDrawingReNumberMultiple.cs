@@ -231,7 +231,7 @@ namespace RalnoVel.TelriRex.AutoCAD
       var selectedItems = this.GetSelectedItems(false);
       if (selectedItems == null) { return; }
 
-      RalnoVel.TelriRex.Business.DrawingToReNumber currentItem = this.Current as RalnoVel.TelriRex.Business.DrawingToReNumber;
+      RalnoVel.TelriRex.Business.DrawingToReNumber currentItem = this.Current;
       foreach (var selectedItem in selectedItems)
         {
         // The current row is skipped because the text box and format control are bound to it and

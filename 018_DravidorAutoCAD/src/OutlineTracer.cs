@@ -695,7 +695,7 @@ namespace Dravidor.AutoCAD
             public CurveChoice(Curve curve, Matrix3d xform, Tolerance tolerance)
             {
                 CurveOriginal = curve;
-                CurveTransformed = curve.TryCloneWithLayer() as Curve;
+                CurveTransformed = curve.TryCloneWithLayer();
                 CurveTransformed.TransformBy(xform);
 
                 // Spline extents are taken from facets at the trace tolerance.

@@ -104,7 +104,7 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
             Border.ProjectName = "PROJECT";
             foreach (int n in lines)
             {
-                var line = (BorderIssueLine)Border.IssueLines.AddNew();
+                var line = Border.IssueLines.AddNew();
                 line.RevisionCode = "REV" + n;
                 line.Description = "DESC" + n;
             }
