@@ -330,8 +330,8 @@ namespace RalnoVel.TelriRex.AutoCAD
                 // On a failed copy only a message is written; the entity keeps its old xdata.
                 if (cloneSiteDatum == null)
                 {
-                    string mess = Environment.NewLine + string.Format("siteDatum clone failed: ID = {0}", item.ComponentId);
-                    TelriRexEvents.WriteMessage(mess);
+                    string message = Environment.NewLine + string.Format("siteDatum clone failed: ID = {0}", item.ComponentId);
+                    TelriRexEvents.WriteMessage(message);
                     return;
                 }
 
@@ -476,8 +476,8 @@ namespace RalnoVel.TelriRex.AutoCAD
 
                 if (cloneSitePoint == null)
                 {
-                    string mess = Environment.NewLine + string.Format("sitePoint clone failed: ID = {0}", item.ComponentId);
-                    TelriRexEvents.WriteMessage(mess);
+                    string message = Environment.NewLine + string.Format("sitePoint clone failed: ID = {0}", item.ComponentId);
+                    TelriRexEvents.WriteMessage(message);
                     return;
                 }
 
