@@ -9,7 +9,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 {
 	/// <summary>
 	/// The rest of the project window: its construction, the controls its InitializeComponent
-	/// (FormProjectEdit.3 to .6) lays out, and the handlers the layout wires up.
+	/// (FormProjectEdit.ProjectLayout, .DrawingLayout, .IssuesLayout and .StatusLayout) lays
+	/// out, and the handlers the layout wires up.
 	/// </summary>
 	public partial class FormProjectEdit
 	{
