@@ -11,7 +11,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 {
 	/// <summary>
 	/// A document's editor with related files added stays usable after the licence refuses its save,
-	/// with the files' rows kept (issue 32, 1).
+	/// with the files' rows kept.
 	/// </summary>
 	public class DocumentRelatedFilesTests : IClassFixture<LoggedInProgram>
 	{

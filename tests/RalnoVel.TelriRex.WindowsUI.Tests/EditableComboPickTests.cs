@@ -9,8 +9,8 @@ using Xunit;
 namespace RalnoVel.TelriRex.WindowsUI.Tests
 {
 	/// <summary>
-	/// A site name picked from an editable combo's list reaches the bound row, as a typed one does
-	/// (issue 32, 4): Mono's combo raised no TextChanged for a pick whose text matched its own stale
+	/// A site name picked from an editable combo's list reaches the bound row, as a typed one does:
+	/// Mono's combo raised no TextChanged for a pick whose text matched its own stale
 	/// text, or left the text as it was when the item picked was the one still selected.
 	/// </summary>
 	public class EditableComboPickTests : IClassFixture<LoggedInProgram>

@@ -11,7 +11,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Tests
 {
 	/// <summary>
 	/// The multiple documents editor moves between a document with two revisions (and two related
-	/// files) and one with one, both ways, on the Revisions and the Related files tab (issue 39, 1).
+	/// files) and one with one, both ways, on the Revisions and the Related files tab.
 	/// </summary>
 	public class MultipleDocumentsEditTests : IClassFixture<LoggedInProgram>
 	{

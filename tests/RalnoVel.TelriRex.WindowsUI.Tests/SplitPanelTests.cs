@@ -9,7 +9,7 @@ using Xunit;
 namespace RalnoVel.TelriRex.WindowsUI.Tests
 {
 	/// <summary>
-	/// Split panels open with their contents where they can be seen (issue 28, 5): a panel that
+	/// Split panels open with their contents where they can be seen: a panel that
 	/// shows again after being collapsed takes its size back (Mono gave it its minimum size).
 	/// </summary>
 	public class SplitPanelTests : IClassFixture<LoggedInProgram>
