@@ -61,9 +61,9 @@ namespace RalnoVel.TelriRex.WindowsUI
             cboSitePlotSetting.Bind(bindSitePlotSettings, DrawingTypeSitePlotSetting.PlotSettingIdProperty);
 
             // Site settings editing panel enable/disable
-            bindSitePlotSettings.CurrentChanged += OnSitePliteSettingsCurrentChanged;
+            bindSitePlotSettings.CurrentChanged += OnSitePlotSettingsCurrentChanged;
             // Mono raises no CurrentChanged when the drawing type's new list leaves no current item.
-            bindSitePlotSettings.ListChanged += (sender, e) => { if (e.ListChangedType == System.ComponentModel.ListChangedType.Reset) OnSitePliteSettingsCurrentChanged(sender, e); };
+            bindSitePlotSettings.ListChanged += (sender, e) => { if (e.ListChangedType == System.ComponentModel.ListChangedType.Reset) OnSitePlotSettingsCurrentChanged(sender, e); };
         }
 
         protected override void OnBindListCurrentChanged()
@@ -83,7 +83,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             ctlBorderFileName.BindUI(drawingType.BorderFileName);
         }
 
-        private void OnSitePliteSettingsCurrentChanged(object sender, EventArgs e)
+        private void OnSitePlotSettingsCurrentChanged(object sender, EventArgs e)
         {
             // The site edit controls start disabled and are enabled only while a site row is
             // current, so with no rows there is nothing to edit into.
@@ -205,7 +205,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // the site name. Mono's AddNew leaves the current row where it was and raises no
             // CurrentChanged for a first row (Windows' does both), so both are done here.
             bindSitePlotSettings.SetPosition(bindSitePlotSettings.AddNew());
-            OnSitePliteSettingsCurrentChanged(bindSitePlotSettings, EventArgs.Empty);
+            OnSitePlotSettingsCurrentChanged(bindSitePlotSettings, EventArgs.Empty);
             cboSiteName.Focus();
         }
 
