@@ -286,7 +286,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         }
         if (!OutIssue.AdviceEmailSent)
         {
-          await this.SendIssueAdvicEmailAsync();
+          await this.SendIssueAdviceEmailAsync();
           BindUI();
         }
       }
@@ -612,7 +612,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       return transmittal.EmailSent;
     }
 
-    private async Task<bool> SendIssueAdvicEmailAsync()
+    private async Task<bool> SendIssueAdviceEmailAsync()
     {
       try
       {
