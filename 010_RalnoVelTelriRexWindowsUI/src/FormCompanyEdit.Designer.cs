@@ -43,7 +43,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			this.tabEmailAddresses = new System.Windows.Forms.TabPage();
 			this.ctlEmailAddresses = new RalnoVel.TelriRex.WindowsUI.Controls.CtlEmailAddresses();
 			this.tabAddresses = new System.Windows.Forms.TabPage();
-			this.pnlAdddressesGrid = new System.Windows.Forms.Panel();
+			this.pnlAddressesGrid = new System.Windows.Forms.Panel();
 			this.gridAddresses = new Dravidor.Windows.Grid();
 			this.colAddressDescription = new System.Windows.Forms.DataGridViewTextBoxColumn();
 			this.colAddressDisplay = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -84,7 +84,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			this.tabPhoneNumbers.SuspendLayout();
 			this.tabEmailAddresses.SuspendLayout();
 			this.tabAddresses.SuspendLayout();
-			this.pnlAdddressesGrid.SuspendLayout();
+			this.pnlAddressesGrid.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.gridAddresses)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.bindAddresses)).BeginInit();
 			this.pnlAddressesTop.SuspendLayout();
@@ -402,7 +402,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// 
 			// tabAddresses
 			// 
-			this.tabAddresses.Controls.Add(this.pnlAdddressesGrid);
+			this.tabAddresses.Controls.Add(this.pnlAddressesGrid);
 			this.tabAddresses.Controls.Add(this.pnlAddressesTop);
 			this.tabAddresses.Controls.Add(this.pnlAddressesBottom);
 			this.tabAddresses.Location = new System.Drawing.Point(4, 24);
@@ -413,15 +413,15 @@ namespace RalnoVel.TelriRex.WindowsUI
 			this.tabAddresses.Text = "Addresses";
 			this.tabAddresses.UseVisualStyleBackColor = true;
 			// 
-			// pnlAdddressesGrid
+			// pnlAddressesGrid
 			// 
-			this.pnlAdddressesGrid.Controls.Add(this.gridAddresses);
-			this.pnlAdddressesGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.pnlAdddressesGrid.Location = new System.Drawing.Point(0, 34);
-			this.pnlAdddressesGrid.Name = "pnlAdddressesGrid";
-			this.pnlAdddressesGrid.Padding = new System.Windows.Forms.Padding(6, 0, 6, 6);
-			this.pnlAdddressesGrid.Size = new System.Drawing.Size(752, 210);
-			this.pnlAdddressesGrid.TabIndex = 1;
+			this.pnlAddressesGrid.Controls.Add(this.gridAddresses);
+			this.pnlAddressesGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pnlAddressesGrid.Location = new System.Drawing.Point(0, 34);
+			this.pnlAddressesGrid.Name = "pnlAddressesGrid";
+			this.pnlAddressesGrid.Padding = new System.Windows.Forms.Padding(6, 0, 6, 6);
+			this.pnlAddressesGrid.Size = new System.Drawing.Size(752, 210);
+			this.pnlAddressesGrid.TabIndex = 1;
 			// 
 			// gridAddresses
 			// 
@@ -766,7 +766,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 			this.tabPhoneNumbers.ResumeLayout(false);
 			this.tabEmailAddresses.ResumeLayout(false);
 			this.tabAddresses.ResumeLayout(false);
-			this.pnlAdddressesGrid.ResumeLayout(false);
+			this.pnlAddressesGrid.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.gridAddresses)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.bindAddresses)).EndInit();
 			this.pnlAddressesTop.ResumeLayout(false);
@@ -788,7 +788,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		private System.Windows.Forms.ToolTip toolTip;
 		private System.Windows.Forms.TabPage tabEmailAddresses;
 		private System.Windows.Forms.TabPage tabAddresses;
-		private System.Windows.Forms.Panel pnlAdddressesGrid;
+		private System.Windows.Forms.Panel pnlAddressesGrid;
 		private Dravidor.Windows.Grid gridAddresses;
 		private System.Windows.Forms.BindingSource bindAddresses;
 		private System.Windows.Forms.Panel pnlAddressesTop;

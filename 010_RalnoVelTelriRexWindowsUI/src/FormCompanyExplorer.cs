@@ -47,7 +47,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             InitializeComponent();
 
-            m_explorerLayoutHelper = new ExplorerLayoutHelper(this, pnlTop, pnlButttonsLeft, pnlMainSplit, grid, searchBox, pnlButtonsRight, null, gridFooter);
+            m_explorerLayoutHelper = new ExplorerLayoutHelper(this, pnlTop, pnlButtonsLeft, pnlMainSplit, grid, searchBox, pnlButtonsRight, null, gridFooter);
             SetUpGridColumns();
             SetUpContextMenu();
             SetGrid(grid);
@@ -361,7 +361,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         private Grid grid;
         private ChkLightweight chkShowTree;
         private Panel pnlButtonsRight;
-        private Panel pnlButttonsLeft;
+        private Panel pnlButtonsLeft;
         private SpltContainer splitTree;
         public CtlCategoryTree ctlCategoryTree;
         private GridFooter gridFooter;
@@ -388,7 +388,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.grid = new Dravidor.Windows.Grid();
             this.pnlTop = new System.Windows.Forms.Panel();
             this.pnlButtonsRight = new System.Windows.Forms.Panel();
-            this.pnlButttonsLeft = new System.Windows.Forms.Panel();
+            this.pnlButtonsLeft = new System.Windows.Forms.Panel();
             this.searchBox = new Dravidor.Windows.SearchBox();
             this.gridFooter = new Dravidor.Windows.GridFooter();
             ((System.ComponentModel.ISupportInitialize)(this.bindList)).BeginInit();
@@ -400,7 +400,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             ((System.ComponentModel.ISupportInitialize)(this.grid)).BeginInit();
             this.pnlTop.SuspendLayout();
             this.pnlButtonsRight.SuspendLayout();
-            this.pnlButttonsLeft.SuspendLayout();
+            this.pnlButtonsLeft.SuspendLayout();
             this.SuspendLayout();
             // 
             // bindList
@@ -552,7 +552,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             // pnlTop
             // 
             this.pnlTop.Controls.Add(this.pnlButtonsRight);
-            this.pnlTop.Controls.Add(this.pnlButttonsLeft);
+            this.pnlTop.Controls.Add(this.pnlButtonsLeft);
             this.pnlTop.Controls.Add(this.searchBox);
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlTop.Location = new System.Drawing.Point(0, 0);
@@ -570,19 +570,19 @@ namespace RalnoVel.TelriRex.WindowsUI
             this.pnlButtonsRight.Size = new System.Drawing.Size(23, 23);
             this.pnlButtonsRight.TabIndex = 1;
             // 
-            // pnlButttonsLeft
+            // pnlButtonsLeft
             // 
-            this.pnlButttonsLeft.Controls.Add(this.btnStartPage);
-            this.pnlButttonsLeft.Controls.Add(this.btnReloadList);
-            this.pnlButttonsLeft.Controls.Add(this.btnEdit);
-            this.pnlButttonsLeft.Controls.Add(this.chkShowArchived);
-            this.pnlButttonsLeft.Controls.Add(this.btnDelete);
-            this.pnlButttonsLeft.Controls.Add(this.btnNew);
-            this.pnlButttonsLeft.Dock = System.Windows.Forms.DockStyle.Left;
-            this.pnlButttonsLeft.Location = new System.Drawing.Point(12, 12);
-            this.pnlButttonsLeft.Name = "pnlButttonsLeft";
-            this.pnlButttonsLeft.Size = new System.Drawing.Size(150, 23);
-            this.pnlButttonsLeft.TabIndex = 0;
+            this.pnlButtonsLeft.Controls.Add(this.btnStartPage);
+            this.pnlButtonsLeft.Controls.Add(this.btnReloadList);
+            this.pnlButtonsLeft.Controls.Add(this.btnEdit);
+            this.pnlButtonsLeft.Controls.Add(this.chkShowArchived);
+            this.pnlButtonsLeft.Controls.Add(this.btnDelete);
+            this.pnlButtonsLeft.Controls.Add(this.btnNew);
+            this.pnlButtonsLeft.Dock = System.Windows.Forms.DockStyle.Left;
+            this.pnlButtonsLeft.Location = new System.Drawing.Point(12, 12);
+            this.pnlButtonsLeft.Name = "pnlButtonsLeft";
+            this.pnlButtonsLeft.Size = new System.Drawing.Size(150, 23);
+            this.pnlButtonsLeft.TabIndex = 0;
             // 
             // searchBox
             // 
@@ -630,7 +630,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             ((System.ComponentModel.ISupportInitialize)(this.grid)).EndInit();
             this.pnlTop.ResumeLayout(false);
             this.pnlButtonsRight.ResumeLayout(false);
-            this.pnlButttonsLeft.ResumeLayout(false);
+            this.pnlButtonsLeft.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }

@@ -13,7 +13,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
 
         #region Controls and starting code
 
-        private System.Windows.Forms.LblLabel lblDescrption;
+        private System.Windows.Forms.LblLabel lblDescription;
         private System.Windows.Forms.Panel pnlTabs;
         private System.Windows.Forms.TabControl tabs;
         private System.Windows.Forms.TabPage tabUnderscore;
@@ -161,7 +161,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
             this.tabSquareBrackets = new System.Windows.Forms.TabPage();
             this.tabRoundBrackets = new System.Windows.Forms.TabPage();
             this.pnlTop = new System.Windows.Forms.Panel();
-            this.lblDescrption = new System.Windows.Forms.LblLabel();
+            this.lblDescription = new System.Windows.Forms.LblLabel();
             this.pnlTabs = new System.Windows.Forms.Panel();
             this.panel1 = new System.Windows.Forms.Panel();
             this.btnCancel = new System.Windows.Forms.BtnButton();
@@ -470,22 +470,22 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
             //
             // pnlTop
             //
-            this.pnlTop.Controls.Add(this.lblDescrption);
+            this.pnlTop.Controls.Add(this.lblDescription);
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlTop.Location = new System.Drawing.Point(0, 0);
             this.pnlTop.Name = "pnlTop";
             this.pnlTop.Size = new System.Drawing.Size(493, 72);
             this.pnlTop.TabIndex = 0;
             //
-            // lblDescrption
+            // lblDescription
             //
-            this.lblDescrption.AutoSize = true;
-            this.lblDescrption.Location = new System.Drawing.Point(9, 9);
-            this.lblDescrption.MaximumSize = new System.Drawing.Size(471, 0);
-            this.lblDescrption.Name = "lblDescrption";
-            this.lblDescrption.Size = new System.Drawing.Size(442, 30);
-            this.lblDescrption.TabIndex = 1;
-            this.lblDescrption.Text = "The following examples use a drawing number of “100”, and show the first two for" +
+            this.lblDescription.AutoSize = true;
+            this.lblDescription.Location = new System.Drawing.Point(9, 9);
+            this.lblDescription.MaximumSize = new System.Drawing.Size(471, 0);
+            this.lblDescription.Name = "lblDescription";
+            this.lblDescription.Size = new System.Drawing.Size(442, 30);
+            this.lblDescription.TabIndex = 1;
+            this.lblDescription.Text = "The following examples use a drawing number of “100”, and show the first two for" +
     " approval revisions and the first two for construction revisions.\r\n";
             //
             // pnlTabs
