@@ -1681,9 +1681,9 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         private bool OnOwnerSaved(object obj)
         {
-            var ownerNuid = obj as IHasId;
+            var owner = obj as IHasId;
 
-            if (ownerNuid == null)
+            if (owner == null)
                 return false;
 
             bool isUpdated = false;
@@ -1692,7 +1692,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             {
                 foreach (var document in DocumentList)
                 {
-                    if (document.OnOwnerSaved(ownerNuid))
+                    if (document.OnOwnerSaved(owner))
                         isUpdated = true;
                 }
             }

@@ -826,11 +826,11 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             // Source collections are deduplicated so that each list is reloaded once, however many
             // documents came from it.
-            GuidCollector sourceCollectionids = new GuidCollector();
+            GuidCollector sourceCollectionIds = new GuidCollector();
             foreach (DocumentInfo documentInfo in worker.DocumentsToMove)
-                sourceCollectionids.Add(documentInfo.DocumentCollectionId);
+                sourceCollectionIds.Add(documentInfo.DocumentCollectionId);
 
-            foreach (Guid id in sourceCollectionids.ToArray())
+            foreach (Guid id in sourceCollectionIds.ToArray())
                 FormMain.Instance.ReloadDocumentList(id);
 
             // The target collection is reloaded as well, since it gained the moved documents.

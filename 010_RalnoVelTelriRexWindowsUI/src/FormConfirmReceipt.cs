@@ -47,8 +47,8 @@ namespace RalnoVel.TelriRex.WindowsUI
                 m_selectableTransmittals.Add(tr, true);
             // The grid binds to the filter wrapper, not the raw list; ticks still land in
             // m_selectableTransmittals, which Selected reads.
-            var trListBinded = grid.CreateFilter(m_selectableTransmittals);
-            bindList.DataSource = trListBinded;
+            var trListBound = grid.CreateFilter(m_selectableTransmittals);
+            bindList.DataSource = trListBound;
         }
 
         /// <summary>

@@ -754,7 +754,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             ctlEmailAddress.FocusDefaultField(); // Sets the cursor in the input area of the created control.
             #endregion
 
-            SetPnlEmailAddresssHeight(ctlEmailAddress.Height);
+            SetPnlEmailAddressesHeight(ctlEmailAddress.Height);
 
             return ctlEmailAddress;
         }
@@ -784,7 +784,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
             ContactBase.EmailAddresses.Remove(emailAddress);
 
-            SetPnlEmailAddresssHeight(ctlEmailAddress.Height);
+            SetPnlEmailAddressesHeight(ctlEmailAddress.Height);
 
             SetOKApplyEnabled();
         }
@@ -792,7 +792,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         /// <summary>
         /// One row per entry, and one row high when empty. Example: 2 entries of 35 pixels give 70.
         /// </summary>
-        void SetPnlEmailAddresssHeight(int ctlEmailAddressEditHeight)
+        void SetPnlEmailAddressesHeight(int ctlEmailAddressEditHeight)
         {
             int height = (ctlEmailAddressEditHeight * m_dictionaryEmailAddresses.Count);
 

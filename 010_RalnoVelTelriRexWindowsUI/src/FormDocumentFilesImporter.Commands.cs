@@ -359,8 +359,8 @@ namespace RalnoVel.TelriRex.WindowsUI
 
                 // Items taken from an archive get the dialog's received date here. The PDF page
                 // path below does not set this date.
-                foreach (var docc in doca)
-                    docc.DateReceivedOrNull = DateReceivedOrNull;
+                foreach (var item in doca)
+                    item.DateReceivedOrNull = DateReceivedOrNull;
 
                 bindFiles.SetPosition(doca[0]);
                 grid.SetRowsSelected(doca);

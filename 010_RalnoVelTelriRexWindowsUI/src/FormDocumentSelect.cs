@@ -227,15 +227,15 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             get
             {
-                List<DocumentInfo> lstPers = new List<DocumentInfo>();
+                List<DocumentInfo> selected = new List<DocumentInfo>();
                 // Reads the full list, not the filtered view, so selected rows hidden by a search
                 // or the archived filter are still returned.
                 foreach (DocumentInfo p in this.DocumentList)
                 {
                     if (p.Selected)
-                        lstPers.Add(p);
+                        selected.Add(p);
                 }
-                return lstPers;
+                return selected;
             }
         }
 

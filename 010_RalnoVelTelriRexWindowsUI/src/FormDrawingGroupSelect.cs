@@ -102,14 +102,14 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         protected override Task OKAsync()
         {
-            DrawingGroupInfo[] drivingGroupInfos = this.SelectedDrawingGroups;
+            DrawingGroupInfo[] drawingGroupInfos = this.SelectedDrawingGroups;
             // Drawings are marked only when a drawing list was passed in and at least one group is
             // ticked. Rows are only set to true and never cleared.
-            if (m_drawings != null && drivingGroupInfos.Length > 0)
+            if (m_drawings != null && drawingGroupInfos.Length > 0)
             {
                 try
                 {
-                    foreach (DrawingGroupInfo info in drivingGroupInfos)
+                    foreach (DrawingGroupInfo info in drawingGroupInfos)
                     {
                         // One synchronous fetch per selected group. A failure stops marking, but
                         // rows already marked stay marked and the dialog still completes OK.

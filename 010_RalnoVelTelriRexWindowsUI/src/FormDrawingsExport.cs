@@ -94,11 +94,11 @@ namespace RalnoVel.TelriRex.WindowsUI
             Errors errors = frmErrors.Errors;
 
             // Export drawings.
-            foreach (DrawingLite drlt in m_drawingLiteList)
+            foreach (DrawingLite drawingLite in m_drawingLiteList)
             {
                 // This walks the whole list rather than the filtered view, so a drawing ticked and
                 // then hidden by the search box is still exported.
-                if (!drlt.Selected)
+                if (!drawingLite.Selected)
                     continue;
 
                 // The list holds only lite entries, so each ticked drawing is fetched in full
@@ -106,11 +106,11 @@ namespace RalnoVel.TelriRex.WindowsUI
                 Drawing dr;
                 try
                 {
-                    dr = Drawing.GetDrawing(drlt.Id);
+                    dr = Drawing.GetDrawing(drawingLite.Id);
                 }
                 catch (Exception ex)
                 {
-                    errors.Add(new Error(ex, drlt.ToString()));
+                    errors.Add(new Error(ex, drawingLite.ToString()));
                     continue;
                 }
 

@@ -14,12 +14,12 @@ namespace RalnoVel.TelriRex.WindowsUI
 			// Only templates with key 2 get the document class menu item.
 			if (form.Key == 2)
 			{
-				var loadmenuItem = new ToolStripMenuItem(StringsCtw.LoadFromDocumentClass + "..." );
-				loadmenuItem.Click += LoadFromDocumentClass;
+				var loadMenuItem = new ToolStripMenuItem(StringsCtw.LoadFromDocumentClass + "..." );
+				loadMenuItem.Click += LoadFromDocumentClass;
 				// The form is carried in Tag so the shared click handler knows which form to
 				// update.
-				loadmenuItem.Tag = form;
-				form.MenuMore.Items.Add(loadmenuItem);
+				loadMenuItem.Tag = form;
+				form.MenuMore.Items.Add(loadMenuItem);
 			}
 		}
 		private async void LoadFromDocumentClass(object sender, EventArgs e)
