@@ -248,7 +248,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 		private BtnLightweight btnCopyRevisionComment;
 		private TxtTextBox txtRevisionComment;
 
-		#region CONTRUCTORS
+		#region CONSTRUCTORS
 
         /// <summary>
         /// Builds the panel in a fixed order: designer controls first, then spell checking,

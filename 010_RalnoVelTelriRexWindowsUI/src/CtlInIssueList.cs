@@ -276,9 +276,9 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         #endregion
 
-        #region Public Overriden Methods
+        #region Public Overridden Methods
 
-        // Public Overriden Methods
+        // Public Overridden Methods
         public override void OnObjectSaved(object obj)
         {
             var issue = obj as InIssue;

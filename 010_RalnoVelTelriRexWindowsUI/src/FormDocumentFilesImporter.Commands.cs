@@ -308,7 +308,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         #endregion
 
-        #region Overriden methods
+        #region Overridden methods
 
         /// <summary>
         /// Raises the <see cref="Control.KeyDown"/> event.

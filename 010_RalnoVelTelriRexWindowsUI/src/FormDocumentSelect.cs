@@ -103,7 +103,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
         #endregion
 
-        #region Overriden Methods
+        #region Overridden Methods
 
         /// <summary>
         /// The archived toggle state is restored before data arrives so ApplyArchivedFilter sees

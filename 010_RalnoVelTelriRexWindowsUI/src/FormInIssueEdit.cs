@@ -17,7 +17,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 	/// <summary />
 	public class FormInIssueEdit : FormDockBaseEdit, IHasPreviewHandler
 	{
-		#region Contruction
+		#region Construction
 
 		/// <summary />
 		protected FormInIssueEdit() : base()

@@ -153,7 +153,7 @@ namespace RalnoVel.TelriRex.WindowsUI.Welcome
             }
             catch
             {
-                /* silently fail; if anything goes wrong we simply don't include the custom phone numbe types */
+                /* silently fail; if anything goes wrong we simply don't include the custom phone number types */
             }
 
             // build out the add menu
