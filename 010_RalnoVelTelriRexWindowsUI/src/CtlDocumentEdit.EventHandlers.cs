@@ -341,8 +341,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             var documents = GetSelectedItems();
             // Paths are returned in document-number order, not in grid selection order.
-            var paths = documents.OrderBy(d => d.Number).Select(d => d.RevisionFilePath).ToArray();
-            return paths;
+            return documents.OrderBy(d => d.Number).Select(d => d.RevisionFilePath).ToArray();
         }
 
         #region Event Handlers

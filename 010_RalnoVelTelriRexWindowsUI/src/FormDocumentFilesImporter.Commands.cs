@@ -270,7 +270,7 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             // Any failure is only logged. Creating the folder is a best effort and must not
             // interrupt the dialog.
-            try { Directory.CreateDirectory(((IOwnedFolder)DocumentCollection).FolderPath); }
+            try { Directory.CreateDirectory(DocumentCollection.FolderPath); }
             catch (Exception ex) { ex.Dump(); }
         }
 
