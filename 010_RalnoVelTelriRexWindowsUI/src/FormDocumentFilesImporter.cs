@@ -171,7 +171,7 @@ public partial class FormDocumentFilesImporter : FormBaseDialog, IHasPreviewHand
   TxtTextBox txtSuffix1;
   TxtTextBox txtSuffix4;
   #endregion
-  #region "Public Properties: XXX"
+  #region "Public Properties"
   public IDocumentCollection DocumentCollection { get; private set; }
   public string Category { get; private set; }
   public bool IsNewSingleDocument { get; private set; }
@@ -184,7 +184,7 @@ public partial class FormDocumentFilesImporter : FormBaseDialog, IHasPreviewHand
   /// </summary>
   public DateTime? DateReceivedOrNull { get; private set; }
   #endregion
-  #region "Private Fields: XXX"
+  #region "Private Fields"
   /// <summary>
   /// Timer and pending value used by the copy-value buttons; None means no copy is pending.
   /// </summary>
