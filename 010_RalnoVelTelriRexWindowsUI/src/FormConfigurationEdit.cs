@@ -361,29 +361,29 @@ namespace RalnoVel.TelriRex.WindowsUI
             // constructor reads or fills a control that is null until then.
             this.InitializeComponent();
 
-            ((ComboBox)this.cboPreliminaryRevisionCodeType).DataSource = PreliminaryRevisionCodeTypeExtensions.GetList();
-            ((ComboBox)this.cboForTenderRevisionCodeType).DataSource = ForTenderRevisionCodeTypeExtensions.GetList();
-            ((ComboBox)this.cboApprovalRevisionCodeType).DataSource = ApprovalRevisionCodeTypeExtensions.GetList();
-            ((ComboBox)this.cboConstructionRevisionCodeType).DataSource = ConstructionRevisionCodeTypeExtensions.GetList();
+            this.cboPreliminaryRevisionCodeType.DataSource = PreliminaryRevisionCodeTypeExtensions.GetList();
+            this.cboForTenderRevisionCodeType.DataSource = ForTenderRevisionCodeTypeExtensions.GetList();
+            this.cboApprovalRevisionCodeType.DataSource = ApprovalRevisionCodeTypeExtensions.GetList();
+            this.cboConstructionRevisionCodeType.DataSource = ConstructionRevisionCodeTypeExtensions.GetList();
 
-            ((ComboBox)this.cboApprovalRevMinDigits).DataSource = Business.Configuration.GetNumericRevsMinDigitsDisplayValueItems();
-            ((ComboBox)this.cboConstructionRevMinDigits).DataSource = Business.Configuration.GetNumericRevsMinDigitsDisplayValueItems();
+            this.cboApprovalRevMinDigits.DataSource = Business.Configuration.GetNumericRevsMinDigitsDisplayValueItems();
+            this.cboConstructionRevMinDigits.DataSource = Business.Configuration.GetNumericRevsMinDigitsDisplayValueItems();
             
-            ((ComboBox)this.cboServerDriveLetter).DataSource = PathHelper.GetDriveLettersDtoZ();
-            ((ComboBox)this.cboProjectDriveLetter).DataSource = PathHelper.GetDriveLettersDtoZ();
-            ((ComboBox)this.cboStandardsDriveLetter).DataSource = PathHelper.GetDriveLettersDtoZ();
-            ((ComboBox)this.cboJobDriveLetter).DataSource = PathHelper.GetDriveLettersDtoZ();
+            this.cboServerDriveLetter.DataSource = PathHelper.GetDriveLettersDtoZ();
+            this.cboProjectDriveLetter.DataSource = PathHelper.GetDriveLettersDtoZ();
+            this.cboStandardsDriveLetter.DataSource = PathHelper.GetDriveLettersDtoZ();
+            this.cboJobDriveLetter.DataSource = PathHelper.GetDriveLettersDtoZ();
 
             // Designer text can't easily hold the arrow character, so the label is written with an
             // ASCII "->" and swapped for '→' here. This must run after InitializeComponent has set
             // the designer text. If the text has no "->", it is left as it is.
             this.lblCurrentRevisionType.Text = this.lblCurrentRevisionType.Text.Replace("->", '→'.ToString());
 
-            ((ComboBox)this.cboProjectReportFolderType).DataSource = FolderTypeAPSExtensions.GetList(FolderTypeAPS.Absolute);
-            ((ComboBox)this.cboJobReportsFolderType).DataSource = FolderTypeAPSJExtensions.GetList(FolderTypeAPSJ.Job);
-            ((ComboBox)this.cboSupersededFolderType).DataSource = FolderTypeAPSJExtensions.GetList(FolderTypeAPSJ.Job);
+            this.cboProjectReportFolderType.DataSource = FolderTypeAPSExtensions.GetList(FolderTypeAPS.Absolute);
+            this.cboJobReportsFolderType.DataSource = FolderTypeAPSJExtensions.GetList(FolderTypeAPSJ.Job);
+            this.cboSupersededFolderType.DataSource = FolderTypeAPSJExtensions.GetList(FolderTypeAPSJ.Job);
 
-            ((ComboBox)this.cboOutIssueEmailType).DataSource = OutIssueEmailTypeExtensions.GetList(OutIssueEmailType.DontSend);
+            this.cboOutIssueEmailType.DataSource = OutIssueEmailTypeExtensions.GetList(OutIssueEmailType.DontSend);
 
             // The filter uses the standard file dialog format of a description, a '|' and then the
             // pattern. Several patterns in one entry are separated by ';'. Descriptions and
@@ -393,14 +393,14 @@ namespace RalnoVel.TelriRex.WindowsUI
             // together rather than one type at a time.
             this.ctlCompanyLogoFileName.SetFilters("Image files|*.bmp;*.dib;*.msp;*.tif;*.tiff;*.jpg;*.jpeg;*.png;*.mac;*.pct");
 
-            ((ComboBox)this.cboIssueFolder).Items.Add(FolderTypeAPExtensions.GetFriendlyName(FolderTypeAP.Project));
-            ((ComboBox)this.cboIssueFolder).SelectedIndex = 0;
+            this.cboIssueFolder.Items.Add(FolderTypeAPExtensions.GetFriendlyName(FolderTypeAP.Project));
+            this.cboIssueFolder.SelectedIndex = 0;
 
-            ((ComboBox)this.cboJobsFolder).Items.Add(FolderTypeAPExtensions.GetFriendlyName(FolderTypeAP.Project));
-            ((ComboBox)this.cboJobsFolder).SelectedIndex = 0;
+            this.cboJobsFolder.Items.Add(FolderTypeAPExtensions.GetFriendlyName(FolderTypeAP.Project));
+            this.cboJobsFolder.SelectedIndex = 0;
 
-            ((ComboBox)this.cboJobDrawingsFolder).Items.Add(FolderTypeAPJExtensions.GetFriendlyName(FolderTypeAPJ.Job));
-            ((ComboBox)this.cboJobDrawingsFolder).SelectedIndex = 0;
+            this.cboJobDrawingsFolder.Items.Add(FolderTypeAPJExtensions.GetFriendlyName(FolderTypeAPJ.Job));
+            this.cboJobDrawingsFolder.SelectedIndex = 0;
 
             // Bindings are set up last, after every list combo has its DataSource or fixed item. A
             // bound value applied to a combo whose list is still empty has no item to select.

@@ -22,7 +22,7 @@ namespace RalnoVel.TelriRex.WindowsUI
     {
       this.InitializeComponent();
       this.SetUpGridColumns();
-      this.SetGrid((DataGridView) this.grid);
+      this.SetGrid(this.grid);
     }
 
     public FormJobSelect(Guid projectId)
@@ -42,7 +42,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       {
         // On a load failure the error is shown and the dialog closes. AfterLoading still runs in
         // the finally block.
-        this.BindUI<JobInfo>((IList<JobInfo>) await JobList.GetListAsync(this.m_projectId));
+        this.BindUI<JobInfo>(await JobList.GetListAsync(this.m_projectId));
       }
       catch (Exception ex)
       {
@@ -86,12 +86,12 @@ namespace RalnoVel.TelriRex.WindowsUI
     private void SetUpGridColumns()
     {
       ((ISupportInitialize) this.grid).BeginInit();
-      this.colNumber = this.grid.AddTextBoxColumn((Csla.Core.IPropertyInfo) JobInfo.NumberProperty, true, (string) null, (object) null);
-      this.colName = this.grid.AddTextBoxColumn((Csla.Core.IPropertyInfo) JobInfo.NameProperty, true, (string) null, (object) null);
-      this.colInternalName = this.grid.AddTextBoxColumn((Csla.Core.IPropertyInfo) JobInfo.InternalNameProperty, true, (string) null, (object) null);
+      this.colNumber = this.grid.AddTextBoxColumn(JobInfo.NumberProperty, true, null, null);
+      this.colName = this.grid.AddTextBoxColumn(JobInfo.NameProperty, true, null, null);
+      this.colInternalName = this.grid.AddTextBoxColumn(JobInfo.InternalNameProperty, true, null, null);
       // Only the three columns added above are shown.
       this.grid.AutoGenerateColumns = false;
-      this.grid.DataSource = (object) this.bindList;
+      this.grid.DataSource = this.bindList;
       ((ISupportInitialize) this.grid).EndInit();
     }
 
@@ -109,7 +109,7 @@ namespace RalnoVel.TelriRex.WindowsUI
       this.pnlMain.SuspendLayout();
       ((ISupportInitialize) this.grid).BeginInit();
       this.SuspendLayout();
-      this.pnlMain.Controls.Add((Control) this.grid);
+      this.pnlMain.Controls.Add(this.grid);
       this.pnlMain.Padding = new Padding(12, 12, 12, 6);
       this.pnlMain.Size = new Size(624, 406);
       this.pnlBottomBaseDialog.Location = new Point(0, 406);
@@ -159,7 +159,7 @@ namespace RalnoVel.TelriRex.WindowsUI
     {
       this.JobList = jobList;
       // The grid shows a filtered view over the given list, not the list itself.
-      this.bindList.DataSource = (object) this.grid.CreateFilter<JobInfo>((IList<JobInfo>) jobList);
+      this.bindList.DataSource = this.grid.CreateFilter<JobInfo>(jobList);
     }
 
     public FormJobsSelect(JobList jobList, string optionText, bool isOptionChecked)
@@ -170,26 +170,26 @@ namespace RalnoVel.TelriRex.WindowsUI
       if (string.IsNullOrEmpty(optionText))
         return;
       this.chkOption.Checked = isOptionChecked;
-      ((Control) this.chkOption).Text = optionText;
-      ((Control) this.pnlOption).Visible = true;
+      this.chkOption.Text = optionText;
+      this.pnlOption.Visible = true;
     }
 
     protected override void OnShown(EventArgs e)
     {
       base.OnShown(e);
       int widthByCustomControls = this.GetOKCancelApplyWidth(true);
-      ((ContainerControl) this).AutoSizeToFitGrid((DataGridView) this.grid, widthByCustomControls, true);
-      ((Control) this).Height = ((Control) this).Height + ((DataGridView) this.grid).RowTemplate.Height;
+      this.AutoSizeToFitGrid(this.grid, widthByCustomControls, true);
+      this.Height = this.Height + this.grid.RowTemplate.Height;
       // A child reports Visible false while its hidden parent panel is hidden, so this passes only
       // when option text was given.
-      if (!((Control) this.chkOption).Visible)
+      if (!this.chkOption.Visible)
         return;
       // Width that keeps the checkbox's left margin on its right too. For example, X = 6 and width
       // 71 give 83. The form only ever grows to this; it never shrinks.
-      int num = (((Control) this.chkOption).Location.X * 2) + ((Control) this.chkOption).Width;
-      if (((Control) this).Width >= num)
+      int num = (this.chkOption.Location.X * 2) + this.chkOption.Width;
+      if (this.Width >= num)
         return;
-      ((Control) this).Width = num;
+      this.Width = num;
     }
 
     public JobList JobList { get; private set; }
@@ -211,7 +211,7 @@ namespace RalnoVel.TelriRex.WindowsUI
 
     private void InitializeComponent()
     {
-      this.components = (IContainer) new Container();
+      this.components = new Container();
       this.bindList = new BindingSource(this.components);
       this.grid = new GridSelectable();
       this.colSelected = new DataGridViewCheckBoxColumn();
@@ -220,30 +220,30 @@ namespace RalnoVel.TelriRex.WindowsUI
       this.internalNameDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
       this.chkOption = new ChkCheckBox();
       this.pnlOption = new Panel();
-      ((Control) this.pnlMain).SuspendLayout();
+      this.pnlMain.SuspendLayout();
       ((ISupportInitialize) this.bindList).BeginInit();
       ((ISupportInitialize) this.grid).BeginInit();
-      ((Control) this.pnlOption).SuspendLayout();
-      ((Control) this).SuspendLayout();
-      ((Control) this.pnlMain).Controls.Add((Control) this.grid);
+      this.pnlOption.SuspendLayout();
+      this.SuspendLayout();
+      this.pnlMain.Controls.Add(this.grid);
       this.pnlMain.Padding = new Padding(6);
-      ((Control) this.pnlMain).Size = new Size(638, 424);
-      ((Control) this.pnlBottomBaseDialog).Location = new Point(0, 449);
-      ((Control) this.pnlBottomBaseDialog).Size = new Size(638, 29);
-      this.bindList.DataSource = (object) typeof (JobList);
+      this.pnlMain.Size = new Size(638, 424);
+      this.pnlBottomBaseDialog.Location = new Point(0, 449);
+      this.pnlBottomBaseDialog.Size = new Size(638, 29);
+      this.bindList.DataSource = typeof (JobList);
       this.grid.AutoGenerateColumns = false;
-      ((Grid) this.grid).ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+      this.grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
       this.grid.ColumnHeadersVisible = false;
-      ((DataGridView) this.grid).Columns.AddRange((DataGridViewColumn[]) new DataGridViewColumn[4]{ (DataGridViewColumn) this.colSelected, (DataGridViewColumn) this.numberDataGridViewTextBoxColumn, (DataGridViewColumn) this.nameDataGridViewTextBoxColumn, (DataGridViewColumn) this.internalNameDataGridViewTextBoxColumn });
-      ((GridSelectableBase) this.grid).DataPropertyName = "Selected";
-      this.grid.DataSource = (object) this.bindList;
+      this.grid.Columns.AddRange(new DataGridViewColumn[4]{ this.colSelected, this.numberDataGridViewTextBoxColumn, this.nameDataGridViewTextBoxColumn, this.internalNameDataGridViewTextBoxColumn });
+      this.grid.DataPropertyName = "Selected";
+      this.grid.DataSource = this.bindList;
       this.grid.Dock = DockStyle.Fill;
       this.grid.Location = new Point(6, 6);
-      ((GridSelectableBase) this.grid).MultiSelect = true;
+      this.grid.MultiSelect = true;
       this.grid.Name = "grid";
-      ((Control) this.grid).Size = new Size(626, 412);
-      ((Grid) this.grid).SuppressEnterKey = true;
-      ((Control) this.grid).TabIndex = 1;
+      this.grid.Size = new Size(626, 412);
+      this.grid.SuppressEnterKey = true;
+      this.grid.TabIndex = 1;
       this.colSelected.DataPropertyName = "Selected";
       this.colSelected.Name = "colSelected";
       this.colSelected.ReadOnly = true;
@@ -267,35 +267,35 @@ namespace RalnoVel.TelriRex.WindowsUI
       this.internalNameDataGridViewTextBoxColumn.Name = "internalNameDataGridViewTextBoxColumn";
       this.internalNameDataGridViewTextBoxColumn.ReadOnly = true;
       this.internalNameDataGridViewTextBoxColumn.Width = 5;
-      ((Control) this.chkOption).AutoSize = true;
-      ((Control) this.chkOption).Location = new Point(6, 0);
-      ((Control) this.chkOption).Name = "chkOption";
-      ((Control) this.chkOption).Size = new Size(71, 19);
-      ((Control) this.chkOption).TabIndex = 0;
-      ((Control) this.chkOption).Text = "(Option)";
-      ((ButtonBase) this.chkOption).UseVisualStyleBackColor = true;
-      ((Control) this.pnlOption).Controls.Add((Control) this.chkOption);
-      ((Control) this.pnlOption).Dock = DockStyle.Bottom;
-      ((Control) this.pnlOption).Location = new Point(0, 424);
-      ((Control) this.pnlOption).Name = "pnlOption";
-      ((Control) this.pnlOption).Size = new Size(638, 25);
-      ((Control) this.pnlOption).TabIndex = 1;
-      ((Control) this.pnlOption).Visible = false;
+      this.chkOption.AutoSize = true;
+      this.chkOption.Location = new Point(6, 0);
+      this.chkOption.Name = "chkOption";
+      this.chkOption.Size = new Size(71, 19);
+      this.chkOption.TabIndex = 0;
+      this.chkOption.Text = "(Option)";
+      this.chkOption.UseVisualStyleBackColor = true;
+      this.pnlOption.Controls.Add(this.chkOption);
+      this.pnlOption.Dock = DockStyle.Bottom;
+      this.pnlOption.Location = new Point(0, 424);
+      this.pnlOption.Name = "pnlOption";
+      this.pnlOption.Size = new Size(638, 25);
+      this.pnlOption.TabIndex = 1;
+      this.pnlOption.Visible = false;
       this.AutoScaleDimensions = new SizeF(7f, 15f);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.ClientSize = new Size(638, 478);
-      ((Control) this).Controls.Add((Control) this.pnlOption);
+      this.Controls.Add(this.pnlOption);
       this.Name = "FormJobsSelect";
       this.OKOnEnterKeyUp = true;
-      ((Control) this).Controls.SetChildIndex((Control) this.pnlBottomBaseDialog, 0);
-      ((Control) this).Controls.SetChildIndex((Control) this.pnlOption, 0);
-      ((Control) this).Controls.SetChildIndex((Control) this.pnlMain, 0);
-      ((Control) this.pnlMain).ResumeLayout(false);
+      this.Controls.SetChildIndex(this.pnlBottomBaseDialog, 0);
+      this.Controls.SetChildIndex(this.pnlOption, 0);
+      this.Controls.SetChildIndex(this.pnlMain, 0);
+      this.pnlMain.ResumeLayout(false);
       ((ISupportInitialize) this.bindList).EndInit();
       ((ISupportInitialize) this.grid).EndInit();
-      ((Control) this.pnlOption).ResumeLayout(false);
-      ((Control) this.pnlOption).PerformLayout();
-      ((Control) this).ResumeLayout(false);
+      this.pnlOption.ResumeLayout(false);
+      this.pnlOption.PerformLayout();
+      this.ResumeLayout(false);
     }
   }
 }

@@ -288,8 +288,8 @@ namespace RalnoVel.Consimilo
 		{
 			this.m_csvLines1 = null;
 			this.m_dataTable1 = null;
-			((DataGridView)this.gridCsv1).DataSource = null;
-			((DataGridView)this.gridChanges).DataSource = null;
+			this.gridCsv1.DataSource = null;
+			this.gridChanges.DataSource = null;
 			this.tabs.TabPages.Remove(this.tabGrid1);
 			this.OnFileSelectionChanged();
 			if (readFile)
@@ -300,8 +300,8 @@ namespace RalnoVel.Consimilo
 		{
 			this.m_csvLines2 = null;
 			this.m_dataTable2 = null;
-			((DataGridView)this.gridCsv2).DataSource = null;
-			((DataGridView)this.gridChanges).DataSource = null;
+			this.gridCsv2.DataSource = null;
+			this.gridChanges.DataSource = null;
 			this.tabs.TabPages.Remove(this.tabGrid2);
 			this.OnFileSelectionChanged();
 			if (readFile)
@@ -321,15 +321,15 @@ namespace RalnoVel.Consimilo
 			tabPages.Remove(this.tabGridChanges);
 			this.pnlKeyCheckBoxes.Controls.Clear();
 			this.pnlIgnoreCheckBoxes.Controls.Clear();
-			((Control)this.lblSelectIdColumns).Visible = false;
+			this.lblSelectIdColumns.Visible = false;
 			this.lblSelectIdColumnsDescription.Visible = false;
-			((Control)this.lblSelectNonComparableColumns).Visible = false;
+			this.lblSelectNonComparableColumns.Visible = false;
 			this.lblSelectNonComparableColumnsDescription.Visible = false;
 			this.chkIncludeNonComparableColumns.Visible = false;
 			this.lblArrowCompareFiles.Enabled = false;
-			((Control)this.btnCompareFiles).Enabled = false;
+			this.btnCompareFiles.Enabled = false;
 			this.lblArrowSaveAsCsv.Enabled = false;
-			((Control)this.btnSaveAsCsv).Enabled = false;
+			this.btnSaveAsCsv.Enabled = false;
 		}
 
 		private void ReadFile1Async()
@@ -452,8 +452,8 @@ namespace RalnoVel.Consimilo
 				{
 					this.AddTabIfNotAlreadyAdded(this.tabGrid1);
 					this.m_dataTable1 = this.m_csvReader.DataTable;
-					((DataGridView)this.gridCsv1).DataSource = this.m_dataTable1;
-					((DataGridView)this.gridCsv1).SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
+					this.gridCsv1.DataSource = this.m_dataTable1;
+					this.gridCsv1.SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
 					this.ParseCsvLinesAsync(this.m_csvLines2, "2");
 				}
 				else
@@ -464,8 +464,8 @@ namespace RalnoVel.Consimilo
 					// built. The boxes are keyed by column index, and that index must name the
 					// same column in both tables.
 					this.OrderColumns();
-					((DataGridView)this.gridCsv2).DataSource = this.m_dataTable2;
-					((DataGridView)this.gridCsv2).SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
+					this.gridCsv2.DataSource = this.m_dataTable2;
+					this.gridCsv2.SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
 					this.AddIdColumnCheckBoxes();
 					this.AddNonComparableColumnCheckBoxes();
 				}
@@ -540,7 +540,7 @@ namespace RalnoVel.Consimilo
 				// raises CheckedChanged, but the non-comparable boxes are not built yet and are
 				// not touched.
 				this.ScanForKnownIdColumns();
-				((Control)this.lblSelectIdColumns).Visible = true;
+				this.lblSelectIdColumns.Visible = true;
 				this.lblSelectIdColumnsDescription.Visible = true;
 			}
 		}
@@ -658,11 +658,11 @@ namespace RalnoVel.Consimilo
 			// This runs after the id boxes are set, so a known non-comparable column that was
 			// ticked as an id is cleared from the id set.
 			this.ScanForKnownNonComparableColumns();
-			((Control)this.lblSelectNonComparableColumns).Visible = true;
+			this.lblSelectNonComparableColumns.Visible = true;
 			this.lblSelectNonComparableColumnsDescription.Visible = true;
 			this.chkIncludeNonComparableColumns.Visible = true;
 			this.lblArrowCompareFiles.Enabled = true;
-			((Control)this.btnCompareFiles).Enabled = true;
+			this.btnCompareFiles.Enabled = true;
 		}
 
 		private void OnNonComparableColumnCheckBoxCheckedChanged(object sender, EventArgs e)
@@ -760,10 +760,10 @@ namespace RalnoVel.Consimilo
 				}
 				this.m_dataTableChanges = dataTableComparer.DataTableChanges;
 				this.AddTabIfNotAlreadyAdded(this.tabGridChanges);
-				((DataGridView)this.gridChanges).DataSource = this.m_dataTableChanges;
+				this.gridChanges.DataSource = this.m_dataTableChanges;
 				this.tabs.SelectedTab = this.tabGridChanges;
 				this.lblArrowSaveAsCsv.Enabled = true;
-				((Control)this.btnSaveAsCsv).Enabled = true;
+				this.btnSaveAsCsv.Enabled = true;
 				// Colours are applied after binding because they attach to grid rows, which exist
 				// only once the DataSource is set.
 				this.ApplyColours(dataTableComparer.CellsRevised, dataTableComparer.RowsAdded, dataTableComparer.RowsRemoved);
@@ -776,7 +776,7 @@ namespace RalnoVel.Consimilo
 			// The darker shade keeps coloured cells distinguishable when selected, and the text
 			// keeps its normal colour instead of the selection colour.
 			Color color2 = color.Darken(25.0);
-			foreach (DataGridViewRow dataGridViewRow in ((IEnumerable)((DataGridView)this.gridChanges).Rows))
+			foreach (DataGridViewRow dataGridViewRow in this.gridChanges.Rows)
 			{
 				DataRowView dataRowView = dataGridViewRow.DataBoundItem as DataRowView;
 				if (dataRowView == null)
@@ -806,7 +806,7 @@ namespace RalnoVel.Consimilo
 		private void ApplyColours(Dictionary<DataRow, DataRow> rows, Color colour)
 		{
 			Color color = colour.Darken(25.0);
-			foreach (DataGridViewRow dataGridViewRow in ((IEnumerable)((DataGridView)this.gridChanges).Rows))
+			foreach (DataGridViewRow dataGridViewRow in this.gridChanges.Rows)
 			{
 				DataRowView dataRowView = dataGridViewRow.DataBoundItem as DataRowView;
 				if (dataRowView == null)
@@ -819,22 +819,22 @@ namespace RalnoVel.Consimilo
 				}
 				dataGridViewRow.DefaultCellStyle.BackColor = colour;
 				dataGridViewRow.DefaultCellStyle.SelectionBackColor = color;
-				dataGridViewRow.DefaultCellStyle.SelectionForeColor = ((DataGridView)this.gridChanges).DefaultCellStyle.ForeColor;
+				dataGridViewRow.DefaultCellStyle.SelectionForeColor = this.gridChanges.DefaultCellStyle.ForeColor;
 			}
 		}
 
 		private void ShowConflicts1(DataTable dataTableIdConflicts1)
 		{
 			this.AddTabIfNotAlreadyAdded(this.tabConflicts1);
-			((DataGridView)this.gridConflicts1).DataSource = dataTableIdConflicts1;
-			((DataGridView)this.gridConflicts1).SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
+			this.gridConflicts1.DataSource = dataTableIdConflicts1;
+			this.gridConflicts1.SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
 		}
 
 		private void ShowConflicts2(DataTable dataTableIdConflicts2)
 		{
 			this.AddTabIfNotAlreadyAdded(this.tabConflicts2);
-			((DataGridView)this.gridConflicts2).DataSource = dataTableIdConflicts2;
-			((DataGridView)this.gridConflicts2).SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
+			this.gridConflicts2.DataSource = dataTableIdConflicts2;
+			this.gridConflicts2.SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
 		}
 
 		private static void ShowConflictOneFileMessage(string name)
@@ -983,27 +983,27 @@ namespace RalnoVel.Consimilo
 			TabPage selectedTab = this.tabs.SelectedTab;
 			if (selectedTab == this.tabGrid1)
 			{
-				((DataGridView)this.gridCsv1).SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
+				this.gridCsv1.SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
 				return;
 			}
 			if (selectedTab == this.tabGrid2)
 			{
-				((DataGridView)this.gridCsv2).SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
+				this.gridCsv2.SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
 				return;
 			}
 			if (selectedTab == this.tabConflicts1)
 			{
-				((DataGridView)this.gridConflicts1).SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
+				this.gridConflicts1.SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
 				return;
 			}
 			if (selectedTab == this.tabConflicts2)
 			{
-				((DataGridView)this.gridConflicts2).SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
+				this.gridConflicts2.SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
 				return;
 			}
 			if (selectedTab == this.tabGridChanges)
 			{
-				((DataGridView)this.gridChanges).SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
+				this.gridChanges.SetAutoSizeModeNotSetAndWidthPlusMarginDisplayedCells();
 			}
 		}
 
@@ -1191,7 +1191,7 @@ namespace RalnoVel.Consimilo
 			this.pnlGridChanges.SuspendLayout();
 			((ISupportInitialize)this.gridChanges).BeginInit();
 			this.pnlStatus.SuspendLayout();
-			((Control)this.statusStrip).SuspendLayout();
+			this.statusStrip.SuspendLayout();
 			this.pnlTop.SuspendLayout();
 			base.SuspendLayout();
 			this.pnlMain.Controls.Add(this.pnlTabs);
@@ -1292,13 +1292,13 @@ namespace RalnoVel.Consimilo
 			this.lblSelectNonComparableColumnsDescription.TabIndex = 1;
 			this.lblSelectNonComparableColumnsDescription.Text = "Non-comparable columns will be ignored in the comparison.";
 			this.lblSelectNonComparableColumnsDescription.Visible = false;
-			((Control)this.lblSelectNonComparableColumns).AutoSize = true;
-			((Control)this.lblSelectNonComparableColumns).Location = new Point(2, 15);
-			((Control)this.lblSelectNonComparableColumns).Name = "lblSelectNonComparableColumns";
-			((Control)this.lblSelectNonComparableColumns).Size = new Size(259, 21);
-			((Control)this.lblSelectNonComparableColumns).TabIndex = 0;
-			((Control)this.lblSelectNonComparableColumns).Text = "Select the non-comparable columns";
-			((Control)this.lblSelectNonComparableColumns).Visible = false;
+			this.lblSelectNonComparableColumns.AutoSize = true;
+			this.lblSelectNonComparableColumns.Location = new Point(2, 15);
+			this.lblSelectNonComparableColumns.Name = "lblSelectNonComparableColumns";
+			this.lblSelectNonComparableColumns.Size = new Size(259, 21);
+			this.lblSelectNonComparableColumns.TabIndex = 0;
+			this.lblSelectNonComparableColumns.Text = "Select the non-comparable columns";
+			this.lblSelectNonComparableColumns.Visible = false;
 			this.pnlKeyCheckBoxes.AutoScroll = true;
 			this.pnlKeyCheckBoxes.Dock = DockStyle.Top;
 			this.pnlKeyCheckBoxes.FlowDirection = FlowDirection.TopDown;
@@ -1314,14 +1314,14 @@ namespace RalnoVel.Consimilo
 			this.pnlLblSelectIdColumns.Name = "pnlLblSelectIdColumns";
 			this.pnlLblSelectIdColumns.Size = new Size(910, 63);
 			this.pnlLblSelectIdColumns.TabIndex = 1;
-			((Control)this.lblSelectIdColumns).AutoSize = true;
-			((Control)this.lblSelectIdColumns).Location = new Point(2, 15);
-			((Control)this.lblSelectIdColumns).Margin = new Padding(3, 12, 3, 0);
-			((Control)this.lblSelectIdColumns).Name = "lblSelectIdColumns";
-			((Control)this.lblSelectIdColumns).Size = new Size(157, 21);
-			((Control)this.lblSelectIdColumns).TabIndex = 0;
-			((Control)this.lblSelectIdColumns).Text = "Select the Id columns";
-			((Control)this.lblSelectIdColumns).Visible = false;
+			this.lblSelectIdColumns.AutoSize = true;
+			this.lblSelectIdColumns.Location = new Point(2, 15);
+			this.lblSelectIdColumns.Margin = new Padding(3, 12, 3, 0);
+			this.lblSelectIdColumns.Name = "lblSelectIdColumns";
+			this.lblSelectIdColumns.Size = new Size(157, 21);
+			this.lblSelectIdColumns.TabIndex = 0;
+			this.lblSelectIdColumns.Text = "Select the Id columns";
+			this.lblSelectIdColumns.Visible = false;
 			this.lblSelectIdColumnsDescription.AutoSize = true;
 			this.lblSelectIdColumnsDescription.ForeColor = SystemColors.GrayText;
 			this.lblSelectIdColumnsDescription.Location = new Point(3, 39);
@@ -1345,18 +1345,18 @@ namespace RalnoVel.Consimilo
 			this.pnlOptionsTop.Size = new Size(910, 184);
 			this.pnlOptionsTop.TabIndex = 0;
 			this.ctlFileBrowser2.ErrorProvider = null;
-			((Control)this.ctlFileBrowser2).Font = new Font("Segoe UI", 9f);
-			((Control)this.ctlFileBrowser2).Location = new Point(130, 105);
-			((Control)this.ctlFileBrowser2).Name = "ctlFileBrowser2";
-			((Control)this.ctlFileBrowser2).Size = new Size(423, 38);
-			((Control)this.ctlFileBrowser2).TabIndex = 5;
+			this.ctlFileBrowser2.Font = new Font("Segoe UI", 9f);
+			this.ctlFileBrowser2.Location = new Point(130, 105);
+			this.ctlFileBrowser2.Name = "ctlFileBrowser2";
+			this.ctlFileBrowser2.Size = new Size(423, 38);
+			this.ctlFileBrowser2.TabIndex = 5;
 			this.ctlFileBrowser2.ValueChanged += new EventHandler(this.OnFileBrowser2ValueChanged);
 			this.ctlFileBrowser1.ErrorProvider = null;
-			((Control)this.ctlFileBrowser1).Font = new Font("Segoe UI", 9f);
-			((Control)this.ctlFileBrowser1).Location = new Point(130, 12);
-			((Control)this.ctlFileBrowser1).Name = "ctlFileBrowser1";
-			((Control)this.ctlFileBrowser1).Size = new Size(423, 38);
-			((Control)this.ctlFileBrowser1).TabIndex = 1;
+			this.ctlFileBrowser1.Font = new Font("Segoe UI", 9f);
+			this.ctlFileBrowser1.Location = new Point(130, 12);
+			this.ctlFileBrowser1.Name = "ctlFileBrowser1";
+			this.ctlFileBrowser1.Size = new Size(423, 38);
+			this.ctlFileBrowser1.TabIndex = 1;
 			this.ctlFileBrowser1.ValueChanged += new EventHandler(this.OnFileBrowser1ValueChanged);
 			this.lblFile2Alias.AutoSize = true;
 			this.lblFile2Alias.Location = new Point(3, 158);
@@ -1434,12 +1434,12 @@ namespace RalnoVel.Consimilo
 			this.pnlGridCsv1.Size = new Size(934, 582);
 			this.pnlGridCsv1.TabIndex = 1;
 			this.gridCsv1.AllowUserToOrderColumns = false;
-			((DataGridView)this.gridCsv1).BorderStyle = BorderStyle.None;
-			((Control)this.gridCsv1).Dock = DockStyle.Fill;
-			((Control)this.gridCsv1).Location = new Point(0, 0);
-			((Control)this.gridCsv1).Name = "gridCsv1";
-			((Control)this.gridCsv1).Size = new Size(934, 582);
-			((Control)this.gridCsv1).TabIndex = 0;
+			this.gridCsv1.BorderStyle = BorderStyle.None;
+			this.gridCsv1.Dock = DockStyle.Fill;
+			this.gridCsv1.Location = new Point(0, 0);
+			this.gridCsv1.Name = "gridCsv1";
+			this.gridCsv1.Size = new Size(934, 582);
+			this.gridCsv1.TabIndex = 0;
 			this.tabGrid2.Controls.Add(this.pnlGridCsv2);
 			this.tabGrid2.Location = new Point(4, 24);
 			this.tabGrid2.Name = "tabGrid2";
@@ -1455,12 +1455,12 @@ namespace RalnoVel.Consimilo
 			this.pnlGridCsv2.Size = new Size(934, 582);
 			this.pnlGridCsv2.TabIndex = 1;
 			this.gridCsv2.AllowUserToOrderColumns = false;
-			((DataGridView)this.gridCsv2).BorderStyle = BorderStyle.None;
-			((Control)this.gridCsv2).Dock = DockStyle.Fill;
-			((Control)this.gridCsv2).Location = new Point(0, 0);
-			((Control)this.gridCsv2).Name = "gridCsv2";
-			((Control)this.gridCsv2).Size = new Size(934, 582);
-			((Control)this.gridCsv2).TabIndex = 0;
+			this.gridCsv2.BorderStyle = BorderStyle.None;
+			this.gridCsv2.Dock = DockStyle.Fill;
+			this.gridCsv2.Location = new Point(0, 0);
+			this.gridCsv2.Name = "gridCsv2";
+			this.gridCsv2.Size = new Size(934, 582);
+			this.gridCsv2.TabIndex = 0;
 			this.tabConflicts1.Controls.Add(this.gridConflicts1);
 			this.tabConflicts1.Location = new Point(4, 24);
 			this.tabConflicts1.Name = "tabConflicts1";
@@ -1469,12 +1469,12 @@ namespace RalnoVel.Consimilo
 			this.tabConflicts1.Text = "First file conflicts";
 			this.tabConflicts1.UseVisualStyleBackColor = true;
 			this.gridConflicts1.AllowUserToOrderColumns = false;
-			((DataGridView)this.gridConflicts1).BorderStyle = BorderStyle.None;
-			((Control)this.gridConflicts1).Dock = DockStyle.Fill;
-			((Control)this.gridConflicts1).Location = new Point(0, 0);
-			((Control)this.gridConflicts1).Name = "gridConflicts1";
-			((Control)this.gridConflicts1).Size = new Size(934, 582);
-			((Control)this.gridConflicts1).TabIndex = 1;
+			this.gridConflicts1.BorderStyle = BorderStyle.None;
+			this.gridConflicts1.Dock = DockStyle.Fill;
+			this.gridConflicts1.Location = new Point(0, 0);
+			this.gridConflicts1.Name = "gridConflicts1";
+			this.gridConflicts1.Size = new Size(934, 582);
+			this.gridConflicts1.TabIndex = 1;
 			this.tabConflicts2.Controls.Add(this.gridConflicts2);
 			this.tabConflicts2.Location = new Point(4, 24);
 			this.tabConflicts2.Name = "tabConflicts2";
@@ -1483,12 +1483,12 @@ namespace RalnoVel.Consimilo
 			this.tabConflicts2.Text = "Second file conflicts";
 			this.tabConflicts2.UseVisualStyleBackColor = true;
 			this.gridConflicts2.AllowUserToOrderColumns = false;
-			((DataGridView)this.gridConflicts2).BorderStyle = BorderStyle.None;
-			((Control)this.gridConflicts2).Dock = DockStyle.Fill;
-			((Control)this.gridConflicts2).Location = new Point(0, 0);
-			((Control)this.gridConflicts2).Name = "gridConflicts2";
-			((Control)this.gridConflicts2).Size = new Size(934, 582);
-			((Control)this.gridConflicts2).TabIndex = 1;
+			this.gridConflicts2.BorderStyle = BorderStyle.None;
+			this.gridConflicts2.Dock = DockStyle.Fill;
+			this.gridConflicts2.Location = new Point(0, 0);
+			this.gridConflicts2.Name = "gridConflicts2";
+			this.gridConflicts2.Size = new Size(934, 582);
+			this.gridConflicts2.TabIndex = 1;
 			this.tabGridChanges.Controls.Add(this.pnlGridChanges);
 			this.tabGridChanges.Location = new Point(4, 24);
 			this.tabGridChanges.Name = "tabGridChanges";
@@ -1504,12 +1504,12 @@ namespace RalnoVel.Consimilo
 			this.pnlGridChanges.Size = new Size(934, 582);
 			this.pnlGridChanges.TabIndex = 1;
 			this.gridChanges.AllowUserToOrderColumns = false;
-			((DataGridView)this.gridChanges).BorderStyle = BorderStyle.None;
-			((Control)this.gridChanges).Dock = DockStyle.Fill;
-			((Control)this.gridChanges).Location = new Point(0, 0);
-			((Control)this.gridChanges).Name = "gridChanges";
-			((Control)this.gridChanges).Size = new Size(934, 582);
-			((Control)this.gridChanges).TabIndex = 0;
+			this.gridChanges.BorderStyle = BorderStyle.None;
+			this.gridChanges.Dock = DockStyle.Fill;
+			this.gridChanges.Location = new Point(0, 0);
+			this.gridChanges.Name = "gridChanges";
+			this.gridChanges.Size = new Size(934, 582);
+			this.gridChanges.TabIndex = 0;
 			this.pnlBottom.Dock = DockStyle.Bottom;
 			this.pnlBottom.Location = new Point(12, 610);
 			this.pnlBottom.Name = "pnlBottom";
@@ -1521,16 +1521,16 @@ namespace RalnoVel.Consimilo
 			this.pnlStatus.Name = "pnlStatus";
 			this.pnlStatus.Size = new Size(964, 22);
 			this.pnlStatus.TabIndex = 2;
-			((ToolStrip)this.statusStrip).Items.AddRange(new ToolStripItem[]
+			this.statusStrip.Items.AddRange(new ToolStripItem[]
 			{
 				this.progressBar,
 				this.lblStatus
 			});
-			((StatusStrip)this.statusStrip).LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
-			((Control)this.statusStrip).Location = new Point(0, 0);
-			((Control)this.statusStrip).Name = "statusStrip";
-			((Control)this.statusStrip).Size = new Size(964, 22);
-			((Control)this.statusStrip).TabIndex = 0;
+			this.statusStrip.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
+			this.statusStrip.Location = new Point(0, 0);
+			this.statusStrip.Name = "statusStrip";
+			this.statusStrip.Size = new Size(964, 22);
+			this.statusStrip.TabIndex = 0;
 			this.progressBar.Alignment = ToolStripItemAlignment.Right;
 			this.progressBar.Name = "progressBar";
 			this.progressBar.Size = new Size(100, 16);
@@ -1575,32 +1575,32 @@ namespace RalnoVel.Consimilo
 			this.lblArrowCompareFiles.Size = new Size(35, 25);
 			this.lblArrowCompareFiles.TabIndex = 3;
 			this.lblArrowCompareFiles.Text = "\ue111";
-			((Control)this.btnSaveAsCsv).Enabled = false;
-			((Control)this.btnSaveAsCsv).Font = new Font("Segoe UI", 12f);
-			((Control)this.btnSaveAsCsv).Location = new Point(332, 12);
-			((Control)this.btnSaveAsCsv).Name = "btnSaveAsCsv";
-			((Control)this.btnSaveAsCsv).Size = new Size(119, 31);
-			((Control)this.btnSaveAsCsv).TabIndex = 2;
-			((Control)this.btnSaveAsCsv).Text = "&Save as CSV...";
+			this.btnSaveAsCsv.Enabled = false;
+			this.btnSaveAsCsv.Font = new Font("Segoe UI", 12f);
+			this.btnSaveAsCsv.Location = new Point(332, 12);
+			this.btnSaveAsCsv.Name = "btnSaveAsCsv";
+			this.btnSaveAsCsv.Size = new Size(119, 31);
+			this.btnSaveAsCsv.TabIndex = 2;
+			this.btnSaveAsCsv.Text = "&Save as CSV...";
 			this.btnSaveAsCsv.UseVisualStyleBackColor = true;
-			((Control)this.btnSaveAsCsv).Click += new EventHandler(this.SaveAsCsv);
-			((Control)this.btnCompareFiles).Enabled = false;
-			((Control)this.btnCompareFiles).Font = new Font("Segoe UI", 12f);
-			((Control)this.btnCompareFiles).Location = new Point(172, 12);
-			((Control)this.btnCompareFiles).Name = "btnCompareFiles";
-			((Control)this.btnCompareFiles).Size = new Size(119, 31);
-			((Control)this.btnCompareFiles).TabIndex = 1;
-			((Control)this.btnCompareFiles).Text = "&Compare files";
+			this.btnSaveAsCsv.Click += new EventHandler(this.SaveAsCsv);
+			this.btnCompareFiles.Enabled = false;
+			this.btnCompareFiles.Font = new Font("Segoe UI", 12f);
+			this.btnCompareFiles.Location = new Point(172, 12);
+			this.btnCompareFiles.Name = "btnCompareFiles";
+			this.btnCompareFiles.Size = new Size(119, 31);
+			this.btnCompareFiles.TabIndex = 1;
+			this.btnCompareFiles.Text = "&Compare files";
 			this.btnCompareFiles.UseVisualStyleBackColor = true;
-			((Control)this.btnCompareFiles).Click += new EventHandler(this.CompareFilesNow);
-			((Control)this.btnSelectFiles).Font = new Font("Segoe UI", 12f);
-			((Control)this.btnSelectFiles).Location = new Point(12, 12);
-			((Control)this.btnSelectFiles).Name = "btnSelectFiles";
-			((Control)this.btnSelectFiles).Size = new Size(119, 31);
-			((Control)this.btnSelectFiles).TabIndex = 0;
-			((Control)this.btnSelectFiles).Text = "Select &files...";
+			this.btnCompareFiles.Click += new EventHandler(this.CompareFilesNow);
+			this.btnSelectFiles.Font = new Font("Segoe UI", 12f);
+			this.btnSelectFiles.Location = new Point(12, 12);
+			this.btnSelectFiles.Name = "btnSelectFiles";
+			this.btnSelectFiles.Size = new Size(119, 31);
+			this.btnSelectFiles.TabIndex = 0;
+			this.btnSelectFiles.Text = "Select &files...";
 			this.btnSelectFiles.UseVisualStyleBackColor = true;
-			((Control)this.btnSelectFiles).Click += new EventHandler(this.SelectFiles);
+			this.btnSelectFiles.Click += new EventHandler(this.SelectFiles);
 			this.dlgOpen1.DefaultExt = "csv";
 			this.dlgOpen1.Filter = "Excel files (*.xls, *.xlsx, *.csv)|*.xls;*.xlsx;*.csv|Comma-separated values (*.csv)|*.csv";
 			this.dlgOpen1.RestoreDirectory = true;
@@ -1645,8 +1645,8 @@ namespace RalnoVel.Consimilo
 			((ISupportInitialize)this.gridChanges).EndInit();
 			this.pnlStatus.ResumeLayout(false);
 			this.pnlStatus.PerformLayout();
-			((Control)this.statusStrip).ResumeLayout(false);
-			((Control)this.statusStrip).PerformLayout();
+			this.statusStrip.ResumeLayout(false);
+			this.statusStrip.PerformLayout();
 			this.pnlTop.ResumeLayout(false);
 			this.pnlTop.PerformLayout();
 			base.ResumeLayout(false);
