@@ -1,17 +1,17 @@
 #!/usr/bin/env bash
-# Builds if needed and starts the desktop program, RalnoVel.TelriRex.exe (folder 001), under Mono.
+# Builds if needed and starts the desktop program, RalnoVel.TelriRex.exe, under Mono.
 # Xvfb is used when there is no display. Arguments are handed on to the program.
 # Settings it prepares (each can be set beforehand to point elsewhere):
 #   TELRIREX_DATA        folder of the stand-in databases, one <name>.db per database name
 #   MONO_REGISTRY_PATH   Mono's machine registry, where InstallPath (the exe's folder) is written
 set -euo pipefail
 cd "$(dirname "$0")"
-exe=001_RalnoVelTelriRex/bin/Debug/net48/RalnoVel.TelriRex.exe
+exe=RalnoVel.TelriRex/bin/Debug/net48/RalnoVel.TelriRex.exe
 if [ ! -f "$exe" ] || [ -n "$(find . -name '*.cs' -newer "$exe" -not -path './tests/*' -not -path '*/obj/*' -not -path '*/bin/*' -print -quit 2>/dev/null)" ]; then
   dotnet build TelriRex.sln -nologo -v:q -clp:NoSummary
 fi
 if [ ! -f "$exe" ]; then
-  echo "run.sh: 001's Program.cs does not compile yet, so there is no RalnoVel.TelriRex.exe to start." >&2
+  echo "run.sh: RalnoVel.TelriRex's Program.cs does not compile yet, so there is no RalnoVel.TelriRex.exe to start." >&2
   exit 1
 fi
 install=$(cd "$(dirname "$exe")" && pwd)

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Dravidor.Business.Csla.Tests
 {
-    /// <summary>A read-only item of a selectable list, as 004's *Info classes are.</summary>
+    /// <summary>A read-only item of a selectable list, as RalnoVel.TelriRex.Business's *Info classes are.</summary>
     [Serializable]
     public class TestPick : SelectableReadOnlyBase<TestPick>
     {
@@ -21,7 +21,7 @@ namespace Dravidor.Business.Csla.Tests
         protected override string FriendlyNamePlural => "Picks";
     }
 
-    /// <summary>A selectable read-only list fetched through the data portal, as 004's lists are.</summary>
+    /// <summary>A selectable read-only list fetched through the data portal, as RalnoVel.TelriRex.Business's lists are.</summary>
     [Serializable]
     public class TestPicks : SelectableReadOnlyListBase<TestPicks, TestPick>
     {

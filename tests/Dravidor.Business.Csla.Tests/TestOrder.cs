@@ -13,7 +13,7 @@ namespace Dravidor.Business.Csla.Tests
         public static readonly List<string> Calls = new List<string>();
     }
 
-    /// <summary>A root object on 020's BusinessBaseMgd.</summary>
+    /// <summary>A root object on Dravidor.Business.Csla's BusinessBaseMgd.</summary>
     [Serializable]
     public class TestOrder : BusinessBaseMgd<TestOrder>
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace Dravidor.Cooperative.Business.Tests
 {
     /// <summary>
-    /// 004's projects, jobs and site configurations saved and read back as the program does, through
+    /// RalnoVel.TelriRex.Business's projects, jobs and site configurations saved and read back as the program does, through
     /// the bases of the Cooperative library.
     /// </summary>
     public sealed class ProjectAndJobTests : IDisposable

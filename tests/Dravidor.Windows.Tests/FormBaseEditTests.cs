@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Dravidor.Windows.Tests
 {
-    /// <summary>A saved contact with a required name, on 020's BusinessBaseMgd.</summary>
+    /// <summary>A saved contact with a required name, on Dravidor.Business.Csla's BusinessBaseMgd.</summary>
     [Serializable]
     public class TestContact : BusinessBaseMgd<TestContact>
     {
@@ -33,7 +33,7 @@ namespace Dravidor.Windows.Tests
         }
     }
 
-    /// <summary>An edit form of 030 for TestContact, as the program's edit forms are built.</summary>
+    /// <summary>An edit form of Dravidor.Windows.Csla for TestContact, as the program's edit forms are built.</summary>
     public class FormTestContactEdit : FormBaseEdit
     {
         public readonly TxtTextBox txtName = new TxtTextBox { Name = "txtName" };

@@ -89,7 +89,7 @@ namespace RalnoVel.TelriRex.Reports.Tests
             Guid recipientId = Guid.NewGuid(), collectionTypeId = Guid.NewGuid(), classId = Guid.NewGuid(), collectionId = Guid.NewGuid();
 
             db.Companies.Add(Row<DalEf.Company>(c => { c.Id = clientId; c.Name = "Acme Client"; }));
-            // The new database holds the firm's own company and the Default site (005's seed).
+            // The new database holds the firm's own company and the Default site (RalnoVel.TelriRex.DalEf's seed).
             db.MyCompanies.Select(m => m.Company).Single().Name = "Drafting Co";
             db.Contacts.Add(Row<DalEf.Contact>(c => { c.Id = ContactId; c.FirstName = "Jane"; c.Surname = "Doe"; }));
 

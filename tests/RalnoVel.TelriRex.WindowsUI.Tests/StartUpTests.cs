@@ -16,7 +16,7 @@ using Xunit;
 namespace RalnoVel.TelriRex.WindowsUI.Tests
 {
 	/// <summary>
-	/// The program started as 001's Program.Main starts it (LoadHelper, RapidSpell, Office
+	/// The program started as RalnoVel.TelriRex's Program.Main starts it (LoadHelper, RapidSpell, Office
 	/// handlers, settings conversion, FormMain), connected to a stand-in database of its own and
 	/// logged in as the seeded administrator (empty password). The database is made by the
 	/// program's updater and holds a project, the current one (saved through the data portal's
