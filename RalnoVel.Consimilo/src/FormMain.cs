@@ -484,16 +484,16 @@ namespace RalnoVel.Consimilo
 				return;
 			if (this.m_dataTable2 == null)
 				return;
-			int num = -1;
-			foreach (DataColumn dataColumn in this.m_dataTable1.Columns)
+			int ordinal = -1;
+			foreach (DataColumn column1 in this.m_dataTable1.Columns)
 			{
-				num++;
-				foreach (DataColumn dataColumn2 in this.m_dataTable2.Columns)
+				ordinal++;
+				foreach (DataColumn column2 in this.m_dataTable2.Columns)
 				{
-					if (dataColumn.ColumnName.Equals(dataColumn2.ColumnName, StringComparison.CurrentCultureIgnoreCase))
+					if (column1.ColumnName.Equals(column2.ColumnName, StringComparison.CurrentCultureIgnoreCase))
 					{
-						if (num < this.m_dataTable2.Columns.Count)
-							dataColumn2.SetOrdinal(num);
+						if (ordinal < this.m_dataTable2.Columns.Count)
+							column2.SetOrdinal(ordinal);
 						break;
 					}
 				}
@@ -506,24 +506,24 @@ namespace RalnoVel.Consimilo
 			Control.ControlCollection controlCollection = this.pnlKeyCheckBoxes.Controls;
 			if (this.m_dataTable1 == null)
 			{
-				string text = string.Format(StringsCon.CsvHasNoColumns, this.m_fileName1);
-				MessageBox.Show(text, "Consimilo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				string message = string.Format(StringsCon.CsvHasNoColumns, this.m_fileName1);
+				MessageBox.Show(message, "Consimilo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			else if (this.m_dataTable2 == null)
 			{
-				string text2 = string.Format(StringsCon.CsvHasNoColumns, this.m_fileName2);
-				MessageBox.Show(text2, "Consimilo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				string message = string.Format(StringsCon.CsvHasNoColumns, this.m_fileName2);
+				MessageBox.Show(message, "Consimilo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			else
 			{
 				DataColumnCollection columns = this.m_dataTable1.Columns;
-				int count = columns.Count;
-				int count2 = this.m_dataTable2.Columns.Count;
+				int columnCount1 = columns.Count;
+				int columnCount2 = this.m_dataTable2.Columns.Count;
 				// Id boxes exist only for indexes present in both tables. Example: 5 and 3 columns
 				// give boxes 0 to 2.
-				for (int i = 0; i < count; i++)
+				for (int i = 0; i < columnCount1; i++)
 				{
-					if (i >= count2)
+					if (i >= columnCount2)
 					{
 						break;
 					}
@@ -557,12 +557,12 @@ namespace RalnoVel.Consimilo
 			CheckBox checkBox = (CheckBox)sender;
 			if (!checkBox.Checked)
 				return;
-			int num = (int)checkBox.Tag;
-			CheckBox checkBox2;
-			if (!this.m_nonComparableCheckBoxes.TryGetValue(num, out checkBox2))
+			int columnIndex = (int)checkBox.Tag;
+			CheckBox nonComparableCheckBox;
+			if (!this.m_nonComparableCheckBoxes.TryGetValue(columnIndex, out nonComparableCheckBox))
 				return;
-			if (checkBox2.Checked)
-				checkBox2.Checked = false;
+			if (nonComparableCheckBox.Checked)
+				nonComparableCheckBox.Checked = false;
 		}
 
 		/// <summary>
@@ -608,51 +608,51 @@ namespace RalnoVel.Consimilo
 			if (this.m_dataTable2 == null)
 				return;
 			Control.ControlCollection controlCollection = this.pnlIgnoreCheckBoxes.Controls;
-			DataColumnCollection columns = this.m_dataTable1.Columns;
+			DataColumnCollection columns1 = this.m_dataTable1.Columns;
 			DataColumnCollection columns2 = this.m_dataTable2.Columns;
-			int count = columns.Count;
-			int count2 = columns2.Count;
-			for (int i = 0; i < columns.Count; i++)
+			int columnCount1 = columns1.Count;
+			int columnCount2 = columns2.Count;
+			for (int i = 0; i < columns1.Count; i++)
 			{
-				string text = columns[i].ColumnName;
+				string checkBoxText = columns1[i].ColumnName;
 				CheckBox checkBox = new CheckBox();
 				controlCollection.Add(checkBox);
 				this.m_nonComparableCheckBoxes.Add(i, checkBox);
 				checkBox.CheckedChanged += new EventHandler(this.OnNonComparableColumnCheckBoxCheckedChanged);
 				checkBox.AutoSize = true;
 				checkBox.Tag = i;
-				if (i >= count2)
+				if (i >= columnCount2)
 				{
 					checkBox.Checked = true;
 					checkBox.Enabled = false;
 				}
 				else
 				{
-					string text2 = columns2[i].ColumnName;
-					if (text != text2)
+					string columnName2 = columns2[i].ColumnName;
+					if (checkBoxText != columnName2)
 					{
 						// When the two columns at the same index differ in name, both names are
 						// shown. Example: "Qty / Quantity". Such a combined label never matches
 						// the names in ScanForKnownNonComparableColumns.
-						text = text + " / " + text2;
+						checkBoxText = checkBoxText + " / " + columnName2;
 					}
 				}
-				checkBox.Text = text;
+				checkBox.Text = checkBoxText;
 			}
-			if (count2 > count)
+			if (columnCount2 > columnCount1)
 			{
-				for (int j = count; j < count2; j++)
+				for (int j = columnCount1; j < columnCount2; j++)
 				{
-					string text2 = columns2[j].ColumnName;
-					CheckBox checkBox2 = new CheckBox();
-					controlCollection.Add(checkBox2);
-					this.m_nonComparableCheckBoxes.Add(j, checkBox2);
-					checkBox2.CheckedChanged += new EventHandler(this.OnNonComparableColumnCheckBoxCheckedChanged);
-					checkBox2.AutoSize = true;
-					checkBox2.Tag = j;
-					checkBox2.Checked = true;
-					checkBox2.Enabled = false;
-					checkBox2.Text = text2;
+					string columnName2 = columns2[j].ColumnName;
+					CheckBox checkBox = new CheckBox();
+					controlCollection.Add(checkBox);
+					this.m_nonComparableCheckBoxes.Add(j, checkBox);
+					checkBox.CheckedChanged += new EventHandler(this.OnNonComparableColumnCheckBoxCheckedChanged);
+					checkBox.AutoSize = true;
+					checkBox.Tag = j;
+					checkBox.Checked = true;
+					checkBox.Enabled = false;
+					checkBox.Text = columnName2;
 				}
 			}
 			// This runs after the id boxes are set, so a known non-comparable column that was
@@ -672,12 +672,12 @@ namespace RalnoVel.Consimilo
 			CheckBox checkBox = (CheckBox)sender;
 			if (!checkBox.Checked)
 				return;
-			int num = (int)checkBox.Tag;
-			CheckBox checkBox2;
-			if (!this.m_idCheckBoxes.TryGetValue(num, out checkBox2))
+			int columnIndex = (int)checkBox.Tag;
+			CheckBox idCheckBox;
+			if (!this.m_idCheckBoxes.TryGetValue(columnIndex, out idCheckBox))
 				return;
-			if (checkBox2.Checked)
-				checkBox2.Checked = false;
+			if (idCheckBox.Checked)
+				idCheckBox.Checked = false;
 		}
 
 		private void ScanForKnownNonComparableColumns()
@@ -707,9 +707,9 @@ namespace RalnoVel.Consimilo
 			this.progressBar.Visible = true;
 			// Id and non-comparable indexes refer to the aligned column positions set by
 			// OrderColumns.
-			IntList selectedIndexes = this.m_idCheckBoxes.GetSelectedIndexes();
-			IntList selectedIndexes2 = this.m_nonComparableCheckBoxes.GetSelectedIndexes();
-			DataTableComparer dataTableComparer = new DataTableComparer(this.m_dataTable1, this.m_dataTable2, selectedIndexes, selectedIndexes2, this.chkIncludeNonComparableColumns.Checked);
+			IntList idColumnIndexes = this.m_idCheckBoxes.GetSelectedIndexes();
+			IntList nonComparableColumnIndexes = this.m_nonComparableCheckBoxes.GetSelectedIndexes();
+			DataTableComparer dataTableComparer = new DataTableComparer(this.m_dataTable1, this.m_dataTable2, idColumnIndexes, nonComparableColumnIndexes, this.chkIncludeNonComparableColumns.Checked);
 			dataTableComparer.ProgressChanged += new ProgressChangedEventHandler(this.OnDataTableComparerProgressChanged);
 			dataTableComparer.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.OnDataTableComparerRunWorkerCompleted);
 			dataTableComparer.RunWorkerAsync();
@@ -738,19 +738,19 @@ namespace RalnoVel.Consimilo
 			}
 			else
 			{
-				DataTable dataTableIdConflicts = dataTableComparer.DataTableIdConflicts1;
+				DataTable dataTableIdConflicts1 = dataTableComparer.DataTableIdConflicts1;
 				DataTable dataTableIdConflicts2 = dataTableComparer.DataTableIdConflicts2;
 				// Duplicate-id tables are non-null only when the comparer found conflicts. The
 				// changes are still shown in either case.
-				if (dataTableIdConflicts != null && dataTableIdConflicts2 != null)
+				if (dataTableIdConflicts1 != null && dataTableIdConflicts2 != null)
 				{
-					this.ShowConflicts1(dataTableIdConflicts);
+					this.ShowConflicts1(dataTableIdConflicts1);
 					this.ShowConflicts2(dataTableIdConflicts2);
 					FormMessage.ShowWarning(StringsCon.IdConflictBothFilesText, StringsCon.IdConflictCaption);
 				}
-				else if (dataTableIdConflicts != null)
+				else if (dataTableIdConflicts1 != null)
 				{
-					this.ShowConflicts1(dataTableIdConflicts);
+					this.ShowConflicts1(dataTableIdConflicts1);
 					FormMain.ShowConflictOneFileMessage(this.tabGrid1.Text);
 				}
 				else if (dataTableIdConflicts2 != null)
@@ -772,10 +772,10 @@ namespace RalnoVel.Consimilo
 
 		private void ApplyColours(Dictionary<DataRow, List<int>> cellsRevised, Dictionary<DataRow, DataRow> rowsAdded, Dictionary<DataRow, DataRow> rowsRemoved)
 		{
-			Color color = Color.FromArgb(255, 224, 192);
+			Color backColor = Color.FromArgb(255, 224, 192);
 			// The darker shade keeps coloured cells distinguishable when selected, and the text
 			// keeps its normal colour instead of the selection colour.
-			Color color2 = color.Darken(25.0);
+			Color selectionBackColor = backColor.Darken(25.0);
 			foreach (DataGridViewRow dataGridViewRow in this.gridChanges.Rows)
 			{
 				DataRowView dataRowView = dataGridViewRow.DataBoundItem as DataRowView;
@@ -783,17 +783,17 @@ namespace RalnoVel.Consimilo
 				{
 					continue;
 				}
-				List<int> list;
-				if (!cellsRevised.TryGetValue(dataRowView.Row, out list))
+				List<int> revisedColumnIndexes;
+				if (!cellsRevised.TryGetValue(dataRowView.Row, out revisedColumnIndexes))
 				{
 					continue;
 				}
-				foreach (int num in list)
+				foreach (int columnIndex in revisedColumnIndexes)
 				{
 					// The indexes in cellsRevised are grid column indexes in the changes table.
-					DataGridViewCellStyle style = dataGridViewRow.Cells[num].Style;
-					style.BackColor = color;
-					style.SelectionBackColor = color2;
+					DataGridViewCellStyle style = dataGridViewRow.Cells[columnIndex].Style;
+					style.BackColor = backColor;
+					style.SelectionBackColor = selectionBackColor;
 					style.SelectionForeColor = style.ForeColor;
 				}
 			}
@@ -805,7 +805,7 @@ namespace RalnoVel.Consimilo
 
 		private void ApplyColours(Dictionary<DataRow, DataRow> rows, Color colour)
 		{
-			Color color = colour.Darken(25.0);
+			Color selectionBackColor = colour.Darken(25.0);
 			foreach (DataGridViewRow dataGridViewRow in this.gridChanges.Rows)
 			{
 				DataRowView dataRowView = dataGridViewRow.DataBoundItem as DataRowView;
@@ -818,7 +818,7 @@ namespace RalnoVel.Consimilo
 					continue;
 				}
 				dataGridViewRow.DefaultCellStyle.BackColor = colour;
-				dataGridViewRow.DefaultCellStyle.SelectionBackColor = color;
+				dataGridViewRow.DefaultCellStyle.SelectionBackColor = selectionBackColor;
 				dataGridViewRow.DefaultCellStyle.SelectionForeColor = this.gridChanges.DefaultCellStyle.ForeColor;
 			}
 		}
@@ -840,37 +840,37 @@ namespace RalnoVel.Consimilo
 		private static void ShowConflictOneFileMessage(string name)
 		{
 			// The tab text is lower-cased to fit inside a sentence.
-			string text = string.Format(StringsCon.IdConflictOneFileText, name.ToLower());
-			MessageBox.Show(text, StringsCon.IdConflictCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			string message = string.Format(StringsCon.IdConflictOneFileText, name.ToLower());
+			MessageBox.Show(message, StringsCon.IdConflictCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 		}
 
 		private string GetAlias1()
 		{
-			string text = this.cboFile1Alias.Text.Trim();
+			string alias = this.cboFile1Alias.Text.Trim();
 			string result;
 			// A blank or whitespace-only alias falls back to the default file label.
-			if (text == string.Empty)
+			if (alias == string.Empty)
 			{
 				result = StringsCon.File1;
 			}
 			else
 			{
-				result = text;
+				result = alias;
 			}
 			return result;
 		}
 
 		private string GetAlias2()
 		{
-			string text = this.cboFile2Alias.Text.Trim();
+			string alias = this.cboFile2Alias.Text.Trim();
 			string result;
-			if (text == string.Empty)
+			if (alias == string.Empty)
 			{
 				result = StringsCon.File2;
 			}
 			else
 			{
-				result = text;
+				result = alias;
 			}
 			return result;
 		}
@@ -883,17 +883,17 @@ namespace RalnoVel.Consimilo
 		private void SaveAsCsv()
 		{
 			string directoryName = string.Empty;
-			string text = string.Empty;
+			string fileName = string.Empty;
 			// If the path cannot be parsed, the dialog opens with no folder or name suggested.
 			try
 			{
 				FileInfo fileInfo = new FileInfo(this.m_fileName2);
 				directoryName = Path.GetDirectoryName(this.m_fileName2);
-				text = Path.GetFileNameWithoutExtension(this.m_fileName2);
-				text += " ";
-				text += StringsCon.Changes;
+				fileName = Path.GetFileNameWithoutExtension(this.m_fileName2);
+				fileName += " ";
+				fileName += StringsCon.Changes;
 				// This gives "<second file name> <Changes text>.csv" in the second file's folder.
-				text = Path.ChangeExtension(text, ".csv");
+				fileName = Path.ChangeExtension(fileName, ".csv");
 			}
 			catch (Exception ex)
 			{
@@ -902,23 +902,23 @@ namespace RalnoVel.Consimilo
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
 			saveFileDialog.DefaultExt = ".csv";
 			saveFileDialog.InitialDirectory = directoryName;
-			saveFileDialog.FileName = text;
+			saveFileDialog.FileName = fileName;
 			saveFileDialog.Filter = this.dlgOpen1.Filter;
 			saveFileDialog.OverwritePrompt = true;
 			if (saveFileDialog.ShowDialog(this) != DialogResult.OK)
 				return;
 			try
 			{
-				text = saveFileDialog.FileName;
-				this.SaveAsCsv(text);
+				fileName = saveFileDialog.FileName;
+				this.SaveAsCsv(fileName);
 				if (MessageBox.Show(StringsCon.OpenCsvText, "Consimilo", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
 				{
-					FormMain.TryOpen(text);
+					FormMain.TryOpen(fileName);
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				FormMain.ShowException(ex2);
+				FormMain.ShowException(ex);
 			}
 		}
 
@@ -932,17 +932,17 @@ namespace RalnoVel.Consimilo
 				// The alias/file rows are padded with empty quoted fields so every line has as
 				// many fields as the header. Example: 5 columns give alias, file name and 3 empty
 				// fields.
-				int num = columns.Count - 2;
-				string text = string.Empty;
-				if (num > 0)
+				int emptyFieldCount = columns.Count - 2;
+				string commas = string.Empty;
+				if (emptyFieldCount > 0)
 				{
-					for (int i = 0; i < num; i++)
+					for (int i = 0; i < emptyFieldCount; i++)
 					{
-						text += ",\"\"";
+						commas += ",\"\"";
 					}
 				}
-				FormMain.WriteAliasAndFileName(csvWriter, this.GetAlias1(), this.GetFileName(this.m_fileName1), text);
-				FormMain.WriteAliasAndFileName(csvWriter, this.GetAlias2(), this.GetFileName(this.m_fileName2), text);
+				FormMain.WriteAliasAndFileName(csvWriter, this.GetAlias1(), this.GetFileName(this.m_fileName1), commas);
+				FormMain.WriteAliasAndFileName(csvWriter, this.GetAlias2(), this.GetFileName(this.m_fileName2), commas);
 				csvWriter.WriteLine();
 				csvWriter.WriteDataRows(this.m_dataTableChanges.Rows);
 			}
@@ -962,8 +962,8 @@ namespace RalnoVel.Consimilo
 			string result;
 			try
 			{
-				string fileName2 = Path.GetFileName(fileName);
-				result = fileName2;
+				string fileNameOnly = Path.GetFileName(fileName);
+				result = fileNameOnly;
 			}
 			catch
 			{

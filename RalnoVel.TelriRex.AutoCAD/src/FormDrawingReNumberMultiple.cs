@@ -95,25 +95,25 @@ namespace RalnoVel.TelriRex.AutoCAD
       DataGridViewSelectedRowCollection selectedRows = this.grid.SelectedRows;
       if (selectedRows.Count == 0) { return null; }
 
-      List<RalnoVel.TelriRex.Business.DrawingToReNumber> list1 = new List<RalnoVel.TelriRex.Business.DrawingToReNumber>();
-      foreach (DataGridViewRow row in selectedRows) { list1.Add((RalnoVel.TelriRex.Business.DrawingToReNumber)row.DataBoundItem); }
-      if (!sortItems) { return list1; }
+      List<RalnoVel.TelriRex.Business.DrawingToReNumber> selectedItems = new List<RalnoVel.TelriRex.Business.DrawingToReNumber>();
+      foreach (DataGridViewRow row in selectedRows) { selectedItems.Add((RalnoVel.TelriRex.Business.DrawingToReNumber)row.DataBoundItem); }
+      if (!sortItems) { return selectedItems; }
 
-      List<RalnoVel.TelriRex.Business.DrawingToReNumber> list2 = new List<RalnoVel.TelriRex.Business.DrawingToReNumber>();
+      List<RalnoVel.TelriRex.Business.DrawingToReNumber> sortedItems = new List<RalnoVel.TelriRex.Business.DrawingToReNumber>();
       // SelectedRows comes back in selection order, not display order. Walking the filtered,
       // sorted list puts the items in the order the user sees, which sequential numbering relies
       // on.
       foreach (RalnoVel.TelriRex.Business.DrawingToReNumber item in this.m_filterSearchBox)
         {
-        int index = list1.IndexOf(item);
+        int index = selectedItems.IndexOf(item);
         // Rows not in the filtered list are skipped.
         if (index < 0) { continue; }
 
-        list2.Add(item);
-        // Removing the matched item shrinks list1, so later IndexOf calls search fewer items.
-        list1.RemoveAt(index);
+        sortedItems.Add(item);
+        // Removing the matched item shrinks selectedItems, so later IndexOf calls search fewer items.
+        selectedItems.RemoveAt(index);
         }
-      return list2;
+      return sortedItems;
       }
 //--------------------------------------------------------- OnBindListCurrentItemChanged
     private void OnBindListCurrentItemChanged(object sender, EventArgs e)
@@ -124,11 +124,11 @@ namespace RalnoVel.TelriRex.AutoCAD
 //--------------------------------------------------------- ShowMenuNumber   
     private void ShowMenuNumber(object sender, EventArgs e)
       {
-      int num1 = this.grid.SelectedRows.Count;
-      if (num1 == 0 ){return;}
+      int selectedRowCount = this.grid.SelectedRows.Count;
+      if (selectedRowCount == 0 ){return;}
       // Generating numbers is offered only when more than one row is selected. Following an
       // existing number works on the current row alone.
-      this.menuGenerateNewNumbers.Enabled   = (num1 > 1);
+      this.menuGenerateNewNumbers.Enabled   = (selectedRowCount > 1);
       this.menuNumber.Show( this.btnNumber, 0,this.btnNumber.Height);
       }
 //--------------------------------------------------------- SelectAnExistingDrawingNumberToFollow   
@@ -166,10 +166,10 @@ namespace RalnoVel.TelriRex.AutoCAD
       // Generating a sequence needs at least two selected rows.
       if (selectedItems.Count <= 1) { return; }
 
-      var now = new Dravidor.Windows.FormNumberGenerator(drawingToReNumber.NewNumber);
-      if (now.ShowDialog(this) != DialogResult.OK) { return; }
+      var formNumberGenerator = new Dravidor.Windows.FormNumberGenerator(drawingToReNumber.NewNumber);
+      if (formNumberGenerator.ShowDialog(this) != DialogResult.OK) { return; }
 
-      var number = now.Number;
+      var number = formNumberGenerator.Number;
       if (number == string.Empty) { return; }
 
       var numberGenerator = new Dravidor.Business.NumberGenerator(number);

@@ -186,10 +186,10 @@ namespace RalnoVel.TelriRex.WindowsUI
         return;
       // Width that keeps the checkbox's left margin on its right too. For example, X = 6 and width
       // 71 give 83. The form only ever grows to this; it never shrinks.
-      int num = (this.chkOption.Location.X * 2) + this.chkOption.Width;
-      if (this.Width >= num)
+      int requiredWidth = (this.chkOption.Location.X * 2) + this.chkOption.Width;
+      if (this.Width >= requiredWidth)
         return;
-      this.Width = num;
+      this.Width = requiredWidth;
     }
 
     public JobList JobList { get; private set; }
