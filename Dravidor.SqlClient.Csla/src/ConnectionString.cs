@@ -22,6 +22,7 @@ namespace Dravidor.SqlClient.Csla
     {
         public const string SUBFOLDER = "ConnectionStrings";
         public const string DOT_XML = ".xml";
+        private const string ENCRYPTION_KEY = "Dravidor.SqlClient.Csla.ConnectionString";
 
         public static readonly PropertyInfo<System.Guid> IdProperty = RegisterProperty<System.Guid>(p => p.Id, StringsBiz.Id);
         public System.Guid Id
@@ -400,13 +401,23 @@ namespace Dravidor.SqlClient.Csla
                 DatabaseName = Row.DatabaseName;
                 IntegratedSecurity = Row.IntegratedSecurity;
                 UserName = Row.UserName;
-                Password = Row.Password;
+                Password = ReadPassword(Row);
                 TrustedConnection = Row.TrustedConnection;
                 TrustServerCertificate = Row.TrustServerCertificate;
                 Encrypt = Row.Encrypt;
                 MultipleActiveResultSets = Row.MultipleActiveResultSets;
                 IsArchived = Row.IsArchived;
             }
+        }
+
+        /// <summary>
+        /// The saved password: encrypted in PasswordHash, or in clear text in Password in a file saved
+        /// before the password was encrypted (it has no PasswordHash).
+        /// </summary>
+        internal static string ReadPassword(DsConnectionString.ConnectionStringRow row)
+        {
+            if (row.IsNull("PasswordHash") || row.PasswordHash == string.Empty) return row.Password;
+            return CryptoHelper.Decrypt(row.PasswordHash, ENCRYPTION_KEY);
         }
 
         protected override void DataPortal_Insert()
@@ -442,7 +453,8 @@ namespace Dravidor.SqlClient.Csla
             Row.DatabaseName = DatabaseName = DatabaseName.Trim();
             Row.IntegratedSecurity = IntegratedSecurity;
             Row.UserName = UserName = UserName.Trim();
-            Row.Password = Password = Password.Trim();
+            Password = Password.Trim();
+            if (Password != string.Empty) Row.PasswordHash = CryptoHelper.Encrypt(Password, ENCRYPTION_KEY);
             Row.TrustedConnection = TrustedConnection;
             Row.TrustServerCertificate = TrustServerCertificate;
             Row.Encrypt = Encrypt;

@@ -113,7 +113,7 @@ namespace Dravidor.SqlClient.Csla
                     {
                         DsConnectionString.ConnectionStringRow Row = Table[0];
                         ConnectionStringInfo TargetInfo = new ConnectionStringInfo(Row.Id, FileName, Row.Name,
-                          Row.MachineName, Row.InstanceName, Row.DatabaseName, Row.IntegratedSecurity, Row.UserName, Row.Password,
+                          Row.MachineName, Row.InstanceName, Row.DatabaseName, Row.IntegratedSecurity, Row.UserName, ConnectionString.ReadPassword(Row),
                           Row.TrustedConnection, Row.TrustServerCertificate, Row.Encrypt, Row.MultipleActiveResultSets, Row.IsArchived);
                         Add(TargetInfo);
                     }

@@ -5,7 +5,8 @@ namespace Dravidor.SqlClient.Csla
 {
     /// <summary>
     /// One saved connection string per XML file (ConnectionString.WriteXml, ConnectionStringList):
-    /// a single ConnectionString row holding the fields of IConnectionString.
+    /// a single ConnectionString row holding the fields of IConnectionString, the password encrypted in
+    /// PasswordHash (older files hold it in clear text in Password).
     /// </summary>
     public class DsConnectionString : DataSet
     {
@@ -30,6 +31,7 @@ namespace Dravidor.SqlClient.Csla
                 AddColumn("IntegratedSecurity", false);
                 AddColumn("UserName", string.Empty);
                 AddColumn("Password", string.Empty);
+                AddColumn("PasswordHash", string.Empty);
                 AddColumn("TrustedConnection", false);
                 AddColumn("TrustServerCertificate", false);
                 AddColumn("Encrypt", false);
@@ -68,6 +70,7 @@ namespace Dravidor.SqlClient.Csla
             public bool IntegratedSecurity { get => (bool)this["IntegratedSecurity"]; set => this["IntegratedSecurity"] = value; }
             public string UserName { get => (string)this["UserName"]; set => this["UserName"] = value; }
             public string Password { get => (string)this["Password"]; set => this["Password"] = value; }
+            public string PasswordHash { get => (string)this["PasswordHash"]; set => this["PasswordHash"] = value; }
             public bool TrustedConnection { get => (bool)this["TrustedConnection"]; set => this["TrustedConnection"] = value; }
             public bool TrustServerCertificate { get => (bool)this["TrustServerCertificate"]; set => this["TrustServerCertificate"] = value; }
             public bool Encrypt { get => (bool)this["Encrypt"]; set => this["Encrypt"] = value; }

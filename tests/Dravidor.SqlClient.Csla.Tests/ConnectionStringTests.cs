@@ -185,6 +185,33 @@ namespace Dravidor.SqlClient.Csla.Tests
         }
 
         [Fact]
+        public void SqlServerPasswordIsSavedEncryptedAndAClearTextOneStillLoads()
+        {
+            ConnectionStringList list = ConnectionStringHelper.GetConnectionStringList();
+            ConnectionString sql = ConnectionString.NewConnectionString(list.Folder);
+            sql.Name = "Sql";
+            sql.MachineName = ".";
+            sql.DatabaseName = "A";
+            sql.UserName = "admin";
+            sql.Password = "secret";
+            sql = sql.Save();
+            Assert.DoesNotContain("secret", File.ReadAllText(sql.FileName));
+            Assert.Equal("secret", ConnectionString.GetConnectionString(sql.FileName).Password);
+
+            // A file saved while the password was kept in clear text.
+            string old = Path.Combine(list.Folder, Guid.NewGuid() + ConnectionString.DOT_XML);
+            File.WriteAllText(old, "<DsConnectionString xmlns=\"http://tempuri.org/DsConnectionString.xsd\"><ConnectionString><Id>" + Guid.NewGuid()
+                + "</Id><Name>Old</Name><MachineName>.</MachineName><InstanceName>RalnoVel</InstanceName><DatabaseName>B</DatabaseName>"
+                + "<IntegratedSecurity>false</IntegratedSecurity><UserName>admin</UserName><Password>secret</Password><TrustedConnection>false</TrustedConnection>"
+                + "<TrustServerCertificate>false</TrustServerCertificate><Encrypt>false</Encrypt><MultipleActiveResultSets>false</MultipleActiveResultSets>"
+                + "<IsArchived>false</IsArchived></ConnectionString></DsConnectionString>");
+            Assert.Equal("secret", ConnectionString.GetConnectionString(old).Password);
+            list = ConnectionStringHelper.GetConnectionStringList();
+            Assert.Equal("secret", list.GetConnectionStringInfo("Old").Password);
+            Assert.Equal("secret", list.GetConnectionStringInfo("Sql").Password);
+        }
+
+        [Fact]
         public void LegacyConnectionStringIsLoadedSavedAndFoundAgainByItsText()
         {
             const string legacy = @"Data Source=SERVER\SQL2019;Initial Catalog=TelriRex;uid=admin;pwd=secret;TrustServerCertificate=True;Encrypt=False;MultipleActiveResultSets=True";
