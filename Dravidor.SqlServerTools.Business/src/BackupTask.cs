@@ -841,7 +841,9 @@ namespace Dravidor.SqlServerTools.Business
 			m_databaseName = row.DatabaseName;
 			m_integratedSecurity = row.IntegratedSecurity;
 			m_userName = row.UserName;
-			m_password = row.Password;
+			// The SQL password is stored encrypted. A file saved before that has no PasswordHash and
+			// holds it in clear text in Password.
+			m_password = row.IsNull("PasswordHash") ? row.Password : DecryptPassword(row.PasswordHash);
 			m_destinationFolder = row.DestinationFolder;
 			m_deleteBackupsOlderThanXDays = row.DeleteBackupsOlderThanXDays;
 			m_appendTimestamp = row.AppendTimestamp;
@@ -888,7 +890,7 @@ namespace Dravidor.SqlServerTools.Business
 			row.DatabaseName = m_databaseName = m_databaseName.Trim();
 			row.IntegratedSecurity = m_integratedSecurity;
 			row.UserName = m_userName = m_userName.Trim();
-			row.Password = m_password = m_password.Trim();
+			row.PasswordHash = EncryptPassword(m_password = m_password.Trim());
 			row.DestinationFolder = m_destinationFolder = m_destinationFolder.Trim();
 			row.DeleteBackupsOlderThanXDays = m_deleteBackupsOlderThanXDays;
 			row.AppendTimestamp = m_appendTimestamp;

@@ -28,6 +28,7 @@ namespace Dravidor.SqlServerTools.Business
 				AddColumn("IntegratedSecurity", false);
 				AddColumn("UserName", string.Empty);
 				AddColumn("Password", string.Empty);
+				AddColumn("PasswordHash", string.Empty);
 				AddColumn("DestinationFolder", string.Empty);
 				AddColumn("DeleteBackupsOlderThanXDays", 0);
 				AddColumn("AppendTimestamp", false);
@@ -71,6 +72,7 @@ namespace Dravidor.SqlServerTools.Business
 			public bool IntegratedSecurity { get => (bool)this["IntegratedSecurity"]; set => this["IntegratedSecurity"] = value; }
 			public string UserName { get => (string)this["UserName"]; set => this["UserName"] = value; }
 			public string Password { get => (string)this["Password"]; set => this["Password"] = value; }
+			public string PasswordHash { get => (string)this["PasswordHash"]; set => this["PasswordHash"] = value; }
 			public string DestinationFolder { get => (string)this["DestinationFolder"]; set => this["DestinationFolder"] = value; }
 			public int DeleteBackupsOlderThanXDays { get => (int)this["DeleteBackupsOlderThanXDays"]; set => this["DeleteBackupsOlderThanXDays"] = value; }
 			public bool AppendTimestamp { get => (bool)this["AppendTimestamp"]; set => this["AppendTimestamp"] = value; }

@@ -1,10 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Dravidor.Business;
 using Dravidor.SqlClient.WindowsForms;
+using Dravidor.SqlServerTools.Business;
 using Xunit;
 
 namespace Dravidor.SqlClient.Csla.Tests
@@ -209,6 +211,26 @@ namespace Dravidor.SqlClient.Csla.Tests
             list = ConnectionStringHelper.GetConnectionStringList();
             Assert.Equal("secret", list.GetConnectionStringInfo("Old").Password);
             Assert.Equal("secret", list.GetConnectionStringInfo("Sql").Password);
+        }
+
+        [Fact]
+        public void BackupTaskSavesItsSqlServerPasswordEncryptedAndAClearTextOneStillLoads()
+        {
+            BackupTask task = BackupTask.NewBackupTask();
+            task.InstanceName = "RalnoVel";
+            task.DatabaseName = "A";
+            task.DestinationFolder = s_root;
+            task.UserName = "admin";
+            task.Password = "secret";
+            task = task.Save();
+            string saved = File.ReadAllText(task.FileName);
+            Assert.DoesNotContain("secret", saved);
+            Assert.Equal("secret", BackupTask.GetBackupTask(task.Id).Password);
+
+            // The same task as saved while the password was kept in clear text.
+            File.WriteAllText(task.FileName, Regex.Replace(saved, "<PasswordHash>.*</PasswordHash>", string.Empty)
+                .Replace("<Password />", "<Password>secret</Password>"));
+            Assert.Equal("secret", BackupTask.GetBackupTask(task.Id).Password);
         }
 
         [Fact]
