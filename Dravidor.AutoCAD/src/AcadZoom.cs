@@ -132,6 +132,21 @@ namespace Dravidor.AutoCAD
 					//아래에서 Width, Height 를 변경한 뒤 다시 화면에 반영해야 하므로 에러나게 된다,
 					var screenTanMu = currentView.Width / currentView.Height;
 
+					//- rev3.18 - patch target point, it may incorrect
+					if (ucs is CoordinateSystem3d ucs1)
+					{
+						currentView.SetUcs(ucs1.Origin, ucs1.Xaxis, ucs1.Yaxis);
+						currentView.Target = ucs1.Origin;
+						
+						//- Get angle by normal x-axis.
+						currentView.ViewDirection = ucs1.Zaxis;
+						var m = Matrix3d.WorldToPlane(currentView.ViewDirection);
+						var v = ucs1.Xaxis.TransformBy(m);
+						// Twist is the UCS X axis angle measured in the plane of the new view
+						// direction.
+						currentView.ViewTwist = Math.Atan2(v.Y, v.X);
+					}
+
 					var matrix = Wcs2DcsMatrix(currentView);
 					var extWCS = new Extents3d(minPoint, maxPoint);
 					extWCS.TransformBy(matrix);           //DCS 로 변경해준다.
@@ -148,21 +163,6 @@ namespace Dravidor.AutoCAD
 					currentView.Width = width * factor;
 					currentView.Height = height * factor;
 					currentView.CenterPoint = centerPoint;
-
-					//- rev3.18 - patch target point, it may incorrect
-					if (ucs is CoordinateSystem3d ucs1)
-					{
-						currentView.SetUcs(ucs1.Origin, ucs1.Xaxis, ucs1.Yaxis);
-						currentView.Target = ucs1.Origin;
-						
-						//- Get angle by normal x-axis.
-						currentView.ViewDirection = ucs1.Zaxis;
-						var m = Matrix3d.WorldToPlane(currentView.ViewDirection);
-						var v = ucs1.Xaxis.TransformBy(m);
-						// Twist is the UCS X axis angle measured in the plane of the new view
-						// direction.
-						currentView.ViewTwist = Math.Atan2(v.Y, v.X);
-					}
 
 					//- rev3.21 it will show the error dialog
 					ed.SetCurrentView(currentView);

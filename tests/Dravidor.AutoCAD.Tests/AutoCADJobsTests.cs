@@ -228,6 +228,19 @@ namespace Dravidor.AutoCAD.Tests
         }
 
         [Fact]
+        public void ZoomTo_WithAUcsCentresTheExtentsInTheViewOfThatUcs()
+        {
+            var ucs = new CoordinateSystem3d(new Point3d(100, 200, 0), Vector3d.XAxis, Vector3d.YAxis);
+
+            AcadZoom.ZoomTo(new Extents3d(new Point3d(100, 200, 0), new Point3d(110, 220, 0)), ucs, 1.0);
+
+            var view = Document.Editor.GetCurrentView();
+            Assert.Equal(new Point3d(100, 200, 0), view.Target);
+            Assert.True(view.CenterPoint.IsEqualTo(new Point2d(5, 10)), view.CenterPoint.ToString());
+            Assert.Equal(20.0, view.Height, 9);
+        }
+
+        [Fact]
         public void IsSelfIntersecting_IsFalseForASquare()
         {
             Assert.False(AcadCurve.IsSelfIntersecting(Square(100), out DBObjectCollection segments));
