@@ -39,15 +39,6 @@ namespace RalnoVel.TelriRex.AutoCAD
 			this.Owner = owner;
 			this.Init();
 		}
-		/// <summary>
-		/// Dtor
-		/// </summary>
-		~TelriRexDatabaseEvents()
-		{
-			// The finalizer detaches the handlers as a last resort; Finish can also be called
-			// directly and skips the work when the document is gone.
-			this.Finish();
-		}
 		private void Init()
 		{
 			// Every handler of this instance is attached to this one database; Finish must detach

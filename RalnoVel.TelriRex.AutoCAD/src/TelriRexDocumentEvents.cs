@@ -36,15 +36,6 @@ namespace RalnoVel.TelriRex.AutoCAD
             AddCommandEvents();
         }
 
-        /// <summary>
-        /// The finalizer runs on the GC thread; Finish returns at once when Document is already
-        /// null, so an explicit Finish followed by finalization does no second teardown.
-        /// </summary>
-        ~TelriRexDocumentEvents()
-        {
-            this.Finish();
-        }
-
         public void Finish()
         {
             // Document is cleared last, so a null Document marks this instance as already

@@ -24,11 +24,6 @@ namespace RalnoVel.TelriRex.AutoCAD
             }
         }
 
-        ~TelriRexDocumentEventsList()
-        {
-            Finish();
-        }
-
         /// <summary>
         /// Linear search by database; returns null when no tracked document owns the database.
         /// </summary>

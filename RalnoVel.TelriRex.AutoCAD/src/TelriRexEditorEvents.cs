@@ -31,7 +31,7 @@ namespace RalnoVel.TelriRex.AutoCAD
 
         ~TelriRexEditorEvents()
         {
-            Finish();
+            Dispose(false);
         }
 
         private void Init()
@@ -95,8 +95,7 @@ namespace RalnoVel.TelriRex.AutoCAD
         public void Dispose()
         {
             Dispose(true);
-            // After an explicit Dispose the finalizer no longer runs, so Finish isn't called a
-            // second time.
+            // After an explicit Dispose the finalizer no longer runs.
             GC.SuppressFinalize(this);
         }
 
@@ -108,7 +107,7 @@ namespace RalnoVel.TelriRex.AutoCAD
             // The flag makes repeated Dispose calls unhook only once.
             if (m_isDisposed) return;
             m_isDisposed = true;
-            Finish();
+            if (isDisposing) Finish();
         }
 
         #endregion
