@@ -430,10 +430,9 @@ namespace RalnoVel.TelriRex.AutoCAD
 
 		static Error UnRev(Error error, Drawing drawing)
 		{
-			// The only revision is never removed, and in that case the incoming error is dropped
-			// and null is returned.
+			// The only revision is never removed; the incoming error is still returned.
 			if (drawing.Revisions.Count == 1)
-				return null;
+				return error;
 			drawing.Revisions.Remove(drawing.CurrentRevision);
 			var error2 = SaveDrawing(ref drawing);
 			// A failure to save the rollback is appended to the original error, not returned on

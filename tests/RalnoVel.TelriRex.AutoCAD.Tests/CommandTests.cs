@@ -370,5 +370,21 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
             Assert.True(File.Exists(drawing.DwgFileName));
             Assert.False(Directory.Exists(bench.Job.SupersededFolderPath));
         }
+
+        /// <summary>
+        /// The roll-back of a failed rev-up keeps the only revision of a drawing and passes the
+        /// failure on to the caller.
+        /// </summary>
+        [Fact]
+        public void TheRollBackOfARevUpOnADrawingWithOneRevisionReturnsItsError()
+        {
+            var bench = new Bench("P-UNR");
+            var drawing = bench.NewDrawing("S-711", "Roof");
+            var error = new Dravidor.Cooperative.Business.Error("The rev-up failed.");
+            var unRev = typeof(Manager).GetMethod("UnRev", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+
+            Assert.Same(error, unRev.Invoke(null, new object[] { error, drawing }));
+            Assert.Single(drawing.Revisions);
+        }
     }
 }
