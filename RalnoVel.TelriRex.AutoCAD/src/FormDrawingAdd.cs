@@ -244,6 +244,10 @@ public class FormDrawingAdd : FormBaseDialog
         if (m_drawing.IsPaperSpace)
             chkForceScale.Visible = true;
 
+        // OK and Cancel wait for BindUI: BeginEdit and the last drawing's values come after the
+        // lists' load.
+        OKEnabled = CancelEnabled = false;
+
         // Possible exception when new project hasn't been saved yet
         try
         {
@@ -334,6 +338,7 @@ public class FormDrawingAdd : FormBaseDialog
         if (lastDrawing != null)
             CopyDrawingValues(lastDrawing, false);
 
+        OKEnabled = CancelEnabled = true;
         // Binding happens only after all values are set, so the controls show the copied values
         // from the start.
         BindUI();

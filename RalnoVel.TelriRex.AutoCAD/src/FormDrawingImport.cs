@@ -110,6 +110,9 @@ namespace RalnoVel.TelriRex.AutoCAD
             txtDwgFileName.Visible = !hasModelId;
             txtCurrentName.Visible = hasModelId;
          
+            // OK and Cancel wait for BindUI's BeginEdit, which follows the lists' load.
+            OKEnabled = CancelEnabled = false;
+
             // A failure while loading lookup lists is reported, but the form still binds so the
             // drawing stays editable.
             try
@@ -129,6 +132,7 @@ namespace RalnoVel.TelriRex.AutoCAD
             SetIsCustomTitle1ToolTip();
             SetIsCustomTitle2ToolTip();
 
+            OKEnabled = CancelEnabled = true;
             // Binding comes last, so the combo sources are filled before the drawing's values are
             // pushed into them.
             BindUI();
