@@ -393,8 +393,8 @@ namespace RalnoVel.TelriRex.AutoCAD
             return attributeReferences.ToArray();
         }
         /// <summary>
-        /// Each signature is keyed by its property name, so each signer role keeps its own image
-        /// definition.
+        /// Each signature is keyed by its property name and the space it is placed in, so each
+        /// signer role of each layout keeps its own image definition.
         /// </summary>
         private static void AttachSignatures(Transaction tr, Document doc, Database db, List<AttributeReference> attributes, Border border, Drawing drawing, Scale3d scale)
         {
@@ -411,6 +411,9 @@ namespace RalnoVel.TelriRex.AutoCAD
         {
             AttributeReference[] attributeReferences = GetAttributeReferences(attributes, attributeTag);
             if (attributeReferences == null) return;
+            // Images of a definition keyed by the record name alone are replaced by this space's own.
+            RemoveImages(transaction, database, recordName);
+            recordName += "_" + database.CurrentSpaceId.Handle;
 
             foreach (var ar in attributeReferences)
             {
@@ -481,8 +484,8 @@ namespace RalnoVel.TelriRex.AutoCAD
                     RasterImageDef imageDef;
                     ObjectId imageDefId;
                     // The dictionary entry is keyed by recordName, one per signature property or
-                    // extended data property id, so each spot in the border reuses its own
-                    // definition and only its file name changes.
+                    // extended data property id and space, so each spot in the border reuses its
+                    // own definition and only its file name changes.
                     if (dict.Contains(recordName))
                     {
                         imageDefId = dict.GetAt(recordName);

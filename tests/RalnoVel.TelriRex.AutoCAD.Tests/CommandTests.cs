@@ -66,6 +66,29 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
         }
 
         /// <summary>
+        /// A drawn-by signature attribute (SIGDRAWN) added to the bench's border drawing and border.
+        /// </summary>
+        static void AddSignatureAttribute(Bench bench)
+        {
+            using (var database = new Database(false, true))
+            {
+                database.ReadDwgFile(bench.BorderPath, FileShare.Read, true, null);
+                using (var transaction = database.TransactionManager.StartTransaction())
+                {
+                    var blockTable = (BlockTable)transaction.GetObject(database.BlockTableId, OpenMode.ForRead);
+                    var modelSpace = (BlockTableRecord)transaction.GetObject(blockTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
+                    var definition = new AttributeDefinition { Position = new Autodesk.AutoCAD.Geometry.Point3d(300, 10, 0), Tag = "SIGDRAWN", Prompt = "sigdrawn", TextString = "", Height = 3.5 };
+                    modelSpace.AppendEntity(definition);
+                    transaction.AddNewlyCreatedDBObject(definition, true);
+                    transaction.Commit();
+                }
+                database.SaveAs(bench.BorderPath, DwgVersion.Current);
+            }
+            bench.Border.DrawnSignature = "SIGDRAWN";
+            bench.Border = Bench.Save(bench.Border);
+        }
+
+        /// <summary>
         /// The message the plug-in shows when the licence refuses a save.
         /// </summary>
         static FormMessage RefusedSave()
@@ -134,22 +157,7 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
         {
             // With an issue line the border has a name of its own, which the refresh looks up.
             var bench = new Bench("P-SIG", 1);
-            using (var database = new Database(false, true))
-            {
-                database.ReadDwgFile(bench.BorderPath, FileShare.Read, true, null);
-                using (var transaction = database.TransactionManager.StartTransaction())
-                {
-                    var blockTable = (BlockTable)transaction.GetObject(database.BlockTableId, OpenMode.ForRead);
-                    var modelSpace = (BlockTableRecord)transaction.GetObject(blockTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
-                    var definition = new AttributeDefinition { Position = new Autodesk.AutoCAD.Geometry.Point3d(300, 10, 0), Tag = "SIGDRAWN", Prompt = "sigdrawn", TextString = "", Height = 3.5 };
-                    modelSpace.AppendEntity(definition);
-                    transaction.AddNewlyCreatedDBObject(definition, true);
-                    transaction.Commit();
-                }
-                database.SaveAs(bench.BorderPath, DwgVersion.Current);
-            }
-            bench.Border.DrawnSignature = "SIGDRAWN";
-            bench.Border = Bench.Save(bench.Border);
+            AddSignatureAttribute(bench);
             string signature = Path.Combine(bench.Root, "AB.png");
             using (var bitmap = new System.Drawing.Bitmap(60, 30))
                 bitmap.Save(signature, System.Drawing.Imaging.ImageFormat.Png);
@@ -178,6 +186,61 @@ namespace RalnoVel.TelriRex.AutoCAD.Tests
             Host.RunCommand("CTRK_RefreshBorder");
             Assert.True(Host.Errors.Count == 0, Host.Output.ToString());
             Assert.Equal(0, images());
+        }
+
+        /// <summary>
+        /// Two paper space drawings of one file, each on its layout with its own drawn-by signature:
+        /// refreshing the second layout leaves the first layout's image on the first signature.
+        /// </summary>
+        [Fact]
+        public void RefreshBorderKeepsEachLayoutsOwnSignatureImage()
+        {
+            var bench = new Bench("P-SIG2", 1);
+            AddSignatureAttribute(bench);
+            var model = new ModelFactory().NewModel(bench.Project.Id, bench.Job.Id);
+            model.FileName = Path.Combine(bench.Root, "Sheets.dwg");
+            model = ModelCache.SaveModel(model);
+            var document = Host.NewDrawing();
+            LayoutManager.Current.CreateLayout("Layout2");
+            var signatures = new Dictionary<ObjectId, string>();
+            foreach (var (layout, number) in new[] { ("Layout1", "S-261"), ("Layout2", "S-262") })
+            {
+                string signature = Path.Combine(bench.Root, number + ".png");
+                using (var bitmap = new System.Drawing.Bitmap(60, 30))
+                    bitmap.Save(signature, System.Drawing.Imaging.ImageFormat.Png);
+                var drawing = bench.NewDrawing(number, "Sheet " + number);
+                bench.EditDrawing(drawing.Id, d => { d.IsPaperSpace = true; d.DrawnSignature = signature; });
+                using (document.LockDocument())
+                {
+                    LayoutManager.Current.CurrentLayout = layout;
+                    Assert.Null(DocumentData.Current.AddNewIdentityData(bench.Project.Id, bench.Job.Id, model.Id, drawing.Id, true));
+                }
+                Host.Answers.Enqueue(bench.BorderPath);
+                Host.Answers.Enqueue("0,0");
+                foreach (var _ in Enumerable.Range(0, 10)) Host.Answers.Enqueue("");
+                Host.RunCommand("INSERT");
+                Host.Answers.Clear();
+                signatures[document.Database.CurrentSpaceId] = signature;
+            }
+            // Each drawing's refresh, on its own layout (the refresh renames it after the drawing).
+            foreach (var layout in new[] { "Layout1", "Layout2" })
+            {
+                using (document.LockDocument())
+                    LayoutManager.Current.CurrentLayout = layout;
+                Host.RunCommand("CTRK_RefreshBorder");
+                Assert.True(Host.Errors.Count == 0, Host.Output.ToString());
+            }
+
+            using (var transaction = document.Database.TransactionManager.StartTransaction())
+            {
+                foreach (var space in signatures)
+                {
+                    var images = ((BlockTableRecord)transaction.GetObject(space.Key, OpenMode.ForRead)).Cast<ObjectId>()
+                        .Select(id => transaction.GetObject(id, OpenMode.ForRead)).OfType<RasterImage>();
+                    var image = Assert.Single(images);
+                    Assert.Equal(space.Value, ((RasterImageDef)transaction.GetObject(image.ImageDefId, OpenMode.ForRead)).ActiveFileName);
+                }
+            }
         }
 
         [Fact]
