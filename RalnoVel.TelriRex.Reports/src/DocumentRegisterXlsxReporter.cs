@@ -1688,8 +1688,9 @@ namespace RalnoVel.TelriRex.Reports
 
         /// <summary>
         /// The first match wins, in this order: a single id or DocumentInfo, then an InIssue, an
-        /// InIssueInfo, or an InIssueList. Only after those are the on-screen items used, and when
-        /// there are none, the whole DocumentList.
+        /// InIssueInfo, an InIssueList, an InTransmittal, an InTransmittalInfo or an
+        /// InTransmittalList. Only after those are the on-screen items used, and when there are
+        /// none, the whole DocumentList.
         /// </summary>
         private Guid[] GetDocumentIds(object businessObject, object[] items)
         {
@@ -1713,6 +1714,24 @@ namespace RalnoVel.TelriRex.Reports
             var inIssueList = businessObject as InIssueList;
             if (inIssueList != null)
                 return GetDocumentIds(inIssueList, items);
+
+            var inTransmittal = businessObject as InTransmittal;
+            if (inTransmittal != null)
+                return inTransmittal.GetDocumentIds();
+
+            var inTransmittalInfo = businessObject as InTransmittalInfo;
+            if (inTransmittalInfo != null)
+            {
+                // The info object holds neither document ids nor its in-issue, so the in-issue is
+                // looked up by the transmittal's id and fetched in full.
+                using (var context = new DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
+                    inIssue = InIssue.GetInIssue(context.InTransmittals.Single(t => t.Id == inTransmittalInfo.Id).InIssueId);
+                return inIssue.Transmittals.GetInTransmittal(inTransmittalInfo.Id).GetDocumentIds();
+            }
+
+            var inTransmittalList = businessObject as InTransmittalList;
+            if (inTransmittalList != null)
+                return GetDocumentIds(inTransmittalList, items);
 
             var collector = new GuidCollector();
 
@@ -1776,6 +1795,25 @@ namespace RalnoVel.TelriRex.Reports
             {
                 InIssue inIssue = InIssue.GetInIssue(inIssueInfo.Id);
                 collector.AddRange(inIssue.GetDocumentIds());
+            }
+
+            return collector.ToArray();
+        }
+
+        /// <summary>
+        /// Uses the selected transmittals when any are selected, otherwise every transmittal in the
+        /// list. Their in-issue is fetched in full to read their document ids.
+        /// </summary>
+        private static Guid[] GetDocumentIds(InTransmittalList inTransmittalList, object[] items)
+        {
+            var collector = new GuidCollector();
+            var selected = items.OfType<InTransmittalInfo>().Select(t => t.Id).ToList();
+
+            InIssue inIssue = InIssue.GetInIssue(inTransmittalList.InIssueId);
+            foreach (InTransmittal inTransmittal in inIssue.Transmittals)
+            {
+                if (selected.Count == 0 || selected.Contains(inTransmittal.Id))
+                    collector.AddRange(inTransmittal.GetDocumentIds());
             }
 
             return collector.ToArray();

@@ -15,8 +15,8 @@ namespace RalnoVel.TelriRex.Reports.Tests
     /// A new database (the scripts that ship with RalnoVel.TelriRex.DalEf), made the program's
     /// current connection, holding a project saved by the test: job J1 with drawing S-001 (two
     /// revisions, the second issued in out issue 1 to contact Jane Doe), its bolts and its material
-    /// schedule, and a document D-001 with one revision. The drawing's folder is a folder of the
-    /// test run.
+    /// schedule, and a document D-001 with one revision, received in transmittal T1 of in issue
+    /// IN-1. The drawing's folder is a folder of the test run.
     /// </summary>
     public sealed class ReportDatabase : IDisposable
     {
@@ -33,6 +33,7 @@ namespace RalnoVel.TelriRex.Reports.Tests
         public readonly Guid DrawingId = Guid.NewGuid();
         public readonly Guid DocumentId = Guid.NewGuid();
         public readonly Guid ContactId = Guid.NewGuid();
+        public readonly Guid InIssueId = Guid.NewGuid();
 
         public ReportDatabase()
         {
@@ -154,7 +155,12 @@ namespace RalnoVel.TelriRex.Reports.Tests
             db.DocumentStringADs.Add(Row<DalEf.DocumentStringAD>(d => { d.Id = DocumentId; }));
             db.DocumentStringEPs.Add(Row<DalEf.DocumentStringEP>(d => { d.Id = DocumentId; }));
             db.DocumentStringRZs.Add(Row<DalEf.DocumentStringRZ>(d => { d.Id = DocumentId; }));
-            db.DocumentRevisions.Add(Row<DalEf.DocumentRevision>(r => { r.Id = Guid.NewGuid(); r.DocumentId = DocumentId; r.Description = "First issue"; }));
+            Guid documentRevisionId = Guid.NewGuid(), inTransmittalId = Guid.NewGuid();
+            db.DocumentRevisions.Add(Row<DalEf.DocumentRevision>(r => { r.Id = documentRevisionId; r.DocumentId = DocumentId; r.Description = "First issue"; }));
+
+            db.InIssues.Add(Row<DalEf.InIssue>(i => { i.Id = InIssueId; i.ProjectId = ProjectId; i.Number = "IN-1"; }));
+            db.InTransmittals.Add(Row<DalEf.InTransmittal>(t => { t.Id = inTransmittalId; t.InIssueId = InIssueId; t.Number = "T1"; }));
+            db.InTransmittalDocumentRevisions.Add(new DalEf.InTransmittalDocumentRevision { InTransmittalId = inTransmittalId, DocumentRevisionId = documentRevisionId });
 
             db.SaveChanges();
         }

@@ -86,6 +86,24 @@ namespace RalnoVel.TelriRex.Reports.Tests
             AssertHasRow(rows, "D-001", "Site access");
         }
 
+        /// <summary>
+        /// An in-transmittal, its info or its list (nothing selected: all its transmittals) reports
+        /// the documents it received.
+        /// </summary>
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void DocumentRegister_OfAnInTransmittalListsItsDocuments(int source)
+        {
+            var list = InTransmittalList.GetList(m_database.ProjectId, m_database.InIssueId);
+            var businessObject = new object[] { InIssue.GetInIssue(m_database.InIssueId).Transmittals.Single(), list.Single(), list }[source];
+
+            var rows = ReadRows(CreateReport((int)ReportTemplateTypeKey.DocumentRegisterXlsx, new ReportContext(businessObject)));
+
+            AssertHasRow(rows, "D-001", "Site access");
+        }
+
         [Fact]
         public void IssueRegisterByRecipient_ListsTheIssueSentToTheContact()
         {
