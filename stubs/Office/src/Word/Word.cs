@@ -318,6 +318,9 @@ namespace Microsoft.Office.Interop.Word
 			get => m_variable.Value;
 			set
 			{
+				// As Word's Variable.Value: a zero-length value is a run-time error.
+				if (string.IsNullOrEmpty(value))
+					throw new COMException("A document variable cannot be set to a zero-length string.");
 				m_variable.Value = value;
 				m_document.MarkChanged();
 			}

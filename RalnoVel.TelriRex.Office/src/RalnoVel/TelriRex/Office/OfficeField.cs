@@ -172,6 +172,9 @@ namespace RalnoVel.TelriRex.Office
 			}
 			else
 			{
+				// An empty value is stored as a single space too, as Word takes no empty text.
+				if (string.IsNullOrEmpty(valueDisplay))
+					valueDisplay = " ";
 				// Returning false when the text is unchanged lets UpdateProperties report only
 				// real edits.
 				if (variable.Value != valueDisplay)
