@@ -109,10 +109,10 @@ namespace Dravidor.Windows {
 						}
 					}
 				}
-				// Renumbers the ranks 0..Count-1 with no gaps. MoveUp and MoveDown expect a
-				// neighbour at rank ±1 and treat 0 and Count-1 as the ends.
-				NormaliseSortOrder();
 			}
+			// Renumbers the ranks 0..Count-1 with no gaps. MoveUp and MoveDown expect a
+			// neighbour at rank ±1 and treat 0 and Count-1 as the ends.
+			NormaliseSortOrder();
 		}
 
 		private void NormaliseSortOrder() {
