@@ -94,6 +94,7 @@ namespace RalnoVel.TelriRex.WindowsUI
             catch (Exception ex)
             {
                 ShowLoadFailedMessage(StringsCtb.OutIssueSubjects, ex);
+                this.Issue = null;
                 this.Close();
                 return;
             }
@@ -125,6 +126,8 @@ namespace RalnoVel.TelriRex.WindowsUI
         {
             base.OnClosed(e);
             s_projectIds.Remove(this.m_projectId);
+            if (this.Issue == null)
+                return;
             if (this.Issue.IsNew)
                 this.TrySaveDto();
             else
