@@ -243,6 +243,7 @@ namespace RalnoVel.TelriRex.Business.Fetch.Tests
                 var imperialBolt = Bolt.NewBolt(drawingId, "B2");
                 imperialBolt.Description = "1 1/8\" x 4\"";
                 Assert.Equal(28.575, imperialBolt.Diameter, 3);
+                Assert.Equal(101.6, imperialBolt.Length, 3);
 
                 var drawing = await Drawing.GetDrawingAsync(drawingId);
                 Assert.Equal(("S-001", "AB", 2), (drawing.Number, drawing.DrawnBy, drawing.Revisions.Count));

@@ -213,11 +213,11 @@ namespace RalnoVel.TelriRex.Business
 
             // The length is the run of digits right after the first lower-case 'x', with
             // surrounding spaces trimmed. Parsing stops at the first non-digit, so in `x 3"` only
-            // "3" is read. The number is stored as written, with no inch-to-millimetre conversion.
+            // "3" is read. The number is read in inches and stored in millimetres, as Diameter is.
             int xPos = m_description.IndexOf('x');
             if (xPos < 0)
                 return;
-            var lengthPart = m_description.SubstringIfLonger(xPos + 1).Trim();
+            var lengthPart = m_description.Substring(xPos + 1).Trim();
             if (lengthPart == string.Empty)
                 return;
             string digits = string.Empty;
@@ -227,7 +227,8 @@ namespace RalnoVel.TelriRex.Business
                     break;
                 digits += c.ToString();
             }
-            TryParseLength(digits);
+            if (int.TryParse(digits, out int length))
+                Length = length * INCH_IN_MM;
         }
         private double WholeInchesInMm(string fraction)
         {
