@@ -131,6 +131,44 @@ namespace RalnoVel.TelriRex.DocumentManagement.Tests
             }
         }
 
+        /// <summary>Runs the parse of the document files import on the test's thread.</summary>
+        class Parser : DocumentParser
+        {
+            public Parser(DocumentCollection collection, DocumentFilesImporter importer) : base(collection, importer, DateTime.Now) { }
+            public void Parse() => OnDoWork(new System.ComponentModel.DoWorkEventArgs(null));
+        }
+
+        /// <summary>
+        /// A file moved by the document files import onto the name of a registered revision file
+        /// is skipped as a duplicate: the registered file and the file to import stay as they were.
+        /// </summary>
+        [Fact]
+        public void FileMovedOntoARegisteredRevisionFileIsLeftAlone()
+        {
+            using (new TestDatabase())
+            {
+                var collection = NewCollection("Moves-" + Guid.NewGuid().ToString("N"));
+                NewDocument(collection, "D-003", "Section");
+                Directory.CreateDirectory(collection.FolderPath);
+                string registered = Path.Combine(collection.FolderPath, "D-003 B.docx");
+                File.WriteAllText(registered, "registered");
+                string source = Path.Combine(Path.GetTempPath(), "telrirex-move-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(source);
+                File.WriteAllText(Path.Combine(source, "D-003 B.docx"), "new");
+                var importer = DocumentFilesImporter.NewDocumentFilesImporter(collection);
+                importer.Files.AddNew(Path.Combine(source, "D-003 B.docx"), false, collection.FolderPath).IsMoveToDestinationFolder = true;
+
+                var parser = new Parser(collection, importer);
+                parser.Parse();
+
+                Assert.Equal(registered, Assert.Single(parser.DuplicateFileNames));
+                Assert.Equal("registered", File.ReadAllText(registered));
+                Assert.True(File.Exists(Path.Combine(source, "D-003 B.docx")));
+                Directory.Delete(source, true);
+                Directory.Delete(collection.FolderPath, true);
+            }
+        }
+
         [Fact]
         public async Task CollectionsAndDocumentsAreReadBackAndListed()
         {

@@ -105,15 +105,6 @@ namespace RalnoVel.TelriRex.DocumentManagement
                     DocumentFileToImport documentFileToImport = DocumentFilesToImport[f];
                     string destinationFileName = documentFileToImport.DestinationFileName;
                     string destinationFileNameLC = destinationFileName.ToLower();
-                    // The file is copied before the duplicate check, so a copy or move happens
-                    // even when the file is then skipped as a duplicate.
-                    if (documentFileToImport.IsCopyToDestinationFolder || documentFileToImport.IsMoveToDestinationFolder)
-                    {
-                        System.IO.File.Copy(documentFileToImport.FileName, destinationFileName, true);
-                        if (documentFileToImport.IsMoveToDestinationFolder)
-                            System.IO.File.Delete(documentFileToImport.FileName);
-                    }
-
                     bool exists = fileNames.ContainsKey(destinationFileNameLC);
                     if (!exists)
                     {
@@ -142,6 +133,15 @@ namespace RalnoVel.TelriRex.DocumentManagement
                         DuplicateFileNames.Add(destinationFileName);
                     else
                     {
+                        // Only a file that is imported is copied or moved, so a duplicate leaves
+                        // the registered file and its source alone.
+                        if (documentFileToImport.IsCopyToDestinationFolder || documentFileToImport.IsMoveToDestinationFolder)
+                        {
+                            System.IO.File.Copy(documentFileToImport.FileName, destinationFileName, true);
+                            if (documentFileToImport.IsMoveToDestinationFolder)
+                                System.IO.File.Delete(documentFileToImport.FileName);
+                        }
+
                         string number = System.IO.Path.GetFileNameWithoutExtension(destinationFileName);
                         string extension = System.IO.Path.GetExtension(destinationFileName);
                         string documentNumber = documentFileToImport.Number;
