@@ -1870,10 +1870,11 @@ namespace RalnoVel.TelriRex.Business
 		public class UniqueAlternativeNumberRule : BusinessRule
 		{
 			/// <summary>
-			/// Alternative numbers are cached for the lifetime of the rule instance, so numbers
-			/// saved after the first check are not seen by later checks on the same instance.
+			/// The other issues' alternative numbers are cached for the issue last checked, so
+			/// numbers saved after its first check are not seen by its later checks.
 			/// </summary>
 			private string[] m_alternativeNumbers = null; // Cache for faster lookups.
+			private Guid m_outIssueId;
 
 			public UniqueAlternativeNumberRule(IPropertyInfo property)
 				: base(property)
@@ -1890,13 +1891,16 @@ namespace RalnoVel.TelriRex.Business
 
 				try
 				{
-					if (m_alternativeNumbers == null) m_alternativeNumbers = outIssue.GetAlternativeNumbers();
+					if (m_alternativeNumbers == null || m_outIssueId != outIssue.m_id)
+					{
+						m_alternativeNumbers = outIssue.GetAlternativeNumbers();
+						m_outIssueId = outIssue.m_id;
+					}
 
 					foreach (var number in m_alternativeNumbers)
 					{
-						// The comparison ignores case, so "A1" clashes with "a1". For a saved
-						// issue the list also holds its own stored number, so an unchanged
-						// alternative number on a saved issue is reported as not unique.
+						// The comparison ignores case, so "A1" clashes with "a1". The list leaves
+						// out the issue's own stored number.
 						if (number.Equals(value, StringComparison.CurrentCultureIgnoreCase))
 						{
 							context.AddErrorResultIsNotUnique(PrimaryProperty);
@@ -2557,31 +2561,33 @@ namespace RalnoVel.TelriRex.Business
 		[Serializable]
 		private class CommandGetAlternativeNumbers : CslaCommandBase<CommandGetAlternativeNumbers>
 		{
-			public static string[] Execute(Guid projectId)
+			public static string[] Execute(Guid projectId, Guid outIssueId)
 			{
-				var command = new CommandGetAlternativeNumbers(projectId);
+				var command = new CommandGetAlternativeNumbers(projectId, outIssueId);
 				command = DataPortal.Execute(command);
 				return command.Result;
 			}
 
-			public static async Task<string[]> ExecuteAsync(Guid projectId)
+			public static async Task<string[]> ExecuteAsync(Guid projectId, Guid outIssueId)
 			{
-				var cmd = new CommandGetAlternativeNumbers(projectId);
+				var cmd = new CommandGetAlternativeNumbers(projectId, outIssueId);
 				cmd = await DataPortal.ExecuteAsync(cmd);
 				return cmd.Result;
 			}
 
 			public Guid ProjectId { get; private set; }
+			public Guid OutIssueId { get; private set; }
 			public string[] Result { get; private set; }
 
-			private void Create(Guid projectId)
+			private void Create(Guid projectId, Guid outIssueId)
 			{
 				this.ProjectId = projectId;
+				this.OutIssueId = outIssueId;
 			}
 
-			private CommandGetAlternativeNumbers(Guid projectId)
+			private CommandGetAlternativeNumbers(Guid projectId, Guid outIssueId)
 			{
-				Create(projectId);
+				Create(projectId, outIssueId);
 			}
 
 			public CommandGetAlternativeNumbers()
@@ -2593,7 +2599,7 @@ namespace RalnoVel.TelriRex.Business
 				using (var dataEf = new DalEf.EfDbContext(ConnectionStringHelper.ConnectionString))
 				{
 					this.Result = dataEf.OutIssues.Where(
-						i => i.ProjectId == this.ProjectId)
+						i => i.ProjectId == this.ProjectId && i.Id != this.OutIssueId)
 						.Select(i => i.AlternativeNumber)
 						.ToArray();
 				}
@@ -2604,7 +2610,7 @@ namespace RalnoVel.TelriRex.Business
 		{
 			try
 			{
-				var list = CommandGetAlternativeNumbers.Execute(this.m_projectId);
+				var list = CommandGetAlternativeNumbers.Execute(this.m_projectId, this.m_id);
 				return list;
 			}
 			catch (Exception ex)
@@ -2618,7 +2624,7 @@ namespace RalnoVel.TelriRex.Business
 		{
 			try
 			{
-				var list = await CommandGetAlternativeNumbers.ExecuteAsync(this.m_projectId);
+				var list = await CommandGetAlternativeNumbers.ExecuteAsync(this.m_projectId, this.m_id);
 				return list;
 			}
 			catch (Exception ex)
