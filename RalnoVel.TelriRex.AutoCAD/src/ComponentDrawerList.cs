@@ -70,7 +70,7 @@ namespace RalnoVel.TelriRex.AutoCAD
               
               // Skipped drawers are not counted on the progress meter, so the meter can stop short
               // of its total.
-              if (drawer.DontDraw && !drawer.Flags.IsFlagged(ComponentDrawerFlags.UpdateStream))
+              if (drawer.DontDraw)
               {
                 continue;
               }
